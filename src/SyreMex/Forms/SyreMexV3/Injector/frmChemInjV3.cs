@@ -1,0 +1,27 @@
+using Microsoft.Win32;
+using SyreMex.Utility;
+using System.Collections.Concurrent;
+using System.Drawing;
+using System.Management;
+using System.Windows.Forms;
+using MindFusion.Diagramming;
+using MindFusion.Diagramming.WinForms;
+using System.Xml.Serialization;
+using InjectorLib.DataModel;
+
+namespace SyreMex
+{
+    public partial class frmChemInjV3 : Form, IToolkitForm, ImportExport_PrimarySettings, ImportExport_ChemInj, IHaveSerialPort
+    {
+        Icon IToolkitForm.Icon { get { return Icon; } set { Icon = value; } }
+
+        string IToolkitForm.Name { get { return this.Name; } set { this.Name = value; } }
+
+        private delegate bool BoolBoolDelegate(bool bUsingChildForm);
+        private delegate void ByteBufferDelegate(byte[] data);
+        private delegate void IntDelegate();
+        private delegate void StringDelegate(string msg);
+
+        public enum CONFIG_LIST { PRODUCT, MAINBOARD_VERS, RADIO_VER, RADIO_ADDR }
+    }
+}

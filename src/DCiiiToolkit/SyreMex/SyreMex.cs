@@ -8,11 +8,6 @@ using System.Xml.Serialization;
 using System.Xml.Schema;
 using System.Xml.XPath;
 using System.Management;
-using VSPort;
-using CustomSweetGraph;
-using MindFusion.Diagramming;
-using MindFusion.Common;
-using MindFusion.Diagramming.WinForms;
 using Microsoft.Office.Interop.Excel;
 #endregion
 

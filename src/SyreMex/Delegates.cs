@@ -1,0 +1,5 @@
+namespace SyreMex
+{
+    public delegate void StringDelegate(string s);
+    public delegate void NullDelegate();
+}

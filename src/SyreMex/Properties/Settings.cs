@@ -1,0 +1,71 @@
+using System.Collections.Specialized;
+using System.Configuration;
+
+namespace SyreMex.Properties
+{
+    // The user settings of the toolkit
+    internal sealed class Settings : ApplicationSettingsBase
+    {
+        private static Settings defaultInstance = (Settings)Synchronized(new Settings());
+
+        public static Settings Default
+        {
+            get { return defaultInstance; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool unlockedFenleTec
+        {
+            get { return (bool)this["unlockedFenleTec"]; }
+            set { this["unlockedFenleTec"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool unlockedFenleTecDev
+        {
+            get { return (bool)this["unlockedFenleTecDev"]; }
+            set { this["unlockedFenleTecDev"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool unlockedSuperuser
+        {
+            get { return (bool)this["unlockedSuperuser"]; }
+            set { this["unlockedSuperuser"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool unlockedRemoteAdmin
+        {
+            get { return (bool)this["unlockedRemoteAdmin"]; }
+            set { this["unlockedRemoteAdmin"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool lastGWConnectionTCP
+        {
+            get { return (bool)this["lastGWConnectionTCP"]; }
+            set { this["lastGWConnectionTCP"] = value; }
+        }
+
+        [UserScopedSetting]
+        [DefaultSettingValue("False")]
+        public bool frmGW_multipleRegviews
+        {
+            get { return (bool)this["frmGW_multipleRegviews"]; }
+            set { this["frmGW_multipleRegviews"] = value; }
+        }
+
+        [UserScopedSetting]
+        public StringCollection storedIPandPorts
+        {
+            get { return (StringCollection)this["storedIPandPorts"]; }
+            set { this["storedIPandPorts"] = value; }
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.Reflection;
+
+namespace SyreMex.Tests
+{
+    // reaches a form's private controls and handlers, as the user reaches them through the window
+    static class Reflect
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            return o.GetType().GetMethod(name, Any).Invoke(o, args);
+        }
+    }
+}

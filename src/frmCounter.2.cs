@@ -1,6 +1,5 @@
 namespace SyreMex
 {
-    using MindFusion.Diagramming;
     using System;
     using System.IO.Ports;
     using System.IO.Compression;
@@ -100,7 +99,7 @@ namespace SyreMex
                             }
                             else
                             {
-                                this.switchConfig(frmCounter.CounterType.COUNTER_STICK);
+                                this.switchConfig(frmCounter.CounterType.COUNTER);
                                 this.d2configlist.Items[0].SubItems[1].Text = "COUNTER";
                             }
                             return;
@@ -455,7 +454,7 @@ namespace SyreMex
                         sarr = refined.Split(split_prompt);
                         if (sarr.Length == 6)
                         {
-                            sarr[4].Trim(new char[] { 'S' });
+                            sarr[4] = sarr[4].Trim(new char[] { 'S' });
                             decimal hold;
                             if (decimal.TryParse(sarr[4], out hold))
                             {

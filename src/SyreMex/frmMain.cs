@@ -28,6 +28,8 @@ namespace SyreMex
         // the products whose forms are in the build, and how each form is opened on a port
         private readonly List<KeyValuePair<string, Func<string, Form>>> products = new List<KeyValuePair<string, Func<string, Form>>>
         {
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.COUNTERSWITCH], port => new frmCounter(port, frmCounter.CounterType.COUNTER, 0)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.REMOTESWITCH], port => new frmCounter(port, frmCounter.CounterType.REMOTE_SWITCH, 0)),
         };
 
         public frmMain()

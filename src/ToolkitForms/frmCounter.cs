@@ -131,7 +131,7 @@ namespace SyreMex
             this.failsafetimer.Enabled = true;
             this.failsafetimer2.Enabled = true;
             this.cryptoBox.Enabled = true;
-            if (curType == DeviceType.COUNTER)
+            if (curType == CounterType.COUNTER)
             {
                 if (!offlineButton.Enabled)
                 {
@@ -205,7 +205,7 @@ namespace SyreMex
                 }
 
                 // get node ID
-                if (curType == DeviceType.COUNTER)
+                if (curType == CounterType.COUNTER)
                 {
                     d2statuslabel.Text = "Getting node ID...";
                     if (d2command(D2Command.LIST, "program list", 5))
@@ -282,7 +282,7 @@ namespace SyreMex
                 }
 
                 // get checkin interval
-                if (curType == DeviceType.COUNTER)
+                if (curType == CounterType.COUNTER)
                 {
                     d2statuslabel.Text = "Getting checkin interval...";
                     if (d2command(D2Command.CHECKIN_INTERVAL, "program checkin", 5))
@@ -364,7 +364,7 @@ namespace SyreMex
                     return false;
                 }
 
-                if (curType == DeviceType.COUNTER)
+                if (curType == CounterType.COUNTER)
                 {
                     // get failsafe timer
                     if (relay_mode_supported == true)

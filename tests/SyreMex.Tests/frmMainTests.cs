@@ -47,9 +47,9 @@ namespace SyreMex.Tests
         [Fact]
         public void ComPortsSortByNumber()
         {
-            System.Collections.ArrayList ports = new System.Collections.ArrayList { "COM10", "COM2", "COM1" };
+            System.Collections.ArrayList ports = new System.Collections.ArrayList { "COM10", "/dev/ttyS0", "COM2", "COM1" };
             ports.Sort(new ComboBoxComparer(true));
-            Assert.Equal(new object[] { "COM1", "COM2", "COM10" }, ports.ToArray());
+            Assert.Equal(new object[] { "COM1", "COM2", "COM10", "/dev/ttyS0" }, ports.ToArray());
         }
     }
 }

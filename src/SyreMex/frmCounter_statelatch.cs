@@ -25,18 +25,25 @@ namespace SyreMex
 
         private void setLatch_Click(object sender, EventArgs e)
         {
+            // both channels are read from the boxes first: the device answers each setting with both channels
+            string[] settings = new string[2];
             for (int ch = 1; ch <= 2; ch++)
             {
-                bool on = (ch == 1 ? latch1 : latch2).Checked;
                 int x, y;
-                if (on && (!int.TryParse((ch == 1 ? x1 : x2).Text, out x) || !int.TryParse((ch == 1 ? y1 : y2).Text, out y) || x < 0 || y < 0))
+                if (!(ch == 1 ? latch1 : latch2).Checked)
+                    settings[ch - 1] = "off";
+                else if (int.TryParse((ch == 1 ? x1 : x2).Text, out x) && int.TryParse((ch == 1 ? y1 : y2).Text, out y) && x >= 0 && y >= 0)
+                    settings[ch - 1] = x + " " + y;
+                else
                 {
                     status.Text = "Invalid latch times for channel " + ch;
                     return;
                 }
-                string setting = on ? (ch == 1 ? x1 : x2).Text + " " + (ch == 1 ? y1 : y2).Text : "off";
+            }
+            for (int ch = 1; ch <= 2; ch++)
+            {
                 status.Text = "Setting channel " + ch + " latch...";
-                if (!theParent.d2command(frmCounter.D2Command.STATELATCH, "program statelatch " + ch + " " + setting, 5))
+                if (!theParent.d2command(frmCounter.D2Command.STATELATCH, "program statelatch " + ch + " " + settings[ch - 1], 5))
                 {
                     theParent.curCommand = frmCounter.D2Command.NONE;
                     status.Text = "Timed out setting channel " + ch + " latch";

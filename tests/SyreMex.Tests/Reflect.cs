@@ -9,12 +9,18 @@ namespace SyreMex.Tests
 
         public static T Get<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, Any).GetValue(o);
+            System.Type type = o.GetType();
+            while (type.GetField(name, Any) == null)
+                type = type.BaseType;
+            return (T)type.GetField(name, Any).GetValue(o);
         }
 
         public static object Call(object o, string name, params object[] args)
         {
-            return o.GetType().GetMethod(name, Any).Invoke(o, args);
+            System.Type type = o.GetType();
+            while (type.GetMethod(name, Any) == null)
+                type = type.BaseType;
+            return type.GetMethod(name, Any).Invoke(o, args);
         }
     }
 }

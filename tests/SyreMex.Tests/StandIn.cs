@@ -1,0 +1,77 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SyreMex.Tests
+{
+    // the device stand-in (stubs/DeviceSim) on a pseudo-terminal named like a COM port in the working folder
+    sealed class StandIn : IDisposable
+    {
+        public const string Port = "COM9";
+        private Process socat;
+
+        public StandIn(string kind)
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "SyreMex.csproj")))
+                root = Path.GetDirectoryName(root);
+            string exe = Path.Combine(root, "stubs", "DeviceSim", "bin", "Debug", "net48", "DeviceSim.exe");
+            File.Delete(Port);
+            socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " EXEC:\"mono " + exe + " " + kind + "\"") { UseShellExecute = false });
+            WaitFor(() => File.Exists(Port));
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                form.Dispose();
+            socat.Kill();
+            socat.WaitForExit();
+            File.Delete(Port);
+        }
+
+        // pumps the window messages, as the forms do while they wait for the device, until the condition holds
+        public static void WaitFor(Func<bool> condition, int seconds = 20)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        // opens the product's form on the stand-in's port from the main window, as the user does
+        public static T OpenFromMain<T>(string product) where T : Form
+        {
+            frmMain main = new frmMain();
+            Reflect.Get<ComboBox>(main, "portList").SelectedItem = Port;
+            Reflect.Get<ComboBox>(main, "productList").SelectedItem = product;
+            Reflect.Call(main, "openButton_Click", main, EventArgs.Empty);
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        // runs the action on the first window of type T that a modal ShowDialog opens
+        public static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Dispose();
+                    action(form);
+                }
+            };
+            timer.Start();
+        }
+    }
+}

@@ -1,0 +1,317 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmCounterTests
+    {
+        static string config(frmCounter f, int row)
+        {
+            return Reflect.Get<ListView>(f, "d2configlist").Items[row].SubItems[1].Text;
+        }
+
+        static string reported(frmCounter f, int row)
+        {
+            return Reflect.Get<ListView>(f, "reportlist").Items[row].SubItems[2].Text;
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        // opens the form from the main window and waits for the read of all settings that its Shown event starts
+        static frmCounter open(string product = "Counter Stick")
+        {
+            frmCounter f = StandIn.OpenFromMain<frmCounter>(product);
+            StandIn.WaitFor(() => config(f, 3) != "Unknown" && Reflect.Get<Button>(f, "d2connect").Enabled);
+            return f;
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsAllSettings()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                Assert.Equal("Counter Stick", f.Text);
+                Assert.Equal("COM9 Open", Reflect.Get<TextBox>(f, "d2comStatus").Text);
+                Assert.Equal("COUNTER", config(f, 0));
+                Assert.Equal("0.75", config(f, 4));
+                Assert.Equal("2.60", config(f, 5));
+                Assert.Equal("1 minute", config(f, 12));
+                Assert.Equal("Output", config(f, 14));
+                Assert.Equal("Disabled", config(f, 19));
+            }
+        }
+
+        [Fact]
+        public void ReportShowsTheCountersAndZeroingClearsThem()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                click(f, "d2forcecheckin_Click");
+                Assert.True(int.Parse(reported(f, 1)) > 0);
+                Assert.True(int.Parse(reported(f, 5)) > 0);
+                click(f, "zeroCounter1ToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 1));
+                Assert.NotEqual("0", reported(f, 5));
+                click(f, "zeroBothCountersToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 5));
+                Assert.Equal("Success", Reflect.Get<ToolStripStatusLabel>(f, "d2statuslabel").Text);
+            }
+        }
+
+        [Fact]
+        public void WritesEachSettingAndReadsItBack()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                Reflect.Get<TextBox>(f, "modbusidbox").Text = "7";
+                click(f, "setmodbusidBtn_Click");
+                Reflect.Get<TextBox>(f, "nodenamebox").Text = "pump 1";
+                click(f, "setnodename_Click");
+                Reflect.Get<ComboBox>(f, "checkinbox").Text = "5 seconds";
+                click(f, "setcheckin_Click");
+                Reflect.Get<ComboBox>(f, "radionetworkbox").Text = "3";
+                click(f, "setradionetwork_Click");
+                Reflect.Get<ComboBox>(f, "radiogroupbox").Text = "5";
+                click(f, "setradiogroup_Click");
+                Reflect.Get<ComboBox>(f, "radiorangebox").Text = "Short Range";
+                click(f, "setradiorange_Click");
+                Reflect.Get<ComboBox>(f, "statechangebox").Text = "On";
+                click(f, "setstatechange_Click");
+                Reflect.Get<ComboBox>(f, "failsafetimer").Text = "30";
+                click(f, "setfailsafetimer_Click");
+                Reflect.Get<ComboBox>(f, "failsafetimer2").Text = "60";
+                click(f, "setfailsafetimer2_Click");
+                Reflect.Get<ComboBox>(f, "relay1mode").Text = "Input";
+                click(f, "relay1setmode_Click");
+                click(f, "btnrelay2high_Click");
+
+                click(f, "d2connect_Click");
+                Assert.Equal("7", config(f, 1));
+                Assert.Equal("pump_1", config(f, 2));
+                Assert.Equal("3", config(f, 8));
+                Assert.Equal("5", config(f, 9));
+                Assert.Equal("Short Range", config(f, 11));
+                Assert.Equal("5 seconds", config(f, 12));
+                Assert.Equal("On", config(f, 13));
+                Assert.Equal("Input", config(f, 14));
+                Assert.Equal("Energized", config(f, 17));
+                Assert.Equal("30 min", config(f, 18));
+                Assert.Equal("60 min", config(f, 19));
+            }
+        }
+
+        [Fact]
+        public void SetsTheCorporateIdOrTheEncryptionKey()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                Reflect.Get<TextBox>(f, "cryptoKey").Text = "123";
+                click(f, "cryptoSet_Click");
+                click(f, "d2connect_Click");
+                Assert.Equal("123", config(f, 7));
+
+                Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
+                Reflect.Get<TextBox>(f, "cryptoKey").Text = "secret12";
+                click(f, "cryptoSet_Click");
+                Reflect.Get<TextBox>(f, "cryptoKey").Text = "";
+                click(f, "d2connect_Click");
+                Assert.Equal("<Encrypted>", config(f, 7));
+                Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
+            }
+        }
+
+        [Fact]
+        public void RemoteSwitchRulesAreWrittenReadAndSavedAsRsw()
+        {
+            using (new StandIn("remoteswitch"))
+            {
+                frmCounter f = open("Remote Switch");
+                Assert.Equal("REMOTE SW", config(f, 0));
+                DataGridView rules = Reflect.Get<DataGridView>(f, "chan1rules");
+                rules[0, 2].Value = "5";
+                rules[1, 2].Value = "Counter Stick";
+                rules[2, 2].Value = "1006-Digital In 2";
+                click(f, "btnWriteRemoteSwitch_Click");
+                click(f, "clearRSDtables_Click");
+                Assert.Equal("None", rules[1, 2].Value);
+                click(f, "btnReadRemoteSwitch_Click");
+                Assert.Equal("5", rules[0, 2].Value);
+                Assert.Equal("Counter Stick", rules[1, 2].Value);
+                Assert.Equal("1006-Digital In 2", rules[2, 2].Value);
+                Assert.Equal("BOOLEAN", rules[3, 2].Value);
+
+                string rsw = Path.GetTempFileName();
+                Assert.True(f.exportRemoteSwitchSettings(rsw, true));
+                click(f, "clearRSDtables_Click");
+                Assert.True(f.importRemoteSwitchSettings(rsw, true));
+                File.Delete(rsw);
+                Assert.Equal("5", rules[0, 2].Value);
+                Assert.Equal("1006-Digital In 2", rules[2, 2].Value);
+            }
+        }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        static void settingsDialog(frmCounter f, string menuHandler, string file)
+        {
+            StandIn.WhenShown<frmSettingsSave>(dialog =>
+            {
+                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
+                dialog.SetAllItemsChecked(true);
+                click(dialog, "okButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                dialog.Close();
+            });
+            click(f, menuHandler);
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXml()
+        {
+            string file = Path.GetTempFileName();
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                Reflect.Get<TextBox>(f, "modbusidbox").Text = "12";
+                click(f, "setmodbusidBtn_Click");
+                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
+
+                Reflect.Get<TextBox>(f, "modbusidbox").Text = "30";
+                click(f, "setmodbusidBtn_Click");
+                settingsDialog(f, "loadSettingsToolStripMenuItem_Click", file);
+                click(f, "d2connect_Click");
+                Assert.Equal("12", config(f, 1));
+            }
+
+            // offline: no device, the boxes are edited, saved and loaded
+            frmCounter offline = new frmCounter(null, frmCounter.CounterType.COUNTER, 0);
+            offline.Show();
+            click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "d2comStatus").Text);
+            Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
+            settingsDialog(offline, "loadSettingsToolStripMenuItem_Click", file);
+            Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
+            Reflect.Get<TextBox>(offline, "modbusidbox").Text = "44";
+            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            offline.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void StateLatchAndRelayToggleDialogsWriteTheDevice()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                frmCounter_statelatch latch = Application.OpenForms.OfType<frmCounter_statelatch>().Single();
+                Reflect.Get<CheckBox>(latch, "latch2").Checked = true;
+                Reflect.Get<TextBox>(latch, "x2").Text = "3";
+                Reflect.Get<TextBox>(latch, "y2").Text = "40";
+                click(latch, "setLatch_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
+                Reflect.Get<CheckBox>(latch, "latch2").Checked = false;
+                click(f, "d2connect_Click");
+                Assert.True(Reflect.Get<CheckBox>(latch, "latch2").Checked);
+                Assert.Equal("40", Reflect.Get<TextBox>(latch, "y2").Text);
+
+                click(f, "relayToggleTimeSettingToolStripMenuItem_Click");
+                frmCounter_relaytoggle toggle = Application.OpenForms.OfType<frmCounter_relaytoggle>().Single();
+                StandIn.WaitFor(() => Reflect.Get<Label>(toggle, "status").Text == "Success");
+                toggle.relaytogglebox.Text = "12";
+                click(toggle, "setToggle_Click");
+                toggle.relaytogglebox.Text = "";
+                Assert.True(f.d2command(frmCounter.D2Command.RELAYTOGGLE, "program relaytoggle", 5));
+                Assert.Equal("12", toggle.relaytogglebox.Text);
+            }
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTrafficAndSendsTypedCommands()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
+                Assert.Contains("Radio Firmware: r2.60", debug.debugterminal.Text);
+                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
+                command.Text = "program devname typed";
+                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
+                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+            }
+        }
+
+        [Fact]
+        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        {
+            // an image whose banner names its version, as the loaded firmware prints it
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Counter module r0.80\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, "counter_stick_r0.80.fwi");
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - banner.Length]);
+                w.Write(banner);
+            }
+            try
+            {
+                using (new StandIn("counter"))
+                {
+                    frmCounter f = open();
+                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("0.80", config(f, 4));
+                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+
+        [Fact]
+        public void ClosingReleasesThePort()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                System.IO.Ports.SerialPort port = Reflect.Get<System.IO.Ports.SerialPort>(f, "serialPort");
+                f.Close();
+                Assert.False(port.IsOpen);
+            }
+        }
+
+        [Fact]
+        public void AnUnaskedPowerUpBannerWarnsOfAReboot()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                Reflect.Call(f, "StringParser", "Fenletec Counter module r0.75\r\n");
+                Assert.Single(Application.OpenForms.OfType<frmRebootWarning>());
+                Reflect.Call(f, "StringParser", "Fenletec Counter module r0.75\r\n");
+                Assert.Single(Application.OpenForms.OfType<frmRebootWarning>());
+            }
+        }
+    }
+}

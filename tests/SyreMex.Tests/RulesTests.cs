@@ -81,5 +81,39 @@ namespace SyreMex.Tests
             Assert.False(sim.isOTAType());
             Assert.Equal("OTHER", new sffs_file(2, 3, 0, 0, 0, 0, 0x80, 99, 0, 0, "").GetFileType());
         }
+
+        [Fact]
+        public void SettingsFilesKeepNestedGroupsAndLoadOnlyTheirOwnDeviceType()
+        {
+            string file = System.IO.Path.GetTempFileName();
+            XMLSettings xml = new XMLSettings();
+            xml.addElement("settings", "type", "GATEWAY");
+            xml.addElementwithChildText("name", "top");
+            xml.addElement("Controller1");
+            xml.addElementwithChildText("Press.Sensor", "2");
+            xml.endElement();
+            xml.addElement("Controller2");
+            xml.addElementwithChildText("Press.Sensor", "3");
+            xml.endElement();
+            Assert.True(xml.saveToFile(file));
+
+            XMLSettings read = new XMLSettings();
+            Assert.True(read.loadFromFile(file));
+            Assert.Equal("GATEWAY", read.findElementGetAttribute("settings", "type"));
+            Assert.True(read.findElement("Controller2"));
+            Assert.Equal("3", read.findElementGetChildText("Press.Sensor"));
+            Assert.Null(read.findElementGetChildText("name"));
+            Assert.False(read.findElement("Controller3"));
+
+            using (frmSettingsLoad load = new frmSettingsLoad(new string[] { "COUNTER_INTERFACE", "COUNTER_INTERFACE_REMOTE_SWITCH" }, true))
+            {
+                load.SetAvailableSettings(new string[] { "Primary Settings" });
+                load.SetAllItemsChecked(true);
+                Reflect.Get<System.Windows.Forms.TextBox>(load, "fileBox").Text = file;
+                Reflect.Call(load, "okButton_Click", load, EventArgs.Empty);
+                Assert.Equal("Not a settings file of this device", Reflect.Get<System.Windows.Forms.Label>(load, "statusLabel").Text);
+            }
+            System.IO.File.Delete(file);
+        }
     }
 }

@@ -63,6 +63,12 @@ namespace SyreMex.Tests
                 click(f, "zeroBothCountersToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 5));
                 Assert.Equal("Success", Reflect.Get<ToolStripStatusLabel>(f, "d2statuslabel").Text);
+
+                // a second click while a report runs cancels it
+                f.curCommand = frmCounter.D2Command.CHECKIN;
+                click(f, "d2forcecheckin_Click");
+                Assert.Equal(frmCounter.D2Command.ABORT, f.curCommand);
+                Assert.Equal("Cancelled running report", Reflect.Get<ToolStripStatusLabel>(f, "d2statuslabel").Text);
             }
         }
 
@@ -311,6 +317,34 @@ namespace SyreMex.Tests
                 Assert.Single(Application.OpenForms.OfType<frmRebootWarning>());
                 Reflect.Call(f, "StringParser", "Fenletec Counter module r0.75\r\n");
                 Assert.Single(Application.OpenForms.OfType<frmRebootWarning>());
+            }
+        }
+
+        [Fact]
+        public void StandaloneRemoteSwitchModeTurnsTheCounterIntoARemoteSwitch()
+        {
+            using (new StandIn("counter"))
+            {
+                frmCounter f = open();
+                click(f, "enabledToolStripMenuItem_Click");
+                Assert.Equal("Remote Switch", f.Text);
+                Assert.Equal("REMOTE SW", config(f, 0));
+                Assert.True(Reflect.Get<ToolStripMenuItem>(f, "enabledToolStripMenuItem").Checked);
+            }
+        }
+
+        [Fact]
+        public void OlderMainboardFirmwareGatesItsFeatures()
+        {
+            using (new StandIn("counter --ap 0.13"))
+            {
+                frmCounter f = open();
+                Assert.Equal("not supported", config(f, 14));
+                Assert.Equal("not supported", config(f, 19));
+                Assert.Equal("not supported", config(f, 13));
+                Assert.False(Reflect.Get<CheckBox>(f, "cryptoOn").Enabled);
+                click(f, "relay1setmode_Click");
+                Assert.StartsWith("Relay Mode is not supported", Reflect.Get<ToolStripStatusLabel>(f, "d2statuslabel").Text);
             }
         }
     }

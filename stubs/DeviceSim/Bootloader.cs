@@ -152,17 +152,23 @@ namespace DeviceSim
 
         private void FindBanner()
         {
-            char[] text = new char[flash.Length];
-            for (int i = 0; i < flash.Length; i++)
-            {
-                text[i] = (char)flash[i];
-            }
-            Match m = Regex.Match(new string(text), @"Fenletec [\x20-\x7E]*? module r(\d+)\.(\d+)[\x20-\x7E]*(?=[\0\r\n])");
+            Match m = BannerIn(flash);
             if (m.Success)
             {
                 Banner = m.Value;
                 Version = m.Groups[1].Value + "." + m.Groups[2].Value;
             }
+        }
+
+        /// <summary>The banner "Fenletec ... module r&lt;major&gt;.&lt;minor&gt;" in an image (also used for the SFFS upgrades in Device).</summary>
+        public static Match BannerIn(byte[] image)
+        {
+            char[] text = new char[image.Length];
+            for (int i = 0; i < image.Length; i++)
+            {
+                text[i] = (char)image[i];
+            }
+            return Regex.Match(new string(text), @"Fenletec [\x20-\x7E]*? module r(\d+)\.(\d+)[\x20-\x7E]*(?=[\0\r\n])");
         }
 
         private void Reply(byte command, byte status, params byte[][] data)

@@ -2,10 +2,15 @@
 // Device: the text console every device kind shares. It reads the lines the form sends (ending in "\r")
 // from stdin and answers on stdout, each reply followed by a "> " prompt. "bootload" and
 // "radio bootload" hand the input to a Bootloader until the loaded image is started.
+// "sffs ..." drives the node's flash file system, as frmNodeFileManager uses it: erase, create <file> <size>,
+// write <file> <offset> <count> (then <count> raw bytes), checkfile <file> <16-bit sum, hex>,
+// appupgrade|radioupgrade|bootupgrade <file> (the image's banner gives the new version), blinfo.
 
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace DeviceSim
 {
@@ -13,12 +18,17 @@ namespace DeviceSim
     {
         public string ApVersion = "0.75";
         public string RadioVersion = "2.60";
+        public int BootloaderVersion = 2;
 
         private readonly Stream output;
         private readonly StringBuilder line = new StringBuilder();
         private bool lastWasCR;
         private Bootloader bootloader;
         private bool bootloadingRadio;
+        private readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
+        private byte[] dataFile;        // "sffs write": the file the raw bytes go to
+        private int dataOffset;
+        private int dataLeft;
 
         protected Device(Stream output)
         {
@@ -56,6 +66,16 @@ namespace DeviceSim
                 }
                 return;
             }
+            if (dataLeft > 0)
+            {
+                dataFile[dataOffset++] = b;
+                if (--dataLeft == 0)
+                {
+                    WriteLine("OK");
+                    Write("> ");
+                }
+                return;
+            }
 
             if (b == '\r' || (b == '\n' && !lastWasCR))
             {
@@ -87,11 +107,92 @@ namespace DeviceSim
             {
                 Write("\r\n");
             }
+            else if (command.StartsWith("sffs "))
+            {
+                Sffs(text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            }
             else
             {
                 Handle(text);
             }
             Write("> ");
+        }
+
+        private void Sffs(string[] a)
+        {
+            byte[] file = null;
+            int offset, count;
+            bool known = a.Length > 2 && files.TryGetValue(a[2], out file);
+            Match banner = known ? Bootloader.BannerIn(file) : Match.Empty;
+            switch (a[1].ToLowerInvariant())
+            {
+                case "erase":
+                    files.Clear();
+                    WriteLine("OK");
+                    return;
+                case "blinfo":
+                    WriteLine("BLVER=" + BootloaderVersion);
+                    return;
+                case "create":
+                    if (a.Length == 4 && int.TryParse(a[3], out count) && count > 0)
+                    {
+                        files[a[2]] = new byte[count];
+                        WriteLine("OK");
+                        return;
+                    }
+                    break;
+                case "write":
+                    if (known && a.Length == 5 && int.TryParse(a[3], out offset) && int.TryParse(a[4], out count) &&
+                        offset >= 0 && count > 0 && offset + count <= file.Length)
+                    {
+                        dataFile = file;
+                        dataOffset = offset;
+                        dataLeft = count;
+                        WriteLine("OK");
+                        return;
+                    }
+                    break;
+                case "checkfile":
+                    int sum = 0;
+                    foreach (byte b in file ?? new byte[0])
+                    {
+                        sum += b;
+                    }
+                    if (known && a.Length == 4 && (sum & 0xFFFF).ToString("X4") == a[3].ToUpperInvariant())
+                    {
+                        WriteLine("OK");
+                        return;
+                    }
+                    break;
+                case "appupgrade":
+                    if (banner.Success)
+                    {
+                        // the mainboard restarts with the new image
+                        WriteLine("OK");
+                        ApVersion = banner.Groups[1].Value + "." + banner.Groups[2].Value;
+                        WriteLine(banner.Value);
+                        return;
+                    }
+                    break;
+                case "radioupgrade":
+                    if (banner.Success)
+                    {
+                        RadioVersion = banner.Groups[1].Value + "." + banner.Groups[2].Value;
+                        WriteLine("Version=" + RadioVersion);
+                        WriteLine("OK");
+                        return;
+                    }
+                    break;
+                case "bootupgrade":
+                    if (banner.Success)
+                    {
+                        BootloaderVersion = int.Parse(banner.Groups[1].Value);
+                        WriteLine("OK");
+                        return;
+                    }
+                    break;
+            }
+            WriteLine("FAILED");
         }
 
         /// <summary>Runs the image just loaded: takes its banner's version, or keeps the old one.</summary>

@@ -27,31 +27,22 @@ namespace SyreMex
 		private frmRebootWarning rebootWarning;
 		public enum WIOMCommand
 		{
-			allio,
-			allinfo,
-			outp_on,
-			outp_off,
-			stop,
-			reset_counters,
-			reset_counter,
-			reset_connection,
-			gwin_id,
-			cmd_en,
-			cmd_dis,
-			check_interval,
-			show_errors,
-			dbg_en,
-			dbg_dis,
-			reboot,
-			product, info, msg_gwin_failsafe,
-			comm_gwin_failsafe, set_failsafe, set_failsafe_output, relay_on, relay_off, set_ao,
-			group_id, net_id
+			NONE, ABORT, RETURN, INFO,
+			RADIO, RADIO_SHOW, RADIO_POWER, RADIO_CORPID, RADIO_KEY, RADIO_NETWORK, RADIO_GROUP, RADIO_CAL,
+			PROGRAM_ID, PROGRAM_LIST, CHECKIN_INTERVAL, PROGRAM_RELAY, STATECHANGE, STATELATCH, DEVNAME, PROGRAM_COUNTCLR, PROGRAM_DEBOUNCE,
+			AO_FAIL, AO0, AO1, AO2, AO3,
+			PROGRAM_COMMFAIL, PROGRAM_MESGFAIL, PROGRAM_FAILMASK,
+			SCALE, SCALE_SHOW_ALL, SCALE_ADJ, SCALE_ADJ_SHOW_ALL,
+			SENSOR_ZERO, SENSOR_ZERO_SHOW, SENSOR_ZERO_RESET, CHECKIN
 		};
+		// radio mode 1 is the gateway (master), any other the node (slave)
 		public enum WIOMMode
 		{
 			OFFLINE,
-			NORMAL,
-			DEBUG
+			MODE_GATEWAY,
+			MODE_NODE,
+			MASTER = MODE_GATEWAY,
+			SLAVE = MODE_NODE
 		}
 		public WIOMMode curMode = WIOMMode.OFFLINE;
 		public WIOMCommand curCommand;
@@ -313,7 +304,6 @@ namespace SyreMex
 				serialPort.DtrEnable = false;
 				serialPort.RtsEnable = false;
 				serialPort.ReadTimeout = 1;
-				serialPort.ReceivedBytesThreshold = 1;
 				try
 				{
 					serialPort.Open();

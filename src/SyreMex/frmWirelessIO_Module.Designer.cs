@@ -330,6 +330,7 @@ namespace SyreMex
             this.cryptoOn.Size = new System.Drawing.Size(80, 17);
             this.cryptoOn.Text = "Encryption";
             this.cryptoOn.AutoSize = true;
+            this.cryptoOn.CheckedChanged += new System.EventHandler(this.cryptoOn_CheckedChanged);
             //
             // cryptoHelp
             //
@@ -339,6 +340,7 @@ namespace SyreMex
             this.cryptoHelp.Text = "?";
             this.cryptoHelp.AutoSize = true;
             this.cryptoHelp.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.cryptoHelp.Click += new System.EventHandler(this.cryptoHelp_Click);
             //
             // cryptoDesc
             //
@@ -353,6 +355,7 @@ namespace SyreMex
             this.cryptoKey.Location = new System.Drawing.Point(80, 44);
             this.cryptoKey.Name = "cryptoKey";
             this.cryptoKey.Size = new System.Drawing.Size(90, 20);
+            this.cryptoKey.TextChanged += new System.EventHandler(this.crypto_hidePWField);
             //
             // cryptoSet
             //
@@ -361,6 +364,7 @@ namespace SyreMex
             this.cryptoSet.Size = new System.Drawing.Size(44, 23);
             this.cryptoSet.Text = "Set";
             this.cryptoSet.UseVisualStyleBackColor = true;
+            this.cryptoSet.Click += new System.EventHandler(this.cryptoSet_Click);
             //
             // settingsBox
             //
@@ -1309,9 +1313,10 @@ namespace SyreMex
             // cryptoAP
             //
             this.cryptoAP.Name = "cryptoAP";
-            this.cryptoAP.Text = "Write-Only Encryption Key";
+            this.cryptoAP.Text = "Set Encryption Key Unrecoverable";
             this.cryptoAP.CheckOnClick = true;
             this.cryptoAP.Visible = false;
+            this.cryptoAP.Click += new System.EventHandler(this.crypto_hidePWField);
             //
             // toolsToolStripMenuItem
             //

@@ -1,0 +1,408 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmWirelessIO_ModuleTests
+    {
+        static string config(frmWirelessIO_Module f, int row)
+        {
+            return Reflect.Get<ListView>(f, "mbconfiglist").Items[row].SubItems[1].Text;
+        }
+
+        static string reported(frmWirelessIO_Module f, string list, int row)
+        {
+            return Reflect.Get<ListView>(f, list).Items[row].SubItems[2].Text;
+        }
+
+        static string status(frmWirelessIO_Module f)
+        {
+            return Reflect.Get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
+        }
+
+        static T box<T>(object f, string name) where T : Control
+        {
+            return Reflect.Get<T>(f, name);
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static T dialog<T>(frmWirelessIO_Module f, string menuHandler) where T : Form
+        {
+            click(f, menuHandler);
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        // opens the form from the main window and waits for the read of all settings that its Shown event starts
+        static frmWirelessIO_Module open()
+        {
+            frmWirelessIO_Module f = StandIn.OpenFromMain<frmWirelessIO_Module>("Wireless I/O Module");
+            StandIn.WaitFor(() => config(f, 3) != "Unknown" && box<Button>(f, "mbconnect").Enabled);
+            return f;
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsTheConfiguration()
+        {
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                Assert.Equal("Wireless I/O Module", f.Text);
+                Assert.Equal("COM9 Open", box<TextBox>(f, "mbcomStatus").Text);
+                Assert.Equal("WIRELESS-IO", config(f, 0));
+                Assert.Equal("1", config(f, 1));
+                Assert.Equal("Connected -58dBm", config(f, 3));
+                Assert.Equal("0.75", config(f, 4));
+                Assert.Equal("2.60", config(f, 5));
+                Assert.Equal("0x00C4D5E6", config(f, 6));
+                Assert.Equal("Node", config(f, 8));
+                Assert.Equal("1 minute", config(f, 13));
+                Assert.Equal("Off", config(f, 14));
+                Assert.Equal("Disabled", box<ComboBox>(f, "commfailsafetimer").Text);
+                Assert.False(box<CheckBox>(f, "failSel0").Checked);
+                Assert.True(box<Button>(f, "setcommfailsafetimer").Enabled);
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void WritesEachSettingAndReadsItBack()
+        {
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                box<TextBox>(f, "modbusidbox").Text = "7";
+                click(f, "setmodbusidBtn_Click");
+                box<TextBox>(f, "nodenamebox").Text = "tank3";
+                click(f, "setnodename_Click");
+                box<ComboBox>(f, "radionetworkbox").SelectedIndex = 3;
+                click(f, "setradionetwork_Click");
+                box<ComboBox>(f, "radiogroupbox").Text = "1200";
+                click(f, "setradiogroup_Click");
+                box<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
+                click(f, "setradiorange_Click");
+                box<ComboBox>(f, "checkinbox").SelectedIndex = 7;
+                click(f, "setcheckininterval_Click");
+                box<ComboBox>(f, "statechangebox").SelectedIndex = 1;
+                click(f, "setstatechange_Click");
+
+                click(f, "mbconnect_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("7", config(f, 1));
+                Assert.Equal("tank3", config(f, 2));
+                Assert.Equal("3", config(f, 9));
+                Assert.Equal("1200", config(f, 10));
+                Assert.Equal("Short Range", config(f, 12));
+                Assert.Equal("5 seconds", config(f, 13));
+                Assert.Equal("On", config(f, 14));
+
+                // a typed checkin in seconds (typing leaves no item selected), and the limits the form checks before it sends
+                box<ComboBox>(f, "checkinbox").SelectedIndex = -1;
+                box<ComboBox>(f, "checkinbox").Text = "450";
+                click(f, "setcheckininterval_Click");
+                click(f, "mbconnect_Click");
+                Assert.Equal("450 seconds", config(f, 13));
+                box<TextBox>(f, "modbusidbox").Text = "241";
+                click(f, "setmodbusidBtn_Click");
+                Assert.Equal("Invalid Modbus ID: Valid IDs are 1 to 240", status(f));
+                box<TextBox>(f, "nodenamebox").Text = "two words";
+                click(f, "setnodename_Click");
+                Assert.StartsWith("Invalid Node Name", status(f));
+                box<ComboBox>(f, "radiogroupbox").Text = "8190";
+                click(f, "setradiogroup_Click");
+                Assert.Equal("Invalid radio group: Groups are numbered 0 to 8189", status(f));
+            }
+        }
+
+        [Fact]
+        public void SetsTheCorporateIdOrTheEncryptionKey()
+        {
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                box<TextBox>(f, "cryptoKey").Text = "123";
+                click(f, "cryptoSet_Click");
+                click(f, "mbconnect_Click");
+                Assert.Equal("123", config(f, 7));
+
+                box<CheckBox>(f, "cryptoOn").Checked = true;
+                box<TextBox>(f, "cryptoKey").Text = "secret12";
+                click(f, "cryptoSet_Click");
+                box<TextBox>(f, "cryptoKey").Text = "";
+                click(f, "mbconnect_Click");
+                Assert.Equal("<Encrypted>", config(f, 7));
+                Assert.Equal("secret12", box<TextBox>(f, "cryptoKey").Text);
+            }
+        }
+
+        [Fact]
+        public void AnalogScalingOutputsAndFailValuesAreWrittenAndReported()
+        {
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                box<TextBox>(f, "scaleLow1").Text = "0";
+                box<TextBox>(f, "scaleHigh1").Text = "100";
+                box<TextBox>(f, "scaleAdj1").Text = "0.5";
+                click(f, "setScale_Click");
+                box<TextBox>(f, "ao2").Text = "8000";
+                click(f, "setao2_Click");
+                Assert.Equal("8000", reported(f, "reportlist_16bit", 10));
+                box<CheckBox>(f, "failSel3").Checked = true;
+                box<TextBox>(f, "failVal3").Text = "12000";
+                click(f, "set_fail_output_Click");
+
+                click(f, "mbconnect_Click");
+                Assert.Equal("100", box<TextBox>(f, "scaleHigh1").Text);
+                Assert.Equal("0.5", box<TextBox>(f, "scaleAdj1").Text);
+                Assert.Equal("", box<TextBox>(f, "scaleHigh0").Text);
+                Assert.True(box<CheckBox>(f, "failSel3").Checked);
+                Assert.Equal("12000", box<TextBox>(f, "failVal3").Text);
+                Assert.False(box<CheckBox>(f, "failSel2").Checked);
+
+                // live values: input 2 reads 8 mA, a quarter of its 0-100 scale, plus the adjustment
+                click(f, "updateButton_Click");
+                Assert.Equal("8000", reported(f, "reportlist_16bit", 1));
+                Assert.Equal("25.5", reported(f, "reportlist_32bit", 1));
+                Assert.Equal("8000", reported(f, "reportlist_16bit", 10));
+                Assert.Equal("24000", reported(f, "reportlist_16bit", 22));
+            }
+        }
+
+        [Fact]
+        public void FailsafeTimersRelayFailsafesAndRelays()
+        {
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                box<ComboBox>(f, "commfailsafetimer").Text = "30";
+                click(f, "setcommfailsafetimer_Click");
+                box<ComboBox>(f, "mesgfailsafetimer").Text = "60";
+                click(f, "setmesgfailsafetimer_Click");
+                box<CheckBox>(f, "failsafe1").Checked = true;
+                click(f, "set_failsafe_Click");
+                click(f, "btnrelay2high_Click");
+                Assert.Equal("1", reported(f, "reportlist_16bit", 15));
+
+                click(f, "mbconnect_Click");
+                Assert.Equal("30", box<ComboBox>(f, "commfailsafetimer").Text);
+                Assert.Equal("60", box<ComboBox>(f, "mesgfailsafetimer").Text);
+                Assert.True(box<CheckBox>(f, "failsafe1").Checked);
+                Assert.False(box<CheckBox>(f, "failsafe0").Checked);
+                click(f, "btnrelay2low_Click");
+                Assert.Equal("0", reported(f, "reportlist_16bit", 15));
+
+                // both timers off: the relay failsafes are cleared on the device too
+                box<ComboBox>(f, "commfailsafetimer").Text = "Disabled";
+                click(f, "setcommfailsafetimer_Click");
+                box<ComboBox>(f, "mesgfailsafetimer").Text = "Disabled";
+                click(f, "setmesgfailsafetimer_Click");
+                click(f, "mbconnect_Click");
+                Assert.False(box<CheckBox>(f, "failsafe1").Checked);
+                Assert.False(box<GroupBox>(f, "relayBox").Enabled);
+            }
+        }
+
+        [Fact]
+        public void CountersAreReportedAndCleared()
+        {
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                click(f, "updateButton_Click");
+                Assert.True(uint.Parse(reported(f, "reportlist_32bit", 4)) >= 500);
+                Assert.Equal("40", reported(f, "reportlist_16bit", 16));
+                click(f, "clearCounter1ToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, "reportlist_32bit", 4));
+                Assert.NotEqual("0", reported(f, "reportlist_32bit", 5));
+                click(f, "clearAllCountersToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, "reportlist_32bit", 5));
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void DebounceStateLatchAndZeroDialogsWriteTheDevice()
+        {
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                frmWirelessIO_Module_debounce debounce = dialog<frmWirelessIO_Module_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click");
+                Assert.Equal("10", debounce.debounce_Values[1].Text);
+                debounce.debounce_Values[1].Text = "250";
+                click(debounce, "setDebounce_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(debounce, "status").Text);
+
+                frmWirelessIO_Module_statelatch latch = dialog<frmWirelessIO_Module_statelatch>(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                latch.latch2.Text = "High";
+                latch.duration2.Text = "40";
+                click(latch, "setLatch_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
+
+                frmWirelessIO_Module_analog_zero zero = dialog<frmWirelessIO_Module_analog_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
+                Reflect.Get<ComboBox>(zero, "channel").SelectedIndex = 2;
+                zero.zeroval.Text = "2";
+                click(zero, "zeroButton_Click");
+                Assert.Equal("Zero Offset: 2 units", zero.lbloffset.Text);
+                click(f, "updateButton_Click");
+                Assert.Equal("10", reported(f, "reportlist_32bit", 2));
+                click(zero, "resetButton_Click");
+                Assert.Equal("Zero Offset: 0 units", zero.lbloffset.Text);
+
+                debounce.debounce_Values[1].Text = latch.latch2.Text = latch.duration2.Text = "";
+                click(f, "mbconnect_Click");
+                Assert.Equal("250", debounce.debounce_Values[1].Text);
+                Assert.Equal("High", latch.latch2.Text);
+                Assert.Equal("40", latch.duration2.Text);
+                Assert.Equal("Off", latch.latch1.Text);
+            }
+        }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        static void settingsDialog(frmWirelessIO_Module f, string menuHandler, string file)
+        {
+            StandIn.WhenShown<frmSettingsSave>(dialog =>
+            {
+                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
+                dialog.SetAllItemsChecked(true);
+                click(dialog, "okButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                dialog.Close();
+            });
+            click(f, menuHandler);
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXmlOnlineAndOffline()
+        {
+            string file = Path.GetTempFileName();
+            string module = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_ModuleSettings" + Path.GetExtension(file));
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                box<TextBox>(f, "modbusidbox").Text = "12";
+                click(f, "setmodbusidBtn_Click");
+                box<TextBox>(f, "scaleHigh0").Text = "50";
+                box<TextBox>(f, "scaleLow0").Text = "10";
+                click(f, "setScale_Click");
+                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
+                Assert.Contains("<scalehigh0>50</scalehigh0>", File.ReadAllText(module));
+
+                box<TextBox>(f, "modbusidbox").Text = "30";
+                click(f, "setmodbusidBtn_Click");
+                box<TextBox>(f, "scaleHigh0").Text = "90";
+                click(f, "setScale_Click");
+                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                box<TextBox>(f, "scaleHigh0").Text = "";
+                click(f, "mbconnect_Click");
+                Assert.Equal("12", config(f, 1));
+                Assert.Equal("50", box<TextBox>(f, "scaleHigh0").Text);
+            }
+
+            // offline: no device, the boxes are edited, saved and loaded
+            frmWirelessIO_Module offline = new frmWirelessIO_Module(null);
+            offline.Show();
+            click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", box<TextBox>(offline, "mbcomStatus").Text);
+            Assert.True(box<TextBox>(offline, "modbusidbox").Enabled);
+            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            Assert.Equal("12", box<TextBox>(offline, "modbusidbox").Text);
+            Assert.Equal("Long Range", box<ComboBox>(offline, "radiorangebox").Text);
+            Assert.Equal("50", box<TextBox>(offline, "scaleHigh0").Text);
+            box<TextBox>(offline, "modbusidbox").Text = "44";
+            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            offline.Close();
+            File.Delete(file);
+            File.Delete(module);
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTraffic()
+        {
+            using (new StandIn("wiom"))
+            {
+                frmWirelessIO_Module f = open();
+                frmDebug debug = dialog<frmDebug>(f, "debugTerminalToolStripMenuItem_Click");
+                Assert.Contains("Device Name: WIRELESS-IO CONTROL MODULE", debug.debugterminal.Text);
+            }
+        }
+
+        static void firmware(string name, string banner, Action<frmWirelessIO_Module> check, string menuHandler, string standIn = "wiom")
+        {
+            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, name);
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - bytes.Length]);
+                w.Write(bytes);
+            }
+            try
+            {
+                using (new StandIn(standIn))
+                {
+                    frmWirelessIO_Module f = open();
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, menuHandler);
+                    check(f);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+
+        [Fact]
+        public void MainboardAndRadioFirmwareUpdate()
+        {
+            firmware("Wireless_IO_Control_Module_r0.80.fwi", "Fenletec Wireless IO module r0.80", f =>
+            {
+                Assert.Equal("0.80", config(f, 4));
+                Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+            }, "upgradeMainboardFirmwareToolStripMenuItem_Click");
+            firmware("spiNode_300mw_r2.70.fwi", "Fenletec Radio module r2.70", f =>
+            {
+                Assert.Equal("2.70", config(f, 5));
+            }, "upgradeRadioFirmwareToolStripMenuItem_Click");
+        }
+
+        [Fact]
+        public void OlderMainboardFirmwareGatesItsFeatures()
+        {
+            using (new StandIn("wiom --ap 0.05"))
+            {
+                frmWirelessIO_Module f = open();
+                Assert.True(box<GroupBox>(f, "analogoutBox").Enabled);
+                Assert.False(box<TextBox>(f, "scaleAdj0").Enabled);
+                Assert.Equal(ComboBoxStyle.DropDownList, box<ComboBox>(f, "radiogroupbox").DropDownStyle);
+                // no float scaling before 0.06: whole numbers only
+                box<TextBox>(f, "scaleLow0").Text = "1.5";
+                box<TextBox>(f, "scaleHigh0").Text = "20";
+                click(f, "setScale_Click");
+                Assert.Equal("", box<TextBox>(f, "scaleHigh0").Text);
+            }
+            using (new StandIn("wiom --ap 0.02"))
+            {
+                frmWirelessIO_Module f = open();
+                Assert.False(box<GroupBox>(f, "analogoutBox").Enabled);
+                Assert.False(Reflect.Get<ToolStripMenuItem>(f, "digitalInputDebounceToolStripMenuItem").Enabled);
+                Assert.False(Reflect.Get<ToolStripMenuItem>(f, "stateChangeLatchSettingsToolStripMenuItem").Enabled);
+            }
+        }
+    }
+}

@@ -787,7 +787,7 @@ namespace SyreMex
                         break;
                     case 3:
                         break;
-                    case 4:
+                    case 5:
                         checkinbox.SelectedIndex = 2;
                         configlist.Items[12].SubItems[1].Text = "5 minutes";
                         break;

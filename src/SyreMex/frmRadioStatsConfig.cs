@@ -27,12 +27,12 @@ namespace SyreMex
             bRemoteConfig = remoteConfig;
         }
 
-        // locally the dialog reads the device's settings each time it is shown; remotely the parent has read them
+        // locally the dialog reads the device's settings each time it is shown, once it is up; remotely the parent has read them
         protected override void OnVisibleChanged(EventArgs e)
         {
             base.OnVisibleChanged(e);
             if (Visible && !bRemoteConfig)
-                parent.SendCommand(SerialCommand.RADIO_STATS, "radio stats", 5);
+                BeginInvoke(new Action(() => parent.SendCommand(SerialCommand.RADIO_STATS, "radio stats", 5)));
         }
 
         private void btnApply_Click(object sender, EventArgs e)

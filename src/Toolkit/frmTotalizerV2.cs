@@ -1,5 +1,3 @@
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.WinForms;
 using System;
 using System.Drawing;
 using System.Runtime.InteropServices;
@@ -267,7 +265,7 @@ namespace SyreMex
                                                                 bar.Value += progressTickSize;
                                                                 zeroBtnOptions.rbDaily.Checked = Convert.ToBoolean(xml.findElementGetChildText("ZeroModeDaily"));
                                                                 zeroBtnOptions.cbZeroTotal.Checked = Convert.ToBoolean(xml.findElementGetChildText("ZeroTotalEnable"));
-                                                                zeroBtnOptions.cbZeroTotal.Checked = Convert.ToBoolean(xml.findElementGetChildText("ZeroBatchEnable"));
+                                                                zeroBtnOptions.cbZeroBatch.Checked = Convert.ToBoolean(xml.findElementGetChildText("ZeroBatchEnable"));
                                                                 if (bResettableModesSupported)
                                                                 {
                                                                     int mode;
@@ -345,7 +343,7 @@ namespace SyreMex
                 xml.addElementwithChildText("LogMbRegisters", LogViaModbusToolStripMenuItem.Checked.ToString());
                 xml.addElementwithChildText("ZeroModeDaily", zeroBtnOptions.rbDaily.Checked.ToString());
                 xml.addElementwithChildText("ZeroTotalEnable", zeroBtnOptions.cbZeroTotal.Checked.ToString());
-                xml.addElementwithChildText("ZeroBatchEnable", zeroBtnOptions.cbZeroTotal.Checked.ToString());
+                xml.addElementwithChildText("ZeroBatchEnable", zeroBtnOptions.cbZeroBatch.Checked.ToString());
                 xml.addElementwithChildText("resettableMode", zeroBtnOptions.resettableMode.SelectedIndex.ToString());
                 xml.addElementwithChildText("resettablePeriod", zeroBtnOptions.resettablePeriod.Text);
                 xml.addElementwithChildText("displayConfig", displayConfig.fetchDisplayConfig().ToString());
@@ -982,6 +980,159 @@ namespace SyreMex
                     curCommand = SerialCommand.NONE;
                 }
             }
+        }
+
+        private void zeroLastMonthsFlowTotalToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (serialPort.IsOpen &&
+                DialogResult.Yes == MessageBox.Show("This will zero last month's flow total.\n\nAre you sure that you want to proceed?", "Zero Last Month's Flow Total", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
+            {
+                statuslabel.Text = "Zeroing last month's flow total...";
+                if (SendCommand(SerialCommand.FTV2_CLEAR_VOL, "FTV2 CLEAR LASTMONTH", 5))
+                {
+                    statuslabel.Text = "Success";
+                }
+                else
+                {
+                    statuslabel.Text = "Timed out zeroing last month's flow total";
+                    curCommand = SerialCommand.NONE;
+                }
+            }
+        }
+
+        private void zeroResettableFlowTotalToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (serialPort.IsOpen &&
+                DialogResult.Yes == MessageBox.Show("This will zero the resettable flow total.\n\nAre you sure that you want to proceed?", "Zero Resettable Flow Total", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
+            {
+                statuslabel.Text = "Zeroing resettable flow total...";
+                if (SendCommand(SerialCommand.FTV2_ZERO_VOLUMERESETTABLE, "FTV2 ZERO_VOLUMERESETTABLE", 5))
+                {
+                    statuslabel.Text = "Success";
+                }
+                else
+                {
+                    statuslabel.Text = "Timed out zeroing resettable flow total";
+                    curCommand = SerialCommand.NONE;
+                }
+            }
+        }
+
+        private void btnSetDayofMonth_Click(object sender, EventArgs e)
+        {
+            setDayofMonth();
+        }
+
+        public bool setDayofMonth()
+        {
+            if (serialPort.IsOpen)
+            {
+                statuslabel.Text = "Setting contract day of month...";
+                lockButtons();
+                if (SendCommand(SerialCommand.MODQ_CONTRACT_DAY_OF_MONTH, "FTV2 contractDayofMonth " + contractDayofMonth.Value.Day.ToString(), 5))
+                {
+                    statuslabel.Text = "Success";
+                }
+                else
+                {
+                    statuslabel.Text = "Timed out setting contract day of month";
+                    curCommand = SerialCommand.NONE;
+                    unlockButtons();
+                    return false;
+                }
+                unlockButtons();
+                return true;
+            }
+            return false;
+        }
+
+        private void LCDAlwaysOnToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            setLcdAlwaysOn(!LCDAlwaysOnToolStripMenuItem.Checked, true);
+            updateBatteryLife(this, e);
+        }
+
+        // the reply checks or unchecks the menu item; showStatus: report the outcome in the status bar
+        public bool setLcdAlwaysOn(bool on, bool showStatus)
+        {
+            if (serialPort.IsOpen)
+            {
+                if (SendCommand(SerialCommand.FTV2_LCD_ALWAYS_ON, "FTV2 LCD_ALWAYS_ON " + (on ? "TRUE" : "FALSE"), 5))
+                {
+                    if (showStatus) statuslabel.Text = "Success";
+                    return true;
+                }
+                if (showStatus) statuslabel.Text = "Timed out setting LCD always on";
+                curCommand = SerialCommand.NONE;
+            }
+            return false;
+        }
+
+        private void LogViaModbusToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            setLogViaMB(!LogViaModbusToolStripMenuItem.Checked, true);
+        }
+
+        // the reply checks or unchecks the menu item; showStatus: report the outcome in the status bar
+        public bool setLogViaMB(bool on, bool showStatus)
+        {
+            if (serialPort.IsOpen)
+            {
+                if (SendCommand(SerialCommand.FTV2_LOG_REGISTERS, "ftv2 log registers " + (on ? "enable" : "disable"), 5))
+                {
+                    if (showStatus) statuslabel.Text = "Success";
+                    return true;
+                }
+                if (showStatus) statuslabel.Text = "Timed out setting log via Modbus registers";
+                curCommand = SerialCommand.NONE;
+            }
+            return false;
+        }
+
+        // the low flow cutoff is a flow rate: volume units per timebase
+        private void updateLowFlowCutoffUnits()
+        {
+            lblLowFlowCutoffUnits.Text = cbVolumeUnits.Text + " " + cbTimebaseUnits.Text;
+        }
+
+        private void dailyLogToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (serialPort.IsOpen)
+            {
+                dailyVolume.volumeLog.Items.Clear();
+                statuslabel.Text = "Reading daily log...";
+                if (SendCommand(SerialCommand.FTV2_LOG_SHOW, "ftv2 log show", 10))
+                {
+                    statuslabel.Text = "Success";
+                }
+                else
+                {
+                    statuslabel.Text = "Timed out reading daily log";
+                    curCommand = SerialCommand.NONE;
+                }
+            }
+            dailyVolume.Show();
+            dailyVolume.BringToFront();
+        }
+
+        private void zeroBtnOptionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            zeroBtnOptions.ShowDialog(this);
+        }
+
+        private void displayConfigToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            displayConfig.ShowDialog(this);
+        }
+
+        private void radioStatsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            radioStatsConfig.ShowDialog(this);
+        }
+
+        private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            frmMain.launchHelp();
         }
     }
 }

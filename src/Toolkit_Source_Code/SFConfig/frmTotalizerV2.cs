@@ -1,9 +1,6 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.WinForms;
-using RCs;
 
 namespace SyreMex
 {
@@ -151,7 +148,7 @@ namespace SyreMex
                             else
                             {
                                 curCommand = SerialCommand.ABORT;
-                                string text = "A different device type has been detected.\n\nPlease confirm that the connected device is a Chemical Injection Controller V2/V3\n\nDetails:\n  Supported Device Type: CHEMICAL INJECTION CONTROLLER V2/V3\n  Detected Device Type  : " + array[1];
+                                string text = "A different device type has been detected.\n\nPlease confirm that the connected device is a Flow Totalizer V2\n\nDetails:\n  Supported Device Type: FLOW TOTALIZER V2\n  Detected Device Type  : " + array[1];
                                 string caption = "Device Type Conflict";
                                 MessageBoxButtons buttons = MessageBoxButtons.OK;
                                 MessageBoxIcon icon = MessageBoxIcon.Exclamation;

@@ -1,0 +1,387 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmTotalizerV2Tests
+    {
+        static string config(frmTotalizerV2 f, int row)
+        {
+            return Reflect.Get<ListView>(f, "configlist").Items[row].SubItems[1].Text;
+        }
+
+        static string reported(frmTotalizerV2 f, int row)
+        {
+            return Reflect.Get<ListView>(f, "reportlist").Items[row].SubItems[2].Text;
+        }
+
+        static string status(frmTotalizerV2 f)
+        {
+            return Reflect.Get<ToolStripStatusLabel>(f, "statuslabel").Text;
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        // answers the next message box (Mono shows it as a form of its own)
+        static void answer(DialogResult result)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box != null)
+                {
+                    timer.Dispose();
+                    box.DialogResult = result;
+                }
+            };
+            timer.Start();
+        }
+
+        // opens the form from the main window and waits for the read of all settings that its Shown event starts
+        static frmTotalizerV2 open()
+        {
+            frmTotalizerV2 f = StandIn.OpenFromMain<frmTotalizerV2>("Flow Totalizer V2");
+            StandIn.WaitFor(() => config(f, 12) != "Unknown" && Reflect.Get<Button>(f, "btnConnectUpdate").Enabled);
+            return f;
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsAllSettings()
+        {
+            using (new StandIn("totalizer"))
+            {
+                frmTotalizerV2 f = open();
+                Assert.Equal("Flow Totalizer V2", f.Text);
+                Assert.Equal("TOTALIZERV2", config(f, 0));
+                Assert.Equal("1", config(f, 1));
+                Assert.Equal("1.14.05", config(f, 4));
+                Assert.Equal("1 minute", config(f, 12));
+                Assert.Equal("No", config(f, 13));
+                Assert.Equal("1.000", Reflect.Get<TextBox>(f, "kfactor").Text);
+                Assert.Equal("0.5000", Reflect.Get<TextBox>(f, "tbLowFlowCutoff").Text);
+                Assert.Equal("gallons (gal)", Reflect.Get<ComboBox>(f, "cbVolumeUnits").Text);
+                Assert.Equal("gallons (gal) per day", Reflect.Get<Label>(f, "lblLowFlowCutoffUnits").Text);
+                Assert.Equal(new DateTime(2014, 1, 1, 8, 0, 0), Reflect.Get<DateTimePicker>(f, "contractHour").Value);
+                Assert.Equal("4.1 years", Reflect.Get<Label>(f, "lblbattlife").Text);
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void ReportShowsTheTotalsAndASecondClickCancelsIt()
+        {
+            using (new StandIn("totalizer"))
+            {
+                frmTotalizerV2 f = open();
+                click(f, "forcecheckin_Click");
+                Assert.Equal("Success", status(f));
+                Assert.True(float.Parse(reported(f, 3)) >= 5000);
+                Assert.Equal("3650", reported(f, 12));
+                Assert.Equal("1.000", reported(f, 8));
+                Assert.NotEqual("Unknown", reported(f, 10));
+
+                f.curCommand = SerialCommand.CHECKIN;
+                click(f, "forcecheckin_Click");
+                Assert.Equal(SerialCommand.ABORT, f.curCommand);
+                Assert.Equal("Cancelled running report", status(f));
+            }
+        }
+
+        [Fact]
+        public void ClockIsSetReadBackAndSyncedWithThePC()
+        {
+            using (new StandIn("totalizer"))
+            {
+                frmTotalizerV2 f = open();
+                DateTimePicker clock = Reflect.Get<DateTimePicker>(f, "clockselect");
+                clock.Value = new DateTime(2025, 6, 1, 10, 0, 0);
+                click(f, "setClock_Click");
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange(clock.Value, new DateTime(2025, 6, 1, 10, 0, 0), new DateTime(2025, 6, 1, 10, 0, 5));
+                click(f, "syncClockwithPC_Click");
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-5), DateTime.Now.AddSeconds(1));
+            }
+        }
+
+        [Fact]
+        public void WritesEachSettingAndReadsItBack()
+        {
+            using (new StandIn("totalizer"))
+            {
+                frmTotalizerV2 f = open();
+                Reflect.Get<TextBox>(f, "modbusidbox").Text = "7";
+                click(f, "setmodbusidBtn_Click");
+                Reflect.Get<TextBox>(f, "nodenamebox").Text = "tank1";
+                click(f, "setnodename_Click");
+                Reflect.Get<ComboBox>(f, "radionetworkbox").SelectedIndex = 3;
+                Reflect.Get<ComboBox>(f, "radiogroupbox").Text = "5";
+                click(f, "setradio_Click");
+                Reflect.Get<ComboBox>(f, "checkinbox").SelectedIndex = 6;
+                click(f, "setcheckin_Click");
+                Reflect.Get<ComboBox>(f, "cbKfactorUnits").SelectedIndex = 5;
+                click(f, "setKfactorUnits_Click");
+                Reflect.Get<TextBox>(f, "kfactor").Text = "2.5";
+                click(f, "btnSetKfactor_Click");
+                Reflect.Get<DateTimePicker>(f, "contractHour").Value = new DateTime(2014, 1, 1, 6, 30, 0);
+                click(f, "setContrHr_Click");
+                Reflect.Get<DateTimePicker>(f, "contractDayofMonth").Value = new DateTime(2014, 1, 15);
+                click(f, "btnSetDayofMonth_Click");
+                click(f, "LCDAlwaysOnToolStripMenuItem_Click");
+                Assert.Equal("0.8 years", Reflect.Get<Label>(f, "lblbattlife").Text);
+                click(f, "LogViaModbusToolStripMenuItem_Click");
+                Reflect.Get<TextBox>(f, "cryptoKey").Text = "123";
+                click(f, "cryptoSet_Click");
+                Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
+                Reflect.Get<TextBox>(f, "cryptoKey").Text = "secret1";
+                click(f, "cryptoSet_Click");
+                Reflect.Get<ComboBox>(f, "cbTimebaseUnits").SelectedIndex = 1;
+                click(f, "setTimebaseUnits_Click");
+                Reflect.Get<ComboBox>(f, "cbVolumeUnits").SelectedIndex = 2;
+                click(f, "setVolumeUnits_Click");
+                Reflect.Get<TextBox>(f, "tbLowFlowCutoff").Text = "0.75";
+                click(f, "btnSetLowFlowCutoff_Click");
+                Assert.Equal("Success", status(f));
+
+                Assert.Equal("7", config(f, 1));
+                Assert.Equal("tank1", config(f, 2));
+                Assert.Equal("3", config(f, 9));
+                Assert.Equal("5", config(f, 10));
+                Assert.Equal("5 seconds", config(f, 12));
+                Assert.Equal("Yes", config(f, 13));
+                Assert.Equal("<Encrypted>", config(f, 7));
+                Assert.Equal("secret1", Reflect.Get<TextBox>(f, "cryptoKey").Text);
+                Assert.Equal(5, Reflect.Get<ComboBox>(f, "cbKfactorUnits").SelectedIndex);
+                Assert.Equal("2.500", Reflect.Get<TextBox>(f, "kfactor").Text);
+                Assert.Equal(new DateTime(2014, 1, 1, 6, 30, 0), Reflect.Get<DateTimePicker>(f, "contractHour").Value);
+                Assert.Equal(15, Reflect.Get<DateTimePicker>(f, "contractDayofMonth").Value.Day);
+                Assert.True(Reflect.Get<ToolStripMenuItem>(f, "LogViaModbusToolStripMenuItem").Checked);
+                Assert.Equal("0.7500", Reflect.Get<TextBox>(f, "tbLowFlowCutoff").Text);
+                Assert.Equal("cubic meters (m³) per minute", Reflect.Get<Label>(f, "lblLowFlowCutoffUnits").Text);
+
+                // setting the corporate ID erases the key, and the corporate ID shows again
+                Reflect.Get<CheckBox>(f, "cryptoOn").Checked = false;
+                Reflect.Get<TextBox>(f, "cryptoKey").Text = "123";
+                click(f, "cryptoSet_Click");
+                click(f, "btnConnectUpdate_Click");
+                Assert.Equal("123", config(f, 7));
+            }
+        }
+
+        [Fact]
+        public void ZeroingClearsOnlyTheChosenTotals()
+        {
+            using (new StandIn("totalizer"))
+            {
+                frmTotalizerV2 f = open();
+                click(f, "forcecheckin_Click");
+                answer(DialogResult.No);
+                click(f, "zeroAllFlowTotalsToolStripMenuItem_Click");
+                Assert.NotEqual("0", reported(f, 3));
+                answer(DialogResult.Yes);
+                click(f, "zeroTodaysFlowTotalToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 5));
+                Assert.NotEqual("0", reported(f, 4));
+                answer(DialogResult.Yes);
+                click(f, "zeroYesterdaysFlowTotalToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 4));
+                answer(DialogResult.Yes);
+                click(f, "zeroCurrentMonthsFlowTotalToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 10));
+                answer(DialogResult.Yes);
+                click(f, "zeroResettableFlowTotalToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 9));
+                Assert.NotEqual("0", reported(f, 3));
+                answer(DialogResult.Yes);
+                click(f, "zeroAllFlowTotalsToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 3));
+                click(f, "forcecheckin_Click");
+                Assert.True(float.Parse(reported(f, 3)) < 1000);
+            }
+        }
+
+        [Fact]
+        public void DailyLogZeroButtonDisplayAndRadioStatsDialogsReadAndWriteTheDevice()
+        {
+            using (new StandIn("totalizer"))
+            {
+                frmTotalizerV2 f = open();
+                click(f, "dailyLogToolStripMenuItem_Click");
+                frmTotalizerV2_daily daily = Application.OpenForms.OfType<frmTotalizerV2_daily>().Single();
+                Assert.Equal(3, daily.volumeLog.Items.Count);
+                Assert.Equal("gallons", daily.volumeLog.Items[0].SubItems[2].Text);
+                Assert.Equal("Previous Month Flow Total: 900", daily.lbPreviousMonthFlowTotal.Text);
+
+                frmTotalizerV2_zeroBtnOptions options = Reflect.Get<frmTotalizerV2_zeroBtnOptions>(f, "zeroBtnOptions");
+                Reflect.Get<RadioButton>(options, "rbBatch").Checked = true;
+                options.cbZeroTotal.Checked = true;
+                options.resettableMode.SelectedIndex = 1;
+                options.resettablePeriod.Text = "4";
+                click(options, "setButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(options, "status").Text);
+                options.cbZeroTotal.Checked = false;
+                options.resettablePeriod.Text = "";
+
+                frmTotalizerV2_displayConfig display = Reflect.Get<frmTotalizerV2_displayConfig>(f, "displayConfig");
+                display.fillDisplayConfig(0x0009);
+                click(display, "setButton_Click");
+                display.fillDisplayConfig(0);
+
+                click(f, "btnConnectUpdate_Click");
+                Assert.False(options.rbDaily.Checked);
+                Assert.True(options.cbZeroTotal.Checked);
+                Assert.False(options.cbZeroBatch.Checked);
+                Assert.Equal(1, options.resettableMode.SelectedIndex);
+                Assert.Equal("4", options.resettablePeriod.Text);
+                Assert.True(daily.lblCurrentBatch.Visible);
+                Assert.False(Reflect.Get<ToolStripMenuItem>(f, "zeroThisMonthFlowTotalToolStripMenuItem").Enabled);
+                Assert.Equal(0x0009, display.fetchDisplayConfig());
+
+                StandIn.WhenShown<frmRadioStatsConfig>(stats =>
+                {
+                    StandIn.WaitFor(() => stats.tbRadioStatsInterval.Text == "12");
+                    stats.chkRadioStatsEnable.Checked = true;
+                    stats.tbRadioStatsInterval.Text = "6";
+                    click(stats, "btnApply_Click");
+                });
+                click(f, "radioStatsToolStripMenuItem_Click");
+                Assert.True(f.SendCommand(SerialCommand.RADIO_STATS, "radio stats", 5));
+                Assert.Equal("6", Reflect.Get<frmRadioStatsConfig>(f, "radioStatsConfig").tbRadioStatsInterval.Text);
+            }
+        }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        static void settingsDialog(frmTotalizerV2 f, string menuHandler, string file)
+        {
+            StandIn.WhenShown<frmSettingsSave>(dialog =>
+            {
+                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
+                dialog.SetAllItemsChecked(true);
+                click(dialog, "okButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                dialog.Close();
+            });
+            click(f, menuHandler);
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXmlAlsoOffline()
+        {
+            string file = Path.GetTempFileName();
+            using (new StandIn("totalizer"))
+            {
+                frmTotalizerV2 f = open();
+                Reflect.Get<TextBox>(f, "kfactor").Text = "3.25";
+                click(f, "btnSetKfactor_Click");
+                frmTotalizerV2_zeroBtnOptions options = Reflect.Get<frmTotalizerV2_zeroBtnOptions>(f, "zeroBtnOptions");
+                options.cbZeroBatch.Checked = true;
+                click(options, "setButton_Click");
+                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                Assert.Contains("<kfactor>3.250</kfactor>", File.ReadAllText(file));
+                Assert.Contains("<ZeroTotalEnable>False</ZeroTotalEnable>", File.ReadAllText(file));
+                Assert.Contains("<ZeroBatchEnable>True</ZeroBatchEnable>", File.ReadAllText(file));
+
+                Reflect.Get<TextBox>(f, "kfactor").Text = "9";
+                click(f, "btnSetKfactor_Click");
+                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                click(f, "btnConnectUpdate_Click");
+                Assert.Equal("3.250", Reflect.Get<TextBox>(f, "kfactor").Text);
+                Assert.True(options.cbZeroBatch.Checked);
+            }
+
+            // offline: no device, the boxes are loaded, edited and saved
+            frmTotalizerV2 offline = new frmTotalizerV2(null);
+            offline.Show();
+            click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "comStatus").Text);
+            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            Assert.Equal("3.250", Reflect.Get<TextBox>(offline, "kfactor").Text);
+            Assert.True(Reflect.Get<frmTotalizerV2_zeroBtnOptions>(offline, "zeroBtnOptions").cbZeroBatch.Checked);
+            Assert.False(Reflect.Get<frmTotalizerV2_zeroBtnOptions>(offline, "zeroBtnOptions").cbZeroTotal.Checked);
+            Reflect.Get<TextBox>(offline, "kfactor").Text = "4.5";
+            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            Assert.Contains("<kfactor>4.5</kfactor>", File.ReadAllText(file));
+            offline.Close();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        {
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Flow Totalizer module r1.15\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, "FlowTotalizerV2_r1.15.fwi");
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - banner.Length]);
+                w.Write(banner);
+            }
+            try
+            {
+                using (new StandIn("totalizer"))
+                {
+                    frmTotalizerV2 f = open();
+                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("1.15", config(f, 4));
+                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTrafficAndSendsTypedCommands()
+        {
+            using (new StandIn("totalizer"))
+            {
+                frmTotalizerV2 f = open();
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
+                Assert.Contains("Device Name: FLOW TOTALIZER V2", debug.debugterminal.Text);
+                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
+                command.Text = "program devname typed";
+                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
+                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+            }
+        }
+
+        [Fact]
+        public void OlderFirmwareGatesItsFeaturesAndTakesMinutes()
+        {
+            using (new StandIn("totalizer --ap 0.03"))
+            {
+                frmTotalizerV2 f = open();
+                Assert.False(Reflect.Get<ToolStripMenuItem>(f, "LCDAlwaysOnToolStripMenuItem").Enabled);
+                Assert.False(Reflect.Get<Button>(f, "btnSetLowFlowCutoff").Enabled);
+                Assert.False(f.checkin_seconds_supported);
+                Assert.Equal(2, Reflect.Get<ComboBox>(f, "cbVolumeUnits").Items.Count);
+
+                // in minutes the 5 minute check-in that setCheckin sends reads back as "5 minutes"
+                Reflect.Get<ComboBox>(f, "checkinbox").SelectedIndex = 2;
+                click(f, "setcheckin_Click");
+                Assert.Equal("5 minutes", config(f, 12));
+                Assert.Equal(2, Reflect.Get<ComboBox>(f, "checkinbox").SelectedIndex);
+            }
+        }
+    }
+}

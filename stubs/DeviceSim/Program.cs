@@ -23,11 +23,14 @@ namespace DeviceSim
                     case "wiom":
                         device = new WiomDevice(Console.OpenStandardOutput());
                         break;
+                    case "totalizer":
+                        device = new TotalizerDevice(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || args.Length % 2 == 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

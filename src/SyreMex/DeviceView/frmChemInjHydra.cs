@@ -12,7 +12,6 @@ using System.Resources;
 using System.Threading;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using MindFusion.Diagramming;
 using SyreMex.Properties;
 
 namespace SyreMex
@@ -105,9 +104,13 @@ namespace SyreMex
             SignalValveCycles,
             ToggleKeyAutoPassThrough,
             ResetConfig,
-            ZeroVolume
+            ZeroVolume,
+            NONE, ABORT, INFO, PROGRAM_LIST, DEVNAME, RADIO_KEY, RADIO_SHOW, CHECKIN_INTERVAL, CLOCK, CIC_SHOW, RADIO, RADIO_CAL, RADIO_POWER,
+            RADIO_NETWORK, RADIO_GROUP, PROGRAM_ID, PROGRAM_BAUD, PROGRAM_UART, CIC_MODE, CIC_CONTRHR, CIC_PRESS_SENSOR, CIC_SCALE, CIC_SG,
+            CIC_OFFS, CIC_MINLEVEL, CIC_TEMP_SENSOR, CIC_HIGHTEMP, CIC_KFACTOR, CIC_PR, CIC_DR, CIC_AUTOVOL, CIC_POT, CIC_PUMP, CIC_VALVE,
+            CHECKIN, CIC_ZERO, CIC_CLEAR, RADIO_CORPID
         }
-        public CICommand curCommand = CICommand.None;
+        public CICommand curCommand = CICommand.NONE;
         public int curInjection;
         private frmChemInjHydraSettings settings;
         private frmChemInjHydraCalibrate calibrate;
@@ -596,7 +599,6 @@ namespace SyreMex
                     serialPort.DtrEnable = false;
                     serialPort.RtsEnable = true;
                     serialPort.ReadTimeout = 1;
-                    serialPort.ReceivedBytesThreshold = 1;
                     try
                     {
                         serialPort.Open();

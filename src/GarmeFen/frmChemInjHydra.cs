@@ -603,7 +603,7 @@ namespace SyreMex
                         cic_data.contractMinute = min;
                     if (byte.TryParse(xml.findElementGetChildText("Press.Sensor"), out prsensor))
                         cic_data.pressureSensor = prsensor;
-                    ushort tanklevel;
+                    float tanklevel;
                     float scalehigh, scalelow, specificgravity, sensoroffset, kfactor, hightempshutoff;
                     if (float.TryParse(xml.findElementGetChildText("PressRangeLow"), out scalelow))
                         cic_data.scaleLow = scalelow;
@@ -613,7 +613,7 @@ namespace SyreMex
                         cic_data.specificGravity = specificgravity;
                     if (float.TryParse(xml.findElementGetChildText("SensorOffs"), out sensoroffset))
                         cic_data.sensorOffset = sensoroffset;
-                    if (ushort.TryParse(xml.findElementGetChildText("MinLevel"), out tanklevel))
+                    if (float.TryParse(xml.findElementGetChildText("MinLevel"), out tanklevel))
                         cic_data.MinTankLevel = tanklevel;
                     if (float.TryParse(xml.findElementGetChildText("KFactor"), out kfactor))
                         cic_data.kfactor = kfactor;

@@ -5,7 +5,7 @@ namespace SyreMex
 {
     // The Hydra controller's system settings: tank pressure sensor (range, specific gravity, offset, minimum
     // level), temperature sensor and high temperature shutoff, gear meter K factor. The form fills the fields
-    // (fillChemInjSettings) and reads them back (readChemInjSettings); Set writes them to the controller.
+    // (fillChemInjSettings); Set reads them back (readChemInjSettings) and writes them to the controller.
     public partial class frmChemInjHydraSettings : Form
     {
         private frmChemInjHydra theParent;
@@ -16,14 +16,15 @@ namespace SyreMex
             theParent = parent;
         }
 
+        // writes the controller's data (cic_data) to the controller: what Set read from the fields, or what a settings file loaded
         public bool setSystemSettings()
         {
-            theParent.readChemInjSettings();
             return theParent.setTankLevel() && theParent.setTempSensor() && theParent.setGearMeter();
         }
 
         private void setButton_Click(object sender, EventArgs e)
         {
+            theParent.readChemInjSettings();
             setSystemSettings();
         }
 

@@ -41,11 +41,11 @@ namespace SyreMex
             int y = 12;
             foreach (object[] row in new object[][] {
                 new object[] { this.enablePressureSensor, null },
-                new object[] { "Sensor range low (psi)", this.SCALE_low },
-                new object[] { "Sensor range high (psi)", this.SCALE_high },
+                new object[] { "Sensor range low", this.SCALE_low },
+                new object[] { "Sensor range high", this.SCALE_high },
                 new object[] { "Specific gravity (0.5 - 2)", this.SG },
-                new object[] { "Sensor offset (in., -36 - 36)", this.OFFS },
-                new object[] { "Minimum tank level (in.)", this.MINLEVEL },
+                new object[] { "Sensor offset (-36 - 36)", this.OFFS },
+                new object[] { "Minimum tank level (inches)", this.MINLEVEL },
                 new object[] { this.enableTempSensor, null },
                 new object[] { this.enableHighTemp, null },
                 new object[] { "High temperature shutoff (°C)", this.HIGHTEMP },

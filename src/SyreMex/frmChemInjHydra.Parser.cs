@@ -684,7 +684,8 @@ namespace SyreMex
             controller4.Visible = controller5.Visible = wells == 6;
             valve5Open.Visible = valve5Close.Visible = valve5Status.Visible = wells == 6;
             valve6Open.Visible = valve6Close.Visible = valve6Status.Visible = wells == 6;
-            unlockButtons();
+            if (!mbopenButton.Enabled)
+                unlockButtons();
         }
     }
 }

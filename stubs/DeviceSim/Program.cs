@@ -26,11 +26,14 @@ namespace DeviceSim
                     case "totalizer":
                         device = new TotalizerDevice(Console.OpenStandardOutput());
                         break;
+                    case "hydra":
+                        device = new HydraDevice(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || args.Length % 2 == 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

@@ -328,7 +328,7 @@ namespace SyreMex
             do
             {
                 sec = DateTime.Now;
-            } while (sec.Second != now.Second);
+            } while (sec.Second == now.Second);
             clockselect.Value = DateTime.Now;
             setClock_Click(this, new System.EventArgs());
         }

@@ -3,10 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using AirfieldConnection;
 using System.Runtime.InteropServices;
-using DCiiiToolkit;
-using MindFusion.Diagramming;
 using Microsoft.VisualBasic;
 
 

@@ -69,5 +69,335 @@ namespace SyreMex.Tests
                 Assert.Equal("Success", status(f));
             }
         }
+
+        static ComboBox combo(frmChemInj f, string control)
+        {
+            return Reflect.Get<ComboBox>(f, control);
+        }
+
+        [Fact]
+        public void RefusesADeviceOfAnotherType()
+        {
+            using (new StandIn("counter"))
+            {
+                string shown = null;
+                Timer answer = new Timer { Interval = 50 };
+                answer.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        answer.Dispose();
+                        shown = box.Text;
+                        box.Close();
+                    }
+                };
+                answer.Start();
+                frmChemInj f = StandIn.OpenFromMain<frmChemInj>(Product);
+                StandIn.WaitFor(() => status(f) == "Process was aborted");
+                Assert.Equal("Device Type Conflict", shown);
+                Assert.Equal("Unknown", config(f, 4));
+            }
+        }
+
+        [Fact]
+        public void WritesEachRadioAndNodeSettingAndReadsItBack()
+        {
+            using (new StandIn("cheminj"))
+            {
+                frmChemInj f = open();
+                set(f, "modbusidbox", "7");
+                click(f, "setmodbusid_Click");
+                set(f, "nodenamebox", "WELL_7");
+                click(f, "setnodename_Click");
+                combo(f, "radionetworkbox").SelectedIndex = 3;
+                click(f, "setradionetwork_Click");
+                combo(f, "radiogroupbox").SelectedIndex = 5;
+                click(f, "setradiogroup_Click");
+                combo(f, "radiorangebox").SelectedIndex = 1;
+                click(f, "setradiorange_Click");
+                combo(f, "checkinbox").SelectedIndex = 2;
+                click(f, "setcheckin_Click");
+                combo(f, "baudbox").SelectedIndex = 5;
+                click(f, "setbaud_Click");
+                combo(f, "uartbox").SelectedIndex = 2;
+                click(f, "setuart_Click");
+                Assert.Equal("Success", status(f));
+
+                combo(f, "baudbox").SelectedIndex = combo(f, "uartbox").SelectedIndex = 0;
+                click(f, "mbconnect_Click");
+                Assert.Equal("7", config(f, 1));
+                Assert.Equal("WELL_7", config(f, 2));
+                Assert.Equal("3", config(f, 8));
+                Assert.Equal("5", config(f, 9));
+                Assert.Equal("-20", config(f, 10));
+                Assert.Equal("Short Range", config(f, 11));
+                Assert.Equal("4.5 minutes", config(f, 12));
+                Assert.Equal("38400", text(f, "baudbox"));
+                Assert.Equal("8O1", text(f, "uartbox"));
+            }
+        }
+
+        [Fact]
+        public void WritesEachSettingOfTheSecondControllerAndReadsItBack()
+        {
+            using (new StandIn("cheminj"))
+            {
+                frmChemInj f = open();
+                Reflect.Get<RadioButton>(f, "controller1").Checked = true;
+                Assert.Equal("Controller 2 Parameters", text(f, "cicparams_o"));
+                combo(f, "mode_o").SelectedIndex = 2;
+                click(f, "setMode_Click");
+                Reflect.Get<DateTimePicker>(f, "contractHour_o").Value = new DateTime(2014, 1, 1, 6, 30, 0);
+                click(f, "setContrHr_Click");
+                set(f, "SCALE_low_o", "1");
+                set(f, "SCALE_high_o", "50");
+                set(f, "SG_o", "1.2");
+                set(f, "OFFS_o", "2");
+                click(f, "setTank_Click");
+                set(f, "PR_o", "100");
+                set(f, "DR_o", "250");
+                click(f, "setAuto_Click");
+                set(f, "POT_o", "7");
+                set(f, "POI_o", "90");
+                click(f, "setTimed_Click");
+                set(f, "CALRUNTIME_o", "6");
+                combo(f, "TDIAM_o").SelectedIndex = 1;
+                set(f, "AUTOCALINT_o", "48");
+                click(f, "setCal_Click");
+                Assert.Equal("Success", status(f));
+
+                f.cic_data[1] = new Chem_Inj_Data();
+                click(f, "mbconnect_Click");
+                Assert.Equal(2, combo(f, "mode_o").SelectedIndex);
+                Assert.Equal("06:30", Reflect.Get<DateTimePicker>(f, "contractHour_o").Value.ToString("HH:mm"));
+                Assert.Equal(new[] { "1.000", "50.000", "1.200", "2.000", "100", "250", "7", "90", "6", "0.430", "48" },
+                    new[] { "SCALE_low_o", "SCALE_high_o", "SG_o", "OFFS_o", "PR_o", "DR_o", "POT_o", "POI_o", "CALRUNTIME_o", "TDIAM_o", "AUTOCALINT_o" }.Select(c => text(f, c)));
+                Assert.Equal("Estimated 100.8 qt/day", text(f, "autoEstimate_o"));
+
+                // the first controller kept its own settings
+                Reflect.Get<RadioButton>(f, "controller0").Checked = true;
+                Assert.Equal("5", text(f, "POT_o"));
+                Assert.Equal(0, combo(f, "mode_o").SelectedIndex);
+            }
+        }
+
+        [Fact]
+        public void SwitchesBetweenOilAndGasAndWritesTheGasSettings()
+        {
+            using (new StandIn("cheminj"))
+            {
+                frmChemInj f = open();
+                click(f, "gasModeToolStripMenuItem_Click");
+                Assert.Equal("CIC/Gas", config(f, 0));
+                Assert.True(Reflect.Get<GroupBox>(f, "cicparams_g").Visible);
+                Assert.False(Reflect.Get<GroupBox>(f, "cicparams_o").Visible);
+                combo(f, "UNITS_g").SelectedIndex = 2;
+                set(f, "PRODTHRESH_g", "40");
+                set(f, "STAYON_g", "30");
+                set(f, "PR_g", "10");
+                click(f, "setAuto_Click");
+
+                f.cic_data[0] = new Chem_Inj_Data();
+                click(f, "mbconnect_Click");
+                Assert.Equal("CIC/Gas", config(f, 0));
+                Assert.Equal(2, combo(f, "UNITS_g").SelectedIndex);
+                Assert.Equal("40", text(f, "PRODTHRESH_g"));
+                Assert.Equal("30", text(f, "STAYON_g"));
+                Assert.Equal("10", text(f, "PR_g"));
+
+                click(f, "oilModeToolStripMenuItem_Click");
+                Assert.Equal("CIC/Oil", config(f, 0));
+                Assert.True(Reflect.Get<GroupBox>(f, "cicparams_o").Visible);
+            }
+        }
+
+        [Fact]
+        public void ReadsSetsAndSyncsTheClock()
+        {
+            using (new StandIn("cheminj"))
+            {
+                frmChemInj f = open();
+                DateTimePicker clock = Reflect.Get<DateTimePicker>(f, "clockselect");
+                clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
+                click(f, "setClock_Click");
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange((clock.Value - new DateTime(2025, 3, 4, 5, 6, 7)).TotalSeconds, 0, 2);
+
+                // the PC time is sent as the next second starts
+                StandIn.WaitFor(() => DateTime.Now.Millisecond < 300);
+                DateTime before = DateTime.Now;
+                click(f, "syncClockwithPC_Click");
+                Assert.InRange((DateTime.Now - before).TotalSeconds, 1 - before.Millisecond / 1000.0, 2);
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange((DateTime.Now - clock.Value).TotalSeconds, -1, 2);
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void SwitchesPumpValveAndAux()
+        {
+            using (new StandIn("cheminj"))
+            {
+                frmChemInj f = open();
+                click(f, "pumpOn_Click");
+                click(f, "valveClose_Click");
+                click(f, "auxOn_Click");
+                Assert.Equal(new[] { "ON", "CLOSED", "ON" }, new[] { text(f, "pumpStatus"), text(f, "valveStatus"), text(f, "auxStatus") });
+                click(f, "pumpOff_Click");
+                click(f, "valveOpen_Click");
+                click(f, "auxOff_Click");
+                Assert.Equal(new[] { "OFF", "OPEN", "OFF" }, new[] { text(f, "pumpStatus"), text(f, "valveStatus"), text(f, "auxStatus") });
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void CalibratesThePumpAndStopsACalibration()
+        {
+            using (new StandIn("cheminj"))
+            {
+                frmChemInj f = open();
+                click(f, "forceCal_Click");
+                Assert.Equal("Unable to calibrate in DISABLED mode", status(f));
+
+                combo(f, "mode_o").SelectedIndex = 2;
+                click(f, "setMode_Click");
+                click(f, "forceCal_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("IDLE", text(f, "pumpCalStatus"));
+                Assert.NotEqual("Not Calibrated", text(f, "LASTCALTIME_o"));
+                string constant = text(f, "PUMPCONST_o");
+                Assert.NotEqual("0.000000", constant);
+                Assert.Equal("No Errors", text(f, "errorBits"));
+
+                // Stop while the calibration runs
+                Timer stop = new Timer { Interval = 1000 };
+                stop.Tick += (sender, e) => { stop.Dispose(); click(f, "stopCalibration_Click"); };
+                stop.Start();
+                DateTime before = DateTime.Now;
+                click(f, "forceCal_Click");
+                Assert.InRange((DateTime.Now - before).TotalSeconds, 0, 3);
+                Assert.Contains("CIC 0 Calibration Aborted", Reflect.Get<frmDebug>(f, "debug").debugterminal.Text);
+                Assert.Equal("IDLE", text(f, "pumpCalStatus"));
+                Assert.Equal(constant, text(f, "PUMPCONST_o"));
+            }
+        }
+
+        [Fact]
+        public void ReportsTheLiveValuesOfEachController()
+        {
+            using (new StandIn("cheminj"))
+            {
+                frmChemInj f = open();
+                click(f, "updateButton_Click");
+                Assert.Equal("12000", reported(f, 17));
+                Assert.Equal("DISABLED", reported(f, 0));
+                Assert.Equal("512", reported(f, 6));
+                Assert.Equal("3000", reported(f, 11));
+                Assert.Equal("50", reported(f, 12));
+                Reflect.Get<RadioButton>(f, "controller1").Checked = true;
+                Assert.Equal("3500", reported(f, 11));
+                Assert.Equal("62.5", reported(f, 12));
+            }
+        }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        static void settingsDialog(frmChemInj f, string menuHandler, string file)
+        {
+            StandIn.WhenShown<frmSettingsSave>(dialog =>
+            {
+                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
+                dialog.SetAllItemsChecked(true);
+                click(dialog, "okButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                dialog.Close();
+            });
+            click(f, menuHandler);
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXmlAlsoOffline()
+        {
+            string file = Path.GetTempFileName();
+            string cicFile = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_ChemicalInjectionControllerSettings" + Path.GetExtension(file));
+            using (new StandIn("cheminj"))
+            {
+                frmChemInj f = open();
+                set(f, "modbusidbox", "12");
+                click(f, "setmodbusid_Click");
+                set(f, "POT_o", "9");
+                click(f, "setTimed_Click");
+                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
+                Assert.Contains("<POT1>9</POT1>", File.ReadAllText(cicFile));
+
+                set(f, "modbusidbox", "30");
+                click(f, "setmodbusid_Click");
+                set(f, "POT_o", "3");
+                click(f, "setTimed_Click");
+                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                f.cic_data[0] = new Chem_Inj_Data();
+                click(f, "mbconnect_Click");
+                Assert.Equal("12", config(f, 1));
+                Assert.Equal("9", text(f, "POT_o"));
+            }
+
+            // offline: no device, the settings are loaded, edited and saved
+            frmChemInj offline = new frmChemInj(null);
+            offline.Show();
+            click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", text(offline, "mbcomStatus"));
+            Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
+            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            Assert.Equal("12", text(offline, "modbusidbox"));
+            Assert.Equal("9", text(offline, "POT_o"));
+            set(offline, "modbusidbox", "44");
+            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            Assert.Contains("<POT1>9</POT1>", File.ReadAllText(cicFile));
+            offline.Close();
+            File.Delete(file);
+            File.Delete(cicFile);
+        }
+
+        [Fact]
+        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        {
+            // an image whose banner names its version, as the loaded firmware prints it
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection module r0.80\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_r0.80.fwi");
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - banner.Length]);
+                w.Write(banner);
+            }
+            try
+            {
+                using (new StandIn("cheminj"))
+                {
+                    frmChemInj f = open();
+                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("0.80", config(f, 4));
+                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
     }
 }

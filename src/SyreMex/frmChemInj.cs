@@ -821,10 +821,7 @@ namespace SyreMex
             // if controller type is changing, mark all cic_data as inValid
             foreach (Chem_Inj_Data i in cic_data)
             {
-                if (i != null)
-                {
-                    i.isValid = false;
-                }
+                i.isValid = false;
             }
 
             curType = newType;

@@ -364,12 +364,14 @@ namespace SyreMex.Tests
             File.Delete(cicFile);
         }
 
-        [Fact]
-        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        [Theory]
+        [InlineData("Chemical_Injection_r0.80.fwi", "Fenletec Chemical Injection module r0.80", "updateAvailable", 4, "0.80")]
+        [InlineData("spiNode_300mw_r2.70.fwi", "Fenletec Radio module r2.70", "radioupdateAvailable", 5, "2.70")]
+        public void FirmwareUpdatesThroughNodeLoad(string file, string imageBanner, string offer, int row, string version)
         {
             // an image whose banner names its version, as the loaded firmware prints it
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection module r0.80\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_r0.80.fwi");
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes(imageBanner + "\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, file);
             using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
             {
                 w.Write((uint)1024);
@@ -382,16 +384,16 @@ namespace SyreMex.Tests
                 using (new StandIn("cheminj"))
                 {
                     frmChemInj f = open();
-                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.True(Reflect.Get<ToolStripItem>(f, offer).Visible);
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
                         click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, "updateAvailable_Click");
-                    Assert.Equal("0.80", config(f, 4));
-                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    click(f, offer + "_Click");
+                    Assert.Equal(version, config(f, row));
+                    Assert.False(Reflect.Get<ToolStripItem>(f, offer).Visible);
                 }
             }
             finally

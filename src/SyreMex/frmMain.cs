@@ -33,6 +33,7 @@ namespace SyreMex
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ToolkitLocale.DEVID.WiSNP_IOC], port => new frmWirelessIO_Module(port)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[45], port => new frmTotalizerV2(port)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[23], port => new frmChemInjHydra(port)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[19], port => new frmChemInj(port)),
         };
 
         public frmMain()

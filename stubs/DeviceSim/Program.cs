@@ -29,11 +29,14 @@ namespace DeviceSim
                     case "hydra":
                         device = new HydraDevice(Console.OpenStandardOutput());
                         break;
+                    case "cheminj":
+                        device = new ChemInjDevice(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || args.Length % 2 == 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

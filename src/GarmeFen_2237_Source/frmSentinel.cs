@@ -3,10 +3,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.IO.Ports;
-using VSPortLib;  //defines Serial port and Baud rate constants
 
-using MindFusion.Common.Extensions;
-using MindFusion.Diagramming;
 
 namespace SyreMex
 {  

@@ -32,6 +32,20 @@ namespace SyreMex
             "Chemical Injection Controller V3 Lite BCO",                                                                    // 55
         };
 
+        // the base name of a Sentinel's mainboard firmware files in the firmware folder
+        public static string GetSentinelFirmwareName(frmSentinel.SentinelType type)
+        {
+            switch (type)
+            {
+                case frmSentinel.SentinelType.ANALOG_1_5V: return "sentinel_analog_15v";
+                case frmSentinel.SentinelType.HART: return "sentinel_hart";
+                case frmSentinel.SentinelType.DIGITAL: return "sentinel_digital";
+                case frmSentinel.SentinelType.TURBINE_METER: return "sentinel_turbine";
+                case frmSentinel.SentinelType.MODBUS_2DI: return "sentinel_mb2di";
+            }
+            return "sentinel_analog_420";
+        }
+
         public static void setup(IToolkitForm form)
         {
             form.Icon = Properties.Resources.WeldaZo;

@@ -30,6 +30,11 @@ namespace SyreMex
         {
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.COUNTERSWITCH], port => new frmCounter(port, frmCounter.CounterType.COUNTER, 0)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.REMOTESWITCH], port => new frmCounter(port, frmCounter.CounterType.REMOTE_SWITCH, 0)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.ANALOG_4_20MA], port => new frmSentinel(port, frmSentinel.SentinelType.ANALOG_4_20mA)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.ANALOG_1_5V], port => new frmSentinel(port, frmSentinel.SentinelType.ANALOG_1_5V)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.HART], port => new frmSentinel(port, frmSentinel.SentinelType.HART)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.DIGITAL], port => new frmSentinel(port, frmSentinel.SentinelType.DIGITAL)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.TURBINE], port => new frmSentinel(port, frmSentinel.SentinelType.TURBINE_METER)),
         };
 
         public frmMain()

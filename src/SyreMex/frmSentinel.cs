@@ -11,7 +11,6 @@ using System.Threading;
 using System.Windows.Forms;
 using SyreMex.Properties;
 using System.IO.Compression;
-using MindFusion.Common;
 
 namespace SyreMex
 {
@@ -42,14 +41,6 @@ namespace SyreMex
         frmRadioStatsConfig radioStatsConfig;
         public SerialCommand curCommand;
 
-        public enum SentinelType
-        {
-            ANALOG = 0,
-            DIGITAL = 'D',
-            TURBINE_METER = 'T',
-            ANALOG_1_5V = 'a',
-            HART = 'H',
-        }
         public SentinelType sent_type;
 
         int bootloader_version;
@@ -301,13 +292,13 @@ namespace SyreMex
             debounce = new frmSentinel_debounce(this);
             specGravity = new frmSentinel_specGravity(this);
             nfm = new frmNodeFileManager(this);
-            SENTINELlog = new Logger(logName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log", frmMain.LogsDir);
             radioStatsConfig = new frmRadioStatsConfig(this);
             if (Settings.Default.unlockedSuperuser)
                 radioStatsToolStripMenuItem.Visible = true;
             else
                 radioStatsToolStripMenuItem.Visible = false;
             switchConfig();
+            SENTINELlog = new Logger(logName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log", frmMain.LogsDir);
             fastpoll.switchMap(sent_type);
 
             //file logging
@@ -367,7 +358,6 @@ namespace SyreMex
                 serialPort.DtrEnable = false;
                 serialPort.RtsEnable = false;
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
 
                 try
                 {
@@ -607,14 +597,14 @@ namespace SyreMex
             if (full_version < 0.5m)
                 cryptoOn.Checked = cryptoOn.Enabled = this.encryption_supported = false;
             // 'alarms-thresholds' feature FEATURE_START
-            if (sent_type == SentinelType.ANALOG || sent_type == SentinelType.ANALOG_1_5V) alarms_supported = full_version >= 0.57m;
+            if (sent_type == SentinelType.ANALOG_4_20mA || sent_type == SentinelType.ANALOG_1_5V) alarms_supported = full_version >= 0.57m;
             else if (sent_type == SentinelType.HART) alarms_supported = full_version >= 0.5902m;
             // 'alarms-thresholds' feature FEATURE_END
             
             // thermopoint FEATURE_START
             if (sent_type == SentinelType.HART) thermopoint_sensor_supported = full_version >= 0.6201m;
             // thermopoint FEATURE_END
-            if (((sent_type == SentinelType.ANALOG || sent_type == SentinelType.ANALOG_1_5V) && (full_version >= .7003m)) ||
+            if (((sent_type == SentinelType.ANALOG_4_20mA || sent_type == SentinelType.ANALOG_1_5V) && (full_version >= .7003m)) ||
                ((sent_type == SentinelType.HART) && (full_version >= .6301m)) ||
                ((sent_type == SentinelType.DIGITAL) && (full_version >= .5803m)) ||
                ((sent_type == SentinelType.TURBINE_METER) && (full_version >= .5803m)))

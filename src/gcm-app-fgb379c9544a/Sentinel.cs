@@ -64,7 +64,7 @@ namespace SyreMex
                 }
                 else
                 {
-                    a2statuslabel.Text = "Timed out setting radio group";
+                    a2statuslabel.Text = "Timed out setting sensor on time";
                     curCommand = SerialCommand.NONE;
                     unlockButtons();
                     return false;
@@ -749,7 +749,7 @@ namespace SyreMex
 
         private void switchBatteryLifeConfig(SentinelType sent_type)
         {
-            if (SentinelType.ANALOG_4_20MA == sent_type)
+            if (SentinelType.ANALOG_4_20mA == sent_type)
             {
                 this.Size = new System.Drawing.Size(fullSizeForm.Width, fullSizeForm.Height);
                 battlifebox.Size = new System.Drawing.Size(fullSizeBattLifeBox.Width, fullSizeBattLifeBox.Height);
@@ -785,7 +785,7 @@ namespace SyreMex
 
         private void switchConfig()
         {
-            if (SentinelType.ANALOG_4_20MA == sent_type || SentinelType.ANALOG_1_5V == sent_type)
+            if (SentinelType.ANALOG_4_20mA == sent_type || SentinelType.ANALOG_1_5V == sent_type)
             {
                 logName = "SENTINEL_ANALOG";
 
@@ -806,12 +806,12 @@ namespace SyreMex
                 this.analogSensorCalibrationToolStripMenuItem.Visible = true;
                 this.analogSensorZeroToolStripMenuItem.Visible = true;
                 this.specificGravityToolStripMenuItem.Visible = true;
-                this.setSensorPowerModeHighToolStripMenuItem.Visible = ((sent_type == SentinelType.ANALOG_4_20MA) && (sensormodebox.Text == "LOW"));
-                this.configureForNAMURToolStripMenuItem.Visible = ((sent_type == SentinelType.ANALOG_4_20MA) && (sensormodebox.Text != "LOW"));
+                this.setSensorPowerModeHighToolStripMenuItem.Visible = ((sent_type == SentinelType.ANALOG_4_20mA) && (sensormodebox.Text == "LOW"));
+                this.configureForNAMURToolStripMenuItem.Visible = ((sent_type == SentinelType.ANALOG_4_20mA) && (sensormodebox.Text != "LOW"));
                 this.zeroCountersToolStripMenuItem.Visible = false;
                 this.zeroVolumeToolStripMenuItem.Visible = false;
 
-                if (SentinelType.ANALOG_4_20MA == sent_type)
+                if (SentinelType.ANALOG_4_20mA == sent_type)
                 {
                     deviceName = ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.ANALOG_4_20MA];
                     this.Text = deviceName;

@@ -1,5 +1,6 @@
 // Device stand-in (stubs/): a stand-in for the hardware devices, for running the forms without one.
-// Program: "DeviceSim.exe KIND [--ap X.YY] [--radio X.YY]" plays one device on stdin/stdout.
+// Program: "DeviceSim.exe KIND [TYPE] [--ap X.YY] [--radio X.YY]" plays one device on stdin/stdout
+// (TYPE for the sentinel: analog, analog15v, hart, digital or turbine).
 
 using System;
 
@@ -10,6 +11,7 @@ namespace DeviceSim
         private static int Main(string[] args)
         {
             Device device = null;
+            int first = 1;
             if (args.Length > 0)
             {
                 switch (args[0])
@@ -20,15 +22,22 @@ namespace DeviceSim
                     case "remoteswitch":
                         device = new CounterDevice(Console.OpenStandardOutput(), true);
                         break;
+                    case "sentinel":
+                        if (args.Length > 1 && SentinelDevice.IsType(args[1]))
+                        {
+                            device = new SentinelDevice(Console.OpenStandardOutput(), args[1]);
+                            first = 2;
+                        }
+                        break;
                 }
             }
-            if (device == null || args.Length % 2 == 0)
+            if (device == null || (args.Length - first) % 2 != 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|sentinel analog|analog15v|hart|digital|turbine [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 
-            for (int i = 1; i + 1 < args.Length; i += 2)
+            for (int i = first; i + 1 < args.Length; i += 2)
             {
                 string version = args[i + 1].TrimStart('r');
                 if (args[i] == "--ap")

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Xml.Serialization;
 using System.Management;
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.WinForms;
 
 
 namespace SyreMex
@@ -54,7 +52,7 @@ namespace SyreMex
 
         private void set_scaleboxA(string type, string high, string low)
         {
-            if (type != "None" && sent_type == SentinelType.ANALOG_4_20)
+            if (type != "None" && sent_type == SentinelType.ANALOG_4_20mA)
             {
                 a2configlist.Items[16].SubItems[1].Text = "4-20mA";
                 scaletypeboxA.SelectedIndex = 1;
@@ -148,7 +146,7 @@ namespace SyreMex
             gbHartAlarmSettings.Enabled = false;
             btnSetHartAlarmSettings.Enabled = false;
 
-            if (sent_type != SentinelType.ANALOG_4_20 && sent_type != SentinelType.ANALOG_1_5V)
+            if (sent_type != SentinelType.ANALOG_4_20mA && sent_type != SentinelType.ANALOG_1_5V)
                 sensorcurrent.Enabled = false;
 
         }
@@ -243,7 +241,7 @@ namespace SyreMex
                 if (offlineButton.Enabled == false)
                     setsensorontime.Enabled = setsensormode.Enabled = true;
             }
-            if (sent_type == SentinelType.ANALOG_4_20 || sent_type == SentinelType.ANALOG_1_5V)
+            if (sent_type == SentinelType.ANALOG_4_20mA || sent_type == SentinelType.ANALOG_1_5V)
             {
                 sensorcurrent.Enabled = true;
                 scaletypeboxA.Enabled = scalelowboxA.Enabled = scalehighboxA.Enabled = true;
@@ -395,7 +393,7 @@ namespace SyreMex
                     return false;
                 }
 
-                if (sent_type == SentinelType.ANALOG_4_20 || sent_type == SentinelType.ANALOG_1_5V)
+                if (sent_type == SentinelType.ANALOG_4_20mA || sent_type == SentinelType.ANALOG_1_5V)
                 {
                     a2statuslabel.Text = "Getting sensor scale values...";
                     if (SendCommand(SerialCommand.SCALE, "scale", 5))
@@ -533,7 +531,7 @@ namespace SyreMex
 
                 if (adaptive_reporting_supported == true)
                 {
-                    if (sent_type == SentinelType.ANALOG_4_20 || sent_type == SentinelType.ANALOG_1_5V || sent_type == SentinelType.HART)
+                    if (sent_type == SentinelType.ANALOG_4_20mA || sent_type == SentinelType.ANALOG_1_5V || sent_type == SentinelType.HART)
                     {
                         a2statuslabel.Text = "Reading adaptive reporting settings";
                         if (SendCommand(SerialCommand.MONITOR, "monitor", 5))
@@ -558,7 +556,7 @@ namespace SyreMex
                     a2configlist.Items[21].SubItems[1].Text = "not supported";
                 }
 
-                if (sent_type == SentinelType.ANALOG_4_20 || sent_type == SentinelType.ANALOG_1_5V || sent_type == SentinelType.HART)
+                if (sent_type == SentinelType.ANALOG_4_20mA || sent_type == SentinelType.ANALOG_1_5V || sent_type == SentinelType.HART)
                 {
                     a2statuslabel.Text = "Getting sensor voltage mode...";
                     if (SendCommand(SerialCommand.SENSOR_MODE, "sensor mode", 5))
@@ -646,7 +644,7 @@ namespace SyreMex
                     }
                 }
 
-                if ((sent_type == SentinelType.ANALOG_4_20 || sent_type == SentinelType.ANALOG_1_5V))
+                if ((sent_type == SentinelType.ANALOG_4_20mA || sent_type == SentinelType.ANALOG_1_5V))
                 {
                     if (SpecificGravitySupported)
                     {
@@ -752,7 +750,7 @@ namespace SyreMex
                 strRestoreHart = "Cancel report";
             }
 
-            if (sent_type == SentinelType.ANALOG_4_20 || sent_type == SentinelType.ANALOG_1_5V) 
+            if (sent_type == SentinelType.ANALOG_4_20mA || sent_type == SentinelType.ANALOG_1_5V) 
             {
                 a2forcecheckin.Text = strRestore;
                 a2forcecheckin.Enabled = true;

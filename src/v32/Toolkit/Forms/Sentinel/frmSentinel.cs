@@ -470,7 +470,7 @@ namespace SyreMex
                     toks = message.Split(' ');
                     if (toks.Length != 6)
                         break;
-                    toks[4].Trim('S');
+                    toks[4] = toks[4].Trim('S');
                     decimal checkin;
                     if (decimal.TryParse(toks[4], out checkin))
                         fillCheckinBox(checkin, ((toks[5] == "seconds") ? false : true));
@@ -967,7 +967,7 @@ namespace SyreMex
                                     break;
 
                                 default:
-                                    cbHartSource.SelectedIndex = value;
+                                    cbHartSource.SelectedIndex = 0;
                                     a2configlist.Items[23].SubItems[1].Text = "PV";
                                     break;
                             }

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using MindFusion.Diagramming;
 using System.IO.Ports;
 using System.Xml.XPath;
 

@@ -1,0 +1,106 @@
+using System;
+using System.Windows.Forms;
+
+namespace SyreMex
+{
+    // Adaptive reporting ("monitor"): the device watches one of its values and, when it changes by more than the
+    // threshold (or always, in Continuous mode), reports fast for the duration. The device's reply and command are
+    // "Monitor OFF" / "monitor off" and "Monitor <duration> <index of the watched value> <threshold>".
+    public partial class frmSentinel_fastpoll : Form
+    {
+        private Form owner;
+
+        public frmSentinel_fastpoll(Form owner)
+        {
+            InitializeComponent();
+            this.owner = owner;
+        }
+
+        // the values the device can watch, by sensor type
+        public void switchMap(frmSentinel.SentinelType type)
+        {
+            registers.Items.Clear();
+            if (type == frmSentinel.SentinelType.HART)
+                registers.Items.AddRange(new object[] { "PV", "SV", "TV", "QV" });
+            else if (type == frmSentinel.SentinelType.DIGITAL || type == frmSentinel.SentinelType.MODBUS_2DI)
+                registers.Items.AddRange(new object[] { "Counter 1", "Counter 2" });
+            else
+                registers.Items.AddRange(new object[] { "Sensor Counts", "Sensor Current/Voltage", "Sensor Scaled" });
+        }
+
+        public string getMode() { return fpollmode.Text; }
+        public void setMode(string mode) { fpollmode.Text = mode; }
+
+        public int getCheckedIndex()
+        {
+            return registers.CheckedIndices.Count > 0 ? registers.CheckedIndices[0] : -1;
+        }
+
+        public void setCheckedIndex(int index)
+        {
+            for (int i = 0; i < registers.Items.Count; i++)
+                registers.SetItemChecked(i, i == index);
+        }
+
+        // the remote configuration's monitor settings
+        public void setAddress(ushort address) { setCheckedIndex(address); }
+        public void setDuration(byte duration) { fpollduration.Text = duration.ToString(); }
+        public void setThreshold(float threshold) { changethreshold.Text = threshold.ToString(); }
+
+        public void monitorON(ushort duration, byte index, bool threshold, float thresh)
+        {
+            fpollmode.Text = threshold ? "Threshold" : "Continuous";
+            setCheckedIndex(index);
+            changethreshold.Text = thresh.ToString();
+            fpollduration.Text = duration.ToString();
+        }
+
+        public void monitorOFF()
+        {
+            fpollmode.Text = "Off";
+        }
+
+        public bool WriteTrigger()
+        {
+            IHaveSerialPort device = (IHaveSerialPort)owner;
+            string command = "monitor off";
+            if (fpollmode.Text != "Off")
+            {
+                ushort duration;
+                float threshold = 0;
+                if (!ushort.TryParse(fpollduration.Text, out duration) || getCheckedIndex() < 0 ||
+                    (fpollmode.Text == "Threshold" && !float.TryParse(changethreshold.Text, out threshold)))
+                {
+                    status.Text = "Invalid adaptive reporting settings";
+                    return false;
+                }
+                command = "monitor " + duration + " " + getCheckedIndex() + " " + threshold;
+            }
+            status.Text = "Setting adaptive reporting...";
+            if (!device.SendCommand(SerialCommand.MONITOR, command, 5))
+            {
+                device.SetCurrentSerialCommand(SerialCommand.NONE);
+                status.Text = "Timed out setting adaptive reporting";
+                return false;
+            }
+            status.Text = "Success";
+            return true;
+        }
+
+        private void setTrigger_Click(object sender, EventArgs e)
+        {
+            WriteTrigger();
+        }
+
+        // closing the window only hides it; its owner disposes it
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+            base.OnFormClosing(e);
+        }
+    }
+}

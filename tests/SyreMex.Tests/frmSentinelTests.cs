@@ -1,0 +1,490 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmSentinelTests
+    {
+        static string config(frmSentinel f, int row)
+        {
+            return Reflect.Get<ListView>(f, "a2configlist").Items[row].SubItems[1].Text;
+        }
+
+        static string reported(frmSentinel f, string list, int row)
+        {
+            return Reflect.Get<ListView>(f, list).Items[row].SubItems[2].Text;
+        }
+
+        static string status(frmSentinel f)
+        {
+            return Reflect.Get<ToolStripStatusLabel>(f, "a2statuslabel").Text;
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static void text(object form, string box, string value)
+        {
+            Reflect.Get<Control>(form, box).Text = value;
+        }
+
+        // opens the form from the main window and waits for the read of all settings that its Shown event starts
+        static frmSentinel open(string product)
+        {
+            frmSentinel f = StandIn.OpenFromMain<frmSentinel>(product);
+            StandIn.WaitFor(() => config(f, 9) != "Unknown" && Reflect.Get<Button>(f, "a2connect").Enabled);
+            return f;
+        }
+
+        static T dialog<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsAllSettings()
+        {
+            using (new StandIn("sentinel analog"))
+            {
+                frmSentinel f = open("Sentinel Analog");
+                Assert.Equal("Sentinel Analog", f.Text);
+                Assert.Equal("COM9 Open", Reflect.Get<TextBox>(f, "a2comStatus").Text);
+                string[] expected = { "ANALOG(4-20mA)", "1", "not set", "Connected -62dBm", "0.75", "2.60", "0x00A1B2C3", "0", "Sleeping", "0", "0", "20",
+                    "1 minute", "N/A", "2", "HIGH", "None", "N/A", "N/A", "Disabled", "Disabled", "Disabled" };
+                Assert.Equal(expected, Enumerable.Range(0, expected.Length).Select(i => config(f, i)));
+                Assert.Equal(22, Reflect.Get<ListView>(f, "a2configlist").Items.Count);
+                Assert.True(Reflect.Get<GroupBox>(f, "reportedvaluesbox").Visible);
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void EachTypeOpensItsOwnViewAndLogsUnderItsName()
+        {
+            using (new StandIn("sentinel turbine"))
+            {
+                frmSentinel f = open("Sentinel Turbine");
+                Assert.Equal("TURBINE", config(f, 0));
+                Assert.Equal("1.000", Reflect.Get<TextBox>(f, "kfactor").Text);
+                Assert.True(Reflect.Get<GroupBox>(f, "kfactorbox").Visible);
+                Assert.False(Reflect.Get<GroupBox>(f, "gbAlarmThresholds").Visible);
+                Assert.StartsWith("SENTINEL_TURBINE_", Path.GetFileName(Reflect.Get<string>(Reflect.Get<Logger>(f, "SENTINELlog"), "path")));
+            }
+        }
+
+        [Fact]
+        public void ReportShowsTheSensorValuesAndASecondClickCancels()
+        {
+            using (new StandIn("sentinel analog"))
+            {
+                frmSentinel f = open("Sentinel Analog");
+                click(f, "a2forcecheckin_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("3600", reported(f, "a2reportlist", 9));
+                int current = int.Parse(reported(f, "a2reportlist", 1));
+                Assert.InRange(current, 4000, 20000);
+                Assert.Equal("Update Reported Sensor Values", Reflect.Get<Button>(f, "a2forcecheckin").Text);
+
+                f.curCommand = SerialCommand.CHECKIN;
+                click(f, "a2forcecheckin_Click");
+                Assert.Equal(SerialCommand.ABORT, f.curCommand);
+                Assert.Equal("Cancelled running report", status(f));
+            }
+        }
+
+        [Fact]
+        public void WritesEachAnalogSettingAndReadsItBack()
+        {
+            using (new StandIn("sentinel analog"))
+            {
+                frmSentinel f = open("Sentinel Analog");
+                text(f, "modbusidbox", "7");
+                click(f, "setmodbusidBtn_Click");
+                text(f, "nodenamebox", "tank 1");
+                click(f, "setnodename_Click");
+                text(f, "radionetworkbox", "3");
+                text(f, "radiogroupbox", "5");
+                click(f, "setradio_Click");
+                text(f, "radiomodebox", "Repeater");
+                click(f, "setradiomode_Click");
+                text(f, "sensoronbox", "3.5");
+                click(f, "setsensorontime_Click");
+                text(f, "scaletypeboxA", "4-20mA");
+                text(f, "scalelowboxA", "0");
+                text(f, "scalehighboxA", "100");
+                click(f, "setscalevaluesA_Click");
+                text(f, "checkinbox", "5 seconds");
+                click(f, "setcheckin_Click");
+                Reflect.Get<CheckBox>(f, "chkbxAlarmHi").Checked = true;
+                text(f, "alarmHiVal", "18000");
+                click(f, "btnSetAlarmThresholds_Click");
+                Assert.Equal("Success", status(f));
+
+                click(f, "a2connect_Click");
+                Assert.Equal("7", config(f, 1));
+                Assert.Equal("tank_1", config(f, 2));
+                Assert.Equal("Repeater", config(f, 8));
+                Assert.Equal("3", config(f, 9));
+                Assert.Equal("5", config(f, 10));
+                Assert.Equal("5 seconds", config(f, 12));
+                Assert.Equal("3.5", config(f, 14));
+                Assert.Equal("4-20mA", config(f, 16));
+                Assert.Equal("4mA=0", config(f, 17));
+                Assert.Equal("20mA=100", config(f, 18));
+                Assert.Equal("18000", config(f, 19));
+                Assert.Equal("Disabled", config(f, 20));
+
+                // the sensor always on, and an invalid value that is never sent
+                Reflect.Get<CheckBox>(f, "alwaysonsensor").Checked = true;
+                click(f, "setsensorontime_Click");
+                Assert.Equal("Always On", config(f, 14));
+                text(f, "modbusidbox", "241");
+                click(f, "setmodbusidBtn_Click");
+                Assert.Equal("Invalid Modbus ID: Valid IDs are 1 to 240", status(f));
+            }
+        }
+
+        [Fact]
+        public void PresetsFor420mAAndNamurSetSensorModeOnTimeAndAlarm()
+        {
+            using (new StandIn("sentinel analog"))
+            {
+                frmSentinel f = open("Sentinel Analog");
+                click(f, "configureForNAMURToolStripMenuItem_Click");
+                click(f, "a2connect_Click");
+                Assert.Equal("LOW", config(f, 15));
+                Assert.Equal("1", config(f, 14));
+                Assert.Equal("1400", config(f, 19));
+                Assert.True(Reflect.Get<ToolStripMenuItem>(f, "setSensorPowerModeHighToolStripMenuItem").Available);
+
+                click(f, "configureFor420MAToolStripMenuItem_Click");
+                click(f, "a2connect_Click");
+                Assert.Equal("HIGH", config(f, 15));
+                Assert.True(Reflect.Get<ToolStripMenuItem>(f, "configureForNAMURToolStripMenuItem").Available);
+            }
+        }
+
+        [Fact]
+        public void HartAlarmSettingsAreWrittenAndTheReportReadsTheHartDevice()
+        {
+            using (new StandIn("sentinel hart"))
+            {
+                frmSentinel f = open("Sentinel HART");
+                Assert.Equal("HART", config(f, 0));
+                Assert.Equal(24, Reflect.Get<ListView>(f, "a2configlist").Items.Count);
+                Reflect.Get<CheckBox>(f, "chkbxAlarmHi2").Checked = true;
+                text(f, "alarmHiVal2", "35.5");
+                text(f, "cbHartSource", "SV");
+                text(f, "cbAlarmInterval", "15 seconds");
+                click(f, "btnSetHartAlarmSettings_Click");
+                Assert.Equal("Success", status(f));
+
+                click(f, "a2connect_Click");
+                Assert.Equal("35.5", config(f, 19));
+                Assert.Equal("15 seconds", config(f, 22));
+                Assert.Equal("SV", config(f, 23));
+
+                click(f, "a2forcecheckin_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("123456", reported(f, "hartreportlist", 2));
+                Assert.NotEqual("", reported(f, "hartreportlist", 7));
+                Assert.Equal("3600", reported(f, "hartreportlist", 15));
+            }
+        }
+
+        [Fact]
+        public void DigitalWritesStateChangeLatchAndDebounceAndZeroesItsCounters()
+        {
+            using (new StandIn("sentinel digital"))
+            {
+                frmSentinel f = open("Sentinel Digital");
+                text(f, "statechangebox", "On");
+                click(f, "setstatechange_Click");
+
+                click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                frmSentinel_statelatch latch = dialog<frmSentinel_statelatch>();
+                latch.latch2.Text = "High";
+                latch.duration2.Text = "30";
+                click(latch, "setLatch_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
+
+                click(f, "digitalInputDebounceToolStripMenuItem_Click");
+                frmSentinel_debounce debounce = dialog<frmSentinel_debounce>();
+                debounce.debounce_Values[1].Text = "250";
+                click(debounce, "setDebounce_Click");
+
+                latch.latch2.Text = "Off";
+                debounce.debounce_Values[1].Text = "";
+                click(f, "a2connect_Click");
+                Assert.Equal("On", config(f, 13));
+                Assert.Equal("High", latch.latch2.Text);
+                Assert.Equal("30", latch.duration2.Text);
+                Assert.Equal("250", debounce.debounce_Values[1].Text);
+
+                click(f, "a2forcecheckin_Click");
+                Assert.True(int.Parse(reported(f, "d2reportlist", 0)) > 0);
+                click(f, "zeroCounter1ToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, "d2reportlist", 0));
+                Assert.NotEqual("0", reported(f, "d2reportlist", 5));
+                click(f, "zeroBothCountersToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, "d2reportlist", 5));
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void TurbineWritesItsKFactorAndZeroesItsVolume()
+        {
+            using (new StandIn("sentinel turbine"))
+            {
+                frmSentinel f = open("Sentinel Turbine");
+                text(f, "kfactor", "2.5");
+                click(f, "setkfactor_Click");
+                text(f, "kfactor", "");
+                click(f, "a2connect_Click");
+                Assert.Equal("2.500", Reflect.Get<TextBox>(f, "kfactor").Text);
+
+                click(f, "a2forcecheckin_Click");
+                Assert.Equal("2.5", reported(f, "turbinereportlist", 3));
+                Assert.NotEqual("0", reported(f, "turbinereportlist", 0));
+                // the confirmation box is answered Yes
+                Timer yes = new Timer { Interval = 50 };
+                yes.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.GetType().Name == "MessageBoxForm");
+                    if (box != null)
+                    {
+                        yes.Dispose();
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                yes.Start();
+                click(f, "zeroVolumeToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, "turbinereportlist", 0));
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void SetsTheCorporateIdOrTheEncryptionKey()
+        {
+            using (new StandIn("sentinel analog"))
+            {
+                frmSentinel f = open("Sentinel Analog");
+                text(f, "cryptoKey", "123");
+                click(f, "cryptoSet_Click");
+                click(f, "a2connect_Click");
+                Assert.Equal("123", config(f, 7));
+
+                Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
+                text(f, "cryptoKey", "secret12");
+                click(f, "cryptoSet_Click");
+                text(f, "cryptoKey", "");
+                click(f, "a2connect_Click");
+                Assert.Equal("<Encrypted>", config(f, 7));
+                Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
+            }
+        }
+
+        [Fact]
+        public void AnalogDialogsCalibrateZeroAndSetGravityAndAdaptiveReporting()
+        {
+            using (new StandIn("sentinel analog"))
+            {
+                frmSentinel f = open("Sentinel Analog");
+                click(f, "analogSensorCalibrationToolStripMenuItem_Click");
+                frmSentinel_analog_cal cal = dialog<frmSentinel_analog_cal>();
+                click(cal, "sensorpower_Click");
+                Assert.Equal("Turn OFF", cal.sensorpower.Text);
+                click(cal, "calLow_Click");
+                System.Threading.Thread.Sleep(50);
+                click(cal, "calHigh_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(cal, "status").Text);
+                Assert.NotEqual("", Reflect.Get<Label>(cal, "calLowValue").Text);
+                Assert.Contains(" / ", Reflect.Get<Label>(cal, "calScaleOffset").Text);
+
+                click(f, "analogSensorZeroToolStripMenuItem_Click");
+                frmSentinel_analog_zero zero = dialog<frmSentinel_analog_zero>();
+                Assert.Equal("0", Reflect.Get<Label>(zero, "zeroValue").Text);
+                click(zero, "zeroSensor_Click");
+                Assert.NotEqual("0", Reflect.Get<Label>(zero, "zeroValue").Text);
+                text(zero, "deadband", "4");
+                click(zero, "setDeadband_Click");
+                text(zero, "deadband", "");
+                zero.updateForm();
+                Assert.Equal("4", Reflect.Get<TextBox>(zero, "deadband").Text);
+
+                click(f, "specificGravityToolStripMenuItem_Click");
+                frmSentinel_specGravity gravity = dialog<frmSentinel_specGravity>();
+                gravity.specGravbox.Text = "0.85";
+                click(gravity, "setSpecGrav_Click");
+                gravity.specGravbox.Text = "3";
+                Assert.False(gravity.setSpecificGravity());
+
+                click(f, "editAdaptiveReportingSettingsToolStripMenuItem_Click");
+                frmSentinel_fastpoll fastpoll = dialog<frmSentinel_fastpoll>();
+                fastpoll.setMode("Threshold");
+                fastpoll.setCheckedIndex(2);
+                fastpoll.changethreshold.Text = "1.5";
+                fastpoll.fpollduration.Text = "60";
+                click(fastpoll, "setTrigger_Click");
+
+                fastpoll.setMode("Off");
+                click(f, "a2connect_Click");
+                Assert.Equal("Enabled", config(f, 21));
+                Assert.Equal("Threshold", fastpoll.getMode());
+                Assert.Equal(2, fastpoll.getCheckedIndex());
+                Assert.Equal("0.850", gravity.specGravbox.Text);
+            }
+        }
+
+        [Fact]
+        public void ManualSensorPowerTurnsTheSensorOnAndTheFormReadsOnAfterwards()
+        {
+            using (new StandIn("sentinel analog"))
+            {
+                frmSentinel f = open("Sentinel Analog");
+                StandIn.WhenShown<frmSensorPower>(power =>
+                {
+                    click(power, "sensorpower_Click");
+                    Assert.Equal("Sensor power is ON", Reflect.Get<Label>(power, "lblState").Text);
+                    power.Close();
+                });
+                click(f, "manualSensorPowerControlToolStripMenuItem_Click");
+                click(f, "a2connect_Click");
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        static void settingsDialog(frmSentinel f, string menuHandler, string file)
+        {
+            StandIn.WhenShown<frmSettingsSave>(d =>
+            {
+                Reflect.Get<TextBox>(d, "fileBox").Text = file;
+                d.SetAllItemsChecked(true);
+                click(d, "okButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(d, "statusLabel").Text);
+                d.Close();
+            });
+            click(f, menuHandler);
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXmlAlsoOffline()
+        {
+            string file = Path.GetTempFileName();
+            using (new StandIn("sentinel analog"))
+            {
+                frmSentinel f = open("Sentinel Analog");
+                text(f, "modbusidbox", "12");
+                click(f, "setmodbusidBtn_Click");
+                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
+                Assert.Contains("type=\"SENTINEL_ANALOG\"", File.ReadAllText(file));
+
+                text(f, "modbusidbox", "30");
+                click(f, "setmodbusidBtn_Click");
+                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                click(f, "a2connect_Click");
+                Assert.Equal("12", config(f, 1));
+            }
+
+            // offline: no device, the boxes are edited, saved and loaded; another type's file is refused
+            frmSentinel offline = new frmSentinel(null, frmSentinel.SentinelType.ANALOG_4_20mA);
+            offline.Show();
+            click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "a2comStatus").Text);
+            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
+            text(offline, "modbusidbox", "44");
+            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            offline.Close();
+
+            frmSentinel digital = new frmSentinel(null, frmSentinel.SentinelType.DIGITAL);
+            Assert.False(digital.importSettings(file, 12, new ProgressBar(), true));
+            digital.Dispose();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTraffic()
+        {
+            using (new StandIn("sentinel digital"))
+            {
+                frmSentinel f = open("Sentinel Digital");
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                Assert.Contains("Device Name: SENTINEL DIGITAL", dialog<frmDebug>().debugterminal.Text);
+            }
+        }
+
+        [Fact]
+        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        {
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Sentinel module r0.80\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, "sentinel_digital_r0.80.fwi");
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - banner.Length]);
+                w.Write(banner);
+            }
+            try
+            {
+                using (new StandIn("sentinel digital"))
+                {
+                    frmSentinel f = open("Sentinel Digital");
+                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("0.80", config(f, 4));
+                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+
+        [Fact]
+        public void BootloaderUpdatesThroughTheNodeFileManager()
+        {
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Bootloader module r3.0\0");
+            string image = Path.Combine(frmMain.FirmwareDir, "sentinel_bootloader_r3.0.fwi");
+            File.WriteAllBytes(image, new byte[300].Concat(banner).ToArray());
+            try
+            {
+                using (new StandIn("sentinel hart"))
+                {
+                    frmSentinel f = open("Sentinel HART");
+                    StandIn.WhenShown<frmNodeFileManager>(nfm =>
+                    {
+                        click(nfm, "btnUpload_Click");
+                        Assert.Equal("Bootloader upgraded", Reflect.Get<Label>(nfm, "statuslabel").Text);
+                        nfm.Close();
+                    });
+                    click(f, "blUpdateAvailable_Click");
+                    Assert.Equal(3, Reflect.Get<int>(f, "bootloader_version"));
+                    Assert.Equal("Success", status(f));
+                }
+            }
+            finally
+            {
+                File.Delete(image);
+            }
+        }
+    }
+}

@@ -503,7 +503,7 @@ namespace SyreMex
             //
             this.a2settingsbox.Location = new System.Drawing.Point(320, 56);
             this.a2settingsbox.Name = "a2settingsbox";
-            this.a2settingsbox.Size = new System.Drawing.Size(370, 332);
+            this.a2settingsbox.Size = new System.Drawing.Size(370, 310);
             this.a2settingsbox.Text = "Settings";
             this.a2settingsbox.Controls.Add(this.lblmodbusid);
             this.a2settingsbox.Controls.Add(this.modbusidbox);
@@ -564,14 +564,14 @@ namespace SyreMex
             //
             // lblnodename
             //
-            this.lblnodename.Location = new System.Drawing.Point(10, 51);
+            this.lblnodename.Location = new System.Drawing.Point(10, 49);
             this.lblnodename.Name = "lblnodename";
             this.lblnodename.Size = new System.Drawing.Size(115, 15);
             this.lblnodename.Text = "Node Name";
             //
             // nodenamebox
             //
-            this.nodenamebox.Location = new System.Drawing.Point(130, 48);
+            this.nodenamebox.Location = new System.Drawing.Point(130, 46);
             this.nodenamebox.Name = "nodenamebox";
             this.nodenamebox.Size = new System.Drawing.Size(120, 20);
             this.nodenamebox.MaxLength = 10;
@@ -580,7 +580,7 @@ namespace SyreMex
             //
             // setnodename
             //
-            this.setnodename.Location = new System.Drawing.Point(260, 47);
+            this.setnodename.Location = new System.Drawing.Point(260, 45);
             this.setnodename.Name = "setnodename";
             this.setnodename.Size = new System.Drawing.Size(100, 23);
             this.setnodename.Text = "Set";
@@ -589,14 +589,14 @@ namespace SyreMex
             //
             // lblradionetwork
             //
-            this.lblradionetwork.Location = new System.Drawing.Point(10, 79);
+            this.lblradionetwork.Location = new System.Drawing.Point(10, 75);
             this.lblradionetwork.Name = "lblradionetwork";
             this.lblradionetwork.Size = new System.Drawing.Size(115, 15);
             this.lblradionetwork.Text = "Radio Network";
             //
             // radionetworkbox
             //
-            this.radionetworkbox.Location = new System.Drawing.Point(130, 76);
+            this.radionetworkbox.Location = new System.Drawing.Point(130, 72);
             this.radionetworkbox.Name = "radionetworkbox";
             this.radionetworkbox.Size = new System.Drawing.Size(120, 21);
             this.radionetworkbox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -604,21 +604,21 @@ namespace SyreMex
             //
             // lblradiogroup
             //
-            this.lblradiogroup.Location = new System.Drawing.Point(10, 107);
+            this.lblradiogroup.Location = new System.Drawing.Point(10, 101);
             this.lblradiogroup.Name = "lblradiogroup";
             this.lblradiogroup.Size = new System.Drawing.Size(115, 15);
             this.lblradiogroup.Text = "Radio Group";
             //
             // radiogroupbox
             //
-            this.radiogroupbox.Location = new System.Drawing.Point(130, 104);
+            this.radiogroupbox.Location = new System.Drawing.Point(130, 98);
             this.radiogroupbox.Name = "radiogroupbox";
             this.radiogroupbox.Size = new System.Drawing.Size(120, 21);
             this.radiogroupbox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             //
             // setradio
             //
-            this.setradio.Location = new System.Drawing.Point(260, 103);
+            this.setradio.Location = new System.Drawing.Point(260, 97);
             this.setradio.Name = "setradio";
             this.setradio.Size = new System.Drawing.Size(100, 23);
             this.setradio.Text = "Set";
@@ -627,14 +627,14 @@ namespace SyreMex
             //
             // lblradiomode
             //
-            this.lblradiomode.Location = new System.Drawing.Point(10, 135);
+            this.lblradiomode.Location = new System.Drawing.Point(10, 127);
             this.lblradiomode.Name = "lblradiomode";
             this.lblradiomode.Size = new System.Drawing.Size(115, 15);
             this.lblradiomode.Text = "Radio Mode";
             //
             // radiomodebox
             //
-            this.radiomodebox.Location = new System.Drawing.Point(130, 132);
+            this.radiomodebox.Location = new System.Drawing.Point(130, 124);
             this.radiomodebox.Name = "radiomodebox";
             this.radiomodebox.Size = new System.Drawing.Size(120, 21);
             this.radiomodebox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -642,7 +642,7 @@ namespace SyreMex
             //
             // setradiomode
             //
-            this.setradiomode.Location = new System.Drawing.Point(260, 131);
+            this.setradiomode.Location = new System.Drawing.Point(260, 123);
             this.setradiomode.Name = "setradiomode";
             this.setradiomode.Size = new System.Drawing.Size(100, 23);
             this.setradiomode.Text = "Set";
@@ -651,14 +651,14 @@ namespace SyreMex
             //
             // lblcheckin
             //
-            this.lblcheckin.Location = new System.Drawing.Point(10, 163);
+            this.lblcheckin.Location = new System.Drawing.Point(10, 153);
             this.lblcheckin.Name = "lblcheckin";
             this.lblcheckin.Size = new System.Drawing.Size(115, 15);
             this.lblcheckin.Text = "Checkin Interval";
             //
             // checkinbox
             //
-            this.checkinbox.Location = new System.Drawing.Point(130, 160);
+            this.checkinbox.Location = new System.Drawing.Point(130, 150);
             this.checkinbox.Name = "checkinbox";
             this.checkinbox.Size = new System.Drawing.Size(120, 21);
             this.checkinbox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
@@ -667,7 +667,7 @@ namespace SyreMex
             //
             // setcheckininterval
             //
-            this.setcheckininterval.Location = new System.Drawing.Point(260, 159);
+            this.setcheckininterval.Location = new System.Drawing.Point(260, 149);
             this.setcheckininterval.Name = "setcheckininterval";
             this.setcheckininterval.Size = new System.Drawing.Size(100, 23);
             this.setcheckininterval.Text = "Set";
@@ -676,21 +676,21 @@ namespace SyreMex
             //
             // lblsensorontime
             //
-            this.lblsensorontime.Location = new System.Drawing.Point(10, 191);
+            this.lblsensorontime.Location = new System.Drawing.Point(10, 179);
             this.lblsensorontime.Name = "lblsensorontime";
             this.lblsensorontime.Size = new System.Drawing.Size(115, 15);
             this.lblsensorontime.Text = "Sensor On Time (s)";
             //
             // sensoronbox
             //
-            this.sensoronbox.Location = new System.Drawing.Point(130, 188);
+            this.sensoronbox.Location = new System.Drawing.Point(130, 176);
             this.sensoronbox.Name = "sensoronbox";
             this.sensoronbox.Size = new System.Drawing.Size(50, 20);
             this.sensoronbox.TextChanged += new System.EventHandler(this.updateBatteryLife);
             //
             // alwaysonsensor
             //
-            this.alwaysonsensor.Location = new System.Drawing.Point(185, 189);
+            this.alwaysonsensor.Location = new System.Drawing.Point(185, 177);
             this.alwaysonsensor.Name = "alwaysonsensor";
             this.alwaysonsensor.Size = new System.Drawing.Size(75, 17);
             this.alwaysonsensor.Text = "Always On";
@@ -701,7 +701,7 @@ namespace SyreMex
             //
             // setsensorontime
             //
-            this.setsensorontime.Location = new System.Drawing.Point(260, 187);
+            this.setsensorontime.Location = new System.Drawing.Point(260, 175);
             this.setsensorontime.Name = "setsensorontime";
             this.setsensorontime.Size = new System.Drawing.Size(100, 23);
             this.setsensorontime.Text = "Set";
@@ -710,14 +710,14 @@ namespace SyreMex
             //
             // lblpowermode
             //
-            this.lblpowermode.Location = new System.Drawing.Point(10, 219);
+            this.lblpowermode.Location = new System.Drawing.Point(10, 205);
             this.lblpowermode.Name = "lblpowermode";
             this.lblpowermode.Size = new System.Drawing.Size(115, 15);
             this.lblpowermode.Text = "Sensor Power Mode";
             //
             // sensormodebox
             //
-            this.sensormodebox.Location = new System.Drawing.Point(130, 216);
+            this.sensormodebox.Location = new System.Drawing.Point(130, 202);
             this.sensormodebox.Name = "sensormodebox";
             this.sensormodebox.Size = new System.Drawing.Size(120, 21);
             this.sensormodebox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -726,7 +726,7 @@ namespace SyreMex
             //
             // setsensormode
             //
-            this.setsensormode.Location = new System.Drawing.Point(260, 215);
+            this.setsensormode.Location = new System.Drawing.Point(260, 201);
             this.setsensormode.Name = "setsensormode";
             this.setsensormode.Size = new System.Drawing.Size(100, 23);
             this.setsensormode.Text = "Set";
@@ -735,14 +735,14 @@ namespace SyreMex
             //
             // lblstatechange
             //
-            this.lblstatechange.Location = new System.Drawing.Point(10, 247);
+            this.lblstatechange.Location = new System.Drawing.Point(10, 231);
             this.lblstatechange.Name = "lblstatechange";
             this.lblstatechange.Size = new System.Drawing.Size(115, 15);
             this.lblstatechange.Text = "State Change Checkin";
             //
             // statechangebox
             //
-            this.statechangebox.Location = new System.Drawing.Point(130, 244);
+            this.statechangebox.Location = new System.Drawing.Point(130, 228);
             this.statechangebox.Name = "statechangebox";
             this.statechangebox.Size = new System.Drawing.Size(120, 21);
             this.statechangebox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -750,7 +750,7 @@ namespace SyreMex
             //
             // setstatechange
             //
-            this.setstatechange.Location = new System.Drawing.Point(260, 243);
+            this.setstatechange.Location = new System.Drawing.Point(260, 227);
             this.setstatechange.Name = "setstatechange";
             this.setstatechange.Size = new System.Drawing.Size(100, 23);
             this.setstatechange.Text = "Set";
@@ -759,21 +759,21 @@ namespace SyreMex
             //
             // lblscalingtypeA
             //
-            this.lblscalingtypeA.Location = new System.Drawing.Point(10, 275);
+            this.lblscalingtypeA.Location = new System.Drawing.Point(10, 257);
             this.lblscalingtypeA.Name = "lblscalingtypeA";
             this.lblscalingtypeA.Size = new System.Drawing.Size(115, 15);
             this.lblscalingtypeA.Text = "Scaling Type";
             //
             // scaletypeboxA
             //
-            this.scaletypeboxA.Location = new System.Drawing.Point(130, 272);
+            this.scaletypeboxA.Location = new System.Drawing.Point(130, 254);
             this.scaletypeboxA.Name = "scaletypeboxA";
             this.scaletypeboxA.Size = new System.Drawing.Size(120, 21);
             this.scaletypeboxA.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             //
             // setscalevaluesA
             //
-            this.setscalevaluesA.Location = new System.Drawing.Point(260, 271);
+            this.setscalevaluesA.Location = new System.Drawing.Point(260, 253);
             this.setscalevaluesA.Name = "setscalevaluesA";
             this.setscalevaluesA.Size = new System.Drawing.Size(100, 23);
             this.setscalevaluesA.Text = "Set";
@@ -782,33 +782,33 @@ namespace SyreMex
             //
             // lblscalelowA
             //
-            this.lblscalelowA.Location = new System.Drawing.Point(10, 303);
+            this.lblscalelowA.Location = new System.Drawing.Point(10, 283);
             this.lblscalelowA.Name = "lblscalelowA";
             this.lblscalelowA.Size = new System.Drawing.Size(115, 15);
             this.lblscalelowA.Text = "Scale Low";
             //
             // scalelowboxA
             //
-            this.scalelowboxA.Location = new System.Drawing.Point(130, 300);
+            this.scalelowboxA.Location = new System.Drawing.Point(130, 280);
             this.scalelowboxA.Name = "scalelowboxA";
             this.scalelowboxA.Size = new System.Drawing.Size(50, 20);
             //
             // lblscalehighA
             //
-            this.lblscalehighA.Location = new System.Drawing.Point(185, 303);
+            this.lblscalehighA.Location = new System.Drawing.Point(185, 283);
             this.lblscalehighA.Name = "lblscalehighA";
             this.lblscalehighA.Size = new System.Drawing.Size(30, 15);
             this.lblscalehighA.Text = "High";
             //
             // scalehighboxA
             //
-            this.scalehighboxA.Location = new System.Drawing.Point(215, 300);
+            this.scalehighboxA.Location = new System.Drawing.Point(215, 280);
             this.scalehighboxA.Name = "scalehighboxA";
             this.scalehighboxA.Size = new System.Drawing.Size(45, 20);
             //
             // gbAlarmThresholds
             //
-            this.gbAlarmThresholds.Location = new System.Drawing.Point(320, 392);
+            this.gbAlarmThresholds.Location = new System.Drawing.Point(320, 370);
             this.gbAlarmThresholds.Name = "gbAlarmThresholds";
             this.gbAlarmThresholds.Size = new System.Drawing.Size(370, 78);
             this.gbAlarmThresholds.Text = "Alarm Thresholds";
@@ -865,9 +865,9 @@ namespace SyreMex
             //
             // gbHartAlarmSettings
             //
-            this.gbHartAlarmSettings.Location = new System.Drawing.Point(320, 392);
+            this.gbHartAlarmSettings.Location = new System.Drawing.Point(320, 370);
             this.gbHartAlarmSettings.Name = "gbHartAlarmSettings";
-            this.gbHartAlarmSettings.Size = new System.Drawing.Size(370, 140);
+            this.gbHartAlarmSettings.Size = new System.Drawing.Size(370, 130);
             this.gbHartAlarmSettings.Text = "HART Alarm Settings";
             this.gbHartAlarmSettings.Controls.Add(this.chkbxAlarmHi2);
             this.gbHartAlarmSettings.Controls.Add(this.alarmHiVal2);
@@ -925,14 +925,14 @@ namespace SyreMex
             //
             // lblHartSource
             //
-            this.lblHartSource.Location = new System.Drawing.Point(10, 81);
+            this.lblHartSource.Location = new System.Drawing.Point(10, 77);
             this.lblHartSource.Name = "lblHartSource";
             this.lblHartSource.Size = new System.Drawing.Size(115, 15);
             this.lblHartSource.Text = "Alarm Source";
             //
             // cbHartSource
             //
-            this.cbHartSource.Location = new System.Drawing.Point(130, 78);
+            this.cbHartSource.Location = new System.Drawing.Point(130, 74);
             this.cbHartSource.Name = "cbHartSource";
             this.cbHartSource.Size = new System.Drawing.Size(120, 21);
             this.cbHartSource.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -940,14 +940,14 @@ namespace SyreMex
             //
             // lblAlarmInterval
             //
-            this.lblAlarmInterval.Location = new System.Drawing.Point(10, 109);
+            this.lblAlarmInterval.Location = new System.Drawing.Point(10, 103);
             this.lblAlarmInterval.Name = "lblAlarmInterval";
             this.lblAlarmInterval.Size = new System.Drawing.Size(115, 15);
             this.lblAlarmInterval.Text = "Alarm Interval";
             //
             // cbAlarmInterval
             //
-            this.cbAlarmInterval.Location = new System.Drawing.Point(130, 106);
+            this.cbAlarmInterval.Location = new System.Drawing.Point(130, 100);
             this.cbAlarmInterval.Name = "cbAlarmInterval";
             this.cbAlarmInterval.Size = new System.Drawing.Size(120, 21);
             this.cbAlarmInterval.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
@@ -955,7 +955,7 @@ namespace SyreMex
             //
             // btnSetHartAlarmSettings
             //
-            this.btnSetHartAlarmSettings.Location = new System.Drawing.Point(260, 105);
+            this.btnSetHartAlarmSettings.Location = new System.Drawing.Point(260, 99);
             this.btnSetHartAlarmSettings.Name = "btnSetHartAlarmSettings";
             this.btnSetHartAlarmSettings.Size = new System.Drawing.Size(100, 23);
             this.btnSetHartAlarmSettings.Text = "Set";
@@ -964,7 +964,7 @@ namespace SyreMex
             //
             // kfactorbox
             //
-            this.kfactorbox.Location = new System.Drawing.Point(320, 392);
+            this.kfactorbox.Location = new System.Drawing.Point(320, 370);
             this.kfactorbox.Name = "kfactorbox";
             this.kfactorbox.Size = new System.Drawing.Size(370, 52);
             this.kfactorbox.Text = "Turbine Meter";
@@ -996,9 +996,9 @@ namespace SyreMex
             //
             // cryptoBox
             //
-            this.cryptoBox.Location = new System.Drawing.Point(320, 536);
+            this.cryptoBox.Location = new System.Drawing.Point(320, 504);
             this.cryptoBox.Name = "cryptoBox";
-            this.cryptoBox.Size = new System.Drawing.Size(370, 78);
+            this.cryptoBox.Size = new System.Drawing.Size(370, 72);
             this.cryptoBox.Text = "Set Corporate ID";
             this.cryptoBox.Controls.Add(this.cryptoOn);
             this.cryptoBox.Controls.Add(this.cryptoHelp);
@@ -1028,21 +1028,21 @@ namespace SyreMex
             //
             // cryptoDesc
             //
-            this.cryptoDesc.Location = new System.Drawing.Point(10, 50);
+            this.cryptoDesc.Location = new System.Drawing.Point(10, 46);
             this.cryptoDesc.Name = "cryptoDesc";
             this.cryptoDesc.Size = new System.Drawing.Size(115, 15);
             this.cryptoDesc.Text = "Corporate ID:";
             //
             // cryptoKey
             //
-            this.cryptoKey.Location = new System.Drawing.Point(130, 47);
+            this.cryptoKey.Location = new System.Drawing.Point(130, 43);
             this.cryptoKey.Name = "cryptoKey";
             this.cryptoKey.Size = new System.Drawing.Size(120, 20);
             this.cryptoKey.TextChanged += new System.EventHandler(this.crypto_hidePWField);
             //
             // cryptoSet
             //
-            this.cryptoSet.Location = new System.Drawing.Point(260, 46);
+            this.cryptoSet.Location = new System.Drawing.Point(260, 42);
             this.cryptoSet.Name = "cryptoSet";
             this.cryptoSet.Size = new System.Drawing.Size(100, 23);
             this.cryptoSet.Text = "Set";
@@ -1119,14 +1119,14 @@ namespace SyreMex
             this.a2configlist.GridLines = true;
             this.a2configlist.Location = new System.Drawing.Point(12, 170);
             this.a2configlist.Name = "a2configlist";
-            this.a2configlist.Size = new System.Drawing.Size(300, 412);
+            this.a2configlist.Size = new System.Drawing.Size(300, 376);
             this.a2configlist.View = System.Windows.Forms.View.Details;
             this.Field.Text = "Field";
             this.Value.Text = "Value";
             //
             // a2connect
             //
-            this.a2connect.Location = new System.Drawing.Point(12, 588);
+            this.a2connect.Location = new System.Drawing.Point(12, 550);
             this.a2connect.Name = "a2connect";
             this.a2connect.Size = new System.Drawing.Size(300, 26);
             this.a2connect.Text = "Read Settings from Device";
@@ -1137,7 +1137,7 @@ namespace SyreMex
             //
             this.reportedvaluesbox.Location = new System.Drawing.Point(700, 182);
             this.reportedvaluesbox.Name = "reportedvaluesbox";
-            this.reportedvaluesbox.Size = new System.Drawing.Size(290, 432);
+            this.reportedvaluesbox.Size = new System.Drawing.Size(290, 394);
             this.reportedvaluesbox.Text = "Reported Values";
             this.reportedvaluesbox.Controls.Add(this.a2reportlist);
             this.reportedvaluesbox.Controls.Add(this.a2forcecheckin);
@@ -1159,7 +1159,7 @@ namespace SyreMex
             this.a2reportlist.GridLines = true;
             this.a2reportlist.Location = new System.Drawing.Point(8, 18);
             this.a2reportlist.Name = "a2reportlist";
-            this.a2reportlist.Size = new System.Drawing.Size(274, 374);
+            this.a2reportlist.Size = new System.Drawing.Size(274, 340);
             this.a2reportlist.View = System.Windows.Forms.View.Details;
             this.reportaddr.Text = "Address";
             this.columnHeader1.Text = "Field";
@@ -1167,7 +1167,7 @@ namespace SyreMex
             //
             // a2forcecheckin
             //
-            this.a2forcecheckin.Location = new System.Drawing.Point(8, 398);
+            this.a2forcecheckin.Location = new System.Drawing.Point(8, 362);
             this.a2forcecheckin.Name = "a2forcecheckin";
             this.a2forcecheckin.Size = new System.Drawing.Size(274, 26);
             this.a2forcecheckin.Text = "Update Reported Sensor Values";
@@ -1178,7 +1178,7 @@ namespace SyreMex
             //
             this.reporteddigitalbox.Location = new System.Drawing.Point(700, 182);
             this.reporteddigitalbox.Name = "reporteddigitalbox";
-            this.reporteddigitalbox.Size = new System.Drawing.Size(290, 432);
+            this.reporteddigitalbox.Size = new System.Drawing.Size(290, 394);
             this.reporteddigitalbox.Text = "Reported Values";
             this.reporteddigitalbox.Controls.Add(this.d2reportlist);
             this.reporteddigitalbox.Controls.Add(this.d2forcecheckin);
@@ -1202,7 +1202,7 @@ namespace SyreMex
             this.d2reportlist.GridLines = true;
             this.d2reportlist.Location = new System.Drawing.Point(8, 18);
             this.d2reportlist.Name = "d2reportlist";
-            this.d2reportlist.Size = new System.Drawing.Size(274, 374);
+            this.d2reportlist.Size = new System.Drawing.Size(274, 340);
             this.d2reportlist.View = System.Windows.Forms.View.Details;
             this.columnHeader3.Text = "Address";
             this.columnHeader4.Text = "Field";
@@ -1210,7 +1210,7 @@ namespace SyreMex
             //
             // d2forcecheckin
             //
-            this.d2forcecheckin.Location = new System.Drawing.Point(8, 398);
+            this.d2forcecheckin.Location = new System.Drawing.Point(8, 362);
             this.d2forcecheckin.Name = "d2forcecheckin";
             this.d2forcecheckin.Size = new System.Drawing.Size(274, 26);
             this.d2forcecheckin.Text = "Update Reported Sensor Values";
@@ -1221,7 +1221,7 @@ namespace SyreMex
             //
             this.reportedturbinebox.Location = new System.Drawing.Point(700, 182);
             this.reportedturbinebox.Name = "reportedturbinebox";
-            this.reportedturbinebox.Size = new System.Drawing.Size(290, 432);
+            this.reportedturbinebox.Size = new System.Drawing.Size(290, 394);
             this.reportedturbinebox.Text = "Reported Values";
             this.reportedturbinebox.Controls.Add(this.turbinereportlist);
             this.reportedturbinebox.Controls.Add(this.turbineforcecheckin);
@@ -1239,7 +1239,7 @@ namespace SyreMex
             this.turbinereportlist.GridLines = true;
             this.turbinereportlist.Location = new System.Drawing.Point(8, 18);
             this.turbinereportlist.Name = "turbinereportlist";
-            this.turbinereportlist.Size = new System.Drawing.Size(274, 374);
+            this.turbinereportlist.Size = new System.Drawing.Size(274, 340);
             this.turbinereportlist.View = System.Windows.Forms.View.Details;
             this.columnHeader6.Text = "Address";
             this.columnHeader7.Text = "Field";
@@ -1247,7 +1247,7 @@ namespace SyreMex
             //
             // turbineforcecheckin
             //
-            this.turbineforcecheckin.Location = new System.Drawing.Point(8, 398);
+            this.turbineforcecheckin.Location = new System.Drawing.Point(8, 362);
             this.turbineforcecheckin.Name = "turbineforcecheckin";
             this.turbineforcecheckin.Size = new System.Drawing.Size(274, 26);
             this.turbineforcecheckin.Text = "Update Reported Sensor Values";
@@ -1258,7 +1258,7 @@ namespace SyreMex
             //
             this.reportedhartbox.Location = new System.Drawing.Point(700, 182);
             this.reportedhartbox.Name = "reportedhartbox";
-            this.reportedhartbox.Size = new System.Drawing.Size(290, 432);
+            this.reportedhartbox.Size = new System.Drawing.Size(290, 394);
             this.reportedhartbox.Text = "Reported Values";
             this.reportedhartbox.Controls.Add(this.hartreportlist);
             this.reportedhartbox.Controls.Add(this.hartforcecheckin);
@@ -1286,7 +1286,7 @@ namespace SyreMex
             this.hartreportlist.GridLines = true;
             this.hartreportlist.Location = new System.Drawing.Point(8, 18);
             this.hartreportlist.Name = "hartreportlist";
-            this.hartreportlist.Size = new System.Drawing.Size(274, 374);
+            this.hartreportlist.Size = new System.Drawing.Size(274, 340);
             this.hartreportlist.View = System.Windows.Forms.View.Details;
             this.reportaddress.Text = "Address";
             this.reportfield.Text = "Field";
@@ -1294,7 +1294,7 @@ namespace SyreMex
             //
             // hartforcecheckin
             //
-            this.hartforcecheckin.Location = new System.Drawing.Point(8, 398);
+            this.hartforcecheckin.Location = new System.Drawing.Point(8, 362);
             this.hartforcecheckin.Name = "hartforcecheckin";
             this.hartforcecheckin.Size = new System.Drawing.Size(274, 26);
             this.hartforcecheckin.Text = "Update Reported Sensor and HART Values";
@@ -1305,7 +1305,7 @@ namespace SyreMex
             //
             this.reportedhart2box.Location = new System.Drawing.Point(700, 182);
             this.reportedhart2box.Name = "reportedhart2box";
-            this.reportedhart2box.Size = new System.Drawing.Size(290, 432);
+            this.reportedhart2box.Size = new System.Drawing.Size(290, 394);
             this.reportedhart2box.Text = "Reported Values";
             this.reportedhart2box.Controls.Add(this.hart2reportlist);
             this.reportedhart2box.Controls.Add(this.hart2forcecheckin);
@@ -1352,7 +1352,7 @@ namespace SyreMex
             this.hart2reportlist.GridLines = true;
             this.hart2reportlist.Location = new System.Drawing.Point(8, 18);
             this.hart2reportlist.Name = "hart2reportlist";
-            this.hart2reportlist.Size = new System.Drawing.Size(274, 374);
+            this.hart2reportlist.Size = new System.Drawing.Size(274, 340);
             this.hart2reportlist.View = System.Windows.Forms.View.Details;
             this.report2address.Text = "Address";
             this.report2field.Text = "Field";
@@ -1360,7 +1360,7 @@ namespace SyreMex
             //
             // hart2forcecheckin
             //
-            this.hart2forcecheckin.Location = new System.Drawing.Point(8, 398);
+            this.hart2forcecheckin.Location = new System.Drawing.Point(8, 362);
             this.hart2forcecheckin.Name = "hart2forcecheckin";
             this.hart2forcecheckin.Size = new System.Drawing.Size(274, 26);
             this.hart2forcecheckin.Text = "Update Reported Sensor and HART Values";

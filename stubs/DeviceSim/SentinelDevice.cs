@@ -311,7 +311,7 @@ namespace DeviceSim
                     // "radio stats" reads; "radio stats enable <0|1>", "radio stats interval <1-24 h>" set
                     string stat = value == null ? "" : value.ToLowerInvariant();
                     if (stat == "")
-                        WriteLine("STATS: Radio Stats Settings: " + radioStatsEnabled + " " + radioStatsInterval);
+                        WriteLine("Radio Stats Settings: " + radioStatsEnabled + " " + radioStatsInterval);
                     else if (stat == "enable" && t.Length == 4 && int.TryParse(t[3], out n) && (n == 0 || n == 1))
                         WriteLine("Radio Stats Enabled " + (radioStatsEnabled = n));
                     else if (stat == "interval" && t.Length == 4 && int.TryParse(t[3], out n) && n >= 1 && n <= 24)

@@ -361,6 +361,20 @@ namespace SyreMex.Tests
             }
         }
 
+        [Fact]
+        public void ParserTakesCheckinSecondsWithTheirSAndShowsPvForAnUnknownAlarmSource()
+        {
+            frmSentinel f = new frmSentinel(null, frmSentinel.SentinelType.HART);
+            f.curCommand = SerialCommand.CHECKIN_INTERVAL;
+            Reflect.Call(f, "StringParser", "Checkin Interval set to 15S seconds\r\n");
+            Assert.Equal("15 seconds", config(f, 12));
+            f.curCommand = SerialCommand.HART_SHOW;
+            Reflect.Call(f, "StringParser", "Alarm Source = 7\r\n");
+            Assert.Equal("PV", config(f, 23));
+            Assert.Equal(SerialCommand.NONE, f.curCommand);
+            f.Dispose();
+        }
+
         // saves or loads through the settings dialog that the form's menu opens
         static void settingsDialog(frmSentinel f, string menuHandler, string file)
         {

@@ -192,7 +192,7 @@ namespace SyreMex.Tests
                 click(f, "a2forcecheckin_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("123456", reported(f, "hartreportlist", 2));
-                Assert.NotEqual("", reported(f, "hartreportlist", 7));
+                Assert.Equal("21.5", reported(f, "hartreportlist", 8));
                 Assert.Equal("3600", reported(f, "hartreportlist", 15));
             }
         }

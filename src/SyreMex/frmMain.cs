@@ -34,6 +34,11 @@ namespace SyreMex
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[45], port => new frmTotalizerV2(port)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[23], port => new frmChemInjHydra(port)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[19], port => new frmChemInj(port)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.ANALOG_4_20MA], port => new frmSentinel(port, frmSentinel.SentinelType.ANALOG_4_20mA)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.ANALOG_1_5V], port => new frmSentinel(port, frmSentinel.SentinelType.ANALOG_1_5V)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.HART], port => new frmSentinel(port, frmSentinel.SentinelType.HART)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.DIGITAL], port => new frmSentinel(port, frmSentinel.SentinelType.DIGITAL)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.TURBINE], port => new frmSentinel(port, frmSentinel.SentinelType.TURBINE_METER)),
         };
 
         public frmMain()

@@ -30,6 +30,9 @@ namespace SyreMex
         {
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.COUNTERSWITCH], port => new frmCounter(port, frmCounter.CounterType.COUNTER, 0)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.REMOTESWITCH], port => new frmCounter(port, frmCounter.CounterType.REMOTE_SWITCH, 0)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[30], port => new frmA2(port, 0, frmA2.A2Type.ANALOG)),
+            new KeyValuePair<string, Func<string, Form>>("A2 - Potentiometer", port => new frmA2(port, 0, frmA2.A2Type.POTENTIOMETER)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[33], port => new frmA2(port, 0, frmA2.A2Type.CATHODIC)),
         };
 
         public frmMain()

@@ -1,6 +1,5 @@
 namespace SyreMex
 {
-    using SyreMex.Properties;
     using System;
     using System.Drawing;
     using System.Windows.Forms;

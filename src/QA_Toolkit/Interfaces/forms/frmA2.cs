@@ -235,11 +235,6 @@ namespace SyreMex
 
 
 
-public enum A2Type
-{
-    REGULAR = 0, POTENTIOMETER = 1, CATHODIC = 2
-}
-
 
 
         public frmA2(string port, int baudrate, A2Type initialType)
@@ -283,7 +278,7 @@ public enum A2Type
         /// </summary>
         private void switchConfig()
         {
-            if (a2_type == A2Type.REGULAR)
+            if (a2_type == A2Type.ANALOG)
             {
                 deviceName = ToolkitLocale.ProductNames[30];
                 this.Text = deviceName;
@@ -392,7 +387,6 @@ public enum A2Type
                 serialPort.DtrEnable = false;
                 serialPort.RtsEnable = false;
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
 
                 serialReaderEnabled = true;
                 reader = new Thread(new ThreadStart(SerialReader));

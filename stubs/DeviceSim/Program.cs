@@ -20,11 +20,16 @@ namespace DeviceSim
                     case "remoteswitch":
                         device = new CounterDevice(Console.OpenStandardOutput(), true);
                         break;
+                    case "a2":
+                    case "a2pot":
+                    case "a2cathodic":
+                        device = new A2Device(Console.OpenStandardOutput(), args[0] == "a2" ? "SENSOR2" : args[0] == "a2pot" ? "SENSOR2 POT" : "SENSOR2 CATHODIC");
+                        break;
                 }
             }
             if (device == null || args.Length % 2 == 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|a2|a2pot|a2cathodic [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

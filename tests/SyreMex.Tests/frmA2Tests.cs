@@ -1,0 +1,421 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmA2Tests
+    {
+        static string config(frmA2 f, int row)
+        {
+            return Reflect.Get<ListView>(f, "a2configlist").Items[row].SubItems[1].Text;
+        }
+
+        static string reported(frmA2 f, string list, int row)
+        {
+            return Reflect.Get<ListView>(f, list).Items[row].SubItems[2].Text;
+        }
+
+        static string status(frmA2 f)
+        {
+            return Reflect.Get<ToolStripStatusLabel>(f, "a2statuslabel").Text;
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static void text(object form, string box, string value)
+        {
+            Reflect.Get<Control>(form, box).Text = value;
+        }
+
+        // opens the form from the main window and waits for the read of all settings that its Shown event starts
+        static frmA2 open(string product = "A2 Analog")
+        {
+            frmA2 f = StandIn.OpenFromMain<frmA2>(product);
+            StandIn.WaitFor(() => config(f, 5) != "Unknown" && Reflect.Get<Button>(f, "a2connect").Enabled);
+            return f;
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsAllSettings()
+        {
+            using (new StandIn("a2"))
+            {
+                frmA2 f = open();
+                Assert.Equal("A2 Analog", f.Text);
+                Assert.Equal("COM9 Open", Reflect.Get<TextBox>(f, "a2comStatus").Text);
+                Assert.Equal("A2 ANLG", config(f, 0));
+                Assert.Equal("1", config(f, 1));
+                Assert.Equal("not set", config(f, 2));
+                Assert.Equal("Connected -62dBm", config(f, 3));
+                Assert.Equal("0.90", config(f, 4));
+                Assert.Equal("2.60", config(f, 5));
+                Assert.Equal("0", config(f, 7));
+                Assert.Equal("0", config(f, 8));
+                Assert.Equal("Long Range", config(f, 11));
+                Assert.Equal("1 minute", config(f, 12));
+                Assert.Equal("Off", config(f, 13));
+                Assert.Equal("2", config(f, 14));
+                Assert.Equal("None", config(f, 15));
+                Assert.Equal("Disabled", config(f, 21));
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void PotentiometerAndCathodicVariantsOpenTheirOwnBoxes()
+        {
+            using (new StandIn("a2pot"))
+            {
+                frmA2 f = open("A2 - Potentiometer");
+                Assert.Equal("A2 POT", config(f, 0));
+                Assert.Equal("Pot. Reading (0-10000)", Reflect.Get<ListView>(f, "reportlist").Items[8].SubItems[1].Text);
+            }
+            using (new StandIn("a2cathodic"))
+            {
+                frmA2 f = open("A2 Cathodic");
+                Assert.Equal("CATHODIC", config(f, 0));
+                Assert.True(Reflect.Get<GroupBox>(f, "a2settingsbox_cathodic").Visible);
+                Assert.Equal("0.001", Reflect.Get<TextBox>(f, "shuntbox").Text);
+                text(f, "shuntbox", "0.002");
+                click(f, "setshunt_Click");
+                text(f, "modbusidbox2", "9");
+                click(f, "setmodbusid_Click");
+                click(f, "a2forcecheckin_Click");
+                Assert.Equal("12.5", reported(f, "cathodicreportlist", 0 + 7));
+                Assert.Equal("12.5", reported(f, "cathodicreportlist", 9));
+                click(f, "a2connect_Click");
+                Assert.Equal("0.002", Reflect.Get<TextBox>(f, "shuntbox").Text);
+                Assert.Equal("9", config(f, 1));
+            }
+        }
+
+        [Fact]
+        public void ReportShowsTheSensorValuesAndZeroingClearsTheCounter()
+        {
+            using (new StandIn("a2"))
+            {
+                frmA2 f = open();
+                click(f, "a2forcecheckin_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("12000", reported(f, "reportlist", 5));
+                Assert.Equal("2000", reported(f, "reportlist", 8));
+                Assert.Equal("3650", reported(f, "reportlist", 18));
+                Assert.True(int.Parse(reported(f, "reportlist", 3)) >= 500);
+                click(f, "zeroCounterToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, "reportlist", 3));
+
+                // a second click while a report runs cancels it
+                f.curCommand = SerialCommand.CHECKIN;
+                click(f, "a2forcecheckin_Click");
+                Assert.Equal(SerialCommand.ABORT, f.curCommand);
+                Assert.Equal("Cancelled running report", status(f));
+            }
+        }
+
+        [Fact]
+        public void WritesEachSettingAndReadsItBack()
+        {
+            using (new StandIn("a2"))
+            {
+                frmA2 f = open();
+                f.scaletypeboxA.SelectedIndex = 1;
+                f.scalelowboxA.Text = "0";
+                f.scalehighboxA.Text = "100";
+                click(f, "setscalevaluesA_Click");
+                f.scaletypeboxB.SelectedIndex = 2;
+                f.scalelowboxB.Text = "-5";
+                f.scalehighboxB.Text = "5";
+                click(f, "setscalevaluesB_Click");
+                text(f, "statechangebox", "On");
+                click(f, "setstatechange_Click");
+                text(f, "modbusidbox", "7");
+                click(f, "setmodbusid_Click");
+                text(f, "nodenamebox", "tank 4");
+                click(f, "setnodename_Click");
+                text(f, "sensoronbox", "5");
+                click(f, "setsensorontime_Click");
+                text(f, "checkinbox", "10 minutes");
+                click(f, "setcheckininterval_Click");
+                text(f, "radionetworkbox", "3");
+                text(f, "radiogroupbox", "12");
+                click(f, "setradio_Click");
+                text(f, "radiorangebox", "Short Range");
+                click(f, "setradiorange_Click");
+                Reflect.Get<CheckBox>(f, "chkbxAlarmAHi").Checked = true;
+                text(f, "alarmAHiVal", "80");
+                click(f, "btnSetAlarmSettings_Click");
+                Assert.Equal("Success", status(f));
+
+                click(f, "a2connect_Click");
+                Assert.Equal("7", config(f, 1));
+                Assert.Equal("tank_4", config(f, 2));
+                Assert.Equal("3", config(f, 8));
+                Assert.Equal("12", config(f, 9));
+                Assert.Equal("Short Range", config(f, 11));
+                Assert.Equal("10 minutes", config(f, 12));
+                Assert.Equal("On", config(f, 13));
+                Assert.Equal("5", config(f, 14));
+                Assert.Equal("4-20mA", config(f, 15));
+                Assert.Equal("100", config(f, 17));
+                Assert.Equal("1-5V", config(f, 18));
+                Assert.Equal("-5", config(f, 19));
+                Assert.Equal("80", config(f, 21));
+                Assert.Equal("Disabled", config(f, 22));
+
+                // always on: the wait time 65535 reads back as always on
+                Reflect.Get<CheckBox>(f, "alwaysonsensor").Checked = true;
+                click(f, "setsensorontime_Click");
+                Assert.Equal("Always On", config(f, 14));
+
+                // the report scales the 12 mA loop A over 0..100
+                click(f, "a2forcecheckin_Click");
+                Assert.Equal("50", reported(f, "reportlist", 11));
+            }
+        }
+
+        [Fact]
+        public void InvalidValuesAreNotSent()
+        {
+            using (new StandIn("a2"))
+            {
+                frmA2 f = open();
+                text(f, "modbusidbox", "241");
+                click(f, "setmodbusid_Click");
+                Assert.Equal("Invalid Modbus ID: Valid IDs are 1 to 240", status(f));
+                text(f, "nodenamebox", "elevenchars");
+                click(f, "setnodename_Click");
+                Assert.StartsWith("Invalid Node Name", status(f));
+                text(f, "sensoronbox", "121");
+                click(f, "setsensorontime_Click");
+                Assert.StartsWith("Invalid sensor on time", status(f));
+                f.scaletypeboxA.SelectedIndex = 1;
+                f.scalelowboxA.Text = "40000";
+                click(f, "setscalevaluesA_Click");
+                Assert.StartsWith("Invalid scale values", status(f));
+                click(f, "a2connect_Click");
+                Assert.Equal("1", config(f, 1));
+                Assert.Equal("2", config(f, 14));
+            }
+        }
+
+        [Fact]
+        public void SetsTheCorporateIdOrTheEncryptionKey()
+        {
+            using (new StandIn("a2"))
+            {
+                frmA2 f = open();
+                text(f, "cryptoKey", "321");
+                click(f, "cryptoSet_Click");
+                click(f, "a2connect_Click");
+                Assert.Equal("321", config(f, 7));
+
+                Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
+                text(f, "cryptoKey", "secret12");
+                click(f, "cryptoSet_Click");
+                text(f, "cryptoKey", "");
+                click(f, "a2connect_Click");
+                Assert.Equal("<Encrypted>", config(f, 7));
+                Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
+            }
+        }
+
+        [Fact]
+        public void CalibrationZeroLatchDebounceAndSensorPowerDialogsWriteTheDevice()
+        {
+            using (new StandIn("a2"))
+            {
+                frmA2 f = open();
+                click(f, "analogSensorCalibrationToolStripMenuItem_Click");
+                frmA2_analog_cal cal = Application.OpenForms.OfType<frmA2_analog_cal>().Single();
+                click(cal, "sensorpower_Click");
+                Assert.Equal("Turn OFF", cal.sensorpower.Text);
+                text(cal, "lowvalue", "4");
+                click(cal, "calLow_Click");
+                Assert.Equal("Uncalibrated Low Reading: 4.02 mA", cal.lbluncallowval.Text);
+                text(cal, "highvalue", "20");
+                click(cal, "calHigh_Click");
+                Assert.Equal("Gain Factor: 1.02041", cal.lblgainfactor.Text);
+                click(cal, "calReset_Click");
+                Assert.Equal("Gain Factor: 1", cal.lblgainfactor.Text);
+                click(cal, "sensorpower_Click");
+                Assert.Equal("Turn ON", cal.sensorpower.Text);
+
+                click(f, "analogSensorZeroToolStripMenuItem_Click");
+                frmA2_analog_zero zero = Application.OpenForms.OfType<frmA2_analog_zero>().Single();
+                click(zero, "zero_Click");
+                Assert.Equal("Offset: 12", Reflect.Get<Label>(zero, "lbloffset").Text);
+                click(zero, "reset_Click");
+                Assert.Equal("Offset: 0", Reflect.Get<Label>(zero, "lbloffset").Text);
+
+                click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                frmA2_statelatch latch = Application.OpenForms.OfType<frmA2_statelatch>().Single();
+                Reflect.Get<CheckBox>(latch, "latch1").Checked = true;
+                text(latch, "time1", "30");
+                text(latch, "delay1", "2");
+                click(latch, "setLatch_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
+
+                click(f, "digitalInputDebounceToolStripMenuItem_Click");
+                frmA2_debounce debounce = Application.OpenForms.OfType<frmA2_debounce>().Single();
+                debounce.debounce_Values[0].Text = "25";
+                click(debounce, "setDebounce_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(debounce, "status").Text);
+
+                Reflect.Get<CheckBox>(latch, "latch1").Checked = false;
+                debounce.debounce_Values[0].Text = "";
+                click(f, "a2connect_Click");
+                Assert.True(Reflect.Get<CheckBox>(latch, "latch1").Checked);
+                Assert.Equal("30", Reflect.Get<TextBox>(latch, "time1").Text);
+                Assert.Equal("25", debounce.debounce_Values[0].Text);
+
+                // manual sensor power on the form's own port, its reader stopped meanwhile
+                StandIn.WhenShown<frmSensorPower>(power =>
+                {
+                    click(power, "sensorpower_Click");
+                    Assert.Equal("Sensor power is ON", Reflect.Get<Label>(power, "lblState").Text);
+                    click(power, "sensorpower_Click");
+                    power.Close();
+                });
+                click(f, "manualSensorPowerControlToolStripMenuItem_Click");
+                click(f, "a2connect_Click");
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        static void settingsDialog(frmA2 f, string menuHandler, string file)
+        {
+            StandIn.WhenShown<frmSettingsSave>(dialog =>
+            {
+                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
+                dialog.SetAllItemsChecked(true);
+                click(dialog, "okButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                dialog.Close();
+            });
+            click(f, menuHandler);
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXml()
+        {
+            string file = Path.GetTempFileName();
+            using (new StandIn("a2"))
+            {
+                frmA2 f = open();
+                text(f, "modbusidbox", "12");
+                click(f, "setmodbusid_Click");
+                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
+
+                text(f, "modbusidbox", "30");
+                click(f, "setmodbusid_Click");
+                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                click(f, "a2connect_Click");
+                Assert.Equal("12", config(f, 1));
+            }
+
+            // offline: no device, the boxes are edited, saved and loaded
+            frmA2 offline = new frmA2(null, 0, frmA2.A2Type.ANALOG);
+            offline.Show();
+            click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "a2comStatus").Text);
+            Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
+            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
+            text(offline, "modbusidbox", "44");
+            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            offline.Close();
+
+            // a file of another A2 variant is refused
+            frmA2 cathodic = new frmA2(null, 0, frmA2.A2Type.CATHODIC);
+            Assert.False(cathodic.importSettings(file, 100, new ProgressBar(), true));
+            cathodic.Dispose();
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTraffic()
+        {
+            using (new StandIn("a2"))
+            {
+                frmA2 f = open();
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
+                Assert.Contains("Device Name: SENSOR2", debug.debugterminal.Text);
+            }
+        }
+
+        [Fact]
+        public void MainboardRadioAndBootloaderFirmwareUpdate()
+        {
+            // images whose banner names their version, as the loaded firmware prints it
+            string main = image("sensor2_r0.95.fwi", "Fenletec A2 module r0.95");
+            string radio = image("spiNode_sleep_300mw_r2.70.fwi", "Fenletec Radio module r2.70");
+            string boot = image("node_bootloader_r3.0.fwi", "Fenletec Bootloader module r3.0");
+            try
+            {
+                using (new StandIn("a2"))
+                {
+                    frmA2 f = open();
+                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.True(Reflect.Get<ToolStripItem>(f, "radioupdateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("0.95", config(f, 4));
+                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+
+                    StandIn.WhenShown<frmRadioLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        load.Close();
+                    });
+                    click(f, "radioupdateAvailable_Click");
+                    Assert.Equal("2.70", config(f, 5));
+
+                    // the bootloader goes through the node's flash file system
+                    StandIn.WhenShown<frmNodeFileManager>(nfm =>
+                    {
+                        click(nfm, "btnUpload_Click");
+                        Assert.Equal("Bootloader upgraded", Reflect.Get<Label>(nfm, "statuslabel").Text);
+                        nfm.Hide();
+                    });
+                    click(f, "bootloaderUpdateAvailable_Click");
+                    Assert.Equal(3, f.bootloader_version);
+                }
+            }
+            finally
+            {
+                File.Delete(main);
+                File.Delete(radio);
+                File.Delete(boot);
+            }
+        }
+
+        static string image(string name, string bannerText)
+        {
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes(bannerText + "\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, name);
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - banner.Length]);
+                w.Write(banner);
+            }
+            return fwi;
+        }
+    }
+}

@@ -87,7 +87,7 @@ namespace SyreMex.Tests
                 text(f, "modbusidbox2", "9");
                 click(f, "setmodbusid_Click");
                 click(f, "a2forcecheckin_Click");
-                Assert.Equal("12.5", reported(f, "cathodicreportlist", 0 + 7));
+                Assert.Equal("12.5", reported(f, "cathodicreportlist", 7));
                 Assert.Equal("12.5", reported(f, "cathodicreportlist", 9));
                 click(f, "a2connect_Click");
                 Assert.Equal("0.002", Reflect.Get<TextBox>(f, "shuntbox").Text);

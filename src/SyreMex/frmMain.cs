@@ -39,6 +39,9 @@ namespace SyreMex
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.HART], port => new frmSentinel(port, frmSentinel.SentinelType.HART)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.DIGITAL], port => new frmSentinel(port, frmSentinel.SentinelType.DIGITAL)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ProductNames.ProductNamesSentinel.TURBINE], port => new frmSentinel(port, frmSentinel.SentinelType.TURBINE_METER)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[30], port => new frmA2(port, 0, frmA2.A2Type.ANALOG)),
+            new KeyValuePair<string, Func<string, Form>>("A2 - Potentiometer", port => new frmA2(port, 0, frmA2.A2Type.POTENTIOMETER)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[33], port => new frmA2(port, 0, frmA2.A2Type.CATHODIC)),
         };
 
         public frmMain()

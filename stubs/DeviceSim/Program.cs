@@ -41,11 +41,16 @@ namespace DeviceSim
                             first = 2;
                         }
                         break;
+                    case "a2":
+                    case "a2pot":
+                    case "a2cathodic":
+                        device = new A2Device(Console.OpenStandardOutput(), args[0] == "a2" ? "SENSOR2" : args[0] == "a2pot" ? "SENSOR2 POT" : "SENSOR2 CATHODIC");
+                        break;
                 }
             }
             if (device == null || (args.Length - first) % 2 != 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|sentinel analog|analog15v|hart|digital|turbine [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|sentinel analog|analog15v|hart|digital|turbine [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

@@ -194,6 +194,7 @@ namespace SyreMex
 			{
 				mbstatuslabel.Text = "Timed out getting node ID";
 				this.curCommand = frmMultiIO.MIOCommand.NONE;
+				this.changeProgramMode(false);
 				this.unlockButtons();
 				return false;
 			}
@@ -484,6 +485,7 @@ namespace SyreMex
 				{
 					mbstatuslabel.Text = "Timed out checking radio calibration";
 					this.curCommand = frmMultiIO.MIOCommand.NONE;
+					this.changeProgramMode(false);
 					this.unlockButtons();
 					return false;
 				}

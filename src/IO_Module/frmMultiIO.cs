@@ -357,7 +357,6 @@ namespace SyreMex {
                 serialPort.DtrEnable = false;
                 serialPort.RtsEnable = false;
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
 
                 try {
                     serialPort.Open();

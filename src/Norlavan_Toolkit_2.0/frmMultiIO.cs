@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Management;
 using System.IO.Ports;
-using MindFusion.Common;
 
 namespace SyreMex
 {
@@ -306,11 +305,6 @@ namespace SyreMex
             {
                 reportlist3.Items[i].SubItems[2].Text = "Unknown";
             }
-        }
-
-        public enum MIOCommand
-        {
-            NONE, ABORT, SCALE_SHOW_ALL, SCALE_SHOW_SINGLE, PROGRAM_AAICHAN_SHOW_ALL, PROGRAM_AAICHAN_SHOW_SINGLE, PROGRAM_AAITHRESH_SHOW_ALL, PROGRAM_AAITHRESH_SHOW_SINGLE, PROGRAM_DDICHAN_SHOW_ALL, PROGRAM_DDICHAN_SHOW_SINGLE, PROGRAM_FAILMASK, PROGRAM_DEBOUNCE_SHOW_SINGLE, PROGRAM_RELAY_ALARM_SHOW_SINGLE
         }
 
         public bool mbcommand(MIOCommand cmd, string cmdstring, int timeout)

@@ -36,6 +36,7 @@ namespace SyreMex
         {
             InitializeComponent();
             Icon = Properties.Resources.WeldaZo;
+            products.Add(new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[15], port => new frmMultiIO(this, port)));
             ArrayList ports = new ArrayList(GetPortNames());
             ports.Sort(new ComboBoxComparer(true));
             portList.Items.AddRange(ports.ToArray());
@@ -51,6 +52,12 @@ namespace SyreMex
                 return;
             Form form = products[productList.SelectedIndex].Value(portList.Text);
             form.Show();
+        }
+
+        // the device answered as the Modbus variant of the Multi-IO stick: open it as such
+        // (new frmMultiIO_Module(port, true) once frmMultiIO_Module is in the build)
+        public void newMODBUS(string port, int n)
+        {
         }
 
         #region Folders

@@ -1,11 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.Layout;
 using System.Drawing.Imaging;
 using Microsoft.VisualBasic;
-using MindFusion.Drawing;
 namespace SyreMex
 {
     public partial class frmMultiIO : Form, IToolkitForm, ImportExport_PrimarySettings, ImportExport_MIOM

@@ -15,6 +15,7 @@ namespace SyreMex
         private ImportExport_ChemInj chemInj;
         private ImportExport_Gateway gateway;
         private ImportExport_RemoteSwitch remoteSwitch;
+        private ImportExport_MIOM multiIOModule;
 
         public frmSettingsSave(string deviceType, bool offline)
         {
@@ -32,6 +33,7 @@ namespace SyreMex
         public void EnableChemInjSettings(ImportExport_ChemInj form) { chemInj = form; }
         public void EnableGatewaySettings(ImportExport_Gateway form) { gateway = form; }
         public void EnableRemoteSwitchSettings(ImportExport_RemoteSwitch form) { remoteSwitch = form; }
+        public void EnableMultiIOModuleSettings(ImportExport_MIOM form) { multiIOModule = form; }
 
         public void EnableAllAvailableSettings()
         {
@@ -113,6 +115,8 @@ namespace SyreMex
                     return load ? gateway.importOutputSettings(path, offline) : gateway.exportOutputSettings(path, offline);
                 case "Remote Switch Settings":
                     return load ? remoteSwitch.importRemoteSwitchSettings(path, offline) : remoteSwitch.exportRemoteSwitchSettings(path, offline);
+                case "Multi I/O Module Settings":
+                    return load ? multiIOModule.importMultiIOModuleSettings(path, step, progress, offline) : multiIOModule.exportMultiIOModuleSettings(path, step, progress, offline);
             }
             return true;
         }

@@ -1,5 +1,3 @@
-using GarmeFen;
-using GarmeFen.Code;
 using System;
 using System.Drawing;
 using System.Linq;
@@ -390,7 +388,7 @@ namespace SyreMex
                         temp = work.Split(new char[] { ' ' });
                         if (temp.Length == 6)
                         {
-                            temp[4].Trim(new char[] { 'S' });
+                            temp[4] = temp[4].Trim(new char[] { 'S' });
                             decimal temp_val;
                             if (decimal.TryParse(temp[4], out temp_val))
                             {
@@ -875,7 +873,7 @@ namespace SyreMex
                 {
                     byte temp_module;
                     byte.TryParse(temp[1], out temp_module);
-                    if (temp_module <= 8)
+                    if (temp_module >= 1 && temp_module <= 8)
                     {
                         curCheckinData[temp_module - 1].IsValid = false;
                         moduleButtons[temp_module - 1].BackColor = Color.Red;
@@ -900,7 +898,7 @@ namespace SyreMex
                 {
                     byte temp_module;
                     byte.TryParse(temp[1], out temp_module);
-                    if (temp_module <= 8)
+                    if (temp_module >= 1 && temp_module <= 8)
                     {
                         curCheckinData[temp_module - 1].IsValid = false;
 
@@ -934,7 +932,7 @@ namespace SyreMex
                 {
                     byte temp_module;
                     byte.TryParse(temp[1], out temp_module);
-                    if (    temp_module <= 8 &&
+                    if (    temp_module >= 1 && temp_module <= 8 &&
                             (commfailsafetimer.Text != "Disabled" || mesgfailsafetimer.Text != "Disabled" || modfailsafetimer.Text != "Disabled")
                         )
                     {

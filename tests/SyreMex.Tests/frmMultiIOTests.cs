@@ -1,0 +1,260 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmMultiIOTests
+    {
+        static string config(frmMultiIO f, int row)
+        {
+            return Reflect.Get<ListView>(f, "mbconfiglist").Items[row].SubItems[1].Text;
+        }
+
+        static string reported(frmMultiIO f, string list, int row)
+        {
+            return Reflect.Get<ListView>(f, list).Items[row].SubItems[2].Text;
+        }
+
+        static T get<T>(object f, string name)
+        {
+            return Reflect.Get<T>(f, name);
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static string status(frmMultiIO f)
+        {
+            return get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
+        }
+
+        // opens the form from the main window and waits for the read of all settings that its Shown event starts
+        static frmMultiIO open()
+        {
+            frmMultiIO f = StandIn.OpenFromMain<frmMultiIO>("Multi I/O Stick");
+            StandIn.WaitFor(() => config(f, 3) != "Unknown" && get<Button>(f, "mbconnect").Enabled);
+            return f;
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsAllSettings()
+        {
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                Assert.Equal("Multi I/O Stick", f.Text);
+                Assert.Equal("COM9 Open", get<TextBox>(f, "mbcomStatus").Text);
+                Assert.Equal("MULTI-IO", config(f, 0));
+                Assert.Equal("1", config(f, 1));
+                Assert.Equal("not set", config(f, 2));
+                Assert.Equal("Connected -61dBm", config(f, 3));
+                Assert.Equal("0.90", config(f, 4));
+                Assert.Equal("1234", config(f, 7));
+                Assert.Equal("Long Range", config(f, 11));
+                Assert.Equal("1 minute", config(f, 12));
+                Assert.Equal("15", get<ComboBox>(f, "commfailsafetimer").Text);
+                Assert.Equal("Disabled", get<ComboBox>(f, "modfailsafetimer").Text);
+                // the first module's settings
+                Assert.Equal("100", get<TextBox>(f, "scaleHigh0").Text);
+                Assert.True(get<CheckBox>(f, "ai_alarm0").Checked);
+                Assert.Equal("3000", get<TextBox>(f, "ai_alarm_thresh0").Text);
+                Assert.True(get<RadioButton>(f, "di_alarm1").Checked);
+                Assert.True(get<CheckBox>(f, "failsafe0").Checked && get<CheckBox>(f, "latch0").Checked);
+                Assert.False(get<CheckBox>(f, "failsafe1").Checked);
+                Assert.Equal("AI1", get<ComboBox>(f, "relayAlarm1").Text);
+                Assert.Equal("10", Reflect.Get<frmMultiIO_debounce>(f, "debounce").debounce_Values[5].Text);
+
+                // selecting another module reads that module's settings
+                get<RadioButton>(f, "module2").Checked = true;
+                Assert.Equal("300", get<TextBox>(f, "scaleHigh0").Text);
+                Assert.Equal("1318", Reflect.Get<ListView>(f, "reportlist3").Items[0].Text);
+            }
+        }
+
+        [Fact]
+        public void WritesTheStickSettingsAndReadsThemBack()
+        {
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                get<TextBox>(f, "nodenamebox").Text = "tank 4";
+                click(f, "setnodename_Click");
+                get<TextBox>(f, "modbusidbox").Text = "17";
+                click(f, "setmodbusidBtn_Click");
+                get<ComboBox>(f, "radionetworkbox").Text = "3";
+                click(f, "setradionetwork_Click");
+                get<ComboBox>(f, "radiogroupbox").Text = "12";
+                click(f, "setradiogroup_Click");
+                get<ComboBox>(f, "radiorangebox").Text = "Short Range";
+                click(f, "setradiorange_Click");
+                get<ComboBox>(f, "checkinbox").Text = "15 seconds";
+                click(f, "setcheckin_Click");
+                get<ComboBox>(f, "mesgfailsafetimer").Text = "60";
+                click(f, "setmesgfailsafetimer_Click");
+                get<ComboBox>(f, "modfailsafetimer").Text = "30";
+                click(f, "setmodfailsafetimer_Click");
+                Assert.Equal("Success", status(f));
+
+                click(f, "mbconnect_Click");
+                Assert.Equal("17", config(f, 1));
+                Assert.Equal("tank_4", config(f, 2));
+                Assert.Equal("3", config(f, 8));
+                Assert.Equal("12", config(f, 9));
+                Assert.Equal("Short Range", config(f, 11));
+                Assert.Equal("15 seconds", config(f, 12));
+                Assert.Equal("60", get<ComboBox>(f, "mesgfailsafetimer").Text);
+                Assert.Equal("30", get<ComboBox>(f, "modfailsafetimer").Text);
+            }
+        }
+
+        [Fact]
+        public void WritesEachModuleSettingAndReadsItBack()
+        {
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                get<RadioButton>(f, "module1").Checked = true;
+                get<TextBox>(f, "scaleLow3").Text = "-50";
+                get<TextBox>(f, "scaleHigh3").Text = "250";
+                click(f, "setScale_Click");
+                get<CheckBox>(f, "ai_alarm5").Checked = true;
+                get<TextBox>(f, "ai_alarm_thresh5").Text = "4200";
+                click(f, "set_ai_alarms_Click");
+                get<RadioButton>(f, "di_alarm4").Checked = true;
+                click(f, "set_di_alarms_Click");
+                get<CheckBox>(f, "failsafe2").Checked = true;
+                get<ComboBox>(f, "relayAlarm4").Text = "AI6";
+                click(f, "set_failsafe_Click");
+                Assert.Equal("Success", status(f));
+
+                get<TextBox>(f, "scaleHigh3").Text = "";
+                get<CheckBox>(f, "ai_alarm5").Checked = false;
+                click(f, "refresh_Click");
+                Assert.Equal("-50", get<TextBox>(f, "scaleLow3").Text);
+                Assert.Equal("250", get<TextBox>(f, "scaleHigh3").Text);
+                Assert.True(get<CheckBox>(f, "ai_alarm5").Checked);
+                Assert.Equal("4200", get<TextBox>(f, "ai_alarm_thresh5").Text);
+                Assert.True(get<RadioButton>(f, "di_alarm4").Checked);
+                Assert.True(get<CheckBox>(f, "failsafe2").Checked);
+                Assert.False(get<CheckBox>(f, "latch2").Checked);
+                Assert.Equal("AI6", get<ComboBox>(f, "relayAlarm4").Text);
+
+                // the first module kept its own settings
+                get<RadioButton>(f, "module0").Checked = true;
+                Assert.Equal("", get<TextBox>(f, "scaleLow3").Text);
+                Assert.False(get<CheckBox>(f, "ai_alarm5").Checked);
+            }
+        }
+
+        [Fact]
+        public void LiveValuesRelaysAndCounters()
+        {
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                get<RadioButton>(f, "module1").Checked = true;
+                click(f, "forceCheckin_Click");
+                Assert.Equal("2 (Multi-IO)", reported(f, "reportlist", 0));
+                Assert.Equal("3600", reported(f, "reportlist", 12));
+                Assert.Equal("1500 mV", reported(f, "reportlist2", 1));
+                Assert.Equal("1", reported(f, "reportlist2", 8));
+                Assert.Equal("0", reported(f, "reportlist2", 15));
+                Assert.Equal("2002", reported(f, "reportlist3", 10));
+
+                click(f, "btnrelay2high_Click");
+                click(f, "zeroCounter3ToolStripMenuItem_Click");
+                click(f, "relay2ToolStripMenuItem_Click");
+                Assert.Equal("Success", status(f));
+                click(f, "forceCheckin_Click");
+                Assert.Equal("1", reported(f, "reportlist2", 15));
+                Assert.Equal("0", reported(f, "reportlist3", 10));
+                Assert.Equal("2001", reported(f, "reportlist3", 9));
+                click(f, "btnrelay2low_Click");
+                click(f, "zeroAllCountersToolStripMenuItem_Click");
+                click(f, "forceCheckin_Click");
+                Assert.Equal("0", reported(f, "reportlist2", 15));
+                Assert.Equal("0", reported(f, "reportlist3", 9));
+            }
+        }
+
+        [Fact]
+        public void DebounceDialogWritesTheSelectedModule()
+        {
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                click(f, "digitalInputDebounceToolStripMenuItem_Click");
+                frmMultiIO_debounce debounce = Application.OpenForms.OfType<frmMultiIO_debounce>().Single();
+                debounce.debounce_Values[2].Text = "250";
+                debounce.debounce_Values[3].Text = "5000";
+                click(debounce, "setDebounce_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(debounce, "status").Text);
+                Assert.Equal("1000", debounce.debounce_Values[3].Text);
+                debounce.debounce_Values[2].Text = "";
+                click(f, "refresh_Click");
+                Assert.Equal("250", debounce.debounce_Values[2].Text);
+                Assert.Equal("1000", debounce.debounce_Values[3].Text);
+            }
+        }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        static void settingsDialog(frmMultiIO f, string menuHandler, string file)
+        {
+            StandIn.WhenShown<frmSettingsSave>(dialog =>
+            {
+                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
+                dialog.SetAllItemsChecked(true);
+                click(dialog, "okButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                dialog.Close();
+            });
+            click(f, menuHandler);
+        }
+
+        [Fact]
+        public void SavesAndLoadsStickAndModuleSettingsAsXml()
+        {
+            string file = Path.GetTempFileName();
+            string modules = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_MultiIOModuleSettings" + Path.GetExtension(file));
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>1</modbusid>", File.ReadAllText(file));
+                Assert.Contains("<scalehigh0>800</scalehigh0>", File.ReadAllText(modules));
+
+                get<TextBox>(f, "modbusidbox").Text = "30";
+                click(f, "setmodbusidBtn_Click");
+                File.WriteAllText(modules, File.ReadAllText(modules).Replace("<scalehigh0>800</scalehigh0>", "<scalehigh0>900</scalehigh0>"));
+                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                get<RadioButton>(f, "module7").Checked = true;
+                Assert.Equal("900", get<TextBox>(f, "scaleHigh0").Text);
+                click(f, "mbconnect_Click");
+                Assert.Equal("1", config(f, 1));
+            }
+
+            // offline: no device, the boxes are edited, saved and loaded
+            frmMultiIO offline = new frmMultiIO(new frmMain(), null);
+            offline.Show();
+            click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", get<TextBox>(offline, "mbcomStatus").Text);
+            Assert.True(get<TextBox>(offline, "modbusidbox").Enabled);
+            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            Assert.Equal("1", get<TextBox>(offline, "modbusidbox").Text);
+            Assert.Equal("100", get<TextBox>(offline, "scaleHigh0").Text);
+            get<TextBox>(offline, "modbusidbox").Text = "44";
+            get<TextBox>(offline, "scaleHigh0").Text = "77";
+            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            Assert.Contains("<scalehigh0>77</scalehigh0>", File.ReadAllText(modules));
+            offline.Close();
+            File.Delete(file);
+            File.Delete(modules);
+        }
+    }
+}

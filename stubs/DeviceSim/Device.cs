@@ -13,6 +13,8 @@ namespace DeviceSim
     {
         public string ApVersion = "0.75";
         public string RadioVersion = "2.60";
+        /// <summary>The banner of the mainboard image last loaded, or null.</summary>
+        protected string MainboardBanner;
 
         private readonly Stream output;
         private readonly StringBuilder line = new StringBuilder();
@@ -106,6 +108,7 @@ namespace DeviceSim
                 else
                 {
                     ApVersion = version;
+                    MainboardBanner = banner;
                 }
             }
             WriteLine(banner ?? Banner(bootloadingRadio));

@@ -81,7 +81,8 @@ namespace DeviceSim
             switch (t[0])
             {
                 case "info":
-                    WriteLine("Device Name: MULTI_IO_STICK");
+                    // a loaded Modbus stick image makes it the Modbus stick
+                    WriteLine("Device Name: " + (MainboardBanner != null && MainboardBanner.Contains("Modbus") ? "MODBUS_STICK" : "MULTI_IO_STICK"));
                     WriteLine("Vendor: Fenletec");
                     WriteLine("AP Firmware: r" + ApVersion);
                     WriteLine("Radio Firmware: r" + RadioVersion);

@@ -256,5 +256,110 @@ namespace SyreMex.Tests
             File.Delete(file);
             File.Delete(modules);
         }
+
+        // a firmware image whose banner names its version, as the loaded firmware prints it
+        static string image(string name, string banner)
+        {
+            byte[] text = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, name + ".fwi");
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - text.Length]);
+                w.Write(text);
+            }
+            return fwi;
+        }
+
+        static void load(frmMultiIO f, string handler)
+        {
+            StandIn.WhenShown<frmNodeLoad>(dialog =>
+            {
+                click(dialog, "btnstartNodeLoad_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "nodeloadstatus").Text);
+                dialog.Close();
+            });
+            click(f, handler);
+        }
+
+        [Fact]
+        public void MainboardRadioAndModbusFirmwareUpdates()
+        {
+            string[] files = { image("multi_io_stick_r0.95", "Fenletec Multi-IO Stick module r0.95"), image("spiNode_300mw_r2.70", "Fenletec Radio module r2.70"), image("modbus_stick_r1.00", "Fenletec Modbus Stick module r1.00") };
+            try
+            {
+                using (new StandIn("multiio"))
+                {
+                    frmMultiIO f = open();
+                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.True(Reflect.Get<ToolStripItem>(f, "radioupdateAvailable").Visible);
+                    load(f, "updateAvailable_Click");
+                    Assert.Equal("0.95", config(f, 4));
+                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
+                    load(f, "radioupdateAvailable_Click");
+                    Assert.Equal("2.70", config(f, 5));
+
+                    // the stick now answers as the Modbus stick: the form closes and hands the port to the main window
+                    load(f, "changeToModbusStickFirmwareToolStripMenuItem_Click");
+                    Assert.True(f.IsDisposed);
+                }
+            }
+            finally
+            {
+                foreach (string file in files)
+                    File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTraffic()
+        {
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
+                Assert.Contains("Device Name: MULTI_IO_STICK", debug.debugterminal.Text);
+            }
+        }
+
+        [Fact]
+        public void DisablingEveryFailsafeTimerClearsEveryModulesFailsafeOptions()
+        {
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                get<ComboBox>(f, "commfailsafetimer").Text = "Disabled";
+                click(f, "setcommfailsafetimer_Click");
+                get<RadioButton>(f, "module5").Checked = true;
+                Assert.False(get<CheckBox>(f, "failsafe0").Checked);
+                click(f, "mbconnect_Click");
+                Assert.Equal("Disabled", get<ComboBox>(f, "commfailsafetimer").Text);
+                Assert.False(get<CheckBox>(f, "failsafe0").Checked);
+            }
+        }
+
+        [Fact]
+        public void CheckinLinesMarkModulesAndAtMostFourAnalogAlarms()
+        {
+            frmMultiIO f = new frmMultiIO(new frmMain(), null);
+            RadioButton[] modules = Enumerable.Range(0, 8).Select(i => get<RadioButton>(f, "module" + i)).ToArray();
+            Reflect.Call(f, "StringParser", "Module 2 Not Connected\r\n");
+            Assert.Equal(System.Drawing.Color.Red, modules[1].BackColor);
+            // a module number 0 names no module
+            Reflect.Call(f, "StringParser", "Module 0 Disconnected\r\n");
+            Reflect.Call(f, "StringParser", "Module 0 Connected\r\n");
+            Assert.Equal(System.Drawing.Color.Red, modules[1].BackColor);
+            Assert.Equal(1, modules.Count(m => m.BackColor == System.Drawing.Color.Red));
+
+            click(f, "offlineButton_Click");
+            for (int i = 0; i < 5; i++)
+                get<CheckBox>(f, "ai_alarm" + i).Checked = true;
+            Assert.False(get<CheckBox>(f, "ai_alarm4").Checked);
+            Assert.False(get<TextBox>(f, "ai_alarm_thresh4").Enabled);
+            Assert.True(get<TextBox>(f, "ai_alarm_thresh3").Enabled);
+            f.Dispose();
+        }
     }
 }

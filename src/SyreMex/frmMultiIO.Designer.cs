@@ -1408,50 +1408,50 @@ namespace SyreMex
             // 
             this.di_alarm0.Location = new System.Drawing.Point(8, 40);
             this.di_alarm0.Name = "di_alarm0";
+            this.di_alarm0.Size = new System.Drawing.Size(60, 20);
             this.di_alarm0.Text = "DI1";
-            this.di_alarm0.AutoSize = true;
             // 
             // di_alarm1
             // 
             this.di_alarm1.Location = new System.Drawing.Point(78, 40);
             this.di_alarm1.Name = "di_alarm1";
+            this.di_alarm1.Size = new System.Drawing.Size(60, 20);
             this.di_alarm1.Text = "DI2";
-            this.di_alarm1.AutoSize = true;
             // 
             // di_alarm2
             // 
             this.di_alarm2.Location = new System.Drawing.Point(148, 40);
             this.di_alarm2.Name = "di_alarm2";
+            this.di_alarm2.Size = new System.Drawing.Size(60, 20);
             this.di_alarm2.Text = "DI3";
-            this.di_alarm2.AutoSize = true;
             // 
             // di_alarm3
             // 
             this.di_alarm3.Location = new System.Drawing.Point(8, 64);
             this.di_alarm3.Name = "di_alarm3";
+            this.di_alarm3.Size = new System.Drawing.Size(60, 20);
             this.di_alarm3.Text = "DI4";
-            this.di_alarm3.AutoSize = true;
             // 
             // di_alarm4
             // 
             this.di_alarm4.Location = new System.Drawing.Point(78, 64);
             this.di_alarm4.Name = "di_alarm4";
+            this.di_alarm4.Size = new System.Drawing.Size(60, 20);
             this.di_alarm4.Text = "DI5";
-            this.di_alarm4.AutoSize = true;
             // 
             // di_alarm5
             // 
             this.di_alarm5.Location = new System.Drawing.Point(148, 64);
             this.di_alarm5.Name = "di_alarm5";
+            this.di_alarm5.Size = new System.Drawing.Size(60, 20);
             this.di_alarm5.Text = "DI6";
-            this.di_alarm5.AutoSize = true;
             // 
             // di_alarmNone
             // 
             this.di_alarmNone.Location = new System.Drawing.Point(218, 40);
             this.di_alarmNone.Name = "di_alarmNone";
+            this.di_alarmNone.Size = new System.Drawing.Size(60, 20);
             this.di_alarmNone.Text = "None";
-            this.di_alarmNone.AutoSize = true;
             this.di_alarmNone.Checked = true;
             // 
             // label10
@@ -1501,7 +1501,7 @@ namespace SyreMex
             this.relayBox.Controls.Add(this.label28);
             this.relayBox.Location = new System.Drawing.Point(890, 240);
             this.relayBox.Name = "relayBox";
-            this.relayBox.Size = new System.Drawing.Size(295, 154);
+            this.relayBox.Size = new System.Drawing.Size(295, 158);
             this.relayBox.Text = "Relay Failsafe";
             // 
             // label29
@@ -1555,91 +1555,91 @@ namespace SyreMex
             // 
             // label25
             // 
-            this.label25.Location = new System.Drawing.Point(8, 63);
+            this.label25.Location = new System.Drawing.Point(8, 62);
             this.label25.Name = "label25";
             this.label25.Text = "Relay 2";
             this.label25.AutoSize = true;
             // 
             // failsafe1
             // 
-            this.failsafe1.Location = new System.Drawing.Point(75, 63);
+            this.failsafe1.Location = new System.Drawing.Point(75, 62);
             this.failsafe1.Name = "failsafe1";
             this.failsafe1.Size = new System.Drawing.Size(15, 14);
             this.failsafe1.CheckedChanged += new System.EventHandler(this.failsafe_CheckedChanged);
             // 
             // latch1
             // 
-            this.latch1.Location = new System.Drawing.Point(130, 63);
+            this.latch1.Location = new System.Drawing.Point(130, 62);
             this.latch1.Name = "latch1";
             this.latch1.Size = new System.Drawing.Size(15, 14);
             this.latch1.Enabled = false;
             // 
             // relayAlarm2
             // 
-            this.relayAlarm2.Location = new System.Drawing.Point(170, 60);
+            this.relayAlarm2.Location = new System.Drawing.Point(170, 59);
             this.relayAlarm2.Name = "relayAlarm2";
             this.relayAlarm2.Size = new System.Drawing.Size(115, 21);
             this.relayAlarm2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label26
             // 
-            this.label26.Location = new System.Drawing.Point(8, 87);
+            this.label26.Location = new System.Drawing.Point(8, 85);
             this.label26.Name = "label26";
             this.label26.Text = "Relay 3";
             this.label26.AutoSize = true;
             // 
             // failsafe2
             // 
-            this.failsafe2.Location = new System.Drawing.Point(75, 87);
+            this.failsafe2.Location = new System.Drawing.Point(75, 85);
             this.failsafe2.Name = "failsafe2";
             this.failsafe2.Size = new System.Drawing.Size(15, 14);
             this.failsafe2.CheckedChanged += new System.EventHandler(this.failsafe_CheckedChanged);
             // 
             // latch2
             // 
-            this.latch2.Location = new System.Drawing.Point(130, 87);
+            this.latch2.Location = new System.Drawing.Point(130, 85);
             this.latch2.Name = "latch2";
             this.latch2.Size = new System.Drawing.Size(15, 14);
             this.latch2.Enabled = false;
             // 
             // relayAlarm3
             // 
-            this.relayAlarm3.Location = new System.Drawing.Point(170, 84);
+            this.relayAlarm3.Location = new System.Drawing.Point(170, 82);
             this.relayAlarm3.Name = "relayAlarm3";
             this.relayAlarm3.Size = new System.Drawing.Size(115, 21);
             this.relayAlarm3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // label27
             // 
-            this.label27.Location = new System.Drawing.Point(8, 111);
+            this.label27.Location = new System.Drawing.Point(8, 108);
             this.label27.Name = "label27";
             this.label27.Text = "Relay 4";
             this.label27.AutoSize = true;
             // 
             // failsafe3
             // 
-            this.failsafe3.Location = new System.Drawing.Point(75, 111);
+            this.failsafe3.Location = new System.Drawing.Point(75, 108);
             this.failsafe3.Name = "failsafe3";
             this.failsafe3.Size = new System.Drawing.Size(15, 14);
             this.failsafe3.CheckedChanged += new System.EventHandler(this.failsafe_CheckedChanged);
             // 
             // latch3
             // 
-            this.latch3.Location = new System.Drawing.Point(130, 111);
+            this.latch3.Location = new System.Drawing.Point(130, 108);
             this.latch3.Name = "latch3";
             this.latch3.Size = new System.Drawing.Size(15, 14);
             this.latch3.Enabled = false;
             // 
             // relayAlarm4
             // 
-            this.relayAlarm4.Location = new System.Drawing.Point(170, 108);
+            this.relayAlarm4.Location = new System.Drawing.Point(170, 105);
             this.relayAlarm4.Name = "relayAlarm4";
             this.relayAlarm4.Size = new System.Drawing.Size(115, 21);
             this.relayAlarm4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             // 
             // set_failsafe
             // 
-            this.set_failsafe.Location = new System.Drawing.Point(8, 128);
+            this.set_failsafe.Location = new System.Drawing.Point(8, 130);
             this.set_failsafe.Name = "set_failsafe";
             this.set_failsafe.Size = new System.Drawing.Size(135, 23);
             this.set_failsafe.Text = "Set Failsafe Options";
@@ -1647,7 +1647,7 @@ namespace SyreMex
             // 
             // label28
             // 
-            this.label28.Location = new System.Drawing.Point(150, 133);
+            this.label28.Location = new System.Drawing.Point(150, 135);
             this.label28.Name = "label28";
             this.label28.Text = "Unlatch: Settings menu";
             this.label28.AutoSize = true;

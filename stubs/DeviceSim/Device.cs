@@ -19,6 +19,8 @@ namespace DeviceSim
         public string ApVersion = "0.75";
         public string RadioVersion = "2.60";
         public int BootloaderVersion = 2;
+        /// <summary>The banner of the mainboard image last loaded, or null.</summary>
+        protected string MainboardBanner;
 
         private readonly Stream output;
         private readonly StringBuilder line = new StringBuilder();
@@ -207,6 +209,7 @@ namespace DeviceSim
                 else
                 {
                     ApVersion = version;
+                    MainboardBanner = banner;
                 }
             }
             WriteLine(banner ?? Banner(bootloadingRadio));

@@ -6,7 +6,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using System.Threading;
-using MindFusion.Diagramming.Layout;
 using System.Net.Sockets;
 
 namespace SyreMex
@@ -374,7 +373,7 @@ namespace SyreMex
                     mbconfiglist.Items[12].SubItems[1].Text = "60 minutes";
                     break;
                 default:
-                    checkinbox.Text = checkin.ToString() + " seconds";
+                    checkinbox.Text = checkin.ToString();
                     mbconfiglist.Items[12].SubItems[1].Text = checkin.ToString() + " seconds";
                     break;
             }
@@ -553,6 +552,7 @@ namespace SyreMex
 
         public void readChemInjSettings(int controller)
         {
+            if (settings == null) settings = new frmChemInjV2Settings(this);
             if (controller < 1)
             {
                 cic_data[controller].mode = (Chem_Inj_Data_V2.CIC_OP_MODE)mode_o.SelectedIndex;
@@ -690,6 +690,7 @@ namespace SyreMex
 
         private void fillChemInjSettings(int controller)
         {
+            if (settings == null) settings = new frmChemInjV2Settings(this);
             if (controller < 1)
             {
                 mode_o.SelectedIndex = (int)cic_data[controller].mode;

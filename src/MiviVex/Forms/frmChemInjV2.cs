@@ -68,9 +68,9 @@ namespace SyreMex
                 reportlist.Items[16].SubItems[2].Text = cic_data[index].tankLevel.ToString();
                 reportlist.Items[17].SubItems[2].Text = cic_data[index].volPumpedThisPeriod.ToString();
                 reportlist.Items[18].SubItems[2].Text = cic_data[index].volPumpedLastPeriod.ToString();
-                reportlist.Items[19].SubItems[2].Text = cic_data[index].autoVolumePerDay.ToString();
                 if (rev_27_features_supported)
                 {
+                    reportlist.Items[19].SubItems[2].Text = cic_data[index].autoVolumePerDay.ToString();
                     reportlist.Items[20].SubItems[2].Text = cic_data[index].units.ToString();
                     reportlist.Items[21].SubItems[2].Text = cic_data[index].dosingPPM.ToString();
                     reportlist.Items[22].SubItems[2].Text = cic_data[index].dailyQuarts.ToString();

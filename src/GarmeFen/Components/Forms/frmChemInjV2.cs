@@ -1,7 +1,3 @@
-using MindFusion.Diagramming;
-using PrireRel;
-using LorlaNix;
-using SyreMex.Data_Classes;
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -395,7 +391,6 @@ namespace SyreMex
                 serialPort.DtrEnable = false;
                 serialPort.RtsEnable = true;
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
                 try
                 {
                     serialPort.Open();

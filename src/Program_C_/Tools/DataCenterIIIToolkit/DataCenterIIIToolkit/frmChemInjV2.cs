@@ -381,7 +381,7 @@ namespace SyreMex
                 valveOpen.Enabled = valveClose.Enabled = false;
                 stopCalibration.Enabled = true;
                 mbstatuslabel.Text = "Calibrating Pump " + (curController + 1).ToString() + "... Please wait...";
-                if (cic_data[curController].mode == Chem_Inj_Data_V2.CIC_OP_MODE.MANUAL)
+                if (cic_data[curController].mode != Chem_Inj_Data_V2.CIC_OP_MODE.MANUAL)
                 {
                     SendCommand(SerialCommand.CIC_0_CALFINISH, "", timeout);
                 }

@@ -251,7 +251,7 @@ namespace SyreMex
                         }
                         subStr[1] = subStr[1].Trim();
                         subStr[1] = subStr[1].TrimEnd(new char[] { '-' });
-                        short pwr = (short)ushort.Parse(subStr[1]);
+                        short pwr = short.Parse(subStr[1]);
                         mbconfiglist.Items[10].SubItems[1].Text = pwr.ToString();
                         if (range_mode_supported == true) { // Range Mode is only supported on radio v2.48 or higher
                             if (pwr == -20) {
@@ -1451,7 +1451,7 @@ namespace SyreMex
                         QTvolPumped = (Decimal)eventFlags / 10000.0M;
                         if (jobTimeRaw != 65535) {
                             jobTime = (Decimal)jobTimeRaw / 100.0M;
-                            pumpConstant = 18.0M * jobTime + 320.0M;
+                            pumpConstant = 1.8M * jobTime + 32.0M;
                         }
 
                         ListViewItem lvItem = hourlyVolume.volumeLog.Items.Add(entryTime.ToString("MM/dd/yy HH:mm"));

@@ -20,11 +20,14 @@ namespace DeviceSim
                     case "remoteswitch":
                         device = new CounterDevice(Console.OpenStandardOutput(), true);
                         break;
+                    case "cheminjv2":
+                        device = new ChemInjV2Device(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || args.Length % 2 == 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|cheminjv2 [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

@@ -1,0 +1,482 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmChemInjV2Tests
+    {
+        const string Product = "Chemical Injection Controller V2";
+
+        static string config(frmChemInjV2 f, int row)
+        {
+            return Reflect.Get<ListView>(f, "mbconfiglist").Items[row].SubItems[1].Text;
+        }
+
+        static string reported(frmChemInjV2 f, int row)
+        {
+            return Reflect.Get<ListView>(f, "reportlist").Items[row].SubItems[2].Text;
+        }
+
+        static T get<T>(object form, string name)
+        {
+            return Reflect.Get<T>(form, name);
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static string status(frmChemInjV2 f)
+        {
+            return get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
+        }
+
+        // opens the form from the main window and presses Open, which reads all settings
+        static frmChemInjV2 open()
+        {
+            frmChemInjV2 f = StandIn.OpenFromMain<frmChemInjV2>(Product);
+            click(f, "mbopenButton_Click");
+            Assert.Equal("Success", status(f));
+            return f;
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsAllSettings()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                Assert.Equal("COM9 Open", get<TextBox>(f, "mbcomStatus").Text);
+                Assert.Equal("CIC/Stand Pipe", config(f, 0));
+                Assert.Equal("1", config(f, 1));
+                Assert.Equal("not set", config(f, 2));
+                Assert.Equal("Connected -62dBm", config(f, 3));
+                Assert.Equal("1.27", config(f, 4));
+                Assert.Equal("2.60", config(f, 5));
+                Assert.Equal("5", config(f, 10));
+                Assert.Equal("Long Range", config(f, 11));
+                Assert.Equal("1 minute", config(f, 12));
+                Assert.Equal("Timed", get<ComboBox>(f, "mode_o").Text);
+                Assert.Equal("5", get<TextBox>(f, "POT_o").Text);
+                Assert.Equal("TIMED", reported(f, 0));
+                Assert.Equal("12.5", reported(f, 17));
+                Assert.Equal("9600", get<ComboBox>(f, "baudbox").Text);
+                Assert.True(get<RadioButton>(get<frmChemInjV2_hourly>(f, "hourlyVolume"), "volPumped").Checked);
+                frmChemInjV2Settings settings = get<frmChemInjV2Settings>(f, "settings");
+                Assert.Equal("30.000", settings.SCALE_high.Text);
+                Assert.Equal("Stand Pipe", settings.typeSelect.Text);
+            }
+        }
+
+        [Fact]
+        public void ConnectsOverTcpAndReadsAllSettings()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            using (new StandIn("cheminjv2", port))
+            {
+                frmChemInjV2 f = StandIn.OpenFromMain<frmChemInjV2>(Product);
+                get<CheckBox>(f, "TCPbox").Checked = true;
+                Assert.Equal("IP Addr:Port", get<Label>(f, "mbcomSelect").Text);
+                get<ComboBox>(f, "mbcomList").Text = "127.0.0.1:" + port;
+                click(f, "mbopenButton_Click");
+                Assert.Equal("Connected to 127.0.0.1:" + port, get<TextBox>(f, "mbcomStatus").Text);
+                Assert.Equal("Success", status(f));
+                Assert.Equal("CIC/Stand Pipe", config(f, 0));
+                Assert.Equal("1 minute", config(f, 12));
+                Assert.Contains("127.0.0.1:" + port, get<ComboBox>(f, "mbcomList").Items.Cast<string>());
+                click(f, "mbcloseButton_Click");
+                Assert.Equal("Connection Closed", get<TextBox>(f, "mbcomStatus").Text);
+                get<CheckBox>(f, "TCPbox").Checked = false;
+            }
+        }
+
+        [Fact]
+        public void WritesEachSettingAndReadsItBack()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                get<TextBox>(f, "nodenamebox").Text = "pump_1";
+                click(f, "setnodename_Click");
+                get<TextBox>(f, "modbusidbox").Text = "7";
+                click(f, "setmodbusid_Click");
+                get<ComboBox>(f, "radionetworkbox").Text = "3";
+                click(f, "setradionetwork_Click");
+                get<ComboBox>(f, "radiogroupbox").Text = "5";
+                click(f, "setradiogroup_Click");
+                get<ComboBox>(f, "radiorangebox").Text = "Short Range";
+                click(f, "setradiorange_Click");
+                get<ComboBox>(f, "checkinbox").Text = "5 seconds";
+                click(f, "setcheckin_Click");
+                get<ComboBox>(f, "baudbox").Text = "19200";
+                click(f, "setbaud_Click");
+                get<ComboBox>(f, "uartbox").Text = "C8";
+                click(f, "setuart_Click");
+                get<TextBox>(f, "cryptoKey").Text = "123";
+                click(f, "cryptoSet_Click");
+                Assert.Equal("Success", status(f));
+
+                get<ComboBox>(f, "baudbox").SelectedIndex = 0;
+                click(f, "mbconnect_Click");
+                Assert.Equal("pump_1", config(f, 2));
+                Assert.Equal("7", config(f, 1));
+                Assert.Equal("3", config(f, 8));
+                Assert.Equal("5", config(f, 9));
+                Assert.Equal("-20", config(f, 10));
+                Assert.Equal("Short Range", config(f, 11));
+                Assert.Equal("5 seconds", config(f, 12));
+                Assert.Equal("123", config(f, 7));
+                Assert.Equal("19200", get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("C8", get<ComboBox>(f, "uartbox").Text);
+
+                get<CheckBox>(f, "cryptoOn").Checked = true;
+                get<TextBox>(f, "cryptoKey").Text = "secret12";
+                click(f, "cryptoSet_Click");
+                click(f, "mbconnect_Click");
+                Assert.Equal("<Encrypted>", config(f, 7));
+                Assert.Equal("secret12", get<TextBox>(f, "cryptoKey").Text);
+            }
+        }
+
+        [Fact]
+        public void AnIntervalOutsideTheListIsShownInSecondsAndCanBeWrittenAgain()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                get<ComboBox>(f, "checkinbox").Text = "20";
+                click(f, "setcheckin_Click");
+                Assert.Equal("20 seconds", config(f, 12));
+                click(f, "setcheckin_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("20 seconds", config(f, 12));
+            }
+        }
+
+        [Fact]
+        public void SetsTheModesAndTheirParameters()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                get<TextBox>(f, "POT_o").Text = "7.5";
+                get<TextBox>(f, "POI_o").Text = "90";
+                click(f, "setTimed_Click");
+                Assert.Equal(75, f.cic_data[0].POT);
+                Assert.Equal("75", reported(f, 1));
+                Assert.Equal("900", reported(f, 2));
+
+                get<TextBox>(f, "PR_o").Text = "200";
+                get<TextBox>(f, "DR_o").Text = "75";
+                get<CheckBox>(f, "cbUseMmcf").Checked = true;
+                click(f, "setAuto_Click");
+                Assert.Equal("200", reported(f, 3));
+                Assert.Equal("Production Rate (mscfd)", Reflect.Get<ListView>(f, "reportlist").Items[3].SubItems[1].Text);
+                Assert.Equal("1.500", get<Label>(f, "autotrackestimate").Text);
+
+                get<TextBox>(f, "AUTOVOL").Text = "1.25";
+                click(f, "setAutoVol_Click");
+                Assert.Equal("30.0", get<Label>(f, "autovolestimate").Text);
+
+                get<ComboBox>(f, "mode_o").SelectedIndex = (int)Chem_Inj_Data_V2.CIC_OP_MODE.AUTO_VOL;
+                click(f, "setMode_Click");
+                get<DateTimePicker>(f, "contractHour_o").Value = new DateTime(2014, 1, 1, 6, 45, 0);
+                click(f, "setContrHr_Click");
+
+                get<ComboBox>(f, "mode_o").SelectedIndex = 0;
+                click(f, "mbconnect_Click");
+                Assert.Equal("Auto Volume", get<ComboBox>(f, "mode_o").Text);
+                Assert.Equal("1.250", get<TextBox>(f, "AUTOVOL").Text);
+                Assert.Equal("6:45", get<DateTimePicker>(f, "contractHour_o").Value.ToString("H:mm"));
+                Assert.Equal("AUTO_VOL", reported(f, 0));
+            }
+        }
+
+        [Fact]
+        public void SystemSettingsDialogWritesTheControllerSettings()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                click(f, "systemSettingsToolStripMenuItem_Click");
+                frmChemInjV2Settings settings = Application.OpenForms.OfType<frmChemInjV2Settings>().Single();
+                settings.SCALE_high.Text = "50";
+                settings.SG.Text = "1.1";
+                settings.KFACTOR.Text = "2.5";
+                settings.MINLEVEL.Text = "20";
+                settings.CALRUNCYCLES.Text = "5";
+                settings.TDIAM.Text = "0.43";
+                settings.enableTempSensor.Checked = false;
+                click(settings, "applyButton_Click");
+                Assert.Equal("Success", get<Label>(settings, "status").Text);
+
+                settings.SCALE_high.Text = settings.KFACTOR.Text = "";
+                click(f, "mbconnect_Click");
+                Assert.Equal("50.000", settings.SCALE_high.Text);
+                Assert.Equal("1.100", settings.SG.Text);
+                Assert.Equal("2.500", settings.KFACTOR.Text);
+                Assert.Equal("20", settings.MINLEVEL.Text);
+                Assert.Equal("5", settings.CALRUNCYCLES.Text);
+                Assert.Equal(0.43f, f.cic_data[0].sightTubeDiam);
+                Assert.False(settings.enableTempSensor.Checked);
+                Assert.False(settings.HIGHTEMP.Enabled);
+
+                // the controller type: a new type is written, and the form shows it
+                settings.typeSelect.SelectedIndex = 1;
+                Reflect.Call(settings, "typeSelect_SelectionChangeCommitted", settings, EventArgs.Empty);
+                click(settings, "applyButton_Click");
+                Assert.Equal("CIC/Gear Meter", config(f, 0));
+            }
+        }
+
+        [Fact]
+        public void CalibratesThePumpFromTheFormTheWizardAndTheGearMeterDialog()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                Assert.Equal("Not Calibrated", get<Label>(f, "LASTCALTIME_o").Text);
+                click(f, "forceCal_Click");
+                Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
+                Assert.Equal("IDLE", get<TextBox>(f, "pumpCalStatus").Text);
+                Assert.NotEqual("Not Calibrated", get<Label>(f, "LASTCALTIME_o").Text);
+
+                StandIn.WhenShown<frmChemInjV2_wizard>(wizard =>
+                {
+                    click(wizard, "startButton_Click");
+                    Assert.Equal("Calibration finished. Pump Constant (qt/hr) = 2.400000", get<Label>(wizard, "step").Text);
+                    wizard.Close();
+                });
+                click(f, "calibrationWizardToolStripMenuItem_Click");
+                Assert.Equal("Success", status(f));
+
+                StandIn.WhenShown<frmChemInjV2Calibrate>(calibrate =>
+                {
+                    get<TextBox>(calibrate, "KFACTOR").Text = "3.5";
+                    click(calibrate, "setKFactor_Click");
+                    Assert.Equal("Success", get<Label>(calibrate, "status").Text);
+                    calibrate.Close();
+                });
+                click(f, "gearMeterCalibrationToolStripMenuItem_Click");
+                click(f, "mbconnect_Click");
+                Assert.Equal(3.5f, f.cic_data[0].kfactor);
+
+                // a calibration run is stopped
+                f.SendCommand(SerialCommand.CIC_0_CALSTART, "cic 0 cal", 5);
+                Assert.True(f.cic_data[0].calActive);
+                click(f, "stopCalibration_Click");
+                Assert.False(f.cic_data[0].calActive);
+            }
+        }
+
+        [Fact]
+        public void HourlyLogIsReadAndErased()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                click(f, "hourlyVolumeLogToolStripMenuItem_Click");
+                frmChemInjV2_hourly hourly = Application.OpenForms.OfType<frmChemInjV2_hourly>().Single();
+                click(hourly, "refreshLog_Click");
+                Assert.Equal(3, hourly.volumeLog.Items.Count);
+                ListViewItem second = hourly.volumeLog.Items[1];
+                Assert.Equal("0.500000", second.SubItems[1].Text);
+                Assert.Equal("23.0", second.SubItems[3].Text);
+                Assert.Equal("73.4", second.SubItems[4].Text);
+                Assert.Equal("", hourly.volumeLog.Items[2].SubItems[4].Text);
+
+                // the confirmation is answered Yes
+                Timer yes = new Timer { Interval = 50 };
+                yes.Tick += (sender, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.GetType().Name.Contains("MessageBox"));
+                    if (box != null)
+                    {
+                        yes.Dispose();
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                yes.Start();
+                click(hourly, "eraseLog_Click");
+                click(hourly, "refreshLog_Click");
+                Assert.Empty(hourly.volumeLog.Items);
+            }
+        }
+
+        [Fact]
+        public void ClockIsSetReadAndSynced()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                DateTimePicker clock = get<DateTimePicker>(f, "clockselect");
+                clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
+                click(f, "setClock_Click");
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 17));
+
+                click(f, "syncClockwithPC_Click");
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-10), DateTime.Now.AddSeconds(1));
+            }
+        }
+
+        [Fact]
+        public void PumpValveAndCountersAreSwitchedAndCleared()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                click(f, "pumpOn_Click");
+                Assert.Equal("ON", get<TextBox>(f, "pumpStatus").Text);
+                click(f, "valveClose_Click");
+                Assert.Equal("CLOSED", get<TextBox>(f, "valveStatus").Text);
+                click(f, "valveOpen_Click");
+                click(f, "pumpOff_Click");
+                click(f, "updateButton_Click");
+                Assert.Equal("OFF", get<TextBox>(f, "pumpStatus").Text);
+                Assert.Equal("OPEN", get<TextBox>(f, "valveStatus").Text);
+                Assert.Equal("345", reported(f, 13));
+                Assert.Equal("3650", reported(f, 23));
+
+                click(f, "zeroTotalVolumeToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 17));
+                click(f, "zeroDigitalInputCountsToolStripMenuItem_Click");
+                Assert.Equal("0", reported(f, 13));
+                click(f, "clearInjectionErrorsToolStripMenuItem_Click");
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void BeforeR27TheBatteryKeepsItsRow()
+        {
+            using (new StandIn("cheminjv2 --ap 1.20"))
+            {
+                frmChemInjV2 f = open();
+                click(f, "updateButton_Click");
+                Assert.Equal(20, Reflect.Get<ListView>(f, "reportlist").Items.Count);
+                Assert.Equal("3650", reported(f, 19));
+            }
+        }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        static void settingsDialog(frmChemInjV2 f, string menuHandler, string file)
+        {
+            StandIn.WhenShown<frmSettingsSave>(dialog =>
+            {
+                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
+                dialog.SetAllItemsChecked(true);
+                click(dialog, "okButton_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                dialog.Close();
+            });
+            click(f, menuHandler);
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXmlAlsoOffline()
+        {
+            string file = Path.GetTempFileName();
+            string chemInj = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_ChemicalInjectionControllerSettings" + Path.GetExtension(file));
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                get<TextBox>(f, "modbusidbox").Text = "12";
+                click(f, "setmodbusid_Click");
+                get<TextBox>(f, "POT_o").Text = "8";
+                click(f, "setTimed_Click");
+                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
+                Assert.Contains("<POT1>80</POT1>", File.ReadAllText(chemInj));
+
+                get<TextBox>(f, "modbusidbox").Text = "30";
+                click(f, "setmodbusid_Click");
+                get<TextBox>(f, "POT_o").Text = "2";
+                click(f, "setTimed_Click");
+                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                click(f, "mbconnect_Click");
+                Assert.Equal("12", config(f, 1));
+                Assert.Equal("8", get<TextBox>(f, "POT_o").Text);
+            }
+
+            // offline: no device, the settings file is loaded into the boxes, edited and saved
+            frmChemInjV2 offline = new frmChemInjV2(null);
+            offline.Show();
+            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            Assert.Equal("Offline Mode", get<TextBox>(offline, "mbcomStatus").Text);
+            Assert.Equal("12", get<TextBox>(offline, "modbusidbox").Text);
+            Assert.Equal("8", get<TextBox>(offline, "POT_o").Text);
+            Assert.Equal("30.000", get<frmChemInjV2Settings>(offline, "settings").SCALE_high.Text);
+            get<TextBox>(offline, "modbusidbox").Text = "44";
+            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            Assert.Contains("<POT1>80</POT1>", File.ReadAllText(chemInj));
+            offline.Close();
+            File.Delete(file);
+            File.Delete(chemInj);
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTrafficAndSendsTypedCommands()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
+                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V2", debug.debugterminal.Text);
+                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
+                command.Text = "program devname typed";
+                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
+                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+            }
+        }
+
+        [Fact]
+        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        {
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection module r1.30\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_V2_r1.30.fwi");
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - banner.Length]);
+                w.Write(banner);
+            }
+            try
+            {
+                using (new StandIn("cheminjv2"))
+                {
+                    frmChemInjV2 f = open();
+                    Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("1.30", config(f, 4));
+                    Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+    }
+}

@@ -373,6 +373,7 @@ namespace SyreMex
                     mbconfiglist.Items[12].SubItems[1].Text = "60 minutes";
                     break;
                 default:
+                    checkinbox.SelectedIndex = -1;
                     checkinbox.Text = checkin.ToString();
                     mbconfiglist.Items[12].SubItems[1].Text = checkin.ToString() + " seconds";
                     break;

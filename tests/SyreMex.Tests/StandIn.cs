@@ -27,14 +27,14 @@ namespace SyreMex.Tests
             WaitFor(() => File.Exists(Port));
         }
 
-        // the stand-in served over TCP on this machine's loopback at the given port, as a device server serves it
+        // the stand-in served over TCP on this machine's loopback at the given port, as a device server serves it (one stand-in a connection)
         public StandIn(string kind, int tcpPort)
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "SyreMex.csproj")))
                 root = Path.GetDirectoryName(root);
             string exe = Path.Combine(root, "stubs", "DeviceSim", "bin", "Debug", "net48", "DeviceSim.exe");
-            socat = Process.Start(new ProcessStartInfo("socat", "TCP-LISTEN:" + tcpPort + ",bind=127.0.0.1,reuseaddr EXEC:\"mono " + exe + " " + kind + "\"") { UseShellExecute = false });
+            socat = Process.Start(new ProcessStartInfo("socat", "TCP-LISTEN:" + tcpPort + ",bind=127.0.0.1,reuseaddr,fork EXEC:\"mono " + exe + " " + kind + "\"") { UseShellExecute = false });
             WaitFor(() => System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == tcpPort));
         }
 

@@ -84,7 +84,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2", port))
             {
                 frmChemInjV2 f = StandIn.OpenFromMain<frmChemInjV2>(Product);
-                get<CheckBox>(f, "TCPbox").Checked = true;
+                Reflect.Call(get<CheckBox>(f, "TCPbox"), "OnClick", EventArgs.Empty);
                 Assert.Equal("IP Addr:Port", get<Label>(f, "mbcomSelect").Text);
                 get<ComboBox>(f, "mbcomList").Text = "127.0.0.1:" + port;
                 click(f, "mbopenButton_Click");
@@ -95,7 +95,8 @@ namespace SyreMex.Tests
                 Assert.Contains("127.0.0.1:" + port, get<ComboBox>(f, "mbcomList").Items.Cast<string>());
                 click(f, "mbcloseButton_Click");
                 Assert.Equal("Connection Closed", get<TextBox>(f, "mbcomStatus").Text);
-                get<CheckBox>(f, "TCPbox").Checked = false;
+                Reflect.Call(get<CheckBox>(f, "TCPbox"), "OnClick", EventArgs.Empty);
+                Assert.Equal("COM Port:", get<Label>(f, "mbcomSelect").Text);
             }
         }
 
@@ -153,6 +154,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
+                get<ComboBox>(f, "checkinbox").SelectedIndex = -1;
                 get<ComboBox>(f, "checkinbox").Text = "20";
                 click(f, "setcheckin_Click");
                 Assert.Equal("20 seconds", config(f, 12));
@@ -220,7 +222,7 @@ namespace SyreMex.Tests
                 Assert.Equal("Success", get<Label>(settings, "status").Text);
 
                 settings.SCALE_high.Text = settings.KFACTOR.Text = "";
-                click(f, "mbconnect_Click");
+                Assert.True(f.SendCommand(SerialCommand.CIC_SHOW, "cic 0 show", 5));
                 Assert.Equal("50.000", settings.SCALE_high.Text);
                 Assert.Equal("1.100", settings.SG.Text);
                 Assert.Equal("2.500", settings.KFACTOR.Text);

@@ -287,8 +287,8 @@ namespace SyreMex
             string[] names = { "nodename", "modbusid", "radionetwork", "radiogroup", "radiorange", "checkin", "mbbaud", "mbuart" };
             for (int i = 0; i < labels.Length; i++)
             {
-                place(settingLabels[i], this.mbsettingsbox, settingLabels[i] == this.label1 ? "label1" : "lbl" + names[i], labels[i], 6, 23 + i * 26, 105, 17);
-                place(boxes[i], this.mbsettingsbox, names[i] + "box", "", 114, 20 + i * 26, 130, 21);
+                place(settingLabels[i], this.mbsettingsbox, settingLabels[i] == this.label1 ? "label1" : "lbl" + names[i], labels[i], 6, 23 + i * 26, 112, 17);
+                place(boxes[i], this.mbsettingsbox, names[i] + "box", "", 120, 20 + i * 26, 124, 21);
                 place(setters[i], this.mbsettingsbox, "set" + names[i], "Set", 252, 19 + i * 26, 70, 23);
             }
             this.modbusidbox.Name = "modbusidbox";
@@ -321,7 +321,7 @@ namespace SyreMex
             this.setuart.Click += new System.EventHandler(this.setuart_Click);
             place(this.cryptoBox, this, "cryptoBox", "Set Corporate ID", 350, 580, 320, 90);
             place(this.cryptoOn, this.cryptoBox, "cryptoOn", "Enable Encryption", 6, 20, 130, 20).CheckedChanged += new System.EventHandler(this.cryptoOn_CheckedChanged);
-            place(this.cryptoHelp, this.cryptoBox, "cryptoHelp", "Help", 270, 0, 35, 15).BorderStyle = BorderStyle.FixedSingle;
+            place(this.cryptoHelp, this.cryptoBox, "cryptoHelp", "Help", 268, 0, 40, 17).BorderStyle = BorderStyle.FixedSingle;
             place(this.cryptoDesc, this.cryptoBox, "cryptoDesc", "Corporate ID:", 6, 56, 80, 17);
             place(this.cryptoKey, this.cryptoBox, "cryptoKey", "", 90, 53, 140, 20).MaxLength = 16;
             place(this.cryptoSet, this.cryptoBox, "cryptoSet", "Set", 240, 40, 70, 40).Click += new System.EventHandler(this.cryptoSet_Click);
@@ -343,27 +343,27 @@ namespace SyreMex
             this.contractHour_o.ShowUpDown = true;
             place(this.setContrHr, this.cicparams_o, "setContrHr", "Set", 240, 47, 70, 23).Click += new System.EventHandler(this.setContrHr_Click);
             place(this.timedbox, this, "timedbox", "Timed Mode", 350, 162, 320, 104);
-            place(this.label7, this.timedbox, "label7", "Pump On Time (s):", 6, 23, 130, 17);
-            place(this.POT_o, this.timedbox, "POT_o", "", 140, 20, 90, 20);
-            place(this.label8, this.timedbox, "label8", "Pump On Interval (s):", 6, 49, 130, 17);
-            place(this.POI_o, this.timedbox, "POI_o", "", 140, 46, 90, 20);
-            place(this.label13, this.timedbox, "label13", "Estimated qt/day:", 6, 75, 130, 17);
-            place(this.timedestimate, this.timedbox, "timedestimate", "", 140, 75, 90, 17);
+            place(this.label7, this.timedbox, "label7", "Pump On Time (s):", 6, 23, 140, 17);
+            place(this.POT_o, this.timedbox, "POT_o", "", 146, 20, 86, 20);
+            place(this.label8, this.timedbox, "label8", "Pump On Interval (s):", 6, 49, 140, 17);
+            place(this.POI_o, this.timedbox, "POI_o", "", 146, 46, 86, 20);
+            place(this.label13, this.timedbox, "label13", "Estimated qt/day:", 6, 75, 140, 17);
+            place(this.timedestimate, this.timedbox, "timedestimate", "", 146, 75, 86, 17);
             place(this.setTimed, this.timedbox, "setTimed", "Set", 240, 44, 70, 23).Click += new System.EventHandler(this.setTimed_Click);
             place(this.autotrackingbox, this, "autotrackingbox", "Auto Tracking Mode", 350, 270, 320, 124);
-            place(this.lblPR, this.autotrackingbox, "lblPR", "Production Rate:", 6, 23, 130, 17);
-            place(this.PR_o, this.autotrackingbox, "PR_o", "", 140, 20, 90, 20);
-            place(this.lblDA, this.autotrackingbox, "lblDA", "Dosing Amount:", 6, 49, 130, 17);
-            place(this.DR_o, this.autotrackingbox, "DR_o", "", 140, 46, 90, 20);
-            place(this.cbUseMmcf, this.autotrackingbox, "cbUseMmcf", "Use MMCF units", 140, 70, 130, 20).Enabled = false;
-            place(this.label12, this.autotrackingbox, "label12", "Estimated qt/day:", 6, 97, 130, 17);
-            place(this.autotrackestimate, this.autotrackingbox, "autotrackestimate", "", 140, 97, 90, 17);
+            place(this.lblPR, this.autotrackingbox, "lblPR", "Production Rate:", 6, 23, 140, 17);
+            place(this.PR_o, this.autotrackingbox, "PR_o", "", 146, 20, 86, 20);
+            place(this.lblDA, this.autotrackingbox, "lblDA", "Dosing Amount:", 6, 49, 140, 17);
+            place(this.DR_o, this.autotrackingbox, "DR_o", "", 146, 46, 86, 20);
+            place(this.cbUseMmcf, this.autotrackingbox, "cbUseMmcf", "Use MMCF units", 146, 70, 130, 20).Enabled = false;
+            place(this.label12, this.autotrackingbox, "label12", "Estimated qt/day:", 6, 97, 140, 17);
+            place(this.autotrackestimate, this.autotrackingbox, "autotrackestimate", "", 146, 97, 86, 17);
             place(this.setAuto, this.autotrackingbox, "setAuto", "Set", 240, 44, 70, 23).Click += new System.EventHandler(this.setAuto_Click);
             place(this.autovolumebox, this, "autovolumebox", "Auto Volume Mode", 350, 398, 320, 76);
-            place(this.label2, this.autovolumebox, "label2", "Volume (qt/hr):", 6, 23, 130, 17);
-            place(this.AUTOVOL, this.autovolumebox, "AUTOVOL", "", 140, 20, 90, 20);
-            place(this.label4, this.autovolumebox, "label4", "Estimated qt/day:", 6, 49, 130, 17);
-            place(this.autovolestimate, this.autovolumebox, "autovolestimate", "", 140, 49, 90, 17);
+            place(this.label2, this.autovolumebox, "label2", "Volume (qt/hr):", 6, 23, 140, 17);
+            place(this.AUTOVOL, this.autovolumebox, "AUTOVOL", "", 146, 20, 86, 20);
+            place(this.label4, this.autovolumebox, "label4", "Estimated qt/day:", 6, 49, 140, 17);
+            place(this.autovolestimate, this.autovolumebox, "autovolestimate", "", 146, 49, 86, 17);
             place(this.setAutoVol, this.autovolumebox, "setAutoVol", "Set", 240, 19, 70, 23).Click += new System.EventHandler(this.setAutoVol_Click);
             place(this.calibrationbox, this, "calibrationbox", "Calibration", 350, 478, 320, 98);
             place(this.label6, this.calibrationbox, "label6", "Last Calibration:", 6, 20, 100, 17);

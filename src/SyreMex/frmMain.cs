@@ -42,6 +42,7 @@ namespace SyreMex
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[30], port => new frmA2(port, 0, frmA2.A2Type.ANALOG)),
             new KeyValuePair<string, Func<string, Form>>("A2 - Potentiometer", port => new frmA2(port, 0, frmA2.A2Type.POTENTIOMETER)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[33], port => new frmA2(port, 0, frmA2.A2Type.CATHODIC)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[20], port => new frmChemInjV2(port)),
         };
 
         public frmMain()

@@ -393,7 +393,6 @@ namespace SyreMex
                 serialPort.RtsEnable = true;
 
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
 
                 try
                 {

@@ -30,6 +30,7 @@ namespace SyreMex
         {
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.COUNTERSWITCH], port => new frmCounter(port, frmCounter.CounterType.COUNTER, 0)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.REMOTESWITCH], port => new frmCounter(port, frmCounter.CounterType.REMOTE_SWITCH, 0)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)DEVICE_ID.ChemInjSP], port => new frmChemInjSP(port)),
         };
 
         public frmMain()

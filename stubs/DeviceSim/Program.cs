@@ -20,11 +20,14 @@ namespace DeviceSim
                     case "remoteswitch":
                         device = new CounterDevice(Console.OpenStandardOutput(), true);
                         break;
+                    case "cheminjsp":
+                        device = new ChemInjSPDevice(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || args.Length % 2 == 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|cheminjsp [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

@@ -5,8 +5,6 @@ using System.Management;
 using System.Text;
 using System.Windows.Forms;
 using SyreMex.Properties;
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.WinForms;
 using System.IO.Compression;
 namespace SyreMex
 {
@@ -608,7 +606,7 @@ namespace SyreMex
                     {
                         string[] tmp = returned.Split(delimiterChars3);
                         int contno = int.Parse(tmp[tmp.Length - 3].Trim().Substring(tmp[tmp.Length - 3].Length - 1, 1));
-                        cic_data[contno].valveState = tmp[tmp.Length - 1] == "CLOSED" ? true : false;
+                        cic_data[contno].valveState = tmp[tmp.Length - 1] == "OPEN" ? true : false;
                         if (contno == curController) fillCICRelayStatus(contno);
                         curCommand = SerialCommand.NONE;
                     }
@@ -1030,7 +1028,7 @@ namespace SyreMex
                     else if (returned.Contains("VALVE0 =") || returned.Contains("VALVE1 ="))
                     {
                         string[] tmp1 = returned.Split('=');
-                        bool val = tmp1[tmp1.Length - 1].Trim() == "CLOSED" ? true : false;
+                        bool val = tmp1[tmp1.Length - 1].Trim() == "OPEN" ? true : false;
                         tmp1[tmp1.Length - 2] = tmp1[tmp1.Length - 2].Trim();
                         int contno = int.Parse(tmp1[tmp1.Length - 2].Trim().Substring(tmp1[tmp1.Length - 2].Length - 1, 1));
                         cic_data[contno].valveState = val;
@@ -1222,7 +1220,7 @@ namespace SyreMex
                     {
                         string[] tmp = returned.Split(delimiterChars3);
                         int contno = int.Parse(tmp[tmp.Length - 3].Trim().Substring(tmp[tmp.Length - 3].Length - 1, 1));
-                        cic_data[contno].valveState = tmp[tmp.Length - 1] == "CLOSED" ? true : false;
+                        cic_data[contno].valveState = tmp[tmp.Length - 1] == "OPEN" ? true : false;
                         if (contno == curController) fillCICRelayStatus(contno);
                     }
 
@@ -1282,7 +1280,7 @@ namespace SyreMex
                     else if (returned.Contains("CIC 0 VALVE"))
                     {
                         string[] tmp = returned.Split(delimiterChars3);
-                        cic_data[0].valveState = tmp[tmp.Length - 1] == "CLOSED" ? true : false;
+                        cic_data[0].valveState = tmp[tmp.Length - 1] == "OPEN" ? true : false;
                         if (curController == 0) fillCICRelayStatus(0);
                     }
                     break;

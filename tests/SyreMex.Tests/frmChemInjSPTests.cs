@@ -228,6 +228,91 @@ namespace SyreMex.Tests
             }
         }
 
+        [Fact]
+        public void DebugTerminalShowsTheTrafficAndSendsTypedCommands()
+        {
+            using (new StandIn("cheminjsp"))
+            {
+                frmChemInjSP f = open();
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
+                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER SP", debug.debugterminal.Text);
+                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
+                command.Text = "program devname typed";
+                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
+                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+            }
+        }
+
+        // a firmware image whose banner names its version, as the loaded firmware prints it
+        static string firmware(string name, string banner)
+        {
+            byte[] text = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, name);
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - text.Length]);
+                w.Write(text);
+            }
+            return fwi;
+        }
+
+        [Fact]
+        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        {
+            string fwi = firmware("Chemical_Injection_SP_r0.80.fwi", "Fenletec Chemical Injection SP module r0.80");
+            try
+            {
+                using (new StandIn("cheminjsp"))
+                {
+                    frmChemInjSP f = open();
+                    Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("0.80", config(f, 4));
+                    Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+
+        [Fact]
+        public void BootloaderUpdatesThroughTheNodeFileManager()
+        {
+            string fwi = firmware("cic2_bootloader_r3.0.fwi", "Fenletec Bootloader module r3.0");
+            try
+            {
+                using (new StandIn("cheminjsp"))
+                {
+                    frmChemInjSP f = open();
+                    StandIn.WhenShown<frmNodeFileManager>(nfm =>
+                    {
+                        click(nfm, "btnUpload_Click");
+                        Assert.Equal("Bootloader upgraded", Reflect.Get<Label>(nfm, "statuslabel").Text);
+                        nfm.Close();
+                    });
+                    click(f, "bootloaderUpdateAvailable_Click");
+                    Assert.Equal(3, Reflect.Get<int>(f, "bootloader_version"));
+                    Assert.False(get<ToolStripItem>(f, "bootloaderUpdateAvailable").Visible);
+                    Assert.Equal("Success", status(f));
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+
         // saves or loads through the settings dialog that the form's menu opens
         static void settingsDialog(frmChemInjSP f, string menuHandler, string file)
         {

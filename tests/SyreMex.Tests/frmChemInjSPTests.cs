@@ -200,6 +200,37 @@ namespace SyreMex.Tests
         }
 
         [Fact]
+        public void SetsTheCorporateIdOrTheEncryptionKey()
+        {
+            using (new StandIn("cheminjsp"))
+            {
+                frmChemInjSP f = open();
+                get<TextBox>(f, "cryptoKey").Text = "123";
+                click(f, "cryptoSet_Click");
+                click(f, "mbconnect_Click");
+                Assert.Equal("123", config(f, 7));
+
+                get<CheckBox>(f, "cryptoOn").Checked = true;
+                click(f, "cryptoOn_CheckedChanged");
+                Assert.Equal("Set Encryption Key", get<GroupBox>(f, "cryptoBox").Text);
+                get<TextBox>(f, "cryptoKey").Text = "secret12";
+                click(f, "cryptoSet_Click");
+                get<TextBox>(f, "cryptoKey").Text = "";
+                click(f, "mbconnect_Click");
+                Assert.Equal("<Encrypted>", config(f, 7));
+                Assert.Equal("secret12", get<TextBox>(f, "cryptoKey").Text);
+
+                // back to a corporate ID: the key is erased
+                get<CheckBox>(f, "cryptoOn").Checked = false;
+                get<TextBox>(f, "cryptoKey").Text = "45";
+                click(f, "cryptoSet_Click");
+                click(f, "mbconnect_Click");
+                Assert.False(get<CheckBox>(f, "cryptoOn").Checked);
+                Assert.Equal("45", config(f, 7));
+            }
+        }
+
+        [Fact]
         public void ShowsTheCalibrationAndItsErrors()
         {
             using (new StandIn("cheminjsp"))
@@ -210,7 +241,7 @@ namespace SyreMex.Tests
                 Assert.False(get<Label>(f, "pumpnotcalwarning").Visible);
                 Assert.Equal("No Errors", get<Label>(f, "calerrorBits").Text);
 
-                // the device reports a calibration it ran: while it runs, the pump cannot be switched
+                // the device reports a calibration as it runs
                 Reflect.Call(f, "StringParser", "CIC 0 Calibration Started\r\n");
                 Assert.True(f.cic_data[0].calActive);
                 Reflect.Call(f, "StringParser", "Pump Constant (qt/hr) = 1.5\r\n");
@@ -437,6 +468,13 @@ namespace SyreMex.Tests
                 get<TextBox>(f, "modbusidbox").Text = "9";
                 click(f, "setmodbusid_Click");
                 Assert.Equal("9", config(f, 1));
+
+                // closed and back to serial ports: the choice is kept for the next start
+                click(f, "mbcloseButton_Click");
+                Assert.Equal("Connection Closed", get<TextBox>(f, "mbcomStatus").Text);
+                get<CheckBox>(f, "TCPbox").Checked = false;
+                click(f, "TCPbox_CheckStateChanged");
+                Assert.Equal("COM Port:", get<Label>(f, "mbcomSelect").Text);
                 f.Close();
             }
             finally

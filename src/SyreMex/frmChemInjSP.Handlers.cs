@@ -576,6 +576,7 @@ namespace SyreMex
             radiogroupbox.Text = i.findElementGetChildText("group");
             if (!offline && !setRadioGroup()) return false;
             bar.Value += pStep;
+            checkinbox.SelectedIndex = -1; //Mono keeps the old item when the text is no item
             checkinbox.Text = i.findElementGetChildText("checkin");
             if (!offline && !setCheckin()) return false;
             bar.Value += pStep;

@@ -370,6 +370,8 @@ namespace SyreMex.Tests
                 click(f, "setmodbusid_Click");
                 get<TextBox>(f, "KFACTOR").Text = "800";
                 click(f, "setKfactor_Click");
+                typeInto(get<ComboBox>(f, "checkinbox"), "300");
+                click(f, "setcheckin_Click");
                 settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<KFactor1>800</KFactor1>", File.ReadAllText(cicFile));
@@ -378,10 +380,13 @@ namespace SyreMex.Tests
                 click(f, "setmodbusid_Click");
                 get<TextBox>(f, "KFACTOR").Text = "1";
                 click(f, "setKfactor_Click");
+                get<ComboBox>(f, "checkinbox").SelectedIndex = 3;
+                click(f, "setcheckin_Click");
                 settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 1));
                 Assert.Equal("800.000", get<TextBox>(f, "KFACTOR").Text);
+                Assert.Equal("300 seconds", config(f, 12));
             }
 
             // offline: no device, the file is loaded into the boxes and saved again

@@ -43,6 +43,7 @@ namespace SyreMex
             new KeyValuePair<string, Func<string, Form>>("A2 - Potentiometer", port => new frmA2(port, 0, frmA2.A2Type.POTENTIOMETER)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[33], port => new frmA2(port, 0, frmA2.A2Type.CATHODIC)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[20], port => new frmChemInjV2(port)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)DEVICE_ID.ChemInjSP], port => new frmChemInjSP(port)),
         };
 
         public frmMain()

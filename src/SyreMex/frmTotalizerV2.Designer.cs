@@ -976,13 +976,13 @@ namespace SyreMex
             // tbLowFlowCutoff
             //
             this.tbLowFlowCutoff.Location = new System.Drawing.Point(110, 97);
-            this.tbLowFlowCutoff.Size = new System.Drawing.Size(100, 20);
+            this.tbLowFlowCutoff.Size = new System.Drawing.Size(60, 20);
             this.tbLowFlowCutoff.Name = "tbLowFlowCutoff";
             //
             // lblLowFlowCutoffUnits
             //
             this.lblLowFlowCutoffUnits.AutoSize = true;
-            this.lblLowFlowCutoffUnits.Location = new System.Drawing.Point(212, 100);
+            this.lblLowFlowCutoffUnits.Location = new System.Drawing.Point(172, 100);
             this.lblLowFlowCutoffUnits.Name = "lblLowFlowCutoffUnits";
             //
             // btnSetLowFlowCutoff

@@ -7,9 +7,6 @@ namespace SyreMex
     // (locally from the RADIO_STATS replies, remotely from the RADIO_STATS tag); Apply sends the change.
     public partial class frmRadioStatsConfig : Form
     {
-        // the tag number of sfConfig.NCConfigTag.RADIO_STATS, which is not in the build yet
-        private const byte TAG_RADIO_STATS = 0;
-
         private IHaveSerialPort parent;
         private IRemoteConfig remoteParent;
         private bool bRemoteConfig;
@@ -47,7 +44,7 @@ namespace SyreMex
 
             bool result;
             if (bRemoteConfig)
-                result = remoteParent.RC_setRadioStats(new byte[] { TAG_RADIO_STATS, enable, hours });
+                result = remoteParent.RC_setRadioStats(new byte[] { (byte)sfConfig.NCConfigTag.RADIO_STATS, enable, hours });
             else
                 result = parent.SendCommand(SerialCommand.RADIO_STATS, "radio stats enable " + enable, 5)
                     && parent.SendCommand(SerialCommand.RADIO_STATS, "radio stats interval " + hours, 5);

@@ -518,5 +518,15 @@ namespace SyreMex
         public const uint RM_SLEEPING = 3;
         public const uint RM_NODE = 4;
         public static string[] strRadioMode = { "Repeater", "Gateway", "Sniffer", "Sleeping", "Node" };
+
+        // device type codes of the OTA window's settings: the A2 (32, "A2 series"), the Modbus (45) and turbine (47)
+        // Sentinels as sfReg numbers them; the others are not numbered in the sources and are chosen from 200 on
+        public enum DeviceType
+        {
+            DEV_TYPE_AW3_SERIES = 32, DEV_TYPE_MODBUS = 45, DEV_TYPE_TURBINE = 47,
+            DEV_TYPE_2C2R = 200, DEV_TYPE_2C2R_XM, DEV_TYPE_2CHDIN, DEV_TYPE_2R, DEV_TYPE_2RSDI, DEV_TYPE_AW3AD_CIP,
+            DEV_TYPE_AW3A_CIP, DEV_TYPE_AW3A_LOW_ONLY, DEV_TYPE_AW3A_LOW_ONLY_High_Imp, DEV_TYPE_AW3D_STD, DEV_TYPE_AW3F_CIP,
+            DEV_TYPE_AW3F_LOW_IMP, DEV_TYPE_BT100, DEV_TYPE_MODBUS_2, DEV_TYPE_MODBUS_3, DEV_TYPE_MODBUS_XM,
+        }
     } 
 }

@@ -1,0 +1,4 @@
+namespace SyreMex
+{
+    public delegate void BoolDelegate(bool b);
+}

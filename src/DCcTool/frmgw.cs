@@ -414,8 +414,8 @@ namespace SyreMex
 
                     if (cmp == 0)
                     {
-                        rNumStr = row.Cells[2].Value.ToString();
-                        devTypeStr = row.Cells[3].Value.ToString();
+                        rNumStr = row.Cells[1].Value.ToString();
+                        devTypeStr = row.Cells[2].Value.ToString();
                         break;
                     }
                 }
@@ -519,7 +519,7 @@ namespace SyreMex
 
             if (otafw_supported)
             {
-                gwstatus.Text = "Checking whether firmware update is active...";
+                gwstatuslabel.Text = "Checking whether firmware update is active...";
 
                 if (!mbcommand(GWCommand.OTAFW_STATUS, "otafw status", 3))
                     return;

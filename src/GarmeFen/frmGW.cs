@@ -6,9 +6,7 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using MindFusion.Diagramming;
 using SyreMex.Properties;
-using StringExt;
 using Timer = System.Timers.Timer;
 
 namespace SyreMex
@@ -514,15 +512,15 @@ namespace SyreMex
                     break;
 
                 case 0xA2:
-                    uartbox.SelectedIndex = 6;
+                    uartbox.SelectedIndex = 9;
                     break;
 
                 case 0x82:
-                    uartbox.SelectedIndex = 7;
+                    uartbox.SelectedIndex = 10;
                     break;
 
                 case 0x8A:
-                    uartbox.SelectedIndex = 8;
+                    uartbox.SelectedIndex = 11;
                     break;
 
                 default:

@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System.Drawing;
 using System.Linq;
 using System.Net.NetworkInformation;
-using MindFusion.Diagramming;
 
 namespace SyreMex
 {
@@ -362,7 +361,7 @@ namespace SyreMex
                     if (!String.IsNullOrEmpty(nodeName))
                         curRegisterView.tbNodeName.Text = nodeName;
                     else if (listRowViewItem != null)
-                        curRegisterView.tbNodeName.Text = listRowViewItem.Cells[1].Value.ToString();
+                        curRegisterView.tbNodeName.Text = listRowViewItem.Cells[3].Value.ToString();
                     curRegisterView.tbNodeAddr.Text = nodeAddress.ToString();
                     curRegisterView.tbBattVolt.Text = Decimal.Round((decimal)battVal / 1000.0m, 3).ToString() + " V";
                     curRegisterView.tbRSSI.Text = rssiVal.ToString() + " dBm";

@@ -7,10 +7,6 @@ using System.IO.Ports;
 using System.Globalization;
 using System.Linq;
 using SyreMex.Extensions;
-using FirmwareUpdate;
-using Ionic.Zip;
-using colony_delivery_system_lib;
-using FirmwareUpdate.DataSource;
 using System.Threading;
 using System.IO;
 
@@ -150,7 +146,7 @@ namespace SyreMex
                 int remainV = numRegisters - indexOfTable;
                 for (int i = 0; i < remainV; i++)
                 {
-                    curRegisterView.removeRegister(curTableEntry);
+                    curRegisterView.removeRegister((frmGW_mbshow.mbreg)curRegisterView.registerTable.Rows[curRegisterView.registerTable.Rows.Count - 1].DataBoundItem);
                     curRegisterView.applyDefaultRegisterMap(true);
                     indexOfTable++;
                 }

@@ -521,8 +521,6 @@ namespace SyreMex
                     if (newstr.Contains("-Radio corporate ID set to"))
                     {
                         tokens = newstr.Split(new char[] { ' ' });
-                        if (cryptoOn.Checked == false)
-                            currentCorpID = tokens[5].TrimEnd(new char[] { '.' });
 
                         ushort corpid;
                         if (tokens.Length != 6 ||
@@ -1147,7 +1145,7 @@ namespace SyreMex
 
                         tokens[1] = tokens[1].Trim();
                         string[] values = tokens[1].Split(new char[] { ' ' });
-                        if (tokens.Length != 2) break;
+                        if (values.Length != 2) break;
 
                         ushort numOutputs, value;
                         if (ushort.TryParse(values[0], out numOutputs) == true
@@ -1173,7 +1171,7 @@ namespace SyreMex
                         string[] values = tokens[1].Split(new char[] { ' ' });
                         ushort numOutputs, value;
 
-                        if (tokens.Length != 2
+                        if (values.Length != 2
                             || ushort.TryParse(values[0], out numOutputs) == false
                             || ushort.TryParse(values[1], out value) == false)
                         {
@@ -1196,7 +1194,7 @@ namespace SyreMex
                         string[] values = tokens[1].Split(new char[] { ' ' });
                         ushort numOutputs, value;
 
-                        if (tokens.Length != 2
+                        if (values.Length != 2
                             || ushort.TryParse(values[0], out numOutputs) == false
                             || ushort.TryParse(values[1], out value) == false)
                         {

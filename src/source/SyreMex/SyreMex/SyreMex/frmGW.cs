@@ -227,7 +227,17 @@ namespace SyreMex
               string Caption = "No Gateway Bootloader Found";
               MessageBoxButtons Buttons = MessageBoxButtons.YesNo;
               MessageBoxIcon Icon = MessageBoxIcon.Error;
-              MessageBox.Show(Message, Caption, Buttons, Icon);
+              if (DialogResult.Yes == MessageBox.Show(Message, Caption, Buttons, Icon))
+              {
+                string fname = fileMgr.findNewestFirmware("mbLoader");
+                fileMgr.setReleaseNotes(frmMain.readReleaseNotes(Path.ChangeExtension(fname, ".txt")));
+                if (fileMgr.setUploadFile(fname))
+                {
+                  fileMgr.startUploadingFile();
+                  fileMgr.ShowDialog();
+                  gwRefresh();
+                }
+              }
             }
             else  // !frmMain.checkforMainboardUpdate("mbLoader", bootloader_version, true)
             {

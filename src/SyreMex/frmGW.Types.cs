@@ -1,0 +1,80 @@
+namespace SyreMex
+{
+	public partial class frmGW
+	{
+		// the console command whose reply StringParser is waiting for
+		public enum GWCommand
+		{
+			NONE, ABORT, RETURN,
+			INFO, STATUS, TIME,
+			RADIO_SHOW, RADIO_NETWORK, RADIO_GROUP, RADIO_CORPID, RADIO_KEY, RADIO_CAL, RADIO_POWER, RADIO_SCAN, RADIO_SURVEY,
+			RADIO_OTA_UNLOCK, RADIO_OTA_SUPPRESS, RADIO_OTA_WAKE_ARM, RADIO_OTA_WAKE_DISARM, RADIO_OTA_CONNECT, RADIO_OTA_SLEEP, OTA_REQUEST,
+			CELL_SHOW, CELL_SAVE,
+			MB_INFO, MB_SHOW, MB_SHOW_CONFIG, MB_CLEAR, MB_OUTPUT,
+			ROUTE_SHOW, ROUTE_SHOW_CONFIG_PARENT,
+			LOG_SHOW, NODE_STATS, ETHGW,
+			ESD_SET, ESD_SHOW, ESD_SAVE, ESD_LATCH, ESD_SHUTDOWN, ESD_FAILSAFE,
+			OUTPUT_SET, OUTPUT_SHOW, OUTPUT_SAVE, OUTPUT_OVERRIDE,
+			DOUT_GET, DOUT_SET, DOUT_OVERRIDE,
+			REMAP_SET, REMAP_ERASE, REMAP_SHOW, REMAP_FAIL, REMAP_SAVE, REMAP_FLOATS,
+			SFFS_INFO, SFFS_SHOW, SFFS_CREATE, SFFS_DELETE, SFFS_CLOSE, SFFS_WRITE, SFFS_BOOTUPGRADE, SFFS_APPUPGRADE, SFFS_RADIOUPGRADE,
+			FLASH_BOOT, FLASH_BOOTINFO, FLASH_APPINFO,
+			OTAFW_SHOW, OTAFW_ADD, OTAFW_STATUS, OTAFW_PAUSE, OTAFW_RUN, OTAFW_SAVE, OTAFW_REPORT
+		}
+
+		// device type codes as the device list reports them ("Type=<n>"), from sfReg's device table
+		public enum DevTypes : byte
+		{
+			DEV_TYPE_MIOM_V2 = 20,
+			DEV_TYPE_WIOM = 21,
+			DEV_TYPE_CHEM_INJ = 23,
+			DEV_TYPE_CHEM_INJ_V3 = 28,       // Mirador
+			DEV_TYPE_PRESSURE_SCOUT = 56,
+			DEV_TYPE_TILT_MONITOR = 57,
+			DEV_TYPE_TOTALIZERV2 = 60,
+			DEV_TYPE_PUMPJACK_MONITOR = 61,
+			DEV_TYPE_LINK_SCOUT = 62,
+			DEV_TYPE_WIOM_MINI = 63,
+			DEV_TYPE_ANGLE_MONITOR = 67,
+			DEV_TYPE_SDI12V2_A = 97,
+			DEV_TYPE_CHEM_INJ_V4 = 98,       // Vista
+			DEV_TYPE_UNKNOWN = 0xff
+		}
+
+		public enum DEVICE_TYPE : byte
+		{
+			NOT_PRESENT = 0xff
+		}
+
+		public enum RemoteState
+		{
+			REMOTE_DISCONNECTED,
+			REMOTE_QUERY_MODBUS_DEVICE_INFO,
+			REMOTE_WAKEUP,
+			REMOTE_WAKEUP_WAIT,
+			REMOTE_WAKEUP_CANCEL,
+			REMOTE_CONNECTED,
+			REMOTE_GOTO_SLEEP
+		}
+
+		// the gateway's "HW Version" / "HW Type" number
+		public enum GW_HW_TYPE
+		{
+			HW_VERSION_UNKNOWN = 0,
+			GW_STICK = 1,
+			GW_DIN_V1 = 2,
+			GW_DIN_V2 = 3
+		}
+
+		// column indexes of deviceList
+		public enum gwDeviceListColumns
+		{
+			DEVICE, ADDRESS, TYPE, NAME, RSSI, BATTERY, CHECKIN, MAXAGE, TTL, MAINFW, RADFW
+		}
+
+		public enum CryptoOnValues { Disabled = 0, Enabled = 1 }
+		public enum CryptoHideValues { Disabled = 0, Enabled = 1 }
+
+		public delegate RemoteState RemoteStateDelegate(RemoteState state);
+	}
+}

@@ -94,7 +94,7 @@ namespace DeviceSim
             }
         }
 
-        private void Command(string text)
+        protected virtual void Command(string text)
         {
             string command = text.Trim().ToLowerInvariant();
             if (command == "bootload" || command == "radio bootload")
@@ -221,11 +221,14 @@ namespace DeviceSim
             Write(text + "\r\n");
         }
 
-        private void Write(string text)
+        protected void Write(string text)
         {
             byte[] bytes = Encoding.ASCII.GetBytes(text);
-            output.Write(bytes, 0, bytes.Length);
-            output.Flush();
+            lock (output)
+            {
+                output.Write(bytes, 0, bytes.Length);
+                output.Flush();
+            }
         }
     }
 }

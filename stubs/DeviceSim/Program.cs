@@ -49,11 +49,14 @@ namespace DeviceSim
                     case "multiio":
                         device = new MultiIODevice(Console.OpenStandardOutput());
                         break;
+                    case "gateway":
+                        device = new GatewayDevice(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || (args.Length - first) % 2 != 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|gateway|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

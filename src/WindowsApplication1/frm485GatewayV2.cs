@@ -628,7 +628,6 @@ namespace SyreMex
 
 				// this is how fast (millseconds) we empty the serial port buffer
 				serialPort.ReadTimeout = 1;
-				serialPort.ReceivedBytesThreshold = 1;
 
 				try {
 

@@ -354,14 +354,14 @@ namespace DeviceSim
             NextPage();
         }
 
-        // a node's registers; register 1000 of a node that has it counts the node's check-ins since the start,
+        // a node's registers; register 1000 of a node that has it counts the seconds since the stand-in started,
         // so that a refresh of the register view shows a change
         private SortedDictionary<int, int> Registers(Slave s)
         {
             SortedDictionary<int, int> regs = new SortedDictionary<int, int>(s.Registers);
             if (regs.ContainsKey(1000))
             {
-                regs[1000] = (int)(DateTime.Now - start).TotalSeconds / s.Checkin & 0xFFFF;
+                regs[1000] = (int)(DateTime.Now - start).TotalSeconds & 0xFFFF;
             }
             return regs;
         }

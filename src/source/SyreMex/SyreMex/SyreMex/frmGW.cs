@@ -579,7 +579,7 @@ namespace SyreMex
             i = selfForm.registerTable.FirstDisplayedCell.RowIndex;
           }
           updateAutoRefreshRegisterView();
-          if (i != selfForm.registerTable.FirstDisplayedCell.RowIndex)
+          if (selfForm.registerTable.FirstDisplayedCell != null && i != selfForm.registerTable.FirstDisplayedCell.RowIndex)
           {
             selfForm.registerTable.FirstDisplayedScrollingRowIndex = i;
           }

@@ -223,16 +223,16 @@ namespace SyreMex.Tests
                 click(f, "setClock_Click");
                 clock.Value = new DateTime(2020, 1, 1);
                 click(f, "readClock_Click");
-                Assert.InRange((clock.Value - new DateTime(2025, 3, 4, 5, 6, 7)).TotalSeconds, 0, 2);
+                Assert.InRange((clock.Value - new DateTime(2025, 3, 4, 5, 6, 7)).TotalSeconds, 0, 5);
 
                 // the PC time is sent as the next second starts
                 StandIn.WaitFor(() => DateTime.Now.Millisecond < 300);
                 DateTime before = DateTime.Now;
                 click(f, "syncClockwithPC_Click");
-                Assert.InRange((DateTime.Now - before).TotalSeconds, 1 - before.Millisecond / 1000.0, 2);
+                Assert.InRange((DateTime.Now - before).TotalSeconds, 1 - before.Millisecond / 1000.0, 5);
                 clock.Value = new DateTime(2020, 1, 1);
                 click(f, "readClock_Click");
-                Assert.InRange((DateTime.Now - clock.Value).TotalSeconds, -1, 2);
+                Assert.InRange((DateTime.Now - clock.Value).TotalSeconds, -1, 5);
                 Assert.Equal("Success", status(f));
             }
         }

@@ -31,6 +31,7 @@ namespace SyreMex
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.COUNTERSWITCH], port => new frmCounter(port, frmCounter.CounterType.COUNTER, 0)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)locale_cs_index_enum.REMOTESWITCH], port => new frmCounter(port, frmCounter.CounterType.REMOTE_SWITCH, 0)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)ToolkitLocale.DEVID.WiSNP_IOC], port => new frmWirelessIO_Module(port)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)Product.MULTIIO_MODULE], port => new frmMultiIO_Module(port, false)),
         };
 
         public frmMain()
@@ -56,9 +57,9 @@ namespace SyreMex
         }
 
         // the device answered as the Modbus variant of the Multi-IO stick: open it as such
-        // (new frmMultiIO_Module(port, true) once frmMultiIO_Module is in the build)
         public void newMODBUS(string port, int n)
         {
+            new frmMultiIO_Module(port, true).Show();
         }
 
         #region Folders

@@ -26,11 +26,14 @@ namespace DeviceSim
                     case "multiio":
                         device = new MultiIODevice(Console.OpenStandardOutput());
                         break;
+                    case "miom":
+                        device = new MiomDevice(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || args.Length % 2 == 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|multiio [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|multiio|miom [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

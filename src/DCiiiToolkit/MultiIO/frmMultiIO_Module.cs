@@ -321,8 +321,6 @@ namespace SyreMex
                 serialPort.RtsEnable = false;
                 serialPort.ReadTimeout = 1;
 
-                serialPort.ReceivedBytesThreshold = 1;
-
                 try
                 {
                     serialPort.Open();
@@ -530,8 +528,22 @@ namespace SyreMex
                                             return;
                                         }
                                     }
+                                    else
+                                    {
+                                        recv_buffer = new byte[2048];
+                                        recv_in = 0;
+                                        return;
+                                    }
+                                }
+                                else
+                                {
+                                    recv_buffer = new byte[2048];
+                                    recv_in = 0;
+                                    return;
                                 }
                             }
+                            else
+                                return; // wait for the rest of the frame
                         }
                     }
                     else

@@ -132,7 +132,7 @@ namespace DeviceSim
                         }
                         mesgFail = b;
                     }
-                    WriteLine(mesgFail == 0 ? "Mesg Failsafe is OFF" : "Mesg Failsafe set to " + mesgFail + " seconds");
+                    WriteLine(mesgFail == 0 ? "Mesg Failsafe is OFF" : "Mesg Failsafe set to " + mesgFail + " minutes");
                     return;
                 case "failmask":
                     if (value != null)

@@ -81,8 +81,8 @@ namespace DeviceSim
             switch (t[0])
             {
                 case "info":
-                    // a loaded Modbus stick image makes it the Modbus stick
-                    WriteLine("Device Name: " + (MainboardBanner != null && MainboardBanner.Contains("Modbus") ? "MODBUS_STICK" : "MULTI_IO_STICK"));
+                    // a loaded Modbus image makes it the standalone Modbus module (frmMain.newMODBUS opens frmMultiIO_Module for it)
+                    WriteLine("Device Name: " + (MainboardBanner != null && MainboardBanner.Contains("Modbus") ? "MODBUS MULTI-IO CONTROL MODULE" : "MULTI_IO_STICK"));
                     WriteLine("Vendor: Fenletec");
                     WriteLine("AP Firmware: r" + ApVersion);
                     WriteLine("Radio Firmware: r" + RadioVersion);

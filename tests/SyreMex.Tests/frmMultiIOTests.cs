@@ -220,7 +220,7 @@ namespace SyreMex.Tests
         public void SavesAndLoadsStickAndModuleSettingsAsXml()
         {
             string file = Path.GetTempFileName();
-            string modules = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_MultiIOModuleSettings" + Path.GetExtension(file));
+            string modules = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_ModuleSettings" + Path.GetExtension(file));
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();

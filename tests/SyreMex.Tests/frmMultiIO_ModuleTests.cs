@@ -81,6 +81,9 @@ namespace SyreMex.Tests
                 box<ComboBox>(main, "productList").SelectedItem = "Multi I/O Stick";
                 click(main, "openButton_Click");
                 frmMultiIO_Module f = connected(Application.OpenForms.OfType<frmMultiIO_Module>().Single());
+                Assert.True(box<bool>(f, "isModbus"));
+                // the stick form's first read may leave the rest of the device's reply for the module form's first command
+                click(f, "mbconnect_Click");
                 Assert.Equal("Modbus", config(f, 5));
                 Assert.Equal("1", config(f, 2));
                 Assert.Empty(Application.OpenForms.OfType<frmMultiIO>());

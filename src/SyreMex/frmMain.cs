@@ -44,6 +44,7 @@ namespace SyreMex
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[33], port => new frmA2(port, 0, frmA2.A2Type.CATHODIC)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[20], port => new frmChemInjV2(port)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)DEVICE_ID.ChemInjSP], port => new frmChemInjSP(port)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)Product.MULTIIO_MODULE], port => new frmMultiIO_Module(port, false)),
         };
 
         public frmMain()
@@ -69,9 +70,9 @@ namespace SyreMex
         }
 
         // the device answered as the Modbus variant of the Multi-IO stick: open it as such
-        // (new frmMultiIO_Module(port, true) once frmMultiIO_Module is in the build)
         public void newMODBUS(string port, int n)
         {
+            new frmMultiIO_Module(port, true).Show();
         }
 
         #region Folders

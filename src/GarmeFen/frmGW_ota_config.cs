@@ -1,17 +1,11 @@
-using CommonMF;
-using MetaFlags;
 using Microsoft.Win32;
 using Microsoft.Win32.SafeHandles;
-using MindFusion.Diagramming;
-using NCConfig_Revision;
-using syneLin;
-using aldeTra;
+using static SyreMex.sfConfig;
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using StateMachine; using Utils; using Radio;
 
 namespace SyreMex
 {

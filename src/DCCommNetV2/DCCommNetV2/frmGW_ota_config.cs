@@ -4,8 +4,6 @@ using System.Drawing;
 
 
 using System.Drawing.Drawing2D;
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.WinForms;
 
 using System.Security.Cryptography;
 using System.Xml.Serialization;

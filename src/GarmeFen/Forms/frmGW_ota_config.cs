@@ -2,10 +2,7 @@ using System;
 using System.Drawing;
 using System.IO.Ports;
 using System.Windows.Forms;
-using SyreMex.ConfigParams;
-using SyreMex.Frames;
 using System.Management;
-using MindFusion.Diagramming;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -562,9 +559,9 @@ namespace SyreMex
         /// <param name="e">Additional event arguments not used here.</param>
         public void refreshbtn_Click(object sender, EventArgs e)
         {
-            AddOrUpdateListViewItem(ncconfiglist.Items[5].SubItems[1].Text, "Unknown");
-            AddOrUpdateListViewItem(ncconfiglist.Items[6].SubItems[1].Text, "Unknown");
-            AddOrUpdateListViewItem(ncconfiglist.Items[7].SubItems[1].Text, "Unknown");
+            AddOrUpdateListViewItem(ncconfiglist.Items[5].SubItems[0].Text, "Unknown");
+            AddOrUpdateListViewItem(ncconfiglist.Items[6].SubItems[0].Text, "Unknown");
+            AddOrUpdateListViewItem(ncconfiglist.Items[7].SubItems[0].Text, "Unknown");
 
             while (ncconfiglist.Items.Count > 8)
                 ncconfiglist.Items.Remove(ncconfiglist.Items[8]);

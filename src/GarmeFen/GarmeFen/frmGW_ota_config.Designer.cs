@@ -651,7 +651,7 @@ namespace SyreMex
             {
                 this.displayUnknownBattLifeSentinel("Unknown");
             }
-            if (this.lastDevType == 50 && checkin > 0) // Temp Sentinel
+            else if (this.lastDevType == 50 && checkin > 0) // Temp Sentinel
             {
                 decimal sec = 60 / checkin * 2628;
                 decimal years = 50000 / sec;

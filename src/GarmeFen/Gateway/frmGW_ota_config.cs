@@ -565,7 +565,7 @@ namespace SyreMex
             }
             else if (curCommand != sfConfig.NCConfigCommand.NAK)
             {
-                AddOrUpdateListViewItem(ncconfiglist.Items[5].SubItems[1].Text, checkinbox.Text + (special_case ? " seconds" : ""));
+                AddOrUpdateListViewItem(ncconfiglist.Items[5].SubItems[0].Text, checkinbox.Text + (special_case ? " seconds" : ""));
                 theParent.GWConfiglog.AppendToLog("Configuration Modbus ID " + theParent.configModbusDevice + ": Set Checkin Interval to " + checkinbox.Text + (special_case ? " seconds" : ""), true);
                 changeLog.Add("Set Checkin Interval to " + checkinbox.Text + (special_case ? " seconds" : ""));
             }

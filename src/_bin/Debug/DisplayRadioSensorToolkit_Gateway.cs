@@ -12,15 +12,6 @@ using System.Drawing;
 using System.Management;
 using Microsoft.VisualBasic;
 using SyreMex;
-using SyreMex.API;
-using SyreMex.ErrorsExceptions;
-using SyreMex.Model;
-using SyreMex.Model.Data;
-using SyreMex.Model.Device;
-using SyreMex.Model.Device.SensorFlow;
-using SyreMex.Model.Device.DCLogger;
-using SyreMex.Modules;
-using SyreMex.Model.HelperModel;
 
 namespace SyreMex
 {
@@ -479,13 +470,13 @@ namespace SyreMex
                     uartbox.SelectedIndex = 8;
                     break;
                 case 24:
-                    uartbox.SelectedIndex = 6;
+                    uartbox.SelectedIndex = 9;
                     break;
                 case 216:
-                    uartbox.SelectedIndex = 7;
+                    uartbox.SelectedIndex = 10;
                     break;
                 case 152:
-                    uartbox.SelectedIndex = 8;
+                    uartbox.SelectedIndex = 11;
                     break;
                 default:
                     uartbox.SelectedIndex = 0;
@@ -751,6 +742,8 @@ namespace SyreMex
                     }
                 }
             }
+            else
+                regaddr = 65536u;
             return regaddr;
         }
 

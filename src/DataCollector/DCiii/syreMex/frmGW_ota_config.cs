@@ -1,8 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
-using syneLin;
-using quariLor;
+using static SyreMex.sfConfig;
 
 namespace SyreMex
 {

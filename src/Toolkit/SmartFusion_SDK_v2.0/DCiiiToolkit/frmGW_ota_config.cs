@@ -69,7 +69,7 @@ namespace SyreMex
                                             checkinbox.Text = newvalue.ToString() + " seconds";
                                             break;
                                     }
-                                    AddOrUpdateListViewItem(ncconfiglist.Items[5].SubItems[1].Text, checkinbox.Text);
+                                    AddOrUpdateListViewItem(ncconfiglist.Items[5].SubItems[0].Text, checkinbox.Text);
                                 }
                                 return index - origIndex;
                             }
@@ -78,7 +78,7 @@ namespace SyreMex
                             if (frame.payload[index] >= 0 && frame.payload[index] < 8)
                             {
                                 checkinbox.SelectedIndex = frame.payload[index++];
-                                AddOrUpdateListViewItem(ncconfiglist.Items[5].SubItems[1].Text, checkinbox.Text);
+                                AddOrUpdateListViewItem(ncconfiglist.Items[5].SubItems[0].Text, checkinbox.Text);
                             }
                             return index - origIndex;
 
@@ -90,7 +90,7 @@ namespace SyreMex
                                     modBusId = frame.payload[index++];
                                     theParent.configModbusDevice = modBusId;
                                     modbusidbox.Text = modBusId.ToString();
-                                    AddOrUpdateListViewItem(ncconfiglist.Items[6].SubItems[1].Text, modBusId.ToString());
+                                    AddOrUpdateListViewItem(ncconfiglist.Items[6].SubItems[0].Text, modBusId.ToString());
                                 }
                             }
                             return index - origIndex;
@@ -436,7 +436,7 @@ namespace SyreMex
                                 string name = Encoding.Default.GetString(frame.payload, index, 10).TrimEnd(new char[] { '\0' });
                                 index += 10;
                                 nodenamebox.Text = name;
-                                AddOrUpdateListViewItem(ncconfiglist.Items[7].SubItems[1].Text, (name == "") ? "not set" : name);
+                                AddOrUpdateListViewItem(ncconfiglist.Items[7].SubItems[0].Text, (name == "") ? "not set" : name);
                                 return index - origIndex;
                             }
                             

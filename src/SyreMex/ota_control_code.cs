@@ -1,0 +1,12 @@
+namespace SyreMex
+{
+    // The command byte of an over-the-air frame by its name in src/GarmeFen/Forms/frmGW_ota_config.cs;
+    // the same commands the other files send as literal bytes (sfConfig.NCConfigCommand).
+    public enum ota_control_code : byte
+    {
+        ParamGetRequest = (byte)sfConfig.NCConfigCommand.GET_PARAM,
+        ParamSetRequest = (byte)sfConfig.NCConfigCommand.SET_PARAM,
+        ForceCheckin = (byte)sfConfig.NCConfigCommand.CHECKIN,
+        ClearCounter = (byte)sfConfig.NCConfigCommand.CLEAR_COUNTER,
+    }
+}

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace SyreMex
 {
-    public partial class frmWIOModule_MiniA : Form, IToolkitForm, SF.ImportExport_PrimarySettings
+    public partial class frmWIOModule_MiniA : Form, IToolkitForm, ImportExport_PrimarySettings
     {
         public bool setRelay2(int relayState)
         {
@@ -68,12 +68,6 @@ namespace SyreMex
             {
                 success = clearCounter(1);
             }
-            if (!success)
-            {
-                mbstatuslabel.Text = "Timed out zeroing all counters";
-                curCommand = WIOMCommand.NONE;
-            }
-            success = mbcommand(WIOMCommand.PROGRAM_COUNTCLR, "program countclr 2", 5);
             if (!success)
             {
                 mbstatuslabel.Text = "Timed out zeroing all counters";
@@ -175,7 +169,7 @@ namespace SyreMex
         public bool importSettings(String path, int step, ProgressBar bar, bool offline)
         {
             int secondStep = step / 10;
-            SF.XMLSettings xml = new SF.XMLSettings();
+            XMLSettings xml = new XMLSettings();
 
             xml.loadFromFile(path);
             if (xml.findElementGetAttribute("settings", "type") == "WIRELESS_RSD_MODULE")
@@ -280,14 +274,14 @@ namespace SyreMex
         {
             int stepValue = step / 3;           //get step value (total progress bar steps divided by 3, to account for different static/ location data steps)
             bar.Value += stepValue;
-            if ((bRemoteConfig && !RC_RefreshInfo()) || (!offline && !RefreshInfo()))
+            if ((bRemoteConfig && !RC_RefreshInfo()) || (!bRemoteConfig && !offline && !RefreshInfo()))
             {
                 return false;
             }
             else
             {
                 bar.Value += stepValue;
-                SF.XMLSettings xml = new SF.XMLSettings();
+                XMLSettings xml = new XMLSettings();
                 xml.addElement("settings", "type", "WIRELESS_RSD_MODULE");
                 xml.addElementwithChildText("network", cbRadioNetwork.Text);
                 xml.addElementwithChildText("group", cbRadioGroup.Text);
@@ -585,8 +579,9 @@ namespace SyreMex
                             {
                                 if ((frame.payload[index] > 0) && (frame.payload[index] < 241))
                                 {
-                                    curModbusId = frame.payload[index++];
+                                    curModbusId = frame.payload[index];
                                 }
+                                index++;
                                 return index - returnIndex;
                             }
 

@@ -7,7 +7,6 @@ using System.Net.Mail;
 using System.Windows.Forms;
 using System.Drawing;
 using SyreMex.Properties;
-using MindFusion.Diagramming;
 
 namespace SyreMex
 {
@@ -531,6 +530,11 @@ namespace SyreMex
                     mbstatuslabel.Text = "Invalid Modbus ID: Valid IDs are 1 to 240";
                     rval = false;
                 }
+            }
+            else
+            {
+                mbstatuslabel.Text = "Invalid Modbus ID: Valid IDs are 1 to 240";
+                rval = false;
             }
             return rval;
         }
@@ -1076,6 +1080,8 @@ namespace SyreMex
                     rval = false;
                 }
             }
+            else
+                rval = false;
             return rval;
         }
 

@@ -25,6 +25,9 @@ namespace DeviceSim
                     case "wiom":
                         device = new WiomDevice(Console.OpenStandardOutput());
                         break;
+                    case "wiomini":
+                        device = new WioMiniDevice(Console.OpenStandardOutput());
+                        break;
                     case "totalizer":
                         device = new TotalizerDevice(Console.OpenStandardOutput());
                         break;
@@ -59,7 +62,7 @@ namespace DeviceSim
             }
             if (device == null || (args.Length - first) % 2 != 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|wiomini|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

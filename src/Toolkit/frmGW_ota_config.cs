@@ -2049,7 +2049,7 @@ namespace SyreMex
             this.ModbusID.DefaultCellStyle = dataGridViewCellStyle4;
             this.ModbusID.FillWeight = 60.62889F;
             this.ModbusID.HeaderText = "Modbus ID";
-            this.ModbusID.MinimumWidth = 1;
+            this.ModbusID.MinimumWidth = 2;
             this.ModbusID.Name = "ModbusID";
             this.ModbusID.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
@@ -2086,7 +2086,7 @@ namespace SyreMex
             this.Column5.DefaultCellStyle = dataGridViewCellStyle7;
             this.Column5.FillWeight = 60.62889F;
             this.Column5.HeaderText = "Count";
-            this.Column5.MinimumWidth = 1;
+            this.Column5.MinimumWidth = 2;
             this.Column5.Name = "Column5";
             this.Column5.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 

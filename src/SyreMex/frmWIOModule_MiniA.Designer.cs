@@ -25,7 +25,7 @@ namespace SyreMex
         private System.Windows.Forms.ToolStripMenuItem updateAvailable;
         private System.Windows.Forms.ToolStripMenuItem radioupdateAvailable;
         private System.Windows.Forms.ToolStripMenuItem radioWarning;
-        private System.Windows.Forms.ListView configlist;
+        protected internal System.Windows.Forms.ListView configlist;
         private System.Windows.Forms.ListView reportlist;
         private System.Windows.Forms.GroupBox gbSettings;
         private System.Windows.Forms.Label lblModbusId;

@@ -95,7 +95,6 @@ namespace SyreMex
             bRemoteConfig = true;
             setup();
             btnOffline.Enabled = false;
-            upgradeMainboardFirmwareToolStripMenuItem.Enabled = upgradeRadioFirmwareToolStripMenuItem.Enabled = false;
             bDoneInit = true;
         }
 

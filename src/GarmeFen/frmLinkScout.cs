@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Timers;
-using MindFusion.Common;
 
 namespace SyreMex
 {
@@ -507,6 +506,8 @@ namespace SyreMex
                             }
                         }
 
+                        if (numberHARTDevices <= curHARTDeviceIndex)
+                            break;
 
                         curHARTID = hartdevice;
                         Byte ManID = Byte.Parse(splits[3].Split(':')[1]);

@@ -415,7 +415,7 @@ namespace SyreMex
         {
             if (!b_offline_mode && serialReaderEnabled)
             {
-                if (curCommand == SerialCommand.NULL)
+                if (curCommand == SerialCommand.NONE)
                 {
                     SendCommand(SerialCommand.RADIO, "radio", 5);
                 }
@@ -469,7 +469,6 @@ namespace SyreMex
                 serialPort.DtrEnable = false;
                 serialPort.RtsEnable = false;
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
 
                 try
                 {

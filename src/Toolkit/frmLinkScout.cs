@@ -3,23 +3,12 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Threading;
 using System.Diagnostics;
-using SyreMex.sfNCsettings;
 using System.Drawing;
 
 namespace SyreMex
 {
     public partial class frmLinkScout : Form, IToolkitForm, ImportExport_PrimarySettings, IHaveSerialPort, IRemoteConfig
     {
-        // 0 - standalone node
-        // 1 - parent: gateway
-        // 2 - parent nodechecker
-        public enum PARENT_CONFIG
-        {
-            STANDALONE,
-            GATEWAY,
-            NODECHECKER
-        }
-
         private bool RefreshInfo_BusyWait()
         {
             if (PARENT_CONFIG.GATEWAY == parentConfig || PARENT_CONFIG.NODECHECKER == parentConfig)
@@ -286,7 +275,7 @@ namespace SyreMex
         {
             if (PARENT_CONFIG.GATEWAY == parentConfig || PARENT_CONFIG.NODECHECKER == parentConfig)
             {
-                if (sfConfig.NCConfigCommand.IDLE == curOtaCommand)
+                if (sfConfig.NCConfigCommand.NONE == curOtaCommand)
                 {
                     RC_Checkin();
                 }
@@ -295,7 +284,7 @@ namespace SyreMex
             {
                 if (serialPort != null && serialPort.IsOpen)
                 {
-                    if (SerialCommand.IDLE == curCommand)
+                    if (SerialCommand.NONE == curCommand)
                     {
                         // start the checkin loop process
                         btnUpdateRegisters.Text = "Cancel report";
@@ -651,7 +640,7 @@ namespace SyreMex
                     return false;
                 }
             }
-            if(offline == false)
+            else if(offline == false)
             {
                 if (!RefreshInfo())
                 {

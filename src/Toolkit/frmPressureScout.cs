@@ -3,9 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Globalization;
-using IniParser;
-using IniParser.Model;
-using IniParser.Parser;
 using System.Timers;
 
 namespace SyreMex
@@ -405,7 +402,7 @@ namespace SyreMex
                         uint uGroupIndex = unknown_uint;
 
                         uGroupIndex = (network - 16) % 8;
-                        if (0 <= uGroupIndex && uGroupIndex < cbRadioNetwork.Items.Count)
+                        if (16 <= network && uGroupIndex < cbRadioNetwork.Items.Count)
                             currentNetworkIndex = uGroupIndex;
                         else
                             currentNetworkIndex = unknown_uint;
@@ -554,10 +551,10 @@ namespace SyreMex
 
                             uint v;
 
-                            if (uint.TryParse(items[3], out v))
+                            if (uint.TryParse(items[4], out v))
                                 radioStatsConfig.chkRadioStatsEnable.Checked = (1 == v) ? true : false;
 
-                            if (uint.TryParse(items[4], out v))
+                            if (uint.TryParse(items[5], out v))
                                 if (0 < v && v <= 24)
                                     radioStatsConfig.tbRadioStatsInterval.Text = v.ToString();
 

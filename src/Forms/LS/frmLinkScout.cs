@@ -4,12 +4,10 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Text;
 using System.Threading;
-using SyreMex.Configurations;
 using System.Collections;
 using System.Diagnostics;
 using System.Management;
 using SyreMex.Properties;
-using SyreMex.Common;
 
 namespace SyreMex
 {
@@ -462,7 +460,7 @@ namespace SyreMex
         {
             bool ret = false;
             frmBusyWait waitForm = busyWait;
-            if (waitForm != null)
+            if (childFormBusyWait != null)
             {
                 waitForm = childFormBusyWait;
             }
@@ -573,7 +571,6 @@ namespace SyreMex
                 serialPort.DtrEnable = false;
                 serialPort.RtsEnable = false;
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
 
                 try
                 {

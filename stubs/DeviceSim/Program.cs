@@ -55,11 +55,17 @@ namespace DeviceSim
                     case "cheminjsp":
                         device = new ChemInjSPDevice(Console.OpenStandardOutput());
                         break;
+                    case "pressurescout":
+                        device = new PressureScoutDevice(Console.OpenStandardOutput());
+                        break;
+                    case "linkscout":
+                        device = new LinkScoutDevice(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || (args.Length - first) % 2 != 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|pressurescout|linkscout|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

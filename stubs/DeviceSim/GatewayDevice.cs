@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace DeviceSim
 {
-    internal class GatewayDevice : Device
+    internal partial class GatewayDevice : Device
     {
         private const int PageSize = 2;     // slaves (mb info) or registers (mb show) between two pager prompts
         private const int RegisterPool = 2000;
@@ -270,6 +270,9 @@ namespace DeviceSim
                     WriteLine("Addr " + s.Node + " hops=" + (parent == null ? 1 : 2) + " age=" + ((int)(DateTime.Now - start).TotalSeconds % s.Checkin) + " seq=1 route=" + route);
                 }
                 WriteLine("Total of " + slaves.Count + " routes.");
+            }
+            else if (HandleRemote(a, cmd))
+            {
             }
             else
             {

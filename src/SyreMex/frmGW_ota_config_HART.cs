@@ -21,14 +21,13 @@ namespace SyreMex
         private const int fixedRows = 5;      // the rows frmGW fills
         private ArrayList changeLog = new ArrayList();
         public bool vsportReaderEnabled = false;
-        private bool bPACTwareSupported;
         private int lastDevType;
 
+        // pactwareSupported: whether the node takes PACTware over the air (no PACTware session is started from this window)
         public frmGW_ota_config_HART(frmGW parent, bool pactwareSupported)
         {
             InitializeComponent();
             theParent = parent;
-            bPACTwareSupported = pactwareSupported;
         }
 
         private void frmGW_ota_config_HART_FormClosing(object sender, FormClosingEventArgs e)

@@ -23,6 +23,14 @@ namespace SyreMex
 			}
 		}
 
+		// the "View Gateway Log" button and menu item (no fragment wired them): the log window, read anew
+		private void btnViewLog_Click(object sender, EventArgs e)
+		{
+			logWindow.Show();
+			logWindow.BringToFront();
+			logWindow.refreshLog_BusyWait();
+		}
+
 		public bool exportOutputSettings(string path, bool offline)
 		{
 			bool success = false;

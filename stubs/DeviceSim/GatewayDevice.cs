@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace DeviceSim
 {
-    internal class GatewayDevice : Device
+    internal partial class GatewayDevice : Device
     {
         private const int PageSize = 2;     // slaves (mb info) or registers (mb show) between two pager prompts
         private const int RegisterPool = 2000;
@@ -74,6 +74,7 @@ namespace DeviceSim
             Add(3, 20003, 60, -71, 3580, "Sentinel_3", "0.75", "2.60", false, 42, 20002,
                 new[] { 1, 4000, 2, 0, 3, 1250 });
             poll = new Timer(Poll, null, 2000, 2000);
+            StartModules();
         }
 
         private void Add(int id, uint node, int checkin, int rssi, int batt, string name, string nodeVer, string radioVer, bool sleeping, int type, uint parent, int[] regs)
@@ -143,6 +144,7 @@ namespace DeviceSim
                 WriteLine("Battery Voltage 12.05V");
                 WriteLine("HW Version 1");
                 WriteLine("HW Type 1");
+                StatusEthernet();
                 WriteLine("PacketsPerMinute: " + PacketsPerMinute());
                 WriteLine("Debug Output: " + (dbg ? "On" : "Off"));
             }
@@ -234,6 +236,7 @@ namespace DeviceSim
             }
             else if (cmd == "cell save")
             {
+                LogEvent("SETTINGS");
                 WriteLine("Cell save ok");
             }
             else if (cmd == "dbgon" || cmd == "dbgoff")
@@ -270,6 +273,9 @@ namespace DeviceSim
                     WriteLine("Addr " + s.Node + " hops=" + (parent == null ? 1 : 2) + " age=" + ((int)(DateTime.Now - start).TotalSeconds % s.Checkin) + " seq=1 route=" + route);
                 }
                 WriteLine("Total of " + slaves.Count + " routes.");
+            }
+            else if (ModulesCommand(a, cmd))
+            {
             }
             else
             {
@@ -313,6 +319,9 @@ namespace DeviceSim
                     break;
                 case "rspdelay":
                     rspDelay = n;
+                    break;
+                case "extid":
+                    extendedId = n;
                     break;
                 case "debug":
                     cellDebug = n;

@@ -74,6 +74,7 @@ namespace DeviceSim
             Add(3, 20003, 60, -71, 3580, "Sentinel_3", "0.75", "2.60", false, 42, 20002,
                 new[] { 1, 4000, 2, 0, 3, 1250 });
             poll = new Timer(Poll, null, 2000, 2000);
+            StartModules();
         }
 
         private void Add(int id, uint node, int checkin, int rssi, int batt, string name, string nodeVer, string radioVer, bool sleeping, int type, uint parent, int[] regs)
@@ -143,6 +144,7 @@ namespace DeviceSim
                 WriteLine("Battery Voltage 12.05V");
                 WriteLine("HW Version 1");
                 WriteLine("HW Type 1");
+                StatusEthernet();
                 WriteLine("PacketsPerMinute: " + PacketsPerMinute());
                 WriteLine("Debug Output: " + (dbg ? "On" : "Off"));
             }
@@ -234,6 +236,7 @@ namespace DeviceSim
             }
             else if (cmd == "cell save")
             {
+                LogEvent("SETTINGS");
                 WriteLine("Cell save ok");
             }
             else if (cmd == "dbgon" || cmd == "dbgoff")
@@ -272,6 +275,9 @@ namespace DeviceSim
                 WriteLine("Total of " + slaves.Count + " routes.");
             }
             else if (HandleRemote(a, cmd))
+            {
+            }
+            else if (ModulesCommand(a, cmd))
             {
             }
             else
@@ -316,6 +322,9 @@ namespace DeviceSim
                     break;
                 case "rspdelay":
                     rspDelay = n;
+                    break;
+                case "extid":
+                    extendedId = n;
                     break;
                 case "debug":
                     cellDebug = n;

@@ -13,7 +13,7 @@ using System.Threading;
 
 namespace DeviceSim
 {
-    internal class GatewayDevice : Device
+    internal partial class GatewayDevice : Device
     {
         private const int PageSize = 2;     // slaves (mb info) or registers (mb show) between two pager prompts
         private const int RegisterPool = 2000;
@@ -111,6 +111,11 @@ namespace DeviceSim
             else if (command == "sffs info")
             {
                 WriteLine("SFFS SUPPORTED");
+                Write("> ");
+            }
+            else if (command.StartsWith("sffs ") || command.StartsWith("otafw "))
+            {
+                Firmware(text);     // GatewayDevice.Firmware.cs
                 Write("> ");
             }
             else

@@ -114,6 +114,11 @@ namespace DeviceSim
                 WriteLine("SFFS SUPPORTED");
                 Write("> ");
             }
+            else if (command.StartsWith("sffs ") || command.StartsWith("otafw "))
+            {
+                Firmware(text);     // GatewayDevice.Firmware.cs
+                Write("> ");
+            }
             else
             {
                 pending.Clear();

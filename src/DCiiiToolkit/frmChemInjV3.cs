@@ -5,10 +5,7 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Security.Cryptography;
 using System.Net.Sockets;
-using Interop.VSPortLib;
 using System.Threading;
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.Layout;
 using SyreMex.Properties;
 
 
@@ -271,26 +268,31 @@ namespace SyreMex
             }
             if (!GET_modbusId())
             {
+                unlockButtons();
                 return false;
             }
             FILL_modbusId();
             if (!GET_nodeName())
             {
+                unlockButtons();
                 return false;
             }
             FILL_nodename();
             if (!GET_checkinInterval())
             {
+                unlockButtons();
                 return false;
             }
             FILL_checkinbox();
             if (!GET_clock())
             {
+                unlockButtons();
                 return false;
             }
             FILL_clock();
             if (!GET_settingsController(false))
             {
+                unlockButtons();
                 return false;
             }
             FILL_settingsController();
@@ -315,6 +317,7 @@ namespace SyreMex
             {
                 if (!GET_settingsRadio())
                 {
+                    unlockButtons();
                     return false;
                 }
                 FILL_radioSettings();
@@ -323,6 +326,7 @@ namespace SyreMex
                 {
                     if (!GET_settingsEncryption())
                     {
+                        unlockButtons();
                         return false;
                     }
                     FILL_encryptionSettings();
@@ -413,7 +417,6 @@ namespace SyreMex
             if (bRemoteConfig)
             {
                 calFinished.Stop();
-                calFinished.Dispose();
                 if (confirmChanges())
                 {
                     this.Hide();
@@ -570,7 +573,7 @@ namespace SyreMex
         {
             if (bRemoteConfig)
             {
-                if (OtaCommand.NONE == curOtaCommand)
+                if (sfConfig.NCConfigCommand.NONE == curOtaCommand)
                 {
                     bool ret = RC_forceCheckin();
                 }
@@ -585,7 +588,7 @@ namespace SyreMex
         {
             if (bRemoteConfig)
             {
-                if (OtaCommand.NONE == curOtaCommand)
+                if (sfConfig.NCConfigCommand.NONE == curOtaCommand)
                 {
                     bool ret = RC_forceCheckin();
                 }

@@ -358,7 +358,7 @@ namespace SyreMex
                     // read existing settings
                     String resp = settings.READ_systemSettings();
 
-                    if ((resp != String.Empty) ||
+                    if ((resp == String.Empty) &&
                         (offline || bRemoteConfig || settings.SET_systemSettings()) &&
                         (offline || !bRemoteConfig || RC_SET_systemSettings(false)))
                     {

@@ -7,14 +7,7 @@ using System.Reflection;
 using System.Media;
 using System.Globalization;
 using SyreMex;
-using MBserialMaster;
-using MFDBase;
-using MindFusion.Diagramming;
-using ValvoNo;
-using ValvoNo.DataTypes;
-using static MindFusion.Diagramming.Diagram;
 using System.Data;
-using MindFusion.Drawing;
 
 namespace SyreMex
 {
@@ -69,17 +62,17 @@ namespace SyreMex
 						strList[1] = strList[1].Trim();
 						if (strList[1] == "CHEMICAL INJECTION CONTROLLER V3")
 						{
-							lvConfigList.Items[(int)CFG.PRODUCT].SubItems[1].Text = ToolkitLocale.ProductNames[21];
+							lvConfigList.Items[(int)CONFIG_LIST.PRODUCT].SubItems[1].Text = ToolkitLocale.ProductNames[21];
 							bDeviceIsManualCal = false;
 							setManualCal();
-							this.Text = lvConfigList.Items[(int)CFG.PRODUCT].SubItems[1].Text;
+							this.Text = lvConfigList.Items[(int)CONFIG_LIST.PRODUCT].SubItems[1].Text;
 						}
 						else if ( strList[1] == "CHEMICAL INJECTION CONTROLLER V3 LITE" )
 						{
-							lvConfigList.Items[(int)CFG.PRODUCT].SubItems[1].Text = ToolkitLocale.ProductNames[53];
+							lvConfigList.Items[(int)CONFIG_LIST.PRODUCT].SubItems[1].Text = ToolkitLocale.ProductNames[53];
 							bDeviceIsManualCal = true;
 							setManualCal();
-							this.Text = lvConfigList.Items[(int)CFG.PRODUCT].SubItems[1].Text;
+							this.Text = lvConfigList.Items[(int)CONFIG_LIST.PRODUCT].SubItems[1].Text;
 						}
 						else // invalid device
 						{
@@ -106,7 +99,7 @@ namespace SyreMex
 						strList[1] = strList[1].Trim();
 						// Take off any beginning 'r'; didn't always used to be there...
 						strList[1] = strList[1].TrimStart('r');
-						lvConfigList.Items[(int)CFG.MBOARD].SubItems[1].Text = strList[1];
+						lvConfigList.Items[(int)CONFIG_LIST.MAINBOARD_VERS].SubItems[1].Text = strList[1];
 						strList2 = strList[1].Split('.');
 						if (strList2.Length == 2)			// At/prior to 2.6, no subrevision #
 						{
@@ -139,7 +132,7 @@ namespace SyreMex
 							return;
 						}
 						strList[1] = strList[1].Trim();
-						lvConfigList.Items[(int)CFG.MBOARD].SubItems[1].Text += "." + strList[1];
+						lvConfigList.Items[(int)CONFIG_LIST.MAINBOARD_VERS].SubItems[1].Text += "." + strList[1];
 						decimal temp;
 						decimal.TryParse(strList[1], out temp);
 						curEngrRevison = temp;
@@ -155,7 +148,7 @@ namespace SyreMex
 							decimal.TryParse(strList[1], out tstver);
 							if (tstver == 0.0m)
 							{
-								lvConfigList.Items[(int)CFG.RFMODULE].SubItems[1].Text = "N/A";
+								lvConfigList.Items[(int)CONFIG_LIST.RADIO_VER].SubItems[1].Text = "N/A";
 								radio_detected = false;
 								CLEAR_radioSettings();
 							}
@@ -171,7 +164,7 @@ namespace SyreMex
 									tstver -= (decimal)128.0;
 									strList[1] = tstver.ToString() + " (sleeping)";
 								}
-								lvConfigList.Items[(int)CFG.RFMODULE].SubItems[1].Text = strList[1];
+								lvConfigList.Items[(int)CONFIG_LIST.RADIO_VER].SubItems[1].Text = strList[1];
 
 								if (tstver >= 2.38m)
 								{
@@ -323,7 +316,7 @@ namespace SyreMex
 						}
 						strList[1] = strList[1].Trim();
 						strList[1] = strList[1].TrimEnd('-');
-						short pwr = (short)UInt16.Parse(strList[1]);
+						short pwr = Int16.Parse(strList[1]);
 						if (range_mode_supported)
 						{
 							this.radiorangebox.Enabled = true;
@@ -353,7 +346,7 @@ namespace SyreMex
 						}
 						strList[1] = strList[1].Trim();
 						strList[1] = strList[1].TrimEnd('-');
-						lvConfigList.Items[(int)CFG.NODE_ADDR].SubItems[1].Text = strList[1];
+						lvConfigList.Items[(int)CONFIG_LIST.RADIO_ADDR].SubItems[1].Text = strList[1];
 					}
 					else if (str.Contains("corporate ID ="))
 					{

@@ -75,17 +75,17 @@ namespace SyreMex
             bool bSuccess = true;
             if (radio_detected)
             {
-                bSuccess |= GET_settingsRadio();
+                bSuccess &= GET_settingsRadio();
                 if (encryption_supported)
                 {
-                    bSuccess |= GET_settingsEncryption();
+                    bSuccess &= GET_settingsEncryption();
                 }
             }
-            bSuccess |= GET_checkinInterval();
-            bSuccess |= GET_modbusId();
-            bSuccess |= GET_nodeName();
-            bSuccess |= GET_clock();
-            bSuccess |= GET_settingsController(false);
+            bSuccess &= GET_checkinInterval();
+            bSuccess &= GET_modbusId();
+            bSuccess &= GET_nodeName();
+            bSuccess &= GET_clock();
+            bSuccess &= GET_settingsController(false);
             return bSuccess;
         }
 
@@ -506,7 +506,7 @@ namespace SyreMex
 
         private void FILL_modeSettings()
         {
-            if (Chem_Inj_Data_V3.CIC_OP_MODE.NUM_OP_MODES <= cic_data.mode)
+            if (Chem_Inj_Data_V3.CIC_OP_MODE.CIC_OP_MODE_MAX <= cic_data.mode)
                 cic_data.mode = Chem_Inj_Data_V3.CIC_OP_MODE.DISABLED;
             int mode_index = (int)cic_data.mode;
             if (cic_data.bVariableSpeedPump && (1 < mode_index))

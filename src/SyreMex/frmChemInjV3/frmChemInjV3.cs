@@ -11,7 +11,6 @@ using System.Net.Sockets;
 
 
 using SyreMex;
-using MindFusion.Common;
 
 namespace SyreMex
 {
@@ -1334,7 +1333,7 @@ namespace SyreMex
             {
                 errors += "-Checkin Interval" + "\n";
             }
-            else if (readCheckinbox() < 5 && readCheckinbox() > 7200)
+            else if (readCheckinbox() < 5 || readCheckinbox() > 7200)
             {
                 errors += "-Checkin Interval: Must be in the range (5sec - 7200sec)" + "\n";
             }

@@ -26,9 +26,10 @@ namespace SyreMex
                     case sfConfig.NCConfigTag.MODBUS_ID:
                         if ((frame.payload[index] > 0) && (frame.payload[index] < 241))
                         {
-                            modbusId = frame.payload[index++];
+                            modbusId = frame.payload[index];
                             theParent.configModbusDevice = modbusId;        // needed to make all successive requests hit the right Modbus device ID
                         }
+                        index++;
                         break;
                     case sfConfig.NCConfigTag.NAME:
                         string temp = System.Text.Encoding.Default.GetString(frame.payload, index, 10).TrimEnd(new char[] { '\0' });  // trim off trailing nulls during string conversion

@@ -1,13 +1,9 @@
 using Microsoft.Win32;
-using SyreMex.Utility;
 using System.Collections.Concurrent;
 using System.Drawing;
 using System.Management;
 using System.Windows.Forms;
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.WinForms;
 using System.Xml.Serialization;
-using InjectorLib.DataModel;
 
 namespace SyreMex
 {

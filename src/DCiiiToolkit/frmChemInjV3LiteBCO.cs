@@ -1,4 +1,3 @@
-using MindFusion.Diagramming;
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;

@@ -6,9 +6,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
-using MindFusion.Diagramming;
-using MindFusion.Diagramming.WinForms;
-using MindFusion.Drawing;
 
 
 

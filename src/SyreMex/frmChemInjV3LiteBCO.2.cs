@@ -1,4 +1,3 @@
-using MindFusion.Common;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -95,15 +94,15 @@ namespace SyreMex
 
             if (radio_detected)
             {
-                aReturn |= GET_settingsRadio();
-                aReturn |= GET_settingsEncryption();
+                aReturn &= GET_settingsRadio();
+                aReturn &= GET_settingsEncryption();
             }
-            aReturn |= GET_checkinInterval();
-            aReturn |= GET_modbusId();
-            aReturn |= GET_nodeName();
+            aReturn &= GET_checkinInterval();
+            aReturn &= GET_modbusId();
+            aReturn &= GET_nodeName();
 
-            aReturn |= GET_clock();
-            aReturn |= GET_settingsController();
+            aReturn &= GET_clock();
+            aReturn &= GET_settingsController();
 
             return aReturn;
         }

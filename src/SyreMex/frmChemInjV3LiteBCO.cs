@@ -635,7 +635,7 @@ namespace SyreMex
             else
             {
                 decimal remoteVersion;
-                if (decimal.TryParse(theParent.configMainVersion.MajorRevision.ToString() + "." + theParent.configMainVersion.MinorRevision.ToString(), NumberStyles.Number, CultureInfo.InvariantCulture, out remoteVersion))
+                if (decimal.TryParse(theParent.configMainVersion.Major.ToString() + "." + theParent.configMainVersion.Minor.ToString(), NumberStyles.Number, CultureInfo.InvariantCulture, out remoteVersion))
                 {
                     version = remoteVersion;
                 }

@@ -3,12 +3,8 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using SyreMex;
-using SyreMex.ERTFormats;
-using SYDENOR.Tools;
 using System.IO.Ports;
-using MindFusion.Common;
 using SyreMex;
-using sfConfig = SFProtocols.sfConfigConstantsV2;
 
 namespace SyreMex
 {
@@ -259,9 +255,10 @@ namespace SyreMex
 				case sfConfig.NCConfigTag.MODBUS_ID:
 					if (frame.payload[index] > 0 && frame.payload[index] < 241)
 					{
-                        modbusId = frame.payload[index++];
+                        modbusId = frame.payload[index];
                         theParent.configModbusDevice = modbusId;
 					}
+					index++;
 					return index - start;
 
 				case sfConfig.NCConfigTag.NAME:

@@ -2,7 +2,6 @@ using System;
 using System.IO.Compression;
 using System.Management;
 using System.Windows.Forms;
-using GarmeFen;
 using static SyreMex.sfConfig;
 
 namespace SyreMex

@@ -527,7 +527,7 @@ namespace SyreMex
 
                     string sError = settings.READ_systemSettings();
 
-                    if (sError != string.Empty ||
+                    if (sError == string.Empty &&
                         ((offline || bRemoteConfig || settings.SET_systemSettings())
                           && (offline || !bRemoteConfig || RC_SET_systemSettings(false))))
                     {

@@ -483,8 +483,9 @@ namespace SyreMex
                 {
                     busyWait = new frmBusyWait(this, ApplyAllSettings);
                     busyWait.ShowDialog();
+                    return busyWait.WasSuccessful;
                 }
-                return busyWait.WasSuccessful;
+                return true;
             }
             return false;
         }
@@ -504,7 +505,7 @@ namespace SyreMex
         {
             if (bRemoteConfig)
             {
-                if (curOtaCommand == OTA_Command.DEVICEREQ)
+                if (curOtaCommand == sfConfig.NCConfigCommand.NONE)
                     RC_forceCheckin();
             }
             else
@@ -518,7 +519,7 @@ namespace SyreMex
         {
             if (bRemoteConfig)
             {
-                if (curOtaCommand == OTA_Command.DEVICEREQ)
+                if (curOtaCommand == sfConfig.NCConfigCommand.NONE)
                     RC_forceCheckin();
             }
             else

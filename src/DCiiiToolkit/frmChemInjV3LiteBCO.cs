@@ -318,7 +318,7 @@ namespace SyreMex
                 return (false);
             }
 
-            return (true);
+            return (false);
         }
 
         private bool ApplyModeSettingChanges()

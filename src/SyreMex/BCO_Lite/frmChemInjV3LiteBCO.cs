@@ -370,7 +370,7 @@ namespace SyreMex
 
         public bool RC_SET_systemSettings(bool bUsingChildForm = false)
         {
-            byte[] payload = new byte[59];
+            byte[] payload = new byte[78];
             byte[] conv;
             UInt32 idx = 0;
             // Low

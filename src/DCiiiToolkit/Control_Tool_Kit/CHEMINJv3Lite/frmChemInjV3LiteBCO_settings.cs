@@ -603,11 +603,11 @@ namespace SyreMex
             tbSightTubeTop.Text = parentForm.cic_data.sightTubeTop.ToString("F2");
 
             // Check if it is K929 or 3/4".
-            if (0.305f == parentForm.cic_data.sightTubeDiam)
+            if (0.453f == parentForm.cic_data.sightTubeDiam)
             {
                 TDIAM.SelectedIndex = (int)sightTubeIndex.K929_index;
             }
-            else if (0.43f == parentForm.cic_data.sightTubeDiam)
+            else if (0.804f == parentForm.cic_data.sightTubeDiam)
             {
                 TDIAM.SelectedIndex = (int)sightTubeIndex.DN3_4_index;
             }

@@ -4,21 +4,19 @@ using System.Windows.Forms;
 namespace SyreMex
 {
     // The chemical injection controller V2's hourly volume log: the parent's parser adds the "cic 0 log show" lines
-    // to volumeLog and shows the log type ("cic 0 log type") in pumpConst / volPumped
+    // to volumeLog and shows the log type ("cic 0 log type") in pumpConst / volPumped. The controller V3 keeps
+    // the same log (its constructor is in frmChemInjV2_hourly.V3.cs)
     public partial class frmChemInjV2_hourly : Form
     {
-        private frmChemInjV2 parent;
+        private IHaveSerialPort parent;
+        private Func<bool> connected;
 
         public frmChemInjV2_hourly(frmChemInjV2 parent)
         {
             InitializeComponent();
             this.parent = parent;
+            connected = () => (parent.serialPort.IsOpen || parent.tcpSocketOpened) && parent.hourly_log_supported;
             volumeLog.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
-        }
-
-        private bool connected()
-        {
-            return (parent.serialPort.IsOpen || parent.tcpSocketOpened) && parent.hourly_log_supported;
         }
 
         private void refreshLog_Click(object sender, EventArgs e)

@@ -305,7 +305,7 @@ namespace DeviceSim
                     return true;
                 case "CALSETUP":
                 case "CALREDO":
-                    WriteLine("Waiting for Valve Close");
+                    WriteLine("MANUAL CAL Waiting for Valve Close");
                     return true;
                 case "CALSAVE":
                     pumpConstant = PumpRate;

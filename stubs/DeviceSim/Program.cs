@@ -55,6 +55,9 @@ namespace DeviceSim
                     case "cheminjsp":
                         device = new ChemInjSPDevice(Console.OpenStandardOutput());
                         break;
+                    case "bco":
+                        device = new BcoDevice(Console.OpenStandardOutput());
+                        break;
                     case "cheminjv3":
                     case "cheminjv3lite":
                         device = new ChemInjV3Device(Console.OpenStandardOutput(), args[0] == "cheminjv3lite");
@@ -63,7 +66,7 @@ namespace DeviceSim
             }
             if (device == null || (args.Length - first) % 2 != 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|cheminjv3|cheminjv3lite|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|cheminjv3|cheminjv3lite|bco|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

@@ -464,7 +464,6 @@ namespace SyreMex
                 serialPort.DtrEnable = false;
                 serialPort.RtsEnable = true;
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
                 try
                 {
                     serialPort.Open();

@@ -7,8 +7,9 @@ namespace SyreMex
 {
     // The controller V3's "System Settings" window: pressure range, temperature source and high-temperature
     // shutoff, sensor offset, minimum levels, sight tube, fluid-level change, pump voltage adjust, and the
-    // variable-speed pump's calibration time limit and pump range. Written after the sibling
-    // frmChemInjV3LiteBCO_settings; the owner reads, writes and saves these boxes directly.
+    // variable-speed pump's calibration time limit and pump range ("cic 0 caltimelimit N", "cic 0 pumprangemv N",
+    // chosen). Written after the sibling frmChemInjV3LiteBCO_settings; the owner reads, writes and saves these
+    // boxes directly.
     public partial class frmChemInjV3Settings : Form
     {
         private frmChemInjV3 parentForm;
@@ -39,6 +40,8 @@ namespace SyreMex
             tbSightTubeBottom.Text = d.sightTubeBottom.ToString(CultureInfo.InvariantCulture);
             tbSightTubeTop.Text = d.sightTubeTop.ToString(CultureInfo.InvariantCulture);
             TDIAM.Text = d.sightTubeDiam.ToString(CultureInfo.InvariantCulture);
+            tbFlcMinChange.Text = d.minChangeFLC.ToString(CultureInfo.InvariantCulture);
+            tbFlcInterval.Text = d.intervalFLC.ToString();
             tbMinColumnLevel.Text = d.MinColumnLevel.ToString();
             tbPumpConstVoltageAdjust.Text = d.VoltageAdjust.ToString();
             chkbxVariableSpeedPump.Checked = d.bVariableSpeedPump;
@@ -79,6 +82,7 @@ namespace SyreMex
             add(SerialCommand.CIC_FLC_INTERVAL, "cic 0 FLC.INTERVAL " + tbFlcInterval.Text.Trim());
             add(SerialCommand.CIC_MIN_COLUMN_LEVEL, "cic 0 mincollevel " + tbMinColumnLevel.Text.Trim());
             add(SerialCommand.CIC_VOLTAGE_ADJUST, "cic 0 voltageadjust " + tbPumpConstVoltageAdjust.Text.Trim());
+            add(SerialCommand.CIC_CALTIME, "cic 0 caltimelimit " + tbCalTimeLimitVSP.Text.Trim());
             add(SerialCommand.CIC_PUMPRANGE_MV, "cic 0 pumprangemv " + (int)(num(tbPumpRange) * 1000));
             return c;
         }

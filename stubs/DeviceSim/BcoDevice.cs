@@ -43,13 +43,16 @@ namespace DeviceSim
         private readonly Dictionary<string, string> cic = new Dictionary<string, string>
         {
             { "MODE", "5" }, { "CONTRHR", "8:0" }, { "SCALE", "0 - 30" }, { "SG", "1" }, { "MD", "10" }, { "OFFS", "0" },
-            { "MINLEVEL", "1000" }, { "MINCOLLEVEL", "2" }, { "VOLTAGEADJUST", "0" }, { "TEMP.SENSOR", "1" }, { "HIGHTEMP", "150" },
+            { "MINLEVEL", "1000" }, { "MINCOLLEVEL", "400" }, { "VOLTAGEADJUST", "0" }, { "TEMP.SENSOR", "1" }, { "HIGHTEMP", "150" },
             { "TB", "1" }, { "TDIAM", "0.453" }, { "THEIGHT", "20" }, { "TOFFSET", "1" }, { "FLC.INTERVAL", "60" }, { "FLC.MINCHANGE", "0.5" },
             { "BAVBCTUNITS", "0" }, { "BAVBCT", "24" }, { "BAVVOL", "2" }, { "BATTBCTUNITS", "0" }, { "BATTBCT", "24" }, { "BATTRATIO", "1" },
             { "BATVMASTERVOL", "100" }, { "BATVVOL", "2" }, { "BODVOL", "1" }, { "PREFLUSHUNITS", "0" }, { "PREFLUSHTIME", "5" },
             { "SYNCFLUSH", "50" }, { "OVERFLUSHUNITS", "0" }, { "OVERFLUSHTIME", "5" },
         };
         private float pumpConstant;
+        private float zeroOffset;
+        private string[] mbAddresses = { "192.168.0.50", "192.168.0.1", "255.255.255.0" };
+        private bool dhcp;
         private DateTime lastCal = new DateTime(2014, 1, 1);
         private bool pumpOn;
         private bool valveClosed;
@@ -121,6 +124,10 @@ namespace DeviceSim
                         Checkin();
                         return;
                     case "cic":
+                        if (t.Length >= 3 && t[1] == "mb" && MbCommand(t))
+                        {
+                            return;
+                        }
                         if (t.Length >= 3 && t[1] == "0" && CicCommand(t))
                         {
                             return;
@@ -302,6 +309,12 @@ namespace DeviceSim
                     errors = 0;
                     WriteLine("CIC 0 Errors Cleared");
                     return true;
+                case "ZEROGET":
+                case "ZEROSET":
+                case "ZERORESET":
+                    zeroOffset = what == "ZEROSET" ? Reading() / 1000f : what == "ZERORESET" ? 0 : zeroOffset;
+                    WriteLine(what + "0 = " + Number(zeroOffset));
+                    return true;
                 case "CALSETUP":
                 case "CALREDO":
                     WriteLine("MANUAL CAL Waiting for Valve Close");
@@ -336,11 +349,15 @@ namespace DeviceSim
                 case "LOG":
                     return LogCommand(t);
             }
-            if (!cic.ContainsKey(what) || value == null)
+            if (!cic.ContainsKey(what))
             {
                 return false;
             }
-            if (what == "SCALE" || what == "CONTRHR")
+            // "cic 0 KEY" alone reads the value back
+            if (value == null)
+            {
+            }
+            else if (what == "SCALE" || what == "CONTRHR")
             {
                 if (what == "SCALE" && t.Length == 5)
                 {
@@ -365,6 +382,29 @@ namespace DeviceSim
                 cic[what] = value;
             }
             WriteLine(what + (what.StartsWith("B") || what.Contains("FLUSH") ? " = " : "0 = ") + cic[what]);
+            return true;
+        }
+
+        // "cic mb get" / "cic mb set <ip> <gw> <netmask> <dhcp>": the Modbus TCP module's addresses
+        private bool MbCommand(string[] t)
+        {
+            if (t[2] == "set")
+            {
+                if (t.Length != 7)
+                {
+                    return false;
+                }
+                mbAddresses = new[] { t[3], t[4], t[5] };
+                dhcp = t[6] == "1";
+            }
+            else if (t[2] != "get")
+            {
+                return false;
+            }
+            WriteLine("IP: " + mbAddresses[0]);
+            WriteLine("GW: " + mbAddresses[1]);
+            WriteLine("NET: " + mbAddresses[2]);
+            WriteLine("DHCP: " + (dhcp ? 1 : 0));
             return true;
         }
 

@@ -600,6 +600,7 @@ namespace SyreMex
 
                 if (float.TryParse(settings.tbMinColumnLevel.Text, out temp))
                     xXML.addElementwithChildText("MinColumnLevel", temp.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                xXML.addElementwithChildText("PumpConstAdjust", settings.tbPumpConstVoltageAdjust.Text);
 
                 xXML.addElementwithChildText("PreFlushUnits", settings.cbPreFlushUnits.SelectedIndex.ToString());
                 if (float.TryParse(settings.tbPreFlushTime.Text, out temp))

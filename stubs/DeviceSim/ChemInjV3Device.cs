@@ -350,7 +350,7 @@ namespace DeviceSim
                         calibration.Dispose();
                         calActive = false;
                     }
-                    WriteLine("CIC 0 Calibration Aborted");
+                    WriteLine(lite ? "MANUAL CAL not active" : "CIC 0 Calibration Aborted");
                     return true;
                 case "LOG":
                     return LogCommand(t);

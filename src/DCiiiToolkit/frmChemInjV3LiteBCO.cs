@@ -1,4 +1,3 @@
-using MindFusion.Diagramming;
 using System;
 using System.IO.Ports;
 using System.Windows.Forms;
@@ -319,7 +318,7 @@ namespace SyreMex
                 return (false);
             }
 
-            return (true);
+            return (false);
         }
 
         private bool ApplyModeSettingChanges()

@@ -464,7 +464,6 @@ namespace SyreMex
                 serialPort.DtrEnable = false;
                 serialPort.RtsEnable = true;
                 serialPort.ReadTimeout = 1;
-                serialPort.ReceivedBytesThreshold = 1;
                 try
                 {
                     serialPort.Open();
@@ -635,7 +634,7 @@ namespace SyreMex
             else
             {
                 decimal remoteVersion;
-                if (decimal.TryParse(theParent.configMainVersion.MajorRevision.ToString() + "." + theParent.configMainVersion.MinorRevision.ToString(), NumberStyles.Number, CultureInfo.InvariantCulture, out remoteVersion))
+                if (decimal.TryParse(theParent.configMainVersion.Major.ToString() + "." + theParent.configMainVersion.Minor.ToString(), NumberStyles.Number, CultureInfo.InvariantCulture, out remoteVersion))
                 {
                     version = remoteVersion;
                 }

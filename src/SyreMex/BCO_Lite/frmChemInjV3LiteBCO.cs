@@ -2,7 +2,6 @@ using System;
 using System.IO.Compression;
 using System.Management;
 using System.Windows.Forms;
-using GarmeFen;
 using static SyreMex.sfConfig;
 
 namespace SyreMex
@@ -371,7 +370,7 @@ namespace SyreMex
 
         public bool RC_SET_systemSettings(bool bUsingChildForm = false)
         {
-            byte[] payload = new byte[59];
+            byte[] payload = new byte[78];
             byte[] conv;
             UInt32 idx = 0;
             // Low

@@ -527,7 +527,7 @@ namespace SyreMex
 
                     string sError = settings.READ_systemSettings();
 
-                    if (sError != string.Empty ||
+                    if (sError == string.Empty &&
                         ((offline || bRemoteConfig || settings.SET_systemSettings())
                           && (offline || !bRemoteConfig || RC_SET_systemSettings(false))))
                     {
@@ -600,6 +600,7 @@ namespace SyreMex
 
                 if (float.TryParse(settings.tbMinColumnLevel.Text, out temp))
                     xXML.addElementwithChildText("MinColumnLevel", temp.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                xXML.addElementwithChildText("PumpConstAdjust", settings.tbPumpConstVoltageAdjust.Text);
 
                 xXML.addElementwithChildText("PreFlushUnits", settings.cbPreFlushUnits.SelectedIndex.ToString());
                 if (float.TryParse(settings.tbPreFlushTime.Text, out temp))

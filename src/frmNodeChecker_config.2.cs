@@ -9,16 +9,12 @@ using System.Timers;
 using System.Windows.Forms;
 
 using System.Diagnostics;
-using PwC = PowerCollection;
 using SyreMex.out_packets;
 using System.Xml.Linq;
-using SyreMex.XMLData;
 using System.Xml.XPath;
 using System.IO.Compression;
 
-using NwkCred;
 
-using VSPortLib;
 
 namespace SyreMex
 {
@@ -28,7 +24,7 @@ namespace SyreMex
         {
             int cmdTimeout, cmdPause;
 
-            if (lastDevType == 45 || lastDevType == 53)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
             {
                 if (int.TryParse(cmdtimeout.Text, out cmdTimeout))
                 {
@@ -117,7 +113,7 @@ namespace SyreMex
             byte pli = 0;
             while (buffer_index <= 57)
             {
-                if (lastDevType == 45 || lastDevType == 53)
+                if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 {
                     if (modbussteps.Items[pli].SubItems[5].Text == "Not Saved")
                     {
@@ -206,7 +202,7 @@ namespace SyreMex
                         payload = new byte[63];
                     }
 
-                    if (lastDevType == 45 || lastDevType == 53)
+                    if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                     {
                         // status of last changed lines in listview
                         for (int i = 0; i < modbussteps.Items.Count; i++)
@@ -258,7 +254,7 @@ namespace SyreMex
 
             if (success == true)
             {
-                if (lastDevType == 45 || lastDevType == 53)
+                if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 {
                     this.modbusidbox.Text = byte.Parse(changedevicebox.Text).ToString();
                     this.ncconfiglist.Items[7].SubItems[1].Text = modbusidbox.Text;
@@ -348,11 +344,11 @@ namespace SyreMex
                 clear_programsteps();
                 if (int.TryParse(contents[0], out stepValue) == true)
                 {
-                    baudbox.Text = contents[0];
+                    ((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? baudbox : baudbox2).Text = contents[0];
                 }
                 if (contents[1].Length == 3)
                 {
-                    uartbox.Text = contents[1];
+                    ((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? uartbox : uartbox2).Text = contents[1];
                 }
                 if (int.TryParse(contents[2], out stepValue) == true)
                 {
@@ -373,7 +369,7 @@ namespace SyreMex
                         ushort.TryParse(contents[i + 36], out address) == true &&
                         int.TryParse(contents[i + 72], out count) == true)
                     {
-                        if (lastDevType == 45 || lastDevType == 53)
+                        if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                         {
                             add_step(opcode, frmMain.ConvertMBAddrtoSetting(address, (frmMain.Opcode)opcode), count, 2);
                         }
@@ -383,7 +379,7 @@ namespace SyreMex
                         }
                     }
                 }
-                if (lastDevType == 45 || lastDevType == 53)
+                if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 {
                     modbussteps.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
                 }
@@ -393,7 +389,7 @@ namespace SyreMex
                 }
 
                 int new_mb_address;
-                if (lastDevType == 45 || lastDevType == 53)
+                if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 {
                     if (int.TryParse(contents[148], out new_mb_address))
                     {
@@ -412,18 +408,18 @@ namespace SyreMex
         void writeConfig(System.IO.StreamWriter config)
         {
             // Get active Modbus step list
-            ListView cur_list = ((lastDevType == 45 || lastDevType == 53) ? modbussteps : modbussteps2);
-            if (baudbox.Text != "Unknown")
+            ListView cur_list = ((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? modbussteps : modbussteps2);
+            if (((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? baudbox : baudbox2).Text != "Unknown")
             {
-                config.WriteLine((lastDevType == 45 || lastDevType == 53) ? baudbox.Text : baudbox2.Text);
+                config.WriteLine((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? baudbox.Text : baudbox2.Text);
             }
             else
             {
                 config.WriteLine("");
             }
-            if (uartbox.Text != "Unknown")
+            if (((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? uartbox : uartbox2).Text != "Unknown")
             {
-                config.WriteLine((lastDevType == 45 || lastDevType == 53) ? uartbox.Text : uartbox2.Text);
+                config.WriteLine((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? uartbox.Text : uartbox2.Text);
             }
             else
             {
@@ -431,7 +427,7 @@ namespace SyreMex
             }
             if (cmdtimeout.Text != "Unknown")
             {
-                config.WriteLine((lastDevType == 45 || lastDevType == 53) ? cmdtimeout.Text : cmdtimeout2.Text);
+                config.WriteLine((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? cmdtimeout.Text : cmdtimeout2.Text);
             }
             else
             {
@@ -439,7 +435,7 @@ namespace SyreMex
             }
             if (cmdpause.Text != "Unknown")
             {
-                config.WriteLine((lastDevType == 45 || lastDevType == 53) ? cmdpause.Text : cmdpause2.Text);
+                config.WriteLine((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? cmdpause.Text : cmdpause2.Text);
             }
             else
             {
@@ -447,7 +443,7 @@ namespace SyreMex
             }
             for (int i = 0; i < 34; i++)
             {
-                config.WriteLine(cur_list.Items[i].SubItems[(lastDevType == 45 || lastDevType == 53) ? 2 : 3].Text);
+                config.WriteLine(cur_list.Items[i].SubItems[(lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? 2 : 3].Text);
             }
             config.WriteLine("");
             config.WriteLine("");
@@ -455,9 +451,9 @@ namespace SyreMex
             {
                 ushort addr;
                 byte opcode;
-                if (ushort.TryParse(cur_list.Items[i].SubItems[(lastDevType == 45 || lastDevType == 53) ? 3 : 4].Text, out addr) == true)
+                if (ushort.TryParse(cur_list.Items[i].SubItems[(lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? 3 : 4].Text, out addr) == true)
                 {
-                    if (byte.TryParse(cur_list.Items[i].SubItems[(lastDevType == 45 || lastDevType == 53) ? 2 : 3].Text, out opcode) == true)
+                    if (byte.TryParse(cur_list.Items[i].SubItems[(lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? 2 : 3].Text, out opcode) == true)
                     {
                         config.WriteLine(frmMain.ConvertMBAddrtoDefault(addr, (frmMain.Opcode)opcode).ToString());
                     }
@@ -475,7 +471,7 @@ namespace SyreMex
             config.WriteLine("");
             for (int i = 0; i < 34; i++)
             {
-                config.WriteLine(cur_list.Items[i].SubItems[(lastDevType == 45 || lastDevType == 53) ? 4 : 5].Text);
+                config.WriteLine(cur_list.Items[i].SubItems[(lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? 4 : 5].Text);
             }
             config.WriteLine("");
             config.WriteLine("");
@@ -487,7 +483,7 @@ namespace SyreMex
             config.WriteLine("");
             for (int i = 0; i < 34; i++)
             {
-                if ((lastDevType == 45 || lastDevType == 53))
+                if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 {
                     config.WriteLine(changedevicebox.Text);
                 }

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using System.Diagnostics;
-using MindFusion.Diagramming.WinForms;
-using Interop;
 using SyreMex;
 
 namespace SyreMex
@@ -24,7 +22,7 @@ namespace SyreMex
         private frmNodeChecker_config_floatScout_cal floatScoutcal;
         private frmSentinel_fastpoll fastpoll;
         private frmGW_HART_provisioning HARTprovisioning;
-        public syneLin.NCConfigCommand curCommand;
+        public sfConfig.NCConfigCommand curCommand;
 
         public ArrayList changeLog = new ArrayList();
         private ArrayList disabledPactwareControls = new ArrayList();

@@ -304,7 +304,7 @@ namespace SyreMex
                 {
                     lockInput();
                     CMD_NO_Selector = new Byte[] { 0x01, 0x07, 0x04, 0xFC, 0x00, 0x9E, 0x02 };
-                    send_data = CMD_NO_Selector.Concat(new byte[] { (byte)application.SelectedIndex }).ToArray();
+                    send_data = CMD_NO_Selector.Concat(new byte[] { (byte)(int)application.SelectedValue }).ToArray();
                     hartStatus.Text = "Setting Application";
 
                     if (!sendHARTCommand(HARTFrame.HARTCmd.WRITE_OHMART_VEGA, min_preamble, send_data, device_id, getPollingAddress(), getTimeout()))
@@ -357,7 +357,7 @@ namespace SyreMex
                 {
                     lockInput();
                     CMD_NO_Selector = new Byte[] { 0x01, 0x07, 0x04, 0xFC, 0x00, 0x9E, 0x03 };
-                    send_data = CMD_NO_Selector.Concat(new byte[] { (byte)application.SelectedIndex }).ToArray();
+                    send_data = CMD_NO_Selector.Concat(new byte[] { (byte)(int)application.SelectedValue }).ToArray();
                     hartStatus.Text = "Setting Application";
 
                     if (!sendHARTCommand(HARTFrame.HARTCmd.WRITE_OHMART_VEGA, min_preamble, send_data, device_id, getPollingAddress(), getTimeout()))
@@ -487,8 +487,8 @@ namespace SyreMex
 
                 dielectricconstant_label.Text = "Dielectric constant of upper medium";
 
-                if (ov_Application_liquids < application.Items.Count)
-                    application.SelectedIndex = (int)ov_Application_liquids;
+                if (liquidsApplication.Exists(a => a.Value == ov_Application_liquids))
+                    application.SelectedValue = (int)ov_Application_liquids;
                 else
                     application.SelectedIndex = -1;
 
@@ -511,8 +511,8 @@ namespace SyreMex
 
                 propertiesmedium.Enabled = propertiesmedium_label.Enabled = !isLocked;
 
-                if (ov_Application_solids < application.Items.Count)
-                    application.SelectedIndex = (int)ov_Application_solids;
+                if (solidsApplication.Exists(a => a.Value == ov_Application_solids))
+                    application.SelectedValue = (int)ov_Application_solids;
                 else
                     application.SelectedIndex = -1;
 

@@ -1,4 +1,3 @@
-using Common;
 using System;
 using System.Configuration;
 using System.Data;
@@ -81,7 +80,7 @@ namespace SyreMex
 
             bRefreshing = false;
         
-            return false;
+            return retval;
         }
         #endregion
 

@@ -4,8 +4,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using SyreMex;
-using SyreMex.DCDevices;
-using sscl;
 
 #endregion
 
@@ -27,7 +25,7 @@ namespace SyreMex
             //   While doing so, check that the target row is not checked.
             //   While doing so, check that the target row's fields are not empty.
 
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
             {
                 for (int i = modbussteps.Items.Count - 1; i >= 0; i--)
                 {
@@ -107,7 +105,7 @@ namespace SyreMex
 
             ListViewItem item = e.Item;
 
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
             {
                 if (item.SubItems[2].Text == "" || item.SubItems[3].Text == "" || item.SubItems[4].Text == "")
                 {
@@ -186,7 +184,7 @@ namespace SyreMex
             // Mark all cells in the program steps table
             // as empty.
 
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
             {
                 for (int i = 0; i < modbussteps.Items.Count; i++)
                 {
@@ -269,7 +267,7 @@ namespace SyreMex
                 // 1. Wipe the program step fields.
                 // 2. Move the steps up by 1 if they aren't blank.
 
-                if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+                if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 {
                     int i = 0;
                     while (i < modbussteps.Items.Count)
@@ -450,7 +448,7 @@ namespace SyreMex
             // Returns:
             // Baud Rate drop-down box's selected text.
 
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 return baudbox.Text;
             else return baudbox2.Text;
         }
@@ -472,7 +470,7 @@ namespace SyreMex
             // 110000: 57600
             // 1100000: 115200
 
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
             {
                 switch (baudbox.SelectedIndex)
                 {
@@ -608,7 +606,7 @@ namespace SyreMex
             // Returns:
             // UART Mode drop-down box's selected text.
 
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 return uartbox.Text;
             else return uartbox2.Text;
         }
@@ -624,7 +622,7 @@ namespace SyreMex
             // Encoded UART mode (parity, data bits and stop bits);
             // 0 for the first entry (8N1) or no valid selection.
 
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
             {
                 switch (uartbox.SelectedIndex)
                 {
@@ -866,7 +864,7 @@ namespace SyreMex
             }
 
             string find_text;
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 find_text = cmdtimeout.Text;
             else find_text = cmdtimeout2.Text;
 
@@ -934,7 +932,7 @@ namespace SyreMex
             }
 
             string find_text;
-            if (lastDevType == (int)DeviceType.SF_DIMMER || lastDevType == (int)DeviceType.SF_SWITCH)
+            if (lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210)
                 find_text = cmdpause.Text;
             else find_text = cmdpause2.Text;
 

@@ -473,12 +473,13 @@ namespace SyreMex
                 cbLevelUnits.SelectedIndex = -1;
             }
 
+            cbLevelUnits.SelectedIndexChanged -= cbLevelUnits_SelectedIndexChanged;
             cbLevelUnits.SelectedIndexChanged += cbLevelUnits_SelectedIndexChanged;
         }
 
         private bool isUnitMetric(HARTFrame.HARTUnit unitCode)
         {
-            return false;
+            return unitCode == HARTFrame.HARTUnit.METER || unitCode == HARTFrame.HARTUnit.CENTIMETER || unitCode == HARTFrame.HARTUnit.MILLIMETER;
         }
 
         private bool isProbeLengthValid(float value)
@@ -855,7 +856,7 @@ namespace SyreMex
                     command_viton[2] = 0;
                     command_viton[3] = mgntrl_Get705ProbeModel(cbProbeModel.SelectedIndex);
 
-                    if (255 != command_viton[2])
+                    if (255 != command_viton[3])
                     {
                         if (!sendHARTCommand(HARTFrame.HARTCmd.MGNTRL_DEVICE_FAMILY_COMMAND, min_preamble, command_viton,
                                             device_id, getPollingAddress(), getTimeout()))

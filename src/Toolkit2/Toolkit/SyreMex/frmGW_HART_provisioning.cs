@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;                            // for matching
 using System.Windows.Forms;
 using System.IO;                                                //to generate files on PC
 using System.Diagnostics;                                       //to open files
-using MindFusion.Common;
 
 namespace SyreMex
 {
@@ -630,9 +629,9 @@ public partial class frmGW_HART_provisioning : Form, IToolkitForm
                         
                         if (ov_TypeOfMedium == 0)
                         {
-                            if( ov_Application_liquids < application.Items.Count)
+                            if (liquidsApplication.Exists(a => a.Value == ov_Application_liquids))
                             {
-                                application.SelectedIndex = (int)ov_Application_liquids;
+                                application.SelectedValue = (int)ov_Application_liquids;
                             }else{
                                 application.SelectedIndex = -1;
                             }
@@ -645,9 +644,9 @@ public partial class frmGW_HART_provisioning : Form, IToolkitForm
                             dielectricconstant.Text = ov_DielectricConstant_liquids.ToString("0.000");
                         }else if (ov_TypeOfMedium == 1)
                         {
-                            if (ov_Application_solids < application.Items.Count)
+                            if (solidsApplication.Exists(a => a.Value == ov_Application_solids))
                             {
-                                application.SelectedIndex = (int)ov_Application_solids;
+                                application.SelectedValue = (int)ov_Application_solids;
                             }
                             else
                             {
@@ -904,7 +903,7 @@ public partial class frmGW_HART_provisioning : Form, IToolkitForm
         case 0xA1:   // READ_MGNTRL_SN
             if (hf.IsLongFrame && curCommand == HARTFrame.HARTCmd.READ_MGNTRL_SN)
             {
-                if (hf.PayloadByteCount >= 11)
+                if (hf.PayloadByteCount >= 13)
                 {
                     tbMagnetrolSN.Text = BitConverter.ToString(hf.Payload, 2, 11);
 
@@ -916,7 +915,7 @@ public partial class frmGW_HART_provisioning : Form, IToolkitForm
         case 0xB2:   // READ_MGNTRL_HW_AND_FW_VERSION
             if (hf.IsLongFrame && curCommand == HARTFrame.HARTCmd.READ_MGNTRL_HW_AND_FW_VERSION)
             {
-                if (hf.PayloadByteCount >= 16)
+                if (hf.PayloadByteCount >= 19)
                 {
                     tbHWVersion.Text = hf.Payload[2].ToString();
                     ASCIIEncoding encode = new ASCIIEncoding();

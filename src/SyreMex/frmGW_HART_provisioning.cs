@@ -63,6 +63,7 @@ namespace SyreMex
             isSensorSelfPowered = sensorOn;
             pollingAddressBox.SelectedIndex = 0;
             timeoutBox.SelectedIndex = 1;
+            cbProbeModel.DataSource = mg_model706;     // the 706's own probes until a 705 adaptor is read (chkbx705Adaptor_CheckedChanged)
         }
 
         // sends a HART command to the sensor (a short frame to the polling address while device_id is null) and waits for its reply

@@ -113,7 +113,7 @@ namespace SyreMex
             int end;
             while ((end = rxBuffer.IndexOfAny(new char[] { '\r', '\n' })) >= 0)
             {
-                string line = rxBuffer.Substring(0, end).Trim();
+                string line = rxBuffer.Substring(0, end).Trim().TrimStart('>', ' ');   // the console's prompt may lead a line
                 rxBuffer = rxBuffer.Substring(end + 1);
                 if (line.Length > 0) handleLine(line);
             }

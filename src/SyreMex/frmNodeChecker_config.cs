@@ -159,10 +159,10 @@ namespace SyreMex
                         string setting = frmMain.ConvertMBAddrtoSetting((ushort)(addr + 1), (frmMain.Opcode)opcode).ToString();
                         if (steplist == modbussteps)
                         {
+                            changedevicebox.Text = p[i].ToString();
                             string[] v = { opcode.ToString(), setting, count.ToString() };
                             for (int k = 0; k < 3; k++) modbussteps.Items[row].SubItems[2 + k].Text = v[k];
                             set_step_status(modbussteps.Items[row].SubItems[5], 1);
-                            changedevicebox.Text = p[i].ToString();
                         }
                         else
                         {

@@ -201,6 +201,10 @@ namespace SyreMex
             {
                 if (config != null) config.Dispose();
                 config = new frmNodeChecker_config(this, false);
+                // the node is on the node checker's network
+                config.ncconfiglist.Items[3].SubItems[1].Text = cryptoOn.Checked ? "Unknown" : cryptoKey.Text;
+                config.ncconfiglist.Items[4].SubItems[1].Text = radiolist.Items[4].SubItems[1].Text;
+                config.ncconfiglist.Items[5].SubItems[1].Text = radiolist.Items[3].SubItems[1].Text;
                 config.Show();
             }
         }

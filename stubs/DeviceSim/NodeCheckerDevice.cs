@@ -1,7 +1,7 @@
 // Device stand-in (stubs/): a stand-in for the hardware devices, for running the forms without one.
 // NodeCheckerDevice: the Node Checker radio (frmNodeChecker) and the nodes it reaches over the air, as
 // frmNodeChecker, frmNodeChecker_config and frmGW_HART_provisioning talk to them:
-//   "nc info"            -> "NC VERSION <v>", "NC GROUP <g>", "NC NETWORK <n>", "NC KEY <key>", "NC CRYPTO ON|OFF", "OK"
+//   "nc info"            -> "NC VERSION <v>", "NC GROUP <g>", "NC NETWORK <n>", "NC KEY <key or corporate ID>", "NC CRYPTO ON|OFF", "OK"
 //   "RPUNLOCK <id>"      -> "RPUNLOCK OK <id> <device type> <main ver> <radio ver>" (the node reached) or "RPUNLOCK FAIL"
 //   "rpsuppress <n>"     -> "RPSUPPRESS OK"
 //   "o<ota frame>"       -> "OTA RSP <id> <ota frame>" lines from the node reached: GET_ALL_PARAMS gives all its tags
@@ -82,7 +82,7 @@ namespace DeviceSim
                 WriteLine("NC VERSION " + ApVersion);
                 WriteLine("NC GROUP 1");
                 WriteLine("NC NETWORK 16");
-                WriteLine("NC KEY <not shown>");
+                WriteLine("NC KEY 1234");        // the corporate ID, while encryption is off
                 WriteLine("NC CRYPTO OFF");
                 WriteLine("OK");
             }
@@ -255,6 +255,7 @@ namespace DeviceSim
             private byte[] longTag = new byte[32];
             private byte[] assignments = { 0, 1, 2, 3 };
             private readonly Dictionary<int, ushort> registers = new Dictionary<int, ushort>();        // Rosemount
+            private float atc;
             private readonly Dictionary<int, byte[]> vega = new Dictionary<int, byte[]>();             // VEGA register data
             private readonly Dictionary<byte, byte[]> written = new Dictionary<byte, byte[]>();        // Magnetrol: by write command
             private readonly Dictionary<byte, byte[]> family = new Dictionary<byte, byte[]>();         // Magnetrol 0x1F: by read sub-command
@@ -398,6 +399,11 @@ namespace DeviceSim
                         if (p.Length < 4 + 2 * count) return null;
                         for (int i = 0; i < count; i++)
                             registers[start + i] = (ushort)((p[4 + 2 * i] << 8) | p[5 + 2 * i]);
+                        // the surface threshold (ATC): 65000 = 0x53 with the value (a float in 65004-65005) sets it, 0x51 saves it to 50110
+                        if (start == 65000 && registers[65000] == 0x53)
+                            atc = BitConverter.ToSingle(BitConverter.GetBytes((uint)(registers[65004] | (registers[65005] << 16))), 0);
+                        else if (start == 65000 && registers[65000] == 0x51)
+                            registers[50110] = (ushort)atc;
                         return p.Take(4).ToArray();
                     }
                     case 128:   // READ_OHMART_VEGA: 01 05 03 FC <register>
@@ -434,7 +440,7 @@ namespace DeviceSim
                 }
                 // Magnetrol parameters: each read command is answered with what its write command (the next number) stored
                 byte[] stored;
-                if (mfg == 0x56 && (cmd & 1) == 0 && cmd >= 0x82) { written[cmd] = p; return p.Take(0).ToArray(); }
+                if (mfg == 0x56 && (cmd & 1) == 0 && cmd >= 0x82) { written[cmd] = p; return new byte[0]; }
                 if (mfg == 0x56 && written.TryGetValue((byte)(cmd + 1), out stored)) return stored;
                 return null;
             }

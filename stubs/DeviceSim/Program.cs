@@ -77,11 +77,14 @@ namespace DeviceSim
                     case "cheminjv3lite":
                         device = new ChemInjV3Device(Console.OpenStandardOutput(), args[0] == "cheminjv3lite");
                         break;
+                    case "nodechecker":
+                        device = new NodeCheckerDevice(Console.OpenStandardOutput());
+                        break;
                 }
             }
             if (device == null || (args.Length - first) % 2 != 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|wiomini|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|gateway|miom|pressurescout|linkscout|bco|cheminjv3|cheminjv3lite|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|wiomini|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|gateway|miom|pressurescout|linkscout|bco|cheminjv3|cheminjv3lite|nodechecker|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

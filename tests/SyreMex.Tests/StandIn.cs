@@ -84,5 +84,19 @@ namespace SyreMex.Tests
             };
             timer.Start();
         }
+
+        // saves or loads through the settings dialog that the form's menu opens
+        public static void SettingsDialog(Form form, string menuHandler, string file)
+        {
+            WhenShown<frmSettingsSave>(dialog =>
+            {
+                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
+                dialog.SetAllItemsChecked(true);
+                Reflect.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
+                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                dialog.Close();
+            });
+            Reflect.Call(form, menuHandler, form, EventArgs.Empty);
+        }
     }
 }

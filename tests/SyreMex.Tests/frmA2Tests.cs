@@ -288,20 +288,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmA2 f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXml()
         {
@@ -311,12 +297,12 @@ namespace SyreMex.Tests
                 frmA2 f = open();
                 text(f, "modbusidbox", "12");
                 click(f, "setmodbusid_Click");
-                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
 
                 text(f, "modbusidbox", "30");
                 click(f, "setmodbusid_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 click(f, "a2connect_Click");
                 Assert.Equal("12", config(f, 1));
             }
@@ -327,10 +313,10 @@ namespace SyreMex.Tests
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "a2comStatus").Text);
             Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
             text(offline, "modbusidbox", "44");
-            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
 

@@ -344,20 +344,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmChemInjSP f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXmlAlsoOffline()
         {
@@ -372,7 +358,7 @@ namespace SyreMex.Tests
                 click(f, "setKfactor_Click");
                 typeInto(get<ComboBox>(f, "checkinbox"), "300");
                 click(f, "setcheckin_Click");
-                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<KFactor1>800</KFactor1>", File.ReadAllText(cicFile));
 
@@ -382,7 +368,7 @@ namespace SyreMex.Tests
                 click(f, "setKfactor_Click");
                 get<ComboBox>(f, "checkinbox").SelectedIndex = 3;
                 click(f, "setcheckin_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 1));
                 Assert.Equal("800.000", get<TextBox>(f, "KFACTOR").Text);
@@ -395,11 +381,11 @@ namespace SyreMex.Tests
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", get<TextBox>(offline, "mbcomStatus").Text);
             Assert.True(get<TextBox>(offline, "modbusidbox").Enabled);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", get<TextBox>(offline, "modbusidbox").Text);
             Assert.Equal("800.000", get<TextBox>(offline, "KFACTOR").Text);
             get<TextBox>(offline, "modbusidbox").Text = "44";
-            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             Assert.Contains("<KFactor1>800</KFactor1>", File.ReadAllText(cicFile));
             offline.Close();

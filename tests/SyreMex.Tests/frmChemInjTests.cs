@@ -305,20 +305,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmChemInj f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXmlAlsoOffline()
         {
@@ -331,7 +317,7 @@ namespace SyreMex.Tests
                 click(f, "setmodbusid_Click");
                 set(f, "POT_o", "9");
                 click(f, "setTimed_Click");
-                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<POT1>9</POT1>", File.ReadAllText(cicFile));
 
@@ -339,7 +325,7 @@ namespace SyreMex.Tests
                 click(f, "setmodbusid_Click");
                 set(f, "POT_o", "3");
                 click(f, "setTimed_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 f.cic_data[0] = new Chem_Inj_Data();
                 click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 1));
@@ -352,11 +338,11 @@ namespace SyreMex.Tests
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", text(offline, "mbcomStatus"));
             Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", text(offline, "modbusidbox"));
             Assert.Equal("9", text(offline, "POT_o"));
             set(offline, "modbusidbox", "44");
-            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             Assert.Contains("<POT1>9</POT1>", File.ReadAllText(cicFile));
             offline.Close();

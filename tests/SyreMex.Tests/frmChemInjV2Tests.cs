@@ -373,20 +373,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmChemInjV2 f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXmlAlsoOffline()
         {
@@ -399,7 +385,7 @@ namespace SyreMex.Tests
                 click(f, "setmodbusid_Click");
                 get<TextBox>(f, "POT_o").Text = "8";
                 click(f, "setTimed_Click");
-                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<POT1>80</POT1>", File.ReadAllText(chemInj));
 
@@ -407,7 +393,7 @@ namespace SyreMex.Tests
                 click(f, "setmodbusid_Click");
                 get<TextBox>(f, "POT_o").Text = "2";
                 click(f, "setTimed_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 1));
                 Assert.Equal("8", get<TextBox>(f, "POT_o").Text);
@@ -416,13 +402,13 @@ namespace SyreMex.Tests
             // offline: no device, the settings file is loaded into the boxes, edited and saved
             frmChemInjV2 offline = new frmChemInjV2(null);
             offline.Show();
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("Offline Mode", get<TextBox>(offline, "mbcomStatus").Text);
             Assert.Equal("12", get<TextBox>(offline, "modbusidbox").Text);
             Assert.Equal("8", get<TextBox>(offline, "POT_o").Text);
             Assert.Equal("30.000", get<frmChemInjV2Settings>(offline, "settings").SCALE_high.Text);
             get<TextBox>(offline, "modbusidbox").Text = "44";
-            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             Assert.Contains("<POT1>80</POT1>", File.ReadAllText(chemInj));
             offline.Close();

@@ -166,20 +166,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmCounter f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXml()
         {
@@ -189,12 +175,12 @@ namespace SyreMex.Tests
                 frmCounter f = open();
                 Reflect.Get<TextBox>(f, "modbusidbox").Text = "12";
                 click(f, "setmodbusidBtn_Click");
-                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
 
                 Reflect.Get<TextBox>(f, "modbusidbox").Text = "30";
                 click(f, "setmodbusidBtn_Click");
-                settingsDialog(f, "loadSettingsToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsToolStripMenuItem_Click", file);
                 click(f, "d2connect_Click");
                 Assert.Equal("12", config(f, 1));
             }
@@ -205,10 +191,10 @@ namespace SyreMex.Tests
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "d2comStatus").Text);
             Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
-            settingsDialog(offline, "loadSettingsToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsToolStripMenuItem_Click", file);
             Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
             Reflect.Get<TextBox>(offline, "modbusidbox").Text = "44";
-            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
             File.Delete(file);

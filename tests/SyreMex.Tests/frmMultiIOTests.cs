@@ -202,20 +202,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmMultiIO f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsStickAndModuleSettingsAsXml()
         {
@@ -224,14 +210,14 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>1</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<scalehigh0>800</scalehigh0>", File.ReadAllText(modules));
 
                 get<TextBox>(f, "modbusidbox").Text = "30";
                 click(f, "setmodbusidBtn_Click");
                 File.WriteAllText(modules, File.ReadAllText(modules).Replace("<scalehigh0>800</scalehigh0>", "<scalehigh0>900</scalehigh0>"));
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 get<RadioButton>(f, "module7").Checked = true;
                 Assert.Equal("900", get<TextBox>(f, "scaleHigh0").Text);
                 click(f, "mbconnect_Click");
@@ -244,12 +230,12 @@ namespace SyreMex.Tests
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", get<TextBox>(offline, "mbcomStatus").Text);
             Assert.True(get<TextBox>(offline, "modbusidbox").Enabled);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("1", get<TextBox>(offline, "modbusidbox").Text);
             Assert.Equal("100", get<TextBox>(offline, "scaleHigh0").Text);
             get<TextBox>(offline, "modbusidbox").Text = "44";
             get<TextBox>(offline, "scaleHigh0").Text = "77";
-            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             Assert.Contains("<scalehigh0>77</scalehigh0>", File.ReadAllText(modules));
             offline.Close();

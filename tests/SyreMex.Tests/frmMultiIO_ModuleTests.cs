@@ -207,20 +207,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmMultiIO_Module f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXmlOnlineAndOffline()
         {
@@ -234,7 +220,7 @@ namespace SyreMex.Tests
                 box<TextBox>(f, "scaleHigh0").Text = "50";
                 box<TextBox>(f, "scaleLow0").Text = "10";
                 click(f, "setScale_Click");
-                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<scalehigh0>50</scalehigh0>", File.ReadAllText(module));
 
@@ -242,7 +228,7 @@ namespace SyreMex.Tests
                 click(f, "setmodbusidBtn_Click");
                 box<TextBox>(f, "scaleHigh0").Text = "90";
                 click(f, "setScale_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 box<TextBox>(f, "scaleHigh0").Text = "";
                 click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 2));
@@ -254,12 +240,12 @@ namespace SyreMex.Tests
             offline.Show();
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", box<TextBox>(offline, "mbcomStatus").Text);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", box<TextBox>(offline, "modbusidbox").Text);
             Assert.Equal("9600", box<ComboBox>(offline, "baudbox").Text);
             Assert.Equal("50", box<TextBox>(offline, "scaleHigh0").Text);
             box<TextBox>(offline, "modbusidbox").Text = "44";
-            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
             File.Delete(file);

@@ -259,20 +259,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmTotalizerV2 f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXmlAlsoOffline()
         {
@@ -285,14 +271,14 @@ namespace SyreMex.Tests
                 frmTotalizerV2_zeroBtnOptions options = Reflect.Get<frmTotalizerV2_zeroBtnOptions>(f, "zeroBtnOptions");
                 options.cbZeroBatch.Checked = true;
                 click(options, "setButton_Click");
-                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<kfactor>3.250</kfactor>", File.ReadAllText(file));
                 Assert.Contains("<ZeroTotalEnable>False</ZeroTotalEnable>", File.ReadAllText(file));
                 Assert.Contains("<ZeroBatchEnable>True</ZeroBatchEnable>", File.ReadAllText(file));
 
                 Reflect.Get<TextBox>(f, "kfactor").Text = "9";
                 click(f, "btnSetKfactor_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 click(f, "btnConnectUpdate_Click");
                 Assert.Equal("3.250", Reflect.Get<TextBox>(f, "kfactor").Text);
                 Assert.True(options.cbZeroBatch.Checked);
@@ -303,12 +289,12 @@ namespace SyreMex.Tests
             offline.Show();
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "comStatus").Text);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("3.250", Reflect.Get<TextBox>(offline, "kfactor").Text);
             Assert.True(Reflect.Get<frmTotalizerV2_zeroBtnOptions>(offline, "zeroBtnOptions").cbZeroBatch.Checked);
             Assert.False(Reflect.Get<frmTotalizerV2_zeroBtnOptions>(offline, "zeroBtnOptions").cbZeroTotal.Checked);
             Reflect.Get<TextBox>(offline, "kfactor").Text = "4.5";
-            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<kfactor>4.5</kfactor>", File.ReadAllText(file));
             offline.Close();
             File.Delete(file);

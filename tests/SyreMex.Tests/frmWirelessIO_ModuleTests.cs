@@ -264,20 +264,6 @@ namespace SyreMex.Tests
             }
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmWirelessIO_Module f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                click(dialog, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXmlOnlineAndOffline()
         {
@@ -291,7 +277,7 @@ namespace SyreMex.Tests
                 box<TextBox>(f, "scaleHigh0").Text = "50";
                 box<TextBox>(f, "scaleLow0").Text = "10";
                 click(f, "setScale_Click");
-                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<scalehigh0>50</scalehigh0>", File.ReadAllText(module));
 
@@ -299,7 +285,7 @@ namespace SyreMex.Tests
                 click(f, "setmodbusidBtn_Click");
                 box<TextBox>(f, "scaleHigh0").Text = "90";
                 click(f, "setScale_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 box<TextBox>(f, "scaleHigh0").Text = "";
                 click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 1));
@@ -312,12 +298,12 @@ namespace SyreMex.Tests
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", box<TextBox>(offline, "mbcomStatus").Text);
             Assert.True(box<TextBox>(offline, "modbusidbox").Enabled);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", box<TextBox>(offline, "modbusidbox").Text);
             Assert.Equal("Long Range", box<ComboBox>(offline, "radiorangebox").Text);
             Assert.Equal("50", box<TextBox>(offline, "scaleHigh0").Text);
             box<TextBox>(offline, "modbusidbox").Text = "44";
-            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
             File.Delete(file);

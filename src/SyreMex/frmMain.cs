@@ -45,6 +45,13 @@ namespace SyreMex
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[20], port => new frmChemInjV2(port)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)DEVICE_ID.ChemInjSP], port => new frmChemInjSP(port)),
             new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)Product.MULTIIO_MODULE], port => new frmMultiIO_Module(port, false)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[0], port => new frmGW(port, false)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[21], port => new frmChemInjV3(port, false)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[53], port => new frmChemInjV3(port, true)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[42], port => new frmPressureScout(port)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[48], port => new frmLinkScout(port)),
+            new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[49], port => new frmWIOModule_MiniA(port)),
+            new KeyValuePair<string, Func<string, Form>>("Node Checker", port => new frmNodeChecker(port)),
         };
 
         public frmMain()
@@ -52,6 +59,7 @@ namespace SyreMex
             InitializeComponent();
             Icon = Properties.Resources.WeldaZo;
             products.Add(new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[15], port => new frmMultiIO(this, port)));
+            products.Add(new KeyValuePair<string, Func<string, Form>>(ToolkitLocale.ProductNames[(int)sfDeviceType.CHEM_INJ_V3_LITE_BCO], port => new frmChemInjV3LiteBCO(this, port)));
             ArrayList ports = new ArrayList(GetPortNames());
             ports.Sort(new ComboBoxComparer(true));
             portList.Items.AddRange(ports.ToArray());

@@ -208,6 +208,8 @@ namespace SyreMex
             curOtaCommand = sfConfig.NCConfigCommand.NONE;
             if (PARENT_CONFIG.GATEWAY == parentConfig)
                 parentGW.curCommand = frmGW.GWCommand.NONE;
+            else if (PARENT_CONFIG.NODECHECKER == parentConfig)
+                parentNC.curCommand = frmNodeChecker.NCCommand.NONE;
         }
 
         // reads one tag and its value; returns the bytes used, 0 for a tag of unknown length

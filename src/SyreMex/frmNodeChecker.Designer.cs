@@ -2,6 +2,17 @@ namespace SyreMex
 {
     partial class frmNodeChecker
     {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         public System.Windows.Forms.ListView radiolist;
         private System.Windows.Forms.ColumnHeader fieldColumn;
         private System.Windows.Forms.ColumnHeader valueColumn;
@@ -17,6 +28,7 @@ namespace SyreMex
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.radiolist = new System.Windows.Forms.ListView();
             this.fieldColumn = new System.Windows.Forms.ColumnHeader();
             this.valueColumn = new System.Windows.Forms.ColumnHeader();
@@ -28,7 +40,7 @@ namespace SyreMex
             this.status = new System.Windows.Forms.Label();
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.debugTerminalToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.readTimer = new System.Windows.Forms.Timer();
+            this.readTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             this.readTimer.Interval = 10;
             this.readTimer.Tick += new System.EventHandler(this.poll);

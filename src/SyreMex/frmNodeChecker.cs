@@ -8,7 +8,7 @@ namespace SyreMex
     // The Node Checker: a radio on a serial port through which the toolkit reaches a node over the air.
     // Its console: "nc info" (answered by "NC VERSION|GROUP|NETWORK|KEY|CRYPTO <value>" lines and "OK"),
     // "RPUNLOCK <modbus id>" (reaches the node: "RPUNLOCK OK <modbus id> <device type> <main ver> <radio ver>"),
-    // "rpsuppress <n>" ("RPSUPPRESS OK"), "o<ota frame>" ("OTA RSP <modbus id> <ota frame>" lines) and
+    // "rpsuppress <n>" ("RPSUPPRESS OK"), "o<ota frame>" ("OTA RSP <ota frame>" lines) and
     // "hart <frame>" ("HART RSP <frame>"). It opens frmNodeChecker_config, or frmLinkScout, for the node it reached.
     public partial class frmNodeChecker : Form
     {
@@ -35,7 +35,8 @@ namespace SyreMex
         public frmGW_HART_provisioning HARTprovisioning;
 
         private frmNodeChecker_config config;
-        private NCCommand curCommand = NCCommand.NONE;
+        private frmLinkScout linkScout;
+        public NCCommand curCommand = NCCommand.NONE;      // a Link Scout's ParseConfigResponse ends its request
         private string rxBuffer = "";
         private bool infoDone;
 
@@ -126,8 +127,10 @@ namespace SyreMex
             string[] parts = line.Split(' ');
             if (line.StartsWith("OTA RSP") && curCommand == NCCommand.OTA_REQUEST)
             {
-                // the open configuration window takes the reply; any reply answers the Link Scout
-                if (config == null || !config.Visible || config.ParseConfigResponse(line))
+                // the open configuration window takes the reply
+                if (linkScout != null && linkScout.Visible)
+                    linkScout.ParseConfigResponse(line);
+                else if (config == null || !config.Visible || config.ParseConfigResponse(line))
                     curCommand = NCCommand.NONE;
             }
             else if (line.StartsWith("RPSUPPRESS OK") && curCommand == NCCommand.RPSUPPRESS)
@@ -195,7 +198,9 @@ namespace SyreMex
             status.Text = "Reached node " + cur_pactware_modbus_id;
             if (cur_pactware_device_type == (int)frmMain.PRODUCT_ID.LINK_SCOUT)
             {
-                new frmLinkScout(this).Show();
+                if (linkScout != null) linkScout.Dispose();
+                linkScout = new frmLinkScout(this);
+                linkScout.Show();
             }
             else
             {

@@ -126,12 +126,12 @@ namespace SyreMex
             return bResult;
         }
 
-        // an "OTA RSP <x> <hexframe>" line that the node checker received; true once the pending command is answered
+        // an "OTA RSP <hexframe>" line that the node checker received; true once the pending command is answered
         public bool ParseConfigResponse(string line)
         {
             string[] parts = line.Trim().Split(' ');
-            if (parts.Length < 4) return false;
-            ota_frame frame = new ota_frame(parts[3]);
+            if (parts.Length < 3) return false;
+            ota_frame frame = new ota_frame(parts[2]);
             if (frame.seqnum != seqnum) return false;
             if (curCommand != sfConfig.NCConfigCommand.GET_ALL_PARAMS)
             {

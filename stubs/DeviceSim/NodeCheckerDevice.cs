@@ -4,13 +4,13 @@
 //   "nc info"            -> "NC VERSION <v>", "NC GROUP <g>", "NC NETWORK <n>", "NC KEY <key or corporate ID>", "NC CRYPTO ON|OFF", "OK"
 //   "RPUNLOCK <id>"      -> "RPUNLOCK OK <id> <device type> <main ver> <radio ver>" (the node reached) or "RPUNLOCK FAIL"
 //   "rpsuppress <n>"     -> "RPSUPPRESS OK"
-//   "o<ota frame>"       -> "OTA RSP <id> <ota frame>" lines from the node reached: GET_ALL_PARAMS gives all its tags
+//   "o<ota frame>"       -> "OTA RSP <ota frame>" lines from the node reached: GET_ALL_PARAMS gives all its tags
 //                           (in packets of up to 60 bytes), SET_PARAM stores the tags, CHECKIN and NWK_PROVISION are
 //                           done; the reply's command is 0xFF (done) or 0xFE (refused)
 //   "hart <frame>"       -> "HART RSP <frame>": the HART transmitters on the node's loop answer from their state
 // Nodes (Modbus ID: kind): 1 Modbus RTU node (device type 45, step list 1), 2 MBRTU 3244MV node (110, step list 2),
 // 3 HART node (43) whose loop holds a Yokogawa EJA (polling address 0), a Rosemount GWR (1), a VEGAFLEX 81 (2) and a
-// Magnetrol 706 (3), 4 Link Scout (48). Every value written is kept and read back.
+// Magnetrol 706 (3), 4 Link Scout (48; its check-in interval, Modbus ID and name). Every value written is kept and read back.
 
 using System;
 using System.Collections.Generic;
@@ -36,7 +36,6 @@ namespace DeviceSim
 
         private readonly Dictionary<int, Node> nodes = new Dictionary<int, Node>();
         private Node reached;
-        private int reachedId;
         private int suppress;
 
         public NodeCheckerDevice(Stream output) : base(output)
@@ -50,7 +49,12 @@ namespace DeviceSim
             hart.Loop.Add(HartSensor.Vega(2));
             hart.Loop.Add(HartSensor.Magnetrol(3));
             nodes[3] = hart;
-            nodes[4] = NewNode(48, "0.30", 4);
+            // the Link Scout keeps its own tags: check-in interval (seconds, little-endian), Modbus ID, node name
+            Node scout = new Node { DeviceType = 48, MainVersion = "0.30" };
+            scout.Tags[1] = new byte[] { 120, 0 };
+            scout.Tags[3] = new byte[] { 4 };
+            scout.Tags[4] = Encoding.ASCII.GetBytes("LINKSCOUT4");
+            nodes[4] = scout;
         }
 
         private static Node NewNode(int type, string version, byte modbusId)
@@ -90,7 +94,6 @@ namespace DeviceSim
             {
                 if (nodes.TryGetValue(id, out reached))
                 {
-                    reachedId = id;
                     WriteLine("RPUNLOCK OK " + id + " " + reached.DeviceType + " " + reached.MainVersion + " " + RadioVersion);
                 }
                 else
@@ -123,6 +126,8 @@ namespace DeviceSim
             switch (tag)
             {
                 case 3: case 20: case 21: case 22: case 23: return 1;
+                case 1: return 2;                                       // check-in interval
+                case 4: return 10;                                      // node name
                 case 0x40: case 0x41: case 0x42: case 0x43: return 1;   // state change latch
                 case 0x44: case 0x45: return 2;                         // debounce
                 case 0x4D: case 0x4E: case 0x78: return 4;              // calibration, specific gravity
@@ -188,7 +193,7 @@ namespace DeviceSim
 
         private void Reply(byte seq, byte module, byte command, byte index, byte[] payload)
         {
-            WriteLine("OTA RSP " + reachedId + " " + ToHex(new byte[] { seq, module, command, index }.Concat(payload).ToArray()));
+            WriteLine("OTA RSP " + ToHex(new byte[] { seq, module, command, index }.Concat(payload).ToArray()));
         }
 
         // a HART request frame: the transmitter addressed answers, or none

@@ -425,7 +425,7 @@ namespace SyreMex
             {
                 config.WriteLine("");
             }
-            if (cmdtimeout.Text != "Unknown")
+            if (((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? cmdtimeout : cmdtimeout2).Text != "Unknown")
             {
                 config.WriteLine((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? cmdtimeout.Text : cmdtimeout2.Text);
             }
@@ -433,7 +433,7 @@ namespace SyreMex
             {
                 config.WriteLine("");
             }
-            if (cmdpause.Text != "Unknown")
+            if (((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? cmdpause : cmdpause2).Text != "Unknown")
             {
                 config.WriteLine((lastDevType == (int)frmMain.DevType.MODBUS_RTU || lastDevType == (int)frmMain.DevType.ULTRAFLUX_UF210) ? cmdpause.Text : cmdpause2.Text);
             }

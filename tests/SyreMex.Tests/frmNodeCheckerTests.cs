@@ -35,6 +35,22 @@ namespace SyreMex.Tests
             return Reflect.Get<ToolStripStatusLabel>(f, "ncconfiglabel").Text;
         }
 
+        // answers the file dialog that a handler opens with the file given, as the user types it (Mono's dialog)
+        static void file(FileDialog dialog, string path)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                if (Application.OpenForms.Cast<Form>().Any(x => x.Visible && x.GetType().Name == "DialogForm"))
+                {
+                    timer.Dispose();
+                    Reflect.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                    Reflect.Get<Button>(dialog, "openSaveButton").PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
         // opens the node checker from the main window and reaches the node with the Modbus ID given
         public static T reach<T>(int id) where T : Form
         {
@@ -74,6 +90,72 @@ namespace SyreMex.Tests
                 Assert.Equal("4", Reflect.Get<TextBox>(f, "modbusidbox").Text);
                 Assert.Equal("2 minutes", Reflect.Get<ComboBox>(f, "checkinbox").Text);
             }
+        }
+    
+        [Fact]
+        public void EditsStepsAndWritesThemWithTheRS485Settings()
+        {
+            using (new StandIn("nodechecker"))
+            {
+                frmNodeChecker_config f = reach<frmNodeChecker_config>(1);
+                click(f, "readcurrentsteps_Click");
+                ListView steps = list(f, "modbussteps");
+                steps.Items[0].Checked = true;
+                click(f, "movedown_Click");
+                Assert.Equal("3 40001 2 Not Saved", step(f, "modbussteps", 1));
+                click(f, "incrAddr_Click");
+                click(f, "incrAddr_Click");
+                click(f, "decrAddr_Click");
+                steps.Items[1].Checked = false;
+                steps.Items[0].Checked = true;
+                click(f, "deletechecked_Click");
+                Assert.Equal("3 40002 2 Not Saved", step(f, "modbussteps", 0));
+                Reflect.Get<TextBox>(f, "changedevicebox").Text = "7";
+                Reflect.Get<ComboBox>(f, "baudbox").Text = "19200";
+                click(f, "writenewsteps_Click");
+                Assert.Equal("Success", label(f));
+                click(f, "readcurrentsteps_Click");
+                Assert.Equal("3 40002 2 Saved", step(f, "modbussteps", 0));
+                Assert.Equal("", step(f, "modbussteps", 1));
+                Assert.Equal("7", Reflect.Get<TextBox>(f, "changedevicebox").Text);
+                Assert.Equal("19200", Reflect.Get<ComboBox>(f, "baudbox").Text);
+            }
+        }
+
+        // a list-2 node's .mbc file keeps its own baud, UART, timeout and pause boxes (also before anything is read), and its steps
+        [Fact]
+        public void SavesAndLoadsTheStepsAsAnMbcFile()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".mbc"), path2 = Path.ChangeExtension(path, ".2.mbc");
+            using (new StandIn("nodechecker"))
+            {
+                frmNodeChecker_config f = reach<frmNodeChecker_config>(2);
+                string[] boxes = { "baudbox2", "uartbox2", "cmdtimeout2", "cmdpause2" };
+                string[] chosen = { "19200", "8E1", "2000", "500" };
+                for (int i = 0; i < 4; i++)
+                    Reflect.Get<ComboBox>(f, boxes[i]).Text = chosen[i];
+                file(Reflect.Get<SaveFileDialog>(f, "saveConfigDialog"), path);
+                click(f, "savetoFile_Click");
+                click(f, "readcurrentsteps_Click");
+                Assert.Equal("9600", Reflect.Get<ComboBox>(f, "baudbox2").Text);
+                file(Reflect.Get<OpenFileDialog>(f, "openConfigDialog"), path);
+                click(f, "loadfromFile_Click");
+                Assert.Equal(chosen, boxes.Select(b => Reflect.Get<ComboBox>(f, b).Text));
+                Assert.Equal("Not Saved", step(f, "modbussteps2", 0));    // the file holds no step: the device's goes on the next write
+
+                click(f, "readcurrentsteps_Click");
+                file(Reflect.Get<SaveFileDialog>(f, "saveConfigDialog"), path2);
+                click(f, "savetoFile_Click");
+                list(f, "modbussteps2").Items[0].Checked = true;
+                click(f, "deletechecked_Click");
+                file(Reflect.Get<OpenFileDialog>(f, "openConfigDialog"), path2);
+                click(f, "loadfromFile_Click");
+                Assert.Equal("Success", label(f));
+                Assert.Equal("7 3 40001 2 Not Saved", step(f, "modbussteps2", 0));
+                Assert.Equal("7 4 30010 1 Not Saved", step(f, "modbussteps2", 1));
+            }
+            File.Delete(path);
+            File.Delete(path2);
         }
     }
 }

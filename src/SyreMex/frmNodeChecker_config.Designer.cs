@@ -786,7 +786,6 @@ namespace SyreMex
             this.additionalSettingsToolStripMenuItem.Name = "additionalSettingsToolStripMenuItem";
             this.additionalSettingsToolStripMenuItem.Size = new System.Drawing.Size(119, 20);
             this.additionalSettingsToolStripMenuItem.Text = "Additional Settings";
-            this.additionalSettingsToolStripMenuItem.Visible = false;
             this.networkProvisioningToolStripMenuItem.Name = "networkProvisioningToolStripMenuItem";
             this.networkProvisioningToolStripMenuItem.Size = new System.Drawing.Size(292, 22);
             this.networkProvisioningToolStripMenuItem.Text = "Network Provisioning";
@@ -794,23 +793,18 @@ namespace SyreMex
             this.editAdaptiveReportingSettingsToolStripMenuItem.Name = "editAdaptiveReportingSettingsToolStripMenuItem";
             this.editAdaptiveReportingSettingsToolStripMenuItem.Size = new System.Drawing.Size(292, 22);
             this.editAdaptiveReportingSettingsToolStripMenuItem.Text = "Edit Adaptive Reporting Settings";
-            this.editAdaptiveReportingSettingsToolStripMenuItem.Visible = false;
             this.stateChangeLatchSettingsToolStripMenuItem.Name = "stateChangeLatchSettingsToolStripMenuItem";
             this.stateChangeLatchSettingsToolStripMenuItem.Size = new System.Drawing.Size(292, 22);
             this.stateChangeLatchSettingsToolStripMenuItem.Text = "State Change Latch Settings";
-            this.stateChangeLatchSettingsToolStripMenuItem.Visible = false;
             this.digitalInputDebounceToolStripMenuItem.Name = "digitalInputDebounceToolStripMenuItem";
             this.digitalInputDebounceToolStripMenuItem.Size = new System.Drawing.Size(292, 22);
             this.digitalInputDebounceToolStripMenuItem.Text = "Digital Input Debounce";
-            this.digitalInputDebounceToolStripMenuItem.Visible = false;
             this.specificGravityToolStripMenuItem.Name = "specificGravityToolStripMenuItem";
             this.specificGravityToolStripMenuItem.Size = new System.Drawing.Size(292, 22);
             this.specificGravityToolStripMenuItem.Text = "Specific Gravity";
-            this.specificGravityToolStripMenuItem.Visible = false;
             this.toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
             this.toolsToolStripMenuItem.Size = new System.Drawing.Size(46, 20);
             this.toolsToolStripMenuItem.Text = "Tools";
-            this.toolsToolStripMenuItem.Visible = false;
             this.zeroCountersToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.zeroBothCountersToolStripMenuItem,
             this.zeroCounter1ToolStripMenuItem,
@@ -818,27 +812,21 @@ namespace SyreMex
             this.zeroCountersToolStripMenuItem.Name = "zeroCountersToolStripMenuItem";
             this.zeroCountersToolStripMenuItem.Size = new System.Drawing.Size(230, 22);
             this.zeroCountersToolStripMenuItem.Text = "Zero Counters";
-            this.zeroCountersToolStripMenuItem.Visible = false;
             this.zeroBothCountersToolStripMenuItem.Name = "zeroBothCountersToolStripMenuItem";
             this.zeroBothCountersToolStripMenuItem.Size = new System.Drawing.Size(177, 22);
             this.zeroBothCountersToolStripMenuItem.Text = "Zero Both Counters";
-            this.zeroBothCountersToolStripMenuItem.Visible = false;
             this.zeroCounter1ToolStripMenuItem.Name = "zeroCounter1ToolStripMenuItem";
             this.zeroCounter1ToolStripMenuItem.Size = new System.Drawing.Size(177, 22);
             this.zeroCounter1ToolStripMenuItem.Text = "Zero Counter 1";
-            this.zeroCounter1ToolStripMenuItem.Visible = false;
             this.zeroCounter2ToolStripMenuItem.Name = "zeroCounter2ToolStripMenuItem";
             this.zeroCounter2ToolStripMenuItem.Size = new System.Drawing.Size(177, 22);
             this.zeroCounter2ToolStripMenuItem.Text = "Zero Counter 2";
-            this.zeroCounter2ToolStripMenuItem.Visible = false;
             this.zeroTotalVolumeToolStripMenuItem.Name = "zeroTotalVolumeToolStripMenuItem";
             this.zeroTotalVolumeToolStripMenuItem.Size = new System.Drawing.Size(230, 22);
             this.zeroTotalVolumeToolStripMenuItem.Text = "Zero Total Volume";
-            this.zeroTotalVolumeToolStripMenuItem.Visible = false;
             this.floatScoutCalibrationToolStripMenuItem.Name = "floatScoutCalibrationToolStripMenuItem";
             this.floatScoutCalibrationToolStripMenuItem.Size = new System.Drawing.Size(230, 22);
             this.floatScoutCalibrationToolStripMenuItem.Text = "Float Scout Calibration";
-            this.floatScoutCalibrationToolStripMenuItem.Visible = false;
             this.setkfactor.Location = new System.Drawing.Point(179, 11);
             this.setkfactor.Name = "setkfactor";
             this.setkfactor.Size = new System.Drawing.Size(41, 23);

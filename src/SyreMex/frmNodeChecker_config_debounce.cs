@@ -25,7 +25,7 @@ namespace SyreMex
                 return;
             }
             status.Text = "Setting debounce...";
-            byte[] payload = { (byte)sfConfig.NCConfigTag.DEBOUNCE1, (byte)(d1 >> 8), (byte)d1, (byte)sfConfig.NCConfigTag.DEBOUNCE2, (byte)(d2 >> 8), (byte)d2 };
+            byte[] payload = { (byte)sfConfig.NCConfigTag.DEBOUNCE1, (byte)d1, (byte)(d1 >> 8), (byte)sfConfig.NCConfigTag.DEBOUNCE2, (byte)d2, (byte)(d2 >> 8) };
             if (config.setParameters(payload, "Set Debounce to " + d1 + " ms, " + d2 + " ms"))
                 status.Text = "Success";
             else

@@ -26,8 +26,6 @@ namespace SyreMex
             }
             status.Text = "Setting calibration...";
             byte[] l = BitConverter.GetBytes(low), h = BitConverter.GetBytes(high);
-            Array.Reverse(l);
-            Array.Reverse(h);
             byte[] payload = { (byte)sfConfig.NCConfigTag.SENSOR_CAL_LOW, l[0], l[1], l[2], l[3], (byte)sfConfig.NCConfigTag.SENSOR_CAL_HIGH, h[0], h[1], h[2], h[3] };
             if (config.setParameters(payload, "Set FloatScout Calibration to " + low + " - " + high))
                 status.Text = "Success";

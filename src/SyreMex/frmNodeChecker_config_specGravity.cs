@@ -24,7 +24,6 @@ namespace SyreMex
             }
             status.Text = "Setting specific gravity...";
             byte[] value = BitConverter.GetBytes(sg);
-            Array.Reverse(value);
             byte[] payload = { (byte)sfConfig.NCConfigTag.CHEM_INJ_SPEC_GRAV, value[0], value[1], value[2], value[3] };
             if (config.setParameters(payload, "Set Specific Gravity to " + sg))
                 status.Text = "Success";

@@ -62,12 +62,12 @@ namespace SyreMex
 
         public bool WriteTrigger()
         {
-            IHaveSerialPort device = (IHaveSerialPort)owner;
+            IHaveSerialPort device = owner as IHaveSerialPort;
             string command = "monitor off";
+            ushort duration = 0;
+            float threshold = 0;
             if (fpollmode.Text != "Off")
             {
-                ushort duration;
-                float threshold = 0;
                 if (!ushort.TryParse(fpollduration.Text, out duration) || getCheckedIndex() < 0 ||
                     (fpollmode.Text == "Threshold" && !float.TryParse(changethreshold.Text, out threshold)))
                 {
@@ -77,6 +77,16 @@ namespace SyreMex
                 command = "monitor " + duration + " " + getCheckedIndex() + " " + threshold;
             }
             status.Text = "Setting adaptive reporting...";
+            if (device == null)
+            {
+                // a node configured over the air (frmNodeChecker_config): its MONITOR tags, duration 0 for off
+                byte[] t = BitConverter.GetBytes(threshold);
+                byte[] payload = { (byte)sfConfig.NCConfigTag.MONITOR_DURATION, (byte)duration, (byte)sfConfig.NCConfigTag.MONITOR_ADDRESS, (byte)Math.Max(getCheckedIndex(), 0), 0,
+                                   (byte)sfConfig.NCConfigTag.MONITOR_THRESHOLD, t[0], t[1], t[2], t[3] };
+                bool ok = ((frmNodeChecker_config)owner).setParameters(payload, "Set Adaptive Reporting to " + command);
+                status.Text = ok ? "Success" : "Failed to set adaptive reporting";
+                return ok;
+            }
             if (!device.SendCommand(SerialCommand.MONITOR, command, 5))
             {
                 device.SetCurrentSerialCommand(SerialCommand.NONE);

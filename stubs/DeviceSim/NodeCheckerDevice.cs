@@ -10,7 +10,8 @@
 //   "hart <frame>"       -> "HART RSP <frame>": the HART transmitters on the node's loop answer from their state
 // Nodes (Modbus ID: kind): 1 Modbus RTU node (device type 45, step list 1), 2 MBRTU 3244MV node (110, step list 2),
 // 3 HART node (43) whose loop holds a Yokogawa EJA (polling address 0), a Rosemount GWR (1), a VEGAFLEX 81 (2) and a
-// Magnetrol 706 (3), 4 Link Scout (48; its check-in interval, Modbus ID and name). Every value written is kept and read back.
+// Magnetrol 706 (3), 4 Link Scout (48; its check-in interval, Modbus ID and name), 5 4-20 mA Sentinel (42),
+// 6 Cortex (100), 7 FloatScout (52). Every value written is kept and read back.
 
 using System;
 using System.Collections.Generic;
@@ -55,6 +56,9 @@ namespace DeviceSim
             scout.Tags[3] = new byte[] { 4 };
             scout.Tags[4] = Encoding.ASCII.GetBytes("LINKSCOUT4");
             nodes[4] = scout;
+            nodes[5] = NewNode(42, "0.30", 5);
+            nodes[6] = NewNode(100, "0.30", 6);
+            nodes[7] = NewNode(52, "0.30", 7);
         }
 
         private static Node NewNode(int type, string version, byte modbusId)
@@ -131,6 +135,9 @@ namespace DeviceSim
                 case 0x40: case 0x41: case 0x42: case 0x43: return 1;   // state change latch
                 case 0x44: case 0x45: return 2;                         // debounce
                 case 0x4D: case 0x4E: case 0x78: return 4;              // calibration, specific gravity
+                case 0x51: return 2;                                    // adaptive reporting: watched value,
+                case 0x52: return 1;                                    // duration,
+                case 0x53: return 4;                                    // threshold
             }
             return 0;
         }

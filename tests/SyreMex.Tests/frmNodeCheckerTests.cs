@@ -51,14 +51,30 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
-        // opens the node checker from the main window and reaches the node with the Modbus ID given
-        public static T reach<T>(int id) where T : Form
+        // opens the node checker from the main window (or takes the one open) and reaches the node with the Modbus ID given
+        public static T reach<T>(int id, frmNodeChecker nc = null) where T : Form
         {
-            frmNodeChecker nc = StandIn.OpenFromMain<frmNodeChecker>("Node Checker");
-            StandIn.WaitFor(() => Reflect.Get<Button>(nc, "btnConfigure").Enabled);
+            if (nc == null)
+            {
+                nc = StandIn.OpenFromMain<frmNodeChecker>("Node Checker");
+                StandIn.WaitFor(() => Reflect.Get<Button>(nc, "btnConfigure").Enabled);
+            }
             Reflect.Get<TextBox>(nc, "nodeidbox").Text = id.ToString();
             click(nc, "btnConfigure_Click");
             return Application.OpenForms.OfType<T>().Last();
+        }
+
+        // opens a settings dialog from its menu item (which the node's type enables), fills it and sets it; its status
+        static string set(frmNodeChecker_config f, string menu, string dialog, string button, params string[] boxes)
+        {
+            ToolStripMenuItem item = Reflect.Get<ToolStripMenuItem>(f, menu);
+            Assert.True(item.Available && item.Enabled);
+            item.PerformClick();
+            Form d = Reflect.Get<Form>(f, dialog);
+            for (int i = 0; i < boxes.Length; i += 2)
+                Reflect.Get<Control>(d, boxes[i]).Text = boxes[i + 1];
+            click(d, button);
+            return Reflect.Get<Label>(d, "status").Text;
         }
 
         [Fact]
@@ -156,6 +172,40 @@ namespace SyreMex.Tests
             }
             File.Delete(path);
             File.Delete(path2);
+        }
+    
+        [Fact]
+        public void ForcesTheNodeToCheckIn()
+        {
+            using (new StandIn("nodechecker"))
+            {
+                frmNodeChecker_config f = reach<frmNodeChecker_config>(1);
+                click(f, "forceCheckin_Click");
+                Assert.Equal("Success", label(f));
+            }
+        }
+
+        // each dialog is offered for the node types that have its settings; network provisioning stays behind the remote admin unlock
+        [Fact]
+        public void SetsTheNodeThroughItsDialogs()
+        {
+            using (new StandIn("nodechecker"))
+            {
+                frmNodeChecker_config f = reach<frmNodeChecker_config>(6);
+                Reflect.Get<CheckBox>(Reflect.Get<Form>(f, "stateLatch"), "latch1").Checked = true;
+                Assert.Equal("Success", set(f, "stateChangeLatchSettingsToolStripMenuItem", "stateLatch", "setLatch_Click", "latchtime1", "5", "latchtime2", "0"));
+                Assert.Equal("Success", set(f, "digitalInputDebounceToolStripMenuItem", "debounce", "setDebounce_Click", "debounce1", "50", "debounce2", "300"));
+                Assert.Equal("Invalid debounce time", set(f, "digitalInputDebounceToolStripMenuItem", "debounce", "setDebounce_Click", "debounce1", "-1"));
+                Assert.Equal(2, f.changeLog.Count);
+
+                f = reach<frmNodeChecker_config>(5, f.theParent);
+                Assert.Equal("Success", set(f, "specificGravityToolStripMenuItem", "specGravity", "setSpecGravity_Click", "specgravity", "1.2"));
+                Reflect.Get<CheckedListBox>(Reflect.Get<Form>(f, "fastpoll"), "registers").SetItemChecked(2, true);
+                Assert.Equal("Success", set(f, "editAdaptiveReportingSettingsToolStripMenuItem", "fastpoll", "setTrigger_Click", "fpollmode", "Threshold", "fpollduration", "30", "changethreshold", "0.5"));
+
+                f = reach<frmNodeChecker_config>(7, f.theParent);
+                Assert.Equal("Success", set(f, "floatScoutCalibrationToolStripMenuItem", "floatScoutcal", "setCal_Click", "callow", "0.5", "calhigh", "12"));
+            }
         }
     }
 }

@@ -158,5 +158,32 @@ namespace SyreMex.Tests
                                      "Percent, level", "Distance to level", "Scaled interface", "Electronics temperature" }, boxes.Select(b => text(h, b)));
             }
         }
+    
+        // lengths in a metric unit are checked in metres (0.5 m is a valid probe length, 0.5 ft is not)
+        [Fact]
+        public void SetsTheMagnetrolEclipse()
+        {
+            using (new StandIn("nodechecker"))
+            {
+                frmGW_HART_provisioning h = open(3);
+                set(h, "tbLongTag", "TANK 7 LEVEL");
+                click(h, "btnSetLongTag_Click");
+                set(h, "cbMeasurementType", "Interface and Level", "cbLevelUnits", "m", "cbProbeModel", "7YF", "cbProbeCoating", "PFA", "cbProbeMount", "Flange",
+                    "tbProbeLength", "0.5", "tbLevelOffset", "0.1", "cbDielectricRange", "3.0 - 10", "tbUpperDielectric", "2.2");
+                click(h, "btnSetBasicConfig_Click");
+                Assert.Equal("Success", text(h, "hartStatus"));
+                set(h, "tbSensitivity", "60", "tbLevelTrim", "0.2", "tbLevelThreshValue", "45");
+                click(h, "btnSetAdvancedConfig_Click");
+                set(h, "pvvalue", "Interface Level", "svvalue", "Level", "tvvalue", "Distance", "qvvalue", "Echo Strength");
+                click(h, "setHARTvalues_Click");
+                Assert.Equal("Success", text(h, "hartStatus"));
+
+                refresh(h, 3);
+                string[] boxes = { "tbLongTag", "cbMeasurementType", "cbLevelUnits", "cbProbeModel", "cbProbeCoating", "cbProbeMount", "tbProbeLength", "tbLevelOffset",
+                                   "cbDielectricRange", "tbUpperDielectric", "tbSensitivity", "tbLevelTrim", "tbLevelThreshValue", "pvvalue", "svvalue", "tvvalue", "qvvalue" };
+                Assert.Equal(new[] { "TANK 7 LEVEL", "Interface and Level", "m", "7YF", "PFA", "Flange", "0.5", "0.1", "3.0 - 10", "2.2", "60", "0.2", "45",
+                                     "Interface Level", "Level", "Distance", "Echo Strength" }, boxes.Select(b => text(h, b)));
+            }
+        }
     }
 }

@@ -17,8 +17,10 @@ namespace SyreMex
         // in batch mode today's and yesterday's totals are the current and previous batch
         public void enableBatchMode(bool batch)
         {
+            ushort config = fetchDisplayConfig();
             screens.Items[1] = batch ? "Current Batch Total" : "Today's Total";
             screens.Items[2] = batch ? "Previous Batch Total" : "Yesterday's Total";
+            fillDisplayConfig(config);
         }
 
         public void fillDisplayConfig(ushort config)

@@ -221,6 +221,8 @@ namespace SyreMex.Tests
                 Assert.Equal("gallons", daily.volumeLog.Items[0].SubItems[2].Text);
                 Assert.Equal("Previous Month Flow Total: 900", daily.lbPreviousMonthFlowTotal.Text);
 
+                frmTotalizerV2_displayConfig display = Reflect.Get<frmTotalizerV2_displayConfig>(f, "displayConfig");
+                ushort reported = display.fetchDisplayConfig();
                 frmTotalizerV2_zeroBtnOptions options = Reflect.Get<frmTotalizerV2_zeroBtnOptions>(f, "zeroBtnOptions");
                 Reflect.Get<RadioButton>(options, "rbBatch").Checked = true;
                 options.cbZeroTotal.Checked = true;
@@ -228,10 +230,11 @@ namespace SyreMex.Tests
                 options.resettablePeriod.Text = "4";
                 click(options, "setButton_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(options, "status").Text);
+                // batch mode renames two screens and keeps their ticks
+                Assert.Equal(reported, display.fetchDisplayConfig());
                 options.cbZeroTotal.Checked = false;
                 options.resettablePeriod.Text = "";
 
-                frmTotalizerV2_displayConfig display = Reflect.Get<frmTotalizerV2_displayConfig>(f, "displayConfig");
                 display.fillDisplayConfig(0x0009);
                 click(display, "setButton_Click");
                 display.fillDisplayConfig(0);

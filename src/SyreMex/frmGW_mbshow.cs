@@ -44,7 +44,18 @@ namespace SyreMex
             public string Description { get; set; }
             public string Type { get; set; }
             public TYPE_CODE RegValueType { get { return RegValue.TYPE_CODE; } }
-            public mbreg_struct RegValue { get; set; }
+            private mbreg_struct regValue;
+            // frmGW's refresh gives a 16-bit value without its type: it keeps the register's type
+            public mbreg_struct RegValue
+            {
+                get { return regValue; }
+                set
+                {
+                    if (value.TYPE_CODE == TYPE_CODE.NULL)
+                        value.TYPE_CODE = regValue.TYPE_CODE;
+                    regValue = value;
+                }
+            }
             public string Value { get { return RegValue.ToString(); } }
             public string rawValue;   // the value as the gateway listed it
         }

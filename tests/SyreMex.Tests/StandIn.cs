@@ -85,13 +85,15 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        public static void SettingsDialog(Form form, string menuHandler, string file)
+        // saves or loads through the settings dialog that the form's menu opens: all its groups, or only the one named
+        public static void SettingsDialog(Form form, string menuHandler, string file, string only = null)
         {
             WhenShown<frmSettingsSave>(dialog =>
             {
                 Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
+                CheckedListBox groups = Reflect.Get<CheckedListBox>(dialog, "settingsList");
+                for (int i = 0; i < groups.Items.Count; i++)
+                    groups.SetItemChecked(i, only == null || (string)groups.Items[i] == only);
                 Reflect.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
                 Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
                 dialog.Close();

@@ -98,5 +98,42 @@ namespace SyreMex.Tests
             });
             Reflect.Call(form, menuHandler, form, EventArgs.Empty);
         }
+
+        // updates the mainboard of the form that open() opens on the stand-in of the kind, through its "update available"
+        // button and the serial loader, from an image in the Firmware folder whose banner names its version as the loaded
+        // firmware prints it; then checks what the form shows
+        public static void UpdatesThroughNodeLoad<T>(string kind, Func<T> open, string image, string banner, Action<T> check) where T : Form
+        {
+            byte[] text = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, image);
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - text.Length]);
+                w.Write(text);
+            }
+            try
+            {
+                using (new StandIn(kind))
+                {
+                    T form = open();
+                    Assert.True(Reflect.Get<ToolStripItem>(form, "updateAvailable").Visible);
+                    WhenShown<frmNodeLoad>(load =>
+                    {
+                        Reflect.Call(load, "btnstartNodeLoad_Click", load, EventArgs.Empty);
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    Reflect.Call(form, "updateAvailable_Click", form, EventArgs.Empty);
+                    check(form);
+                    Assert.False(Reflect.Get<ToolStripItem>(form, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
     }
 }

@@ -230,36 +230,7 @@ namespace SyreMex.Tests
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Pressure Scout module r0.95\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "PressureScout_r0.95.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
-            try
-            {
-                using (new StandIn("pressurescout"))
-                {
-                    frmPressureScout f = open();
-                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    click(f, "updateAvailable_Click");
-                    Assert.Equal("0.95", config(f, 1));
-                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("pressurescout", open, "PressureScout_r0.95.fwi", "Fenletec Pressure Scout module r0.95", f => Assert.Equal("0.95", config(f, 1)));
         }
 
         [Fact]

@@ -62,7 +62,13 @@ namespace SyreMex
 
         public WIOMCommand curCommand = WIOMCommand.NONE;
         public sfConfig.NCConfigCommand curCommandOTA = sfConfig.NCConfigCommand.NONE;
-        public Wireless_IO_Data curCheckinData = new Wireless_IO_Data();
+        public MiniA_Data curCheckinData = new MiniA_Data();
+
+        // the relay failsafe mask as SET_FailsafeRelays writes it: 0x01 relay 1, 0x04 relay 2 (frmMultiIO's RELAYn_FAILSAFE)
+        public class MiniA_Data : Wireless_IO_Data
+        {
+            public new int get_RLY_failsafe_enabled(int i) { return (get_RLY_failmask() >> (2 * i)) & 1; }
+        }
 
         private decimal curAPversion = 0;
         private decimal curEngrRevison = 0;

@@ -45,12 +45,17 @@ namespace SyreMex
                 status.Text = success ? "Success" : "Failed setting state change latch";
                 return success;
             }
+            // both settings are taken first: the device answers each write with both channels, which the parser shows here
+            string[] settings = new string[2];
             for (int ch = 1; ch <= 2; ch++)
             {
                 ComboBox latch = ch == 1 ? latch1 : latch2;
-                string setting = latch.SelectedIndex <= 0 ? "off" : (latch.SelectedIndex - 1) + " " + durations[ch - 1];
+                settings[ch - 1] = latch.SelectedIndex <= 0 ? "off" : (latch.SelectedIndex - 1) + " " + durations[ch - 1];
+            }
+            for (int ch = 1; ch <= 2; ch++)
+            {
                 status.Text = "Setting channel " + ch + " latch...";
-                if (!theParent.mbcommand(frmWIOModule_MiniA.WIOMCommand.STATELATCH, "program statelatch " + ch + " " + setting, 5))
+                if (!theParent.mbcommand(frmWIOModule_MiniA.WIOMCommand.STATELATCH, "program statelatch " + ch + " " + settings[ch - 1], 5))
                 {
                     theParent.curCommand = frmWIOModule_MiniA.WIOMCommand.NONE;
                     status.Text = "Timed out setting channel " + ch + " latch";

@@ -305,7 +305,8 @@ namespace DeviceSim
             WriteLine(InvalidOperand);
         }
 
-        /// <summary>"scale [0 low high]", "scale adjust [0 value]", "scale zero 0 [value|reset]": the one analog input.</summary>
+        /// <summary>"scale [0 [low high]]", "scale adjust [0 [value]]", "scale zero 0 [value|reset]": the one analog input
+        /// (a channel without values shows it, as the form's blank boxes send it).</summary>
         private void ScaleCommand(string[] t)
         {
             float low, high;
@@ -316,7 +317,7 @@ namespace DeviceSim
                 {
                     scaleAdjust = low;
                 }
-                else if (t.Length != 2)
+                else if (t.Length != 2 && (t.Length != 3 || t[2] != "0"))
                 {
                     WriteLine(InvalidOperand);
                     return;
@@ -353,7 +354,7 @@ namespace DeviceSim
                 WriteScale();
                 return;
             }
-            else if (t.Length == 1)
+            else if (t.Length == 1 || (t.Length == 2 && t[1] == "0"))
             {
                 WriteScale();
                 return;

@@ -1,337 +1,75 @@
 // Device stand-in (stubs/): a stand-in for the hardware devices, for running the forms without one.
 // BcoDevice: the chemical injection controller V3 Lite BCO (Device Name CHEMICAL INJECTION CONTROLLER V3 LITE BCO)
-// with its batch modes, as frmChemInjV3LiteBCO talks to it ("cic 0 ..."). Written after BcoDevice. Every value
-// written is kept and read back; the manual calibration answers its setup, run, save, redo and done steps; the batch
-// buttons start, cancel and reset a batch; the batch log holds the last batches.
+// with its batch modes, as frmChemInjV3LiteBCO talks to it ("cic 0 ..."). A ChemInjV3Device (the V3 Lite) with only
+// what differs: its settings, the batch and flush values, the unsigned radio power, "Engr. Revision", the manual
+// calibration run that ends a moment after it starts (or is cancelled), the batch buttons (a batch started, cancelled,
+// or reset with its accumulated master volume), the batch log. The pump starts not calibrated (error 0x0200).
 
-using System;
-using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
+using System.Threading;
 
 namespace DeviceSim
 {
-    internal class BcoDevice : Device
+    internal class BcoDevice : ChemInjV3Device
     {
-        private const string InvalidOperand = "* invalid operand";
-        private const float PumpRate = 2.4f;            // qt/hr: what a calibration run measures
-
-        private class LogEntry
-        {
-            public DateTime Time;
-            public float Volume;
-            public int Temperature;                     // 0.01 deg C; 65535: none
-        }
-
-        // program settings
-        private int modbusId = 1;
-        private int baud = 9600;
-        private int uart;
-        private string devname = "";
-        private int checkin = 60;
-        private TimeSpan clockOffset;
-
-        // radio
-        private short radioPower = 5;
-        private int radioNetwork = 16;
-        private int radioGroup;
-        private int corporateId;
-        private string key = "";
-        private bool keyReadable;
-
-        // controller 0
-        private readonly Dictionary<string, string> cic = new Dictionary<string, string>
-        {
-            { "MODE", "5" }, { "CONTRHR", "8:0" }, { "SCALE", "0 - 30" }, { "SG", "1" }, { "MD", "10" }, { "OFFS", "0" },
-            { "MINLEVEL", "1000" }, { "MINCOLLEVEL", "400" }, { "VOLTAGEADJUST", "0" }, { "TEMP.SENSOR", "1" }, { "HIGHTEMP", "150" },
-            { "TB", "1" }, { "TDIAM", "0.453" }, { "THEIGHT", "20" }, { "TOFFSET", "1" }, { "FLC.INTERVAL", "60" }, { "FLC.MINCHANGE", "0.5" },
-            { "BAVBCTUNITS", "0" }, { "BAVBCT", "24" }, { "BAVVOL", "2" }, { "BATTBCTUNITS", "0" }, { "BATTBCT", "24" }, { "BATTRATIO", "1" },
-            { "BATVMASTERVOL", "100" }, { "BATVVOL", "2" }, { "BODVOL", "1" }, { "PREFLUSHUNITS", "0" }, { "PREFLUSHTIME", "5" },
-            { "SYNCFLUSH", "50" }, { "OVERFLUSHUNITS", "0" }, { "OVERFLUSHTIME", "5" },
-        };
-        private float pumpConstant;
-        private float zeroOffset;
-        private string[] mbAddresses = { "192.168.0.50", "192.168.0.1", "255.255.255.0" };
-        private bool dhcp;
-        private DateTime lastCal = new DateTime(2014, 1, 1);
-        private bool pumpOn;
-        private bool valveClosed;
-        private int errors;
-        private float volumeThis = 12.5f;
-        private float volumeLast = 30.25f;
-        private bool calActive;
-        private readonly List<LogEntry> log = new List<LogEntry>();
-
         private int batchActive;
-        private float accumMasterVolume;
+        private float accumMasterVolume = 40;
 
-        public BcoDevice(Stream output) : base(output)
+        public BcoDevice(Stream output) : base(output, true)
         {
             ApVersion = "1.58";
-            DateTime hour = DateTime.Now.Date.AddHours(DateTime.Now.Hour);
-            log.Add(new LogEntry { Time = hour.AddHours(-3), Volume = 0.25f, Temperature = 2250 });
-            log.Add(new LogEntry { Time = hour.AddHours(-2), Volume = 0.5f, Temperature = 2300 });
-            log.Add(new LogEntry { Time = hour.AddHours(-1), Volume = 0.25f, Temperature = 65535 });
-        }
-
-        protected override string Banner(bool radio)
-        {
-            return radio ? "Fenletec Radio module r" + RadioVersion : "Fenletec Chemical Injection module r" + ApVersion;
-        }
-
-        protected override void Handle(string text)
-        {
-            lock (this)
+            errors = 0x0200;
+            foreach (string name in new[] { "QPV", "AUTOVOL", "POT", "POI", "PUMPRANGEMV", "CALTIMELIMIT" })
             {
-                string[] t = text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                switch (t[0].ToLowerInvariant())
-                {
-                    case "info":
-                        WriteLine("Device Name: CHEMICAL INJECTION CONTROLLER V3 LITE BCO");
-                        WriteLine("AP Firmware: r" + ApVersion);
-                        WriteLine("Engr. Revision: 1");
-                        WriteLine("Radio Firmware: r" + RadioVersion);
-                        return;
-                    case "program":
-                        if (ProgramCommand(text, t))
-                        {
-                            return;
-                        }
-                        break;
-                    case "radio":
-                        if (RadioCommand(t))
-                        {
-                            return;
-                        }
-                        break;
-                    case "clock":
-                        if (t.Length == 9 && t[1] == "set")
-                        {
-                            int[] v = new int[7];
-                            for (int i = 0; i < 7; i++)
-                            {
-                                if (!int.TryParse(t[i + 2], out v[i]))
-                                {
-                                    WriteLine(InvalidOperand);
-                                    return;
-                                }
-                            }
-                            clockOffset = new DateTime(2000 + v[3], v[1], v[2], v[4], v[5], v[6]) - DateTime.Now;
-                        }
-                        WriteLine("Current Time: " + (DateTime.Now + clockOffset).ToString("yyyy-MM-dd HH:mm:ss"));
-                        return;
-                    case "checkin":
-                        Checkin();
-                        return;
-                    case "cic":
-                        if (t.Length >= 3 && t[1] == "mb" && MbCommand(t))
-                        {
-                            return;
-                        }
-                        if (t.Length >= 3 && t[1] == "0" && CicCommand(t))
-                        {
-                            return;
-                        }
-                        break;
-                }
-                WriteLine(InvalidOperand);
+                cic.Remove(name);
+            }
+            cic["MODE"] = "5";
+            cic["MINLEVEL"] = "1000";
+            cic["MINCOLLEVEL"] = "400";
+            string[] batch = { "BAVBCTUNITS", "0", "BAVBCT", "24", "BAVVOL", "2", "BATTBCTUNITS", "0", "BATTBCT", "24", "BATTRATIO", "1",
+                "BATVMASTERVOL", "100", "BATVVOL", "2", "BODVOL", "1", "PREFLUSHUNITS", "0", "PREFLUSHTIME", "5", "SYNCFLUSH", "50",
+                "OVERFLUSHUNITS", "0", "OVERFLUSHTIME", "5" };
+            for (int i = 0; i < batch.Length; i += 2)
+            {
+                cic[batch[i]] = batch[i + 1];
             }
         }
 
-        private bool ProgramCommand(string text, string[] t)
+        protected override void Info()
         {
-            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
-            string value = t.Length > 2 ? t[2] : null;
-            int n;
-            switch (what)
-            {
-                case "list":
-                    WriteLine("MODBUS Slave ID: " + modbusId);
-                    WriteLine("RS485 Baud Rate: " + baud);
-                    WriteLine("RS485 UART Mode: " + uart.ToString("X2"));
-                    return true;
-                case "id":
-                    if (value == null || !int.TryParse(value, out n) || n < 1 || n > 240)
-                    {
-                        return false;
-                    }
-                    modbusId = n;
-                    WriteLine("MODBUS Slave ID: " + modbusId);
-                    return true;
-                case "baud":
-                    if (value == null || !int.TryParse(value, out n))
-                    {
-                        return false;
-                    }
-                    baud = n;
-                    WriteLine("RS485 Baud Rate: " + baud);
-                    return true;
-                case "uart":
-                    if (value == null || !int.TryParse(value, NumberStyles.HexNumber, null, out n))
-                    {
-                        return false;
-                    }
-                    uart = n;
-                    WriteLine("RS485 UART Mode: " + uart.ToString("X2"));
-                    return true;
-                case "devname":
-                    if (t.Length > 2)
-                    {
-                        devname = text.Trim().Substring(text.Trim().IndexOf(' ', text.Trim().IndexOf(' ') + 1) + 1).Trim();
-                    }
-                    else if (text.EndsWith(" "))
-                    {
-                        devname = "";
-                    }
-                    WriteLine("DEVICE NAME set to " + devname);
-                    return true;
-                case "checkin":
-                    if (value != null)
-                    {
-                        if (!int.TryParse(value, out n) || n < 5 || n > 7200)
-                        {
-                            return false;
-                        }
-                        checkin = n;
-                    }
-                    WriteLine("Checkin Interval set to " + checkin + " seconds");
-                    return true;
-            }
-            return false;
+            WriteLine("Device Name: CHEMICAL INJECTION CONTROLLER V3 LITE BCO");
+            WriteLine("AP Firmware: r" + ApVersion);
+            WriteLine("Engr. Revision: 1");
+            WriteLine("Radio Firmware: r" + RadioVersion);
         }
 
-        private bool RadioCommand(string[] t)
+        protected override string PowerShown(short power)
         {
-            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
-            string value = t.Length > 2 ? t[2] : null;
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return true;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = " + radioPower);
-                    WriteLine("node_address = 0x00A1B2C4");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return true;
-                case "power":
-                    if (value == null || !short.TryParse(value, out radioPower))
-                    {
-                        return false;
-                    }
-                    WriteLine("----power = " + radioPower + "----");
-                    return true;
-                case "network":
-                case "group":
-                    if (value == null || !int.TryParse(value, out n) || (what == "network" ? n < 16 || n > 255 : n < 0 || n > 7))
-                    {
-                        return false;
-                    }
-                    if (what == "network")
-                    {
-                        radioNetwork = n;
-                    }
-                    else
-                    {
-                        radioGroup = n;
-                    }
-                    WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                    return true;
-                case "corpid":
-                    if (value == null || !int.TryParse(value, out n) || n < 0)
-                    {
-                        return false;
-                    }
-                    corporateId = n;
-                    WriteLine("----corporate ID = " + corporateId + "----");
-                    return true;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
-                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
-                    {
-                        key = value.Substring(1);
-                        keyReadable = value[0] == 'r';
-                    }
-                    else if (value == "e")
-                    {
-                        key = "";
-                    }
-                    else if (value != null)
-                    {
-                        return false;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return true;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return true;
-            }
-            return false;
+            return ((ushort)power).ToString();
         }
 
-        /// <summary>"cic 0 ..."; false on a bad operand.</summary>
-        private bool CicCommand(string[] t)
+        protected override bool CicCommand(string[] t)
         {
             string what = t[2].ToUpperInvariant();
-            string value = t.Length > 3 ? t[3] : null;
             switch (what)
             {
-                case "SHOW":
-                    Show();
-                    return true;
-                case "PUMP":
-                case "VALVE":
-                    if (value != "0" && value != "1")
-                    {
-                        return false;
-                    }
-                    if (what == "PUMP")
-                    {
-                        pumpOn = value == "1";
-                        WriteLine("CIC 0 PUMP " + (pumpOn ? "ON" : "OFF"));
-                    }
-                    else
-                    {
-                        valveClosed = value == "1";
-                        WriteLine("CIC 0 VALVE " + (valveClosed ? "CLOSED" : "OPEN"));
-                    }
-                    return true;
-                case "ZERO":
-                    volumeThis = 0;
-                    WriteLine("CIC 0 Total Volume Zeroed");
-                    return true;
-                case "CLEAR":
-                    errors = 0;
-                    WriteLine("CIC 0 Errors Cleared");
-                    return true;
-                case "ZEROGET":
-                case "ZEROSET":
-                case "ZERORESET":
-                    zeroOffset = what == "ZEROSET" ? Reading() / 1000f : what == "ZERORESET" ? 0 : zeroOffset;
-                    WriteLine(what + "0 = " + Number(zeroOffset));
-                    return true;
-                case "CALSETUP":
-                case "CALREDO":
-                    WriteLine("MANUAL CAL Waiting for Valve Close");
-                    return true;
                 case "CAL":
+                    if (calActive)
+                    {
+                        WriteLine("MANUAL CAL in progress");
+                        return true;
+                    }
+                    calActive = true;
+                    calibration = new Timer(CalibrationDone, null, 1500, Timeout.Infinite);
                     WriteLine("MANUAL CAL Started");
-                    WriteLine("MANUAL CAL Success, " + Number(PumpRate) + ", 12000");
-                    return true;
-                case "CALSAVE":
-                    pumpConstant = PumpRate;
-                    lastCal = DateTime.Now + clockOffset;
-                    WriteLine("MANUAL CAL Saved = " + Number(pumpConstant) + ", 12000");
-                    return true;
-                case "CALDONE":
-                    WriteLine("MANUAL CAL Done");
                     return true;
                 case "CALABORT":
+                    if (!calActive)
+                    {
+                        WriteLine("MANUAL CAL not active");
+                        return true;
+                    }
+                    calibration.Dispose();
                     calActive = false;
                     WriteLine("MANUAL CAL Cancelled");
                     return true;
@@ -346,94 +84,33 @@ namespace DeviceSim
                     }
                     WriteLine("batchActive=" + batchActive);
                     return true;
-                case "LOG":
-                    return LogCommand(t);
             }
-            if (!cic.ContainsKey(what))
-            {
-                return false;
-            }
-            // "cic 0 KEY" alone reads the value back
-            if (value == null)
-            {
-            }
-            else if (what == "SCALE" || what == "CONTRHR")
-            {
-                if (what == "SCALE" && t.Length == 5)
-                {
-                    cic[what] = value + " - " + t[4];
-                }
-                else if (what == "CONTRHR" && value.Split(':').Length == 2)
-                {
-                    cic[what] = value;
-                }
-                else
-                {
-                    return false;
-                }
-            }
-            else
-            {
-                double d;
-                if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out d))
-                {
-                    return false;
-                }
-                cic[what] = value;
-            }
-            WriteLine(what + (what.StartsWith("B") || what.Contains("FLUSH") ? " = " : "0 = ") + cic[what]);
-            return true;
+            return base.CicCommand(t);
         }
 
-        // "cic mb get" / "cic mb set <ip> <gw> <netmask> <dhcp>": the Modbus TCP module's addresses
-        private bool MbCommand(string[] t)
+        protected override void CalibrationDone(object state)
         {
-            if (t[2] == "set")
+            lock (this)
             {
-                if (t.Length != 7)
+                if (calActive)
                 {
-                    return false;
+                    calActive = false;
+                    WriteLine("MANUAL CAL Success, " + Number(PumpRate) + ", 12000");
                 }
-                mbAddresses = new[] { t[3], t[4], t[5] };
-                dhcp = t[6] == "1";
             }
-            else if (t[2] != "get")
-            {
-                return false;
-            }
-            WriteLine("IP: " + mbAddresses[0]);
-            WriteLine("GW: " + mbAddresses[1]);
-            WriteLine("NET: " + mbAddresses[2]);
-            WriteLine("DHCP: " + (dhcp ? 1 : 0));
-            return true;
         }
 
-        private bool LogCommand(string[] t)
+        protected override string Echo(string what)
         {
-            string what = t.Length > 3 ? t[3].ToLowerInvariant() : "";
-            switch (what)
-            {
-                case "show":
-                    foreach (LogEntry entry in log)
-                    {
-                        WriteLine("LOG," + Number(entry.Volume) + "," + cic["BAVVOL"] + "," + (uint)(entry.Time - new DateTime(2000, 1, 1)).TotalSeconds);
-                    }
-                    WriteLine("!");
-                    return true;
-                case "erase":
-                    log.Clear();
-                    WriteLine("!");
-                    return true;
-            }
-            return false;
+            return what.StartsWith("B") || what.Contains("FLUSH") ? what + " = " + cic[what] : base.Echo(what);
         }
 
-        private float Value(string name)
+        protected override string LogLine(LogEntry entry)
         {
-            return float.Parse(cic[name], CultureInfo.InvariantCulture);
+            return "LOG," + Number(entry.Volume) + "," + cic["BAVVOL"] + "," + (uint)(entry.Time - new System.DateTime(2000, 1, 1)).TotalSeconds;
         }
 
-        private void Show()
+        protected override void Show()
         {
             foreach (string name in new[] { "MODE", "MINLEVEL", "MINCOLLEVEL", "VOLTAGEADJUST" })
             {
@@ -476,7 +153,7 @@ namespace DeviceSim
             WriteLine("ERRORS0 = " + errors);
         }
 
-        private void Checkin()
+        protected override void Checkin()
         {
             WriteLine("mode0=" + cic["MODE"]);
             WriteLine("Mv0=" + cic["BATVMASTERVOL"]);
@@ -494,46 +171,17 @@ namespace DeviceSim
             WriteLine("volumeThis0=" + Bits(volumeThis));
             WriteLine("volumeLast0=" + Bits(volumeLast));
             WriteLine("hightemp0=" + cic["HIGHTEMP"]);
-            WriteLine("bavBctUnits=" + cic["BAVBCTUNITS"]);
-            WriteLine("bavBct=" + cic["BAVBCT"]);
-            WriteLine("bavVolume=" + cic["BAVVOL"]);
-            WriteLine("battBctUnits=" + cic["BATTBCTUNITS"]);
-            WriteLine("battBct=" + cic["BATTBCT"]);
-            WriteLine("battRatio=" + cic["BATTRATIO"]);
-            WriteLine("batvMasterVolume=" + cic["BATVMASTERVOL"]);
-            WriteLine("batvVolume=" + cic["BATVVOL"]);
-            WriteLine("bodVolume=" + cic["BODVOL"]);
-            WriteLine("preflushTimeUnits=" + cic["PREFLUSHUNITS"]);
-            WriteLine("preflushTime=" + cic["PREFLUSHTIME"]);
-            WriteLine("syncflush=" + cic["SYNCFLUSH"]);
-            WriteLine("overflushTimeUnits=" + cic["OVERFLUSHUNITS"]);
-            WriteLine("overflushTime=" + cic["OVERFLUSHTIME"]);
+            string[] names = { "bavBctUnits", "BAVBCTUNITS", "bavBct", "BAVBCT", "bavVolume", "BAVVOL", "battBctUnits", "BATTBCTUNITS",
+                "battBct", "BATTBCT", "battRatio", "BATTRATIO", "batvMasterVolume", "BATVMASTERVOL", "batvVolume", "BATVVOL", "bodVolume", "BODVOL",
+                "preflushTimeUnits", "PREFLUSHUNITS", "preflushTime", "PREFLUSHTIME", "syncflush", "SYNCFLUSH", "overflushTimeUnits", "OVERFLUSHUNITS",
+                "overflushTime", "OVERFLUSHTIME" };
+            for (int i = 0; i < names.Length; i += 2)
+            {
+                WriteLine(names[i] + "=" + cic[names[i + 1]]);
+            }
             WriteLine("batchAccumMstrVol=" + Number(accumMasterVolume));
             WriteLine("batchActive=" + batchActive);
             WriteLine("battery voltage = 0x0E42 (3650mV)");
-        }
-
-        // the pressure sensor's input: 1000 mV, a quarter of its range
-        private static int Reading()
-        {
-            return 1000;
-        }
-
-        private float Scaled()
-        {
-            string[] range = cic["SCALE"].Split(new[] { " - " }, StringSplitOptions.None);
-            float low = float.Parse(range[0], CultureInfo.InvariantCulture), high = float.Parse(range[1], CultureInfo.InvariantCulture);
-            return low + (high - low) / 4 + Value("OFFS");
-        }
-
-        private static string Bits(float value)
-        {
-            return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0).ToString("X8");
-        }
-
-        private static string Number(float value)
-        {
-            return value.ToString(CultureInfo.InvariantCulture);
         }
     }
 }

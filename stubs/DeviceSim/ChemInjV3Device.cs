@@ -15,9 +15,9 @@ namespace DeviceSim
     internal class ChemInjV3Device : Device
     {
         private const string InvalidOperand = "* invalid operand";
-        private const float PumpRate = 2.4f;            // qt/hr: what a calibration run measures
+        protected const float PumpRate = 2.4f;            // qt/hr: what a calibration run measures
 
-        private class LogEntry
+        protected class LogEntry
         {
             public DateTime Time;
             public float Volume;
@@ -30,7 +30,7 @@ namespace DeviceSim
         private int uart;
         private string devname = "";
         private int checkin = 60;
-        private TimeSpan clockOffset;
+        protected TimeSpan clockOffset;
 
         // radio
         private short radioPower = 5;
@@ -41,7 +41,7 @@ namespace DeviceSim
         private bool keyReadable;
 
         // controller 0
-        private readonly Dictionary<string, string> cic = new Dictionary<string, string>
+        protected readonly Dictionary<string, string> cic = new Dictionary<string, string>
         {
             { "MODE", "2" }, { "CONTRHR", "8:0" }, { "SCALE", "0 - 30" }, { "SG", "1" }, { "MD", "10" }, { "OFFS", "0" },
             { "MINLEVEL", "10" }, { "MINCOLLEVEL", "4" }, { "VOLTAGEADJUST", "0" }, { "TEMP.SENSOR", "1" }, { "HIGHTEMP", "150" },
@@ -49,20 +49,20 @@ namespace DeviceSim
             { "THEIGHT", "20" }, { "TOFFSET", "1" }, { "FLC.INTERVAL", "60" }, { "FLC.MINCHANGE", "0.5" }, { "PUMPRANGEMV", "5000" },
             { "CALTIMELIMIT", "5" },
         };
-        private float pumpConstant;
+        protected float pumpConstant;
         private float zeroOffset;
         private string[] mbAddresses = { "192.168.0.50", "192.168.0.1", "255.255.255.0" };
         private bool dhcp;
-        private DateTime lastCal = new DateTime(2014, 1, 1);
-        private bool pumpOn;
-        private bool valveClosed;
-        private int errors;
-        private float volumeThis = 12.5f;
-        private float volumeLast = 30.25f;
-        private bool calActive;
-        private Timer calibration;
+        protected DateTime lastCal = new DateTime(2014, 1, 1);
+        protected bool pumpOn;
+        protected bool valveClosed;
+        protected int errors;
+        protected float volumeThis = 12.5f;
+        protected float volumeLast = 30.25f;
+        protected bool calActive;
+        protected Timer calibration;
         private int logType;
-        private readonly List<LogEntry> log = new List<LogEntry>();
+        protected readonly List<LogEntry> log = new List<LogEntry>();
 
         private readonly bool lite;
 
@@ -89,9 +89,7 @@ namespace DeviceSim
                 switch (t[0].ToLowerInvariant())
                 {
                     case "info":
-                        WriteLine("Device Name: CHEMICAL INJECTION CONTROLLER V3" + (lite ? " LITE" : ""));
-                        WriteLine("AP Firmware: r" + ApVersion);
-                        WriteLine("Radio Firmware: r" + RadioVersion);
+                        Info();
                         return;
                     case "program":
                         if (ProgramCommand(text, t))
@@ -137,6 +135,13 @@ namespace DeviceSim
                 }
                 WriteLine(InvalidOperand);
             }
+        }
+
+        protected virtual void Info()
+        {
+            WriteLine("Device Name: CHEMICAL INJECTION CONTROLLER V3" + (lite ? " LITE" : ""));
+            WriteLine("AP Firmware: r" + ApVersion);
+            WriteLine("Radio Firmware: r" + RadioVersion);
         }
 
         private bool ProgramCommand(string text, string[] t)
@@ -214,7 +219,7 @@ namespace DeviceSim
                     return true;
                 case "show":
                     WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = " + radioPower);
+                    WriteLine("radio_power = " + PowerShown(radioPower));
                     WriteLine("node_address = 0x00A1B2C4");
                     WriteLine("corporate ID = " + corporateId);
                     WriteLine("network = " + radioNetwork);
@@ -275,8 +280,14 @@ namespace DeviceSim
             return false;
         }
 
+        /// <summary>The radio power as "radio show" writes it.</summary>
+        protected virtual string PowerShown(short power)
+        {
+            return power.ToString();
+        }
+
         /// <summary>"cic 0 ..."; false on a bad operand.</summary>
-        private bool CicCommand(string[] t)
+        protected virtual bool CicCommand(string[] t)
         {
             string what = t[2].ToUpperInvariant();
             string value = t.Length > 3 ? t[3] : null;
@@ -387,8 +398,14 @@ namespace DeviceSim
                 }
                 cic[what] = value;
             }
-            WriteLine(what == "PUMPRANGEMV" || what == "CALTIMELIMIT" ? "CIC 0 " + what + " = " + cic[what] : what + "0 = " + cic[what]);
+            WriteLine(Echo(what));
             return true;
+        }
+
+        /// <summary>The line that answers a setting written or read alone.</summary>
+        protected virtual string Echo(string what)
+        {
+            return what == "PUMPRANGEMV" || what == "CALTIMELIMIT" ? "CIC 0 " + what + " = " + cic[what] : what + "0 = " + cic[what];
         }
 
         // "cic mb get" / "cic mb set <ip> <gw> <netmask> <dhcp>": the Modbus TCP module's addresses
@@ -434,8 +451,7 @@ namespace DeviceSim
                 case "show":
                     foreach (LogEntry entry in log)
                     {
-                        WriteLine("LOG," + (uint)(entry.Time - new DateTime(2000, 1, 1)).TotalSeconds + "," + Number(logType == 1 ? pumpConstant : entry.Volume)
-                            + "," + (ushort)(entry.Volume * 10000) + "," + entry.Temperature);
+                        WriteLine(LogLine(entry));
                     }
                     WriteLine("!");
                     return true;
@@ -447,7 +463,13 @@ namespace DeviceSim
             return false;
         }
 
-        private void CalibrationDone(object state)
+        protected virtual string LogLine(LogEntry entry)
+        {
+            return "LOG," + (uint)(entry.Time - new DateTime(2000, 1, 1)).TotalSeconds + "," + Number(logType == 1 ? pumpConstant : entry.Volume)
+                + "," + (ushort)(entry.Volume * 10000) + "," + entry.Temperature;
+        }
+
+        protected virtual void CalibrationDone(object state)
         {
             lock (this)
             {
@@ -463,7 +485,7 @@ namespace DeviceSim
             }
         }
 
-        private float Value(string name)
+        protected float Value(string name)
         {
             return float.Parse(cic[name], CultureInfo.InvariantCulture);
         }
@@ -474,7 +496,7 @@ namespace DeviceSim
             return Value("POI") == 0 ? 0 : Value("POT") / Value("POI") * 24 * pumpConstant;
         }
 
-        private void Show()
+        protected virtual void Show()
         {
             foreach (string name in new[] { "MODE", "MINLEVEL", "MINCOLLEVEL", "VOLTAGEADJUST", "SCALE" })
             {
@@ -513,7 +535,7 @@ namespace DeviceSim
             WriteLine("ERRORS0 = " + errors);
         }
 
-        private void Checkin()
+        protected virtual void Checkin()
         {
             WriteLine("mode0=" + cic["MODE"]);
             WriteLine("Mv0=" + cic["QPV"]);
@@ -540,24 +562,24 @@ namespace DeviceSim
         }
 
         // the pressure sensor's input: 1000 mV, a quarter of its range
-        private static int Reading()
+        protected static int Reading()
         {
             return 1000;
         }
 
-        private float Scaled()
+        protected float Scaled()
         {
             string[] range = cic["SCALE"].Split(new[] { " - " }, StringSplitOptions.None);
             float low = float.Parse(range[0], CultureInfo.InvariantCulture), high = float.Parse(range[1], CultureInfo.InvariantCulture);
             return low + (high - low) / 4 + Value("OFFS");
         }
 
-        private static string Bits(float value)
+        protected static string Bits(float value)
         {
             return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0).ToString("X8");
         }
 
-        private static string Number(float value)
+        protected static string Number(float value)
         {
             return value.ToString(CultureInfo.InvariantCulture);
         }

@@ -964,14 +964,14 @@ namespace SyreMex
             //
             this.pumpCalStatus.Name = "pumpCalStatus";
             this.pumpCalStatus.Location = new System.Drawing.Point(8, 145);
-            this.pumpCalStatus.Size = new System.Drawing.Size(200, 20);
+            this.pumpCalStatus.Size = new System.Drawing.Size(150, 20);
             this.pumpCalStatus.ReadOnly = true;
             //
             // lblPumpNotCalWarning
             //
             this.lblPumpNotCalWarning.Name = "lblPumpNotCalWarning";
-            this.lblPumpNotCalWarning.Location = new System.Drawing.Point(212, 147);
-            this.lblPumpNotCalWarning.Size = new System.Drawing.Size(110, 20);
+            this.lblPumpNotCalWarning.Location = new System.Drawing.Point(162, 147);
+            this.lblPumpNotCalWarning.Size = new System.Drawing.Size(160, 20);
             this.lblPumpNotCalWarning.Text = "Pump not calibrated";
             this.lblPumpNotCalWarning.Visible = false;
             //

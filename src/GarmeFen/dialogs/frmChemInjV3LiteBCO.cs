@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Management;
-using VSPortLib;
 using System.Windows.Forms;
 using System.Diagnostics;
 using System.Threading;
@@ -31,7 +30,7 @@ namespace SyreMex
             loadSettings.ShowDialog();
             this.Focus();
 
-            if (null != settings)
+            if (null != settings && (serialPort.IsOpen || bRemoteConfig))
             {
                 settings.FILL_systemSettings();
             }

@@ -590,7 +590,7 @@ namespace SyreMex
                 if (float.TryParse(settings.tbSightTubeTop.Text, out temp))
                     xXML.addElementwithChildText("SightTubeTop", temp.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
-                if (float.TryParse(settings.TDIAM.Text, out temp))
+                if (float.TryParse(settings.TDIAM.Text.Substring(settings.TDIAM.Text.LastIndexOf(' ') + 1), out temp))
                     xXML.addElementwithChildText("SightTubeDiam", temp.ToString(System.Globalization.CultureInfo.InvariantCulture));
 
                 if (float.TryParse(settings.tbFlcMinChange.Text, out temp))

@@ -3,8 +3,10 @@
 // with its batch modes, as frmChemInjV3LiteBCO talks to it ("cic 0 ..."). A ChemInjV3Device (the V3 Lite) with only
 // what differs: its settings, the batch and flush values, the unsigned radio power, "Engr. Revision", the manual
 // calibration run that ends a moment after it starts (or is cancelled), the batch buttons (a batch started, cancelled,
-// or reset with its accumulated master volume), the batch log. The pump starts not calibrated (error 0x0200).
+// or reset with its accumulated master volume), the batch log, the specific gravity worked out from a measured depth,
+// no negative batch or flush quantity. The pump starts not calibrated (error 0x0200).
 
+using System.Globalization;
 using System.IO;
 using System.Threading;
 
@@ -84,6 +86,21 @@ namespace DeviceSim
                     }
                     WriteLine("batchActive=" + batchActive);
                     return true;
+                case "MD":
+                    // the measured depth of the fluid gives the specific gravity: the pressure head over the depth
+                    float depth;
+                    if (t.Length < 4 || !float.TryParse(t[3], NumberStyles.Float, CultureInfo.InvariantCulture, out depth) || depth <= 0)
+                    {
+                        return false;
+                    }
+                    cic["SG"] = Number(Scaled() / depth);
+                    WriteLine("SG0 = " + cic["SG"]);
+                    return true;
+            }
+            // a batch or flush quantity is never below zero
+            if ((what.StartsWith("B") || what.Contains("FLUSH")) && t.Length > 3 && t[3].StartsWith("-"))
+            {
+                return false;
             }
             return base.CicCommand(t);
         }
@@ -116,7 +133,7 @@ namespace DeviceSim
             {
                 WriteLine(name + "0 = " + cic[name]);
             }
-            WriteLine("PUMPCONSTANTMV0 = 12000");
+            WriteLine("PUMPCONSTANTMV0 = " + (pumpConstant == 0 ? 0 : 12000));
             WriteLine("SCALE0 = " + cic["SCALE"]);
             foreach (string name in new[] { "BAVBCTUNITS", "BAVBCT", "BAVVOL", "BATTBCTUNITS", "BATTBCT", "BATTRATIO", "BATVMASTERVOL", "BATVVOL", "BODVOL" })
             {

@@ -85,18 +85,38 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        public static void SettingsDialog(Form form, string menuHandler, string file)
+        // saves or loads through the settings dialog that the form's menu opens; the dialog ends with the status expected
+        public static void SettingsDialog(Form form, string menuHandler, string file, string expected = "Success")
         {
             WhenShown<frmSettingsSave>(dialog =>
             {
                 Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
                 dialog.SetAllItemsChecked(true);
                 Reflect.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                Assert.Equal(expected, Reflect.Get<Label>(dialog, "statusLabel").Text);
                 dialog.Close();
             });
             Reflect.Call(form, menuHandler, form, EventArgs.Empty);
+        }
+
+        // answers the next message boxes (Mono shows each as a form of its own) with the given results, in turn
+        public static void Answer(params DialogResult[] results)
+        {
+            int next = 0;
+            Form last = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != last);
+                if (box != null)
+                {
+                    last = box;
+                    box.DialogResult = results[next++];
+                    if (next == results.Length)
+                        timer.Dispose();
+                }
+            };
+            timer.Start();
         }
     }
 }

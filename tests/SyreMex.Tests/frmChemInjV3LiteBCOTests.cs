@@ -1,0 +1,497 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmChemInjV3LiteBCOTests
+    {
+        const string Product = "Chemical Injection Controller V3 Lite BCO";
+
+        static T get<T>(object form, string name)
+        {
+            return Reflect.Get<T>(form, name);
+        }
+
+        static string config(frmChemInjV3LiteBCO f, int row)
+        {
+            return f.lvConfigList.Items[row].SubItems[1].Text;
+        }
+
+        static string register(frmChemInjV3LiteBCO f, int row)
+        {
+            return get<ListView>(f, "lvRegisterList").Items[row].SubItems[2].Text;
+        }
+
+        static string status(frmChemInjV3LiteBCO f)
+        {
+            return get<ToolStripStatusLabel>(f, "statuslabel").Text;
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static T window<T>() where T : Form
+        {
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        // opens the form from the main window on the stand-in's port and presses its Open button, which reads all settings
+        static frmChemInjV3LiteBCO open()
+        {
+            frmChemInjV3LiteBCO f = StandIn.OpenFromMain<frmChemInjV3LiteBCO>(Product);
+            click(f, "mbopenButton_Click");
+            return f;
+        }
+
+        // answers Mono's save-file dialog with the path, as the user types it and presses Save
+        static void saveAs(FileDialog dialog, string path)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                if (get<Form>(dialog, "form").Visible)
+                {
+                    timer.Dispose();
+                    get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                    Reflect.Call(dialog, "OnClickOpenSaveButton", dialog, EventArgs.Empty);
+                }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsAllSettings()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                Assert.Equal("COM9 Open", get<TextBox>(f, "tbComStatus").Text);
+                Assert.Equal(Product, config(f, 0));
+                Assert.Equal("1.58.1", config(f, 1));
+                Assert.Equal("2.60", config(f, 2));
+                Assert.Equal("0x00A1B2C4", config(f, 3));
+                Assert.Equal("1", get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("1 minute", get<ComboBox>(f, "checkinbox").Text);
+                Assert.Equal("9600", get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("BAV", get<ComboBox>(f, "cbMode").Text);
+                Assert.Equal("24", get<TextBox>(f, "tbBavBct").Text);
+                Assert.Equal("Connected -62dBm", get<ToolStripMenuItem>(f, "radioStateMenuItem").Text);
+                Assert.Equal("Pump Not Calibrated.", get<Label>(f, "errorBits").Text);
+                Assert.Equal("40.00", register(f, 28));
+                Assert.Equal("3650", register(f, 32));
+                Assert.True(get<GroupBox>(f, "gbBOD").Enabled);
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void AppliesAllSettingsAndReadsThemBack()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                get<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
+                get<ComboBox>(f, "cbRadioNetwork").SelectedIndex = 2;
+                get<ComboBox>(f, "cbRadioGroup").Text = "5";
+                get<TextBox>(f, "tbCryptoKey").Text = "123";
+                get<TextBox>(f, "modbusidbox").Text = "7";
+                get<TextBox>(f, "nodenamebox").Text = "tank2";
+                get<ComboBox>(f, "checkinbox").SelectedIndex = 7;
+                get<ComboBox>(f, "baudbox").SelectedIndex = 4;
+                get<ComboBox>(f, "uartbox").SelectedIndex = 1;
+                get<ComboBox>(f, "cbMode").SelectedIndex = 5;
+                get<DateTimePicker>(f, "dtpContractHour").Value = new DateTime(2014, 1, 1, 6, 30, 0);
+                get<TextBox>(f, "tbBavBct").Text = "12.25";
+                get<TextBox>(f, "tbBavVolume").Text = "2.5";
+                get<ComboBox>(f, "cbBattBctUnits").SelectedIndex = 1;
+                get<TextBox>(f, "tbBattBct").Text = "2";
+                get<TextBox>(f, "tbBattRatio").Text = "1.5";
+                get<TextBox>(f, "tbBatvMasterVolume").Text = "250";
+                get<TextBox>(f, "tbBatvVolume").Text = "3";
+                get<TextBox>(f, "tbBodVolume").Text = "4.5";
+                click(f, "btnApplyAllSettings_Click");
+
+                // all is read back from the controller after the writes
+                Assert.Equal("Success", status(f));
+                Assert.NotEqual(System.Drawing.Color.Yellow, get<Button>(f, "btnApplyAllSettings").BackColor);
+                Assert.Equal("Extended (-20 dBm)", get<ComboBox>(f, "radiorangebox").Text);
+                Assert.Equal("3", get<ComboBox>(f, "cbRadioNetwork").Text);
+                Assert.Equal("5", get<ComboBox>(f, "cbRadioGroup").Text);
+                Assert.Equal("123", get<TextBox>(f, "tbCryptoKey").Text);
+                Assert.Equal("7", get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("tank2", get<TextBox>(f, "nodenamebox").Text);
+                Assert.Equal("5 seconds", get<ComboBox>(f, "checkinbox").Text);
+                Assert.Equal("19200", get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("8E1", get<ComboBox>(f, "uartbox").Text);
+                Assert.Equal(Chem_Inj_Data_V3_Lite_BCO.CIC_OP_MODE.BOD, f.cic_data.mode);
+                Assert.Equal("BOD", get<ComboBox>(f, "cbMode").Text);
+                Assert.Equal(new TimeSpan(6, 30, 0), get<DateTimePicker>(f, "dtpContractHour").Value.TimeOfDay);
+                Assert.Equal("12.25", get<TextBox>(f, "tbBavBct").Text);
+                Assert.Equal("2.5", get<TextBox>(f, "tbBavVolume").Text);
+                Assert.Equal("Days", get<ComboBox>(f, "cbBattBctUnits").Text);
+                Assert.Equal("2", get<TextBox>(f, "tbBattBct").Text);
+                Assert.Equal("1.5", get<TextBox>(f, "tbBattRatio").Text);
+                Assert.Equal("250", get<TextBox>(f, "tbBatvMasterVolume").Text);
+                Assert.Equal("3", get<TextBox>(f, "tbBatvVolume").Text);
+                Assert.Equal("4.5", get<TextBox>(f, "tbBodVolume").Text);
+            }
+        }
+
+        [Fact]
+        public void ForcedCheckinUpdatesTheReportedValues()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                Assert.Equal("0", register(f, 10));
+                click(f, "pumpOn_Click");
+                click(f, "btnForceCheckin_Click");
+                Assert.Equal("288", register(f, 10));
+                Assert.Equal("272", register(f, 11));
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void ClockIsSetReadAndSyncedWithThePC()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                DateTimePicker clock = get<DateTimePicker>(f, "clockselect");
+                clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
+                click(f, "setClock_Click");
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 37));
+
+                click(f, "syncClockwithPC_Click");
+                Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-30), DateTime.Now);
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void CalibratesByHandAndStopsACalibrationRun()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                TextBox calStatus = get<TextBox>(f, "pumpCalStatus");
+
+                // the column is filled, then the run is stopped while the pump runs; the valve is opened again
+                StandIn.Answer(DialogResult.OK, DialogResult.Yes, DialogResult.OK);
+                Timer stop = new Timer { Interval = 50 };
+                stop.Tick += (sender, e) =>
+                {
+                    if (calStatus.Text == "ACTIVE")
+                    {
+                        stop.Dispose();
+                        click(f, "stopCalibration_Click");
+                    }
+                };
+                stop.Start();
+                click(f, "forceCal_Click");
+                Assert.Equal("IDLE", calStatus.Text);
+                Assert.Equal("Unknown", get<Label>(f, "PUMPCONST_o").Text);
+
+                // a run to its end, its result accepted
+                StandIn.Answer(DialogResult.OK, DialogResult.Yes, DialogResult.OK);
+                click(f, "forceCal_Click");
+                Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
+                Assert.Equal("12000", get<Label>(f, "tbCalVoltage").Text);
+                Assert.NotEqual("Unknown", get<Label>(f, "LASTCALTIME_o").Text);
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void PumpAndValveAreSwitchedByHand()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                click(f, "pumpOn_Click");
+                Assert.Equal("ON", get<TextBox>(f, "pumpStatus").Text);
+                click(f, "pumpOff_Click");
+                Assert.Equal("OFF", get<TextBox>(f, "pumpStatus").Text);
+                click(f, "btnValveEnergize_Click");
+                Assert.Equal("CLOSED", get<TextBox>(f, "valveStatus").Text);
+                click(f, "btnValveDeenergize_Click");
+                Assert.Equal("OPEN", get<TextBox>(f, "valveStatus").Text);
+                Assert.Equal("Success", status(f));
+            }
+        }
+
+        [Fact]
+        public void BatchesAreTriggeredCancelledResetAndRunByHand()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                click(f, "btnTriggerBOD_Click");
+                StandIn.WaitFor(() => f.cic_data.batchActive == 1);
+                click(f, "btnCancelBatch_Click");
+                StandIn.WaitFor(() => f.cic_data.batchActive == 0);
+                click(f, "btnManualBatch_Click");
+                StandIn.WaitFor(() => f.cic_data.batchActive == 1);
+                click(f, "btnResetBatch_Click");
+                StandIn.WaitFor(() => f.cic_data.batchActive == 0);
+                click(f, "btnForceCheckin_Click");
+                Assert.Equal("0.00", register(f, 28));
+                Assert.Equal("0.00", register(f, 31));
+
+                // a manual batch needs an auto batch mode: in manual mode nothing is sent
+                get<ComboBox>(f, "cbMode").SelectedIndex = 1;
+                click(f, "btnApplyAllSettings_Click");
+                StandIn.Answer(DialogResult.OK);
+                click(f, "btnManualBatch_Click");
+                click(f, "btnForceCheckin_Click");
+                Assert.Equal("0.00", register(f, 31));
+            }
+        }
+
+        [Fact]
+        public void ZeroesTheTotalVolumeAndClearsTheErrors()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                Assert.Equal("12.50000", register(f, 16));
+                click(f, "zeroTotalVolumeToolStripMenuItem_Click");
+                Assert.Equal("0.00000", register(f, 16));
+                Assert.Equal("Success", status(f));
+                click(f, "clearInjectionErrorsToolStripMenuItem_Click");
+                Assert.Equal("None", get<Label>(f, "errorBits").Text);
+                click(f, "btnForceCheckin_Click");
+                Assert.Equal("0", register(f, 5));
+            }
+        }
+
+        [Fact]
+        public void SystemSettingsAreReadChangedAndApplied()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                click(f, "systemSettingsToolStripMenuItem_Click");
+                frmChemInjV3LiteBCO_settings s = window<frmChemInjV3LiteBCO_settings>();
+                ComboBox diameter = get<ComboBox>(s, "TDIAM");
+                TextBox syncFlush = get<TextBox>(s, "tbSyncFlush");
+                Assert.Equal("30.000", s.PRESSURE_high.Text);
+                Assert.Equal(0, diameter.SelectedIndex);
+                s.PRESSURE_high.Text = "50";
+                syncFlush.Text = "60";
+                diameter.SelectedIndex = 1;
+                get<ComboBox>(s, "cbTimebase").SelectedIndex = 2;
+                click(s, "applyButton_Click");
+                Assert.Equal("Success", get<ToolStripStatusLabel>(s, "statusLabel").Text);
+
+                // read back: the named 3/4" tube comes back as that item
+                s.PRESSURE_high.Text = "1";
+                click(s, "btnRefresh_Click");
+                Assert.Equal("50.000", s.PRESSURE_high.Text);
+                Assert.Equal("60", syncFlush.Text);
+                Assert.Equal(1, diameter.SelectedIndex);
+                Assert.Equal("Days", get<ComboBox>(s, "cbTimebase").Text);
+
+                click(s, "btnCalculator_Click");
+                frmChemInjV3_gainCalculator calculator = window<frmChemInjV3_gainCalculator>();
+                get<TextBox>(calculator, "tbPumpConstAtCal").Text = "2";
+                get<TextBox>(calculator, "tbPumpConstNow").Text = "2.5";
+                click(calculator, "btnCalculate_Click");
+                Assert.Equal("25", get<TextBox>(calculator, "tbVoltageAdjust").Text);
+            }
+        }
+
+        [Fact]
+        public void BatchLogIsReadExportedAndErased()
+        {
+            string csv = Path.Combine(Path.GetTempPath(), "bco-log.csv");
+            File.Delete(csv);
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                click(f, "batchHistoryLogToolStripMenuItem_Click");
+                frmChemInjV3LiteBCO_log log = window<frmChemInjV3LiteBCO_log>();
+                ListView rows = get<ListView>(log, "logData");
+                StandIn.WaitFor(() => rows.Items.Count == 3);
+                Assert.Equal("0.50", rows.Items[1].SubItems[1].Text);
+                Assert.Equal("2.0", rows.Items[1].SubItems[2].Text);
+
+                saveAs(get<SaveFileDialog>(log, "saveLogCSV"), csv);
+                click(log, "exportToCSV_Click");
+                string[] lines = File.ReadAllLines(csv);
+                Assert.Equal("Timestamp, Accum Master Volume (qt), Target Chemical Volume (qt),", lines[0]);
+                Assert.Equal(rows.Items[1].Text + ",0.5,2,", lines[2]);
+
+                StandIn.Answer(DialogResult.Yes);
+                click(log, "btnClearLog_Click");
+                click(log, "btnRefresh_Click");
+                Assert.Empty(rows.Items);
+            }
+            File.Delete(csv);
+        }
+
+        [Fact]
+        public void PressureZeroSpecificGravityAndModbusTcpDialogs()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                click(f, "pressureSensorZeroToolStripMenuItem_Click");
+                frmChemInjV3_zero zero = window<frmChemInjV3_zero>();
+                StandIn.Answer(DialogResult.Yes);
+                click(zero, "btnZero_Click");
+                Assert.Equal("1", get<TextBox>(zero, "tbZeroOffset").Text);
+                click(zero, "btnRead_Click");
+                Assert.Equal("1", get<TextBox>(zero, "tbZeroOffset").Text);
+                click(zero, "btnErase_Click");
+                Assert.Equal("0", get<TextBox>(zero, "tbZeroOffset").Text);
+
+                click(f, "setSpecificGravityToolStripMenuItem_Click");
+                frmChemInjV3_specGrav sg = window<frmChemInjV3_specGrav>();
+                get<TextBox>(sg, "tbSpecGrav").Text = "1.2";
+                click(sg, "btnSetSpecGrav_Click");
+                Assert.Equal(1.2f, f.cic_data.specificGravity);
+                get<TextBox>(sg, "tbMeasDepth").Text = "6";
+                click(sg, "btnSetMeasDepth_Click");
+                Assert.Equal("1.25", get<TextBox>(sg, "tbSpecGrav").Text);
+
+                click(f, "modbusSettingsToolStripMenuItem_Click");
+                frmChemInjV3_modbus mb = window<frmChemInjV3_modbus>();
+                Assert.Equal("50", get<TextBox>(mb, "tbOctet4_IP").Text);
+                get<TextBox>(mb, "tbOctet4_IP").Text = "77";
+                get<CheckBox>(mb, "useDHCP").Checked = true;
+                click(mb, "btnApply_Click");
+                get<TextBox>(mb, "tbOctet4_IP").Text = "";
+                click(f, "modbusSettingsToolStripMenuItem_Click");
+                Assert.Equal("77", get<TextBox>(mb, "tbOctet4_IP").Text);
+                Assert.True(get<CheckBox>(mb, "useDHCP").Checked);
+            }
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXmlAlsoOffline()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "bco-settings.xml");
+            string group = Path.Combine(Path.GetTempPath(), "bco-settings_ChemicalInjectionControllerSettings.xml");
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                string primary = File.ReadAllText(file);
+                Assert.Contains("<modbusid>1</modbusid>", primary);
+                Assert.Contains("<SyncFlush>50</SyncFlush>", File.ReadAllText(group));
+
+                string changed = primary.Replace("<modbusid>1<", "<modbusid>12<").Replace("<bod_vol>1<", "<bod_vol>3.5<");
+                File.WriteAllText(file, changed);
+                File.WriteAllText(group, File.ReadAllText(group).Replace("<SyncFlush>50<", "<SyncFlush>70<"));
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                Assert.Equal("12", get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("3.5", get<TextBox>(f, "tbBodVolume").Text);
+                Assert.Equal(70, f.cic_data.syncflush);
+
+                // a batch setting that the controller refuses fails the load
+                File.WriteAllText(file, primary.Replace("<bod_vol>1<", "<bod_vol>-1<"));
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file, "Failed loading Primary Settings");
+                f.Close();
+
+                // offline: a form with no port open takes the file into its fields, and saves them
+                File.WriteAllText(file, changed);
+                f = StandIn.OpenFromMain<frmChemInjV3LiteBCO>(Product);
+                TextBox syncFlush = get<TextBox>(get<frmChemInjV3LiteBCO_settings>(f, "settings"), "tbSyncFlush");
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                Assert.Equal("Offline Mode", get<TextBox>(f, "tbComStatus").Text);
+                Assert.Equal("12", get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("3.5", get<TextBox>(f, "tbBodVolume").Text);
+                Assert.Equal("70", syncFlush.Text);
+                syncFlush.Text = "80";
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
+                Assert.Contains("<SyncFlush>80</SyncFlush>", File.ReadAllText(group));
+
+                // system settings out of range are refused
+                File.WriteAllText(group, File.ReadAllText(group).Replace("<SyncFlush>80<", "<SyncFlush>150<"));
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file, "Failed loading Chemical Injection Controller Settings");
+            }
+            File.Delete(file);
+            File.Delete(group);
+        }
+
+        [Fact]
+        public void OfflineModeUnlocksTheSettingsWithoutADevice()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = StandIn.OpenFromMain<frmChemInjV3LiteBCO>(Product);
+                Assert.False(get<GroupBox>(f, "gbMode").Enabled);
+                click(f, "offlineButton_Click");
+                Assert.Equal("Offline Mode", get<TextBox>(f, "tbComStatus").Text);
+                Assert.True(get<GroupBox>(f, "gbMode").Enabled);
+                Assert.True(get<GroupBox>(f, "gbDeviceSettings").Enabled);
+                Assert.False(get<Button>(f, "btnOpen").Enabled);
+                click(f, "offlineButton_Click");
+                Assert.Equal("No COM Port Open", get<TextBox>(f, "tbComStatus").Text);
+                Assert.False(get<GroupBox>(f, "gbMode").Enabled);
+                Assert.True(get<Button>(f, "btnOpen").Enabled);
+            }
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTrafficAndSendsTypedCommands()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                frmDebug_ChemInj debug = window<frmDebug_ChemInj>();
+                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V3 LITE BCO", debug.debugterminal.Text);
+                TextBox command = get<TextBox>(debug, "commandbox");
+                command.Text = "cic 0 BODVOL 2.5";
+                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
+                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("BODVOL = 2.5"));
+            }
+        }
+
+        [Fact]
+        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        {
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection module r1.60\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_V3_Lite_BCO_r1.60.fwi");
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - banner.Length]);
+                w.Write(banner);
+            }
+            try
+            {
+                using (new StandIn("bco"))
+                {
+                    frmChemInjV3LiteBCO f = open();
+                    Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("1.60.1", config(f, 1));
+                    Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+    }
+}

@@ -118,5 +118,31 @@ namespace SyreMex.Tests
             };
             timer.Start();
         }
+
+        // writes a node firmware image of that name into the Firmware folder, with the banner the device takes its version from
+        public static string FirmwareImage(string name, string banner)
+        {
+            byte[] text = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
+            string path = Path.Combine(frmMain.FirmwareDir, name);
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - text.Length]);
+                w.Write(text);
+            }
+            return path;
+        }
+
+        // starts the upload in the node loader window that opens next, and closes it when it has succeeded
+        public static void StartNodeLoad()
+        {
+            WhenShown<frmNodeLoad>(load =>
+            {
+                Reflect.Call(load, "btnstartNodeLoad_Click", load, EventArgs.Empty);
+                Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                load.Close();
+            });
+        }
     }
 }

@@ -462,27 +462,14 @@ namespace SyreMex.Tests
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection module r1.60\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_V3_Lite_BCO_r1.60.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
+            string fwi = StandIn.FirmwareImage("Chemical_Injection_V3_Lite_BCO_r1.60.fwi", "Fenletec Chemical Injection module r1.60");
             try
             {
                 using (new StandIn("bco"))
                 {
                     frmChemInjV3LiteBCO f = open();
                     Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
+                    StandIn.StartNodeLoad();
                     click(f, "updateAvailable_Click");
                     Assert.Equal("1.60.1", config(f, 1));
                     Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);

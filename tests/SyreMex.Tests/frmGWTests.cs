@@ -201,12 +201,12 @@ namespace SyreMex.Tests
                 frmGW f = connect();
                 control<ComboBox>(f, "gwmodbus").Text = "12";
                 click(f, "btnApplyAllSettings_Click");
-                StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file, "Primary Settings");
+                StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file, only: "Primary Settings");
                 Assert.Contains("<gwmodbusid>12</gwmodbusid>", File.ReadAllText(file));
 
                 control<ComboBox>(f, "gwmodbus").Text = "30";
                 click(f, "btnApplyAllSettings_Click");
-                StandIn.SettingsDialog(f, "loadSettingsToolStripMenuItem_Click", file, "Primary Settings");
+                StandIn.SettingsDialog(f, "loadSettingsToolStripMenuItem_Click", file, only: "Primary Settings");
                 click(f, "btnRefreshInfo_Click");
                 Assert.Equal("12", control<ComboBox>(f, "gwmodbus").Text);
             }
@@ -217,10 +217,10 @@ namespace SyreMex.Tests
             click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", control<TextBox>(offline, "gwcomStatus").Text);
             Assert.True(control<ComboBox>(offline, "gwmodbus").Enabled);
-            StandIn.SettingsDialog(offline, "loadSettingsToolStripMenuItem_Click", file, "Primary Settings");
+            StandIn.SettingsDialog(offline, "loadSettingsToolStripMenuItem_Click", file, only: "Primary Settings");
             Assert.Equal("12", control<ComboBox>(offline, "gwmodbus").Text);
             control<ComboBox>(offline, "gwmodbus").Text = "44";
-            StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file, "Primary Settings");
+            StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file, only: "Primary Settings");
             Assert.Contains("<gwmodbusid>44</gwmodbusid>", File.ReadAllText(file));
             click(offline, "offlineButton_Click");
             Assert.False(control<ComboBox>(offline, "gwmodbus").Enabled);

@@ -85,18 +85,91 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        public static void SettingsDialog(Form form, string menuHandler, string file)
+        // saves or loads through the settings dialog that the form's menu opens: all its groups, or only the one named;
+        // the dialog ends with the status expected
+        public static void SettingsDialog(Form form, string menuHandler, string file, string expected = "Success", string only = null)
         {
             WhenShown<frmSettingsSave>(dialog =>
             {
                 Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
+                CheckedListBox groups = Reflect.Get<CheckedListBox>(dialog, "settingsList");
+                for (int i = 0; i < groups.Items.Count; i++)
+                    groups.SetItemChecked(i, only == null || (string)groups.Items[i] == only);
                 Reflect.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                Assert.Equal(expected, Reflect.Get<Label>(dialog, "statusLabel").Text);
                 dialog.Close();
             });
             Reflect.Call(form, menuHandler, form, EventArgs.Empty);
+        }
+
+        // answers the next message boxes (Mono shows each as a form of its own) with the given results, in turn
+        public static void Answer(params DialogResult[] results)
+        {
+            int next = 0;
+            Form last = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != last);
+                if (box != null)
+                {
+                    last = box;
+                    box.DialogResult = results[next++];
+                    if (next == results.Length)
+                        timer.Dispose();
+                }
+            };
+            timer.Start();
+        }
+
+        // writes a node firmware image of that name into the Firmware folder, with the banner the device takes its version from
+        public static string FirmwareImage(string name, string banner)
+        {
+            byte[] text = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
+            string path = Path.Combine(frmMain.FirmwareDir, name);
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - text.Length]);
+                w.Write(text);
+            }
+            return path;
+        }
+
+        // starts the upload in the node loader window that opens next, and closes it when it has succeeded
+        public static void StartNodeLoad()
+        {
+            WhenShown<frmNodeLoad>(load =>
+            {
+                Reflect.Call(load, "btnstartNodeLoad_Click", load, EventArgs.Empty);
+                Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                load.Close();
+            });
+        }
+
+        // updates the mainboard of the form that open() opens on the stand-in of the kind, through its "update available"
+        // button and the serial loader, from an image in the Firmware folder whose banner names its version as the loaded
+        // firmware prints it; then checks what the form shows
+        public static void UpdatesThroughNodeLoad<T>(string kind, Func<T> open, string image, string banner, Action<T> check) where T : Form
+        {
+            string fwi = FirmwareImage(image, banner);
+            try
+            {
+                using (new StandIn(kind))
+                {
+                    T form = open();
+                    Assert.True(Reflect.Get<ToolStripItem>(form, "updateAvailable").Visible);
+                    StartNodeLoad();
+                    Reflect.Call(form, "updateAvailable_Click", form, EventArgs.Empty);
+                    check(form);
+                    Assert.False(Reflect.Get<ToolStripItem>(form, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
         }
     }
 }

@@ -406,7 +406,7 @@ namespace SyreMex
             this.lbl_tbLevelThreshValue = new System.Windows.Forms.Label();
             this.btnSetAdvancedConfig = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            this.hartStatus.Location = new System.Drawing.Point(8, 222);
+            this.hartStatus.Location = new System.Drawing.Point(8, 406);
             this.hartStatus.Size = new System.Drawing.Size(500, 16);
             this.hartStatus.Name = "hartStatus";
             this.lbl_deviceSelect.Location = new System.Drawing.Point(8, 15);

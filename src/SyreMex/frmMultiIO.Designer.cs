@@ -388,6 +388,7 @@ namespace SyreMex
             this.cryptoAP.Text = "Set Encryption Key Unrecoverable";
             this.cryptoAP.CheckOnClick = true;
             this.cryptoAP.Visible = false;
+            this.cryptoAP.Click += new System.EventHandler(this.crypto_hidePWField);
             // 
             // updatesToolStripMenuItem
             // 
@@ -449,6 +450,7 @@ namespace SyreMex
             // 
             this.helpToolStripMenuItem1.Name = "helpToolStripMenuItem1";
             this.helpToolStripMenuItem1.Text = "Help";
+            this.helpToolStripMenuItem1.Click += new System.EventHandler(this.helpToolStripMenuItem1_Click);
             // 
             // fenleTecWebsiteToolStripMenuItem
             // 
@@ -647,6 +649,7 @@ namespace SyreMex
             this.cryptoKey.Location = new System.Drawing.Point(90, 19);
             this.cryptoKey.Name = "cryptoKey";
             this.cryptoKey.Size = new System.Drawing.Size(150, 20);
+            this.cryptoKey.TextChanged += new System.EventHandler(this.crypto_hidePWField);
             // 
             // cryptoOn
             // 
@@ -654,6 +657,7 @@ namespace SyreMex
             this.cryptoOn.Name = "cryptoOn";
             this.cryptoOn.Text = "Encryption";
             this.cryptoOn.AutoSize = true;
+            this.cryptoOn.CheckedChanged += new System.EventHandler(this.cryptoOn_CheckedChanged);
             // 
             // cryptoHelp
             // 
@@ -661,6 +665,7 @@ namespace SyreMex
             this.cryptoHelp.Name = "cryptoHelp";
             this.cryptoHelp.Text = "?";
             this.cryptoHelp.AutoSize = true;
+            this.cryptoHelp.Click += new System.EventHandler(this.cryptoHelp_Click);
             // 
             // cryptoSet
             // 
@@ -668,6 +673,7 @@ namespace SyreMex
             this.cryptoSet.Name = "cryptoSet";
             this.cryptoSet.Size = new System.Drawing.Size(75, 23);
             this.cryptoSet.Text = "Set";
+            this.cryptoSet.Click += new System.EventHandler(this.cryptoSet_Click);
             // 
             // mbsettingsbox
             // 

@@ -93,6 +93,116 @@ namespace SyreMex
                 this.Name = value;
             }
         }
+
+        #region Encryption key / corporate ID (as the sibling forms' handlers on the same controls)
+        private void cryptoOn_CheckedChanged(object sender, EventArgs e)
+        {
+            cryptoAP.Visible = cryptoOn.Checked;
+            cryptoAP.Checked = false;
+            if (cryptoOn.Checked)
+            {
+                cryptoDesc.Text = "              Key:";
+                cryptoBox.Text = "Set Encryption Key";
+                cryptoKey.Text = passphrase;
+                if (passphrase == "<not shown>")
+                {
+                    cryptoAP.Checked = true;
+                }
+            }
+            else
+            {
+                cryptoDesc.Text = "Corporate ID:";
+                cryptoBox.Text = "Set Corporate ID";
+                cryptoKey.Text = corporateID.ToString();
+            }
+        }
+
+        private void cryptoSet_Click(object sender, EventArgs e)
+        {
+            cryptoSet.Enabled = false;
+            if (cryptoOn.Checked && encryption_supported)
+            {
+                if (cryptoKey.Text.Contains("<") || cryptoKey.Text.Contains(">") || cryptoKey.Text.Contains(" "))
+                {
+                    MessageBox.Show("Encryption keys may not contain angle brackets or spaces.", "Invalid Encryption Key", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (cryptoAP.Checked)
+                    {
+                        cryptoKey.Text = "";
+                    }
+                }
+                else if (cryptoKey.TextLength < 6 || cryptoKey.TextLength > 16)
+                {
+                    MessageBox.Show("Encryption keys must be between 6 and 16 characters.", "Invalid Encryption Key", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    if (cryptoAP.Checked)
+                    {
+                        cryptoKey.Text = "";
+                    }
+                }
+                else if ((cryptoAP.Checked && MessageBox.Show("Are you sure you want to set your encryption key write-only? It will be unrecoverable!", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
+                         || !cryptoAP.Checked)
+                {
+                    mbstatuslabel.Text = "Setting encryption key...";
+                    if ((cryptoKey.Text == passphrase && !cryptoAP.Checked) || mbcommand(MIOCommand.RADIO_KEY, "radio key " + (cryptoAP.Checked ? "w" : "r") + cryptoKey.Text, 8))
+                    {
+                        mbstatuslabel.Text = "Success";
+                    }
+                    else
+                    {
+                        mbstatuslabel.Text = "Timed out setting encryption key";
+                    }
+                }
+            }
+            else
+            {
+                ushort corpID;
+                if (!ushort.TryParse(cryptoKey.Text, out corpID) || corpID > 4095)
+                {
+                    MessageBox.Show("This Corporate ID is invalid. Make sure it's a number between 0 and 4095.", "Invalid Corporate ID", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                else
+                {
+                    if (encryption_supported)
+                    {
+                        mbstatuslabel.Text = "Erasing encryption key...";
+                        if (passphrase == "" || mbcommand(MIOCommand.RADIO_KEY, "radio key e", 8))
+                        {
+                            mbstatuslabel.Text = "Success";
+                        }
+                        else
+                        {
+                            mbstatuslabel.Text = "Timed out setting encryption key";
+                        }
+                    }
+                    cryptoKey.Text = corpID.ToString();
+                    mbstatuslabel.Text = "Setting corporate ID...";
+                    if (corpID == corporateID || mbcommand(MIOCommand.RADIO_CORPID, "radio corpid " + corpID.ToString(), 16))
+                    {
+                        mbstatuslabel.Text = "Success";
+                    }
+                    else
+                    {
+                        mbstatuslabel.Text = "Timed out setting corporate ID";
+                    }
+                }
+            }
+            cryptoSet.Enabled = true;
+        }
+
+        private void crypto_hidePWField(object sender, EventArgs e)
+        {
+            cryptoKey.UseSystemPasswordChar = (cryptoAP.Checked && cryptoKey.Text != "<not shown>");
+        }
+
+        private void cryptoHelp_Click(object sender, EventArgs e)
+        {
+            new frmCryptoHelp().ShowDialog();
+        }
+        #endregion
+
+        private void helpToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            frmMain.launchHelp();
+        }
     }
     public class Multi_IO_Data
     {

@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 
 namespace DeviceSim
 {
@@ -102,6 +103,7 @@ namespace DeviceSim
                 case CmnStart:
                     Reply(FupStart, 0);
                     FindBanner();
+                    Thread.Sleep(1000);     // the module restarts before it prints its banner
                     Started = true;
                     break;
                 default:

@@ -26,6 +26,7 @@ namespace DeviceSim
         private readonly StringBuilder line = new StringBuilder();
         private bool lastWasCR;
         private Bootloader bootloader;
+        private Device successor;       // the device that a loaded image made of this one: it answers from then on
         private bool bootloadingRadio;
         private readonly Dictionary<string, byte[]> files = new Dictionary<string, byte[]>();
         private byte[] dataFile;        // "sffs write": the file the raw bytes go to
@@ -43,6 +44,12 @@ namespace DeviceSim
         /// <summary>The start-up banner of the mainboard or of the radio.</summary>
         protected abstract string Banner(bool radio);
 
+        /// <summary>The device that a mainboard image with this banner turns this one into, or null (it stays itself).</summary>
+        protected virtual Device Successor(string banner, Stream output)
+        {
+            return null;
+        }
+
         public void Run(Stream input)
         {
             byte[] buffer = new byte[1024];
@@ -58,6 +65,11 @@ namespace DeviceSim
 
         private void Receive(byte b)
         {
+            if (successor != null)
+            {
+                successor.Receive(b);
+                return;
+            }
             if (bootloader != null)
             {
                 bootloader.Receive(b);
@@ -210,6 +222,7 @@ namespace DeviceSim
                 {
                     ApVersion = version;
                     MainboardBanner = banner;
+                    successor = Successor(banner, output);
                 }
             }
             WriteLine(banner ?? Banner(bootloadingRadio));

@@ -1,7 +1,8 @@
 // Device stand-in (stubs/): a stand-in for the hardware devices, for running the forms without one.
 // MultiIODevice: the Multi-IO stick (Device Name MULTI_IO_STICK) with its eight I/O modules, as frmMultiIO
 // talks to it. Every value written is kept and read back; "checkin <m>" reports the module's inputs,
-// relays and counters from the same state.
+// relays and counters from the same state. A loaded Modbus image makes it the standalone Modbus module: the
+// miom kind (MiomDevice) answers from then on.
 
 using System;
 using System.Globalization;
@@ -39,6 +40,8 @@ namespace DeviceSim
         private int radioNetwork = 16;
         private int radioGroup;
         private int corporateId = 1234;
+        private string key = "";
+        private bool keyReadable;
         private int commFail = 15;
         private int mesgFail;
         private int modFail;
@@ -74,6 +77,11 @@ namespace DeviceSim
             return radio ? "Fenletec Radio module r" + RadioVersion : "Fenletec Multi-IO Stick module r" + ApVersion;
         }
 
+        protected override Device Successor(string banner, Stream output)
+        {
+            return banner.Contains("Modbus") ? new MiomDevice(output) { ApVersion = ApVersion } : null;
+        }
+
         protected override void Handle(string text)
         {
             string[] t = text.Trim().ToLowerInvariant().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -81,8 +89,7 @@ namespace DeviceSim
             switch (t[0])
             {
                 case "info":
-                    // a loaded Modbus image makes it the standalone Modbus module (frmMain.newMODBUS opens frmMultiIO_Module for it)
-                    WriteLine("Device Name: " + (MainboardBanner != null && MainboardBanner.Contains("Modbus") ? "MODBUS MULTI-IO CONTROL MODULE" : "MULTI_IO_STICK"));
+                    WriteLine("Device Name: MULTI_IO_STICK");
                     WriteLine("Vendor: Fenletec");
                     WriteLine("AP Firmware: r" + ApVersion);
                     WriteLine("Radio Firmware: r" + RadioVersion);
@@ -94,7 +101,7 @@ namespace DeviceSim
                     }
                     break;
                 case "radio":
-                    if (RadioCommand(t))
+                    if (RadioCommand(t, text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)))
                     {
                         return;
                     }
@@ -340,7 +347,8 @@ namespace DeviceSim
             return "SCALE Mod=" + m + " Ch=" + ch + " Low=" + mod.ScaleLow[ch] + " High=" + mod.ScaleHigh[ch];
         }
 
-        private bool RadioCommand(string[] t)
+        /// <summary>"radio WHAT [value]"; t in lower case, words as sent (for the key).</summary>
+        private bool RadioCommand(string[] t, string[] words)
         {
             string what = t.Length > 1 ? t[1] : "";
             int v;
@@ -350,8 +358,30 @@ namespace DeviceSim
                     WriteLine("RSSI=-61");
                     WriteLine("CONNECTED");
                     return true;
+                case "corpid":
+                    if (t.Length == 3 && int.TryParse(t[2], out v) && v >= 0 && v <= 4095)
+                    {
+                        corporateId = v;
+                        WriteLine("----corporate ID = " + corporateId + "----");
+                        return true;
+                    }
+                    return false;
                 case "key":
-                    WriteLine("Key: Not Set");
+                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
+                    if (t.Length == 3 && t[2].Length > 1 && (t[2][0] == 'r' || t[2][0] == 'w'))
+                    {
+                        key = words[2].Substring(1);
+                        keyReadable = t[2][0] == 'r';
+                    }
+                    else if (t.Length == 3 && t[2] == "e")
+                    {
+                        key = "";
+                    }
+                    else if (t.Length > 2)
+                    {
+                        return false;
+                    }
+                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
                     return true;
                 case "cal":
                     WriteLine("key         = 0x2001");

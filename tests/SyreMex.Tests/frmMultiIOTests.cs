@@ -152,6 +152,22 @@ namespace SyreMex.Tests
         }
 
         [Fact]
+        public void SetsTheCorporateIdAndReadsItBack()
+        {
+            using (new StandIn("multiio"))
+            {
+                frmMultiIO f = open();
+                get<TextBox>(f, "cryptoKey").Text = "2345";
+                click(f, "cryptoSet_Click");
+                Assert.Equal("Success", status(f));
+                get<TextBox>(f, "cryptoKey").Text = "";
+                click(f, "mbconnect_Click");
+                Assert.Equal("2345", config(f, 7));
+                Assert.Equal("2345", get<TextBox>(f, "cryptoKey").Text);
+            }
+        }
+
+        [Fact]
         public void LiveValuesRelaysAndCounters()
         {
             using (new StandIn("multiio"))
@@ -286,9 +302,13 @@ namespace SyreMex.Tests
                     load(f, "radioupdateAvailable_Click");
                     Assert.Equal("2.70", config(f, 5));
 
-                    // the stick now answers as the Modbus stick: the form closes and hands the port to the main window
+                    // the stick now answers as the Modbus stick: the form closes and the Modbus module's form reads it
                     load(f, "changeToModbusStickFirmwareToolStripMenuItem_Click");
                     Assert.True(f.IsDisposed);
+                    frmMultiIO_Module module = Application.OpenForms.OfType<frmMultiIO_Module>().Single();
+                    StandIn.WaitFor(() => Reflect.Get<ListView>(module, "reportlist3").Items[13].SubItems[2].Text != "Unknown" && Reflect.Get<Button>(module, "mbconnect").Enabled);
+                    Assert.Equal("Success", Reflect.Get<ToolStripStatusLabel>(module, "mbstatuslabel").Text);
+                    Assert.Equal("1.00", Reflect.Get<ListView>(module, "mbconfiglist").Items[1].SubItems[1].Text);
                 }
             }
             finally

@@ -373,7 +373,6 @@ namespace SyreMex
             place(this.label26, this.calibrationbox, "label26", "Calibration:", 6, 60, 100, 17);
             place(this.pumpCalStatus, this.calibrationbox, "pumpCalStatus", "", 110, 58, 80, 20).ReadOnly = true;
             place(this.forceCal, this.calibrationbox, "forceCal", "Calibrate", 240, 16, 70, 23).Click += new System.EventHandler(this.forceCal_Click);
-            place(this.stopCalibration, this.calibrationbox, "stopCalibration", "Stop", 240, 44, 70, 23).Click += new System.EventHandler(this.stopCalibration_Click);
             place(this.pumpnotcalwarning, this.calibrationbox, "pumpnotcalwarning", "", 6, 80, 308, 15).ForeColor = Color.Red;
             this.pumpnotcalwarning.Visible = false;
             //
@@ -401,7 +400,7 @@ namespace SyreMex
             place(this.errorBits, this, "errorBits", "", 756, 460, 242, 30);
             place(this.calerrorlabel, this, "calerrorlabel", "Cal. Errors:", 678, 492, 75, 17);
             place(this.calerrorBits, this, "calerrorBits", "", 756, 492, 242, 30);
-            place(this.manualBox, this, "manualBox", "Manual Control", 678, 524, 320, 76);
+            place(this.manualBox, this, "manualBox", "Manual Control", 678, 524, 320, 104);
             place(this.lblpumpcontrol, this.manualBox, "lblpumpcontrol", "Pump:", 6, 22, 50, 17);
             place(this.pumpStatus, this.manualBox, "pumpStatus", "", 60, 19, 80, 20).ReadOnly = true;
             place(this.pumpOn, this.manualBox, "pumpOn", "On", 160, 18, 70, 23).Click += new System.EventHandler(this.pumpOn_Click);
@@ -410,7 +409,8 @@ namespace SyreMex
             place(this.valveStatus, this.manualBox, "valveStatus", "", 60, 46, 80, 20).ReadOnly = true;
             place(this.valveOpen, this.manualBox, "valveOpen", "Open", 160, 45, 70, 23).Click += new System.EventHandler(this.valveOpen_Click);
             place(this.valveClose, this.manualBox, "valveClose", "Close", 240, 45, 70, 23).Click += new System.EventHandler(this.valveClose_Click);
-            place(this.clockBox, this, "clockBox", "Controller Clock", 678, 604, 320, 76);
+            place(this.stopCalibration, this.manualBox, "stopCalibration", "Stop Calibration", 160, 72, 150, 23).Click += new System.EventHandler(this.stopCalibration_Click);
+            place(this.clockBox, this, "clockBox", "Controller Clock", 678, 632, 320, 76);
             place(this.label40, this.clockBox, "label40", "Time:", 6, 22, 40, 17);
             place(this.clockselect, this.clockBox, "clockselect", "", 50, 19, 160, 20);
             this.clockselect.Format = DateTimePickerFormat.Custom;
@@ -430,7 +430,7 @@ namespace SyreMex
             // frmChemInjV2
             //
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new Size(1010, 712);
+            this.ClientSize = new Size(1010, 740);
             this.Controls.Add(this.mbstatus);
             this.Controls.Add(this.menuStrip1);
             this.Controls.Add(this.mbmenustrip);

@@ -8,6 +8,7 @@ namespace SyreMex
     public partial class frmChemInjV2_wizard : Form
     {
         private frmChemInjV2 parent;
+        private bool stopped;       // Stop was pressed during the run (the wait for its end then ends as well)
 
         public frmChemInjV2_wizard(frmChemInjV2 parent)
         {
@@ -19,6 +20,7 @@ namespace SyreMex
         {
             startButton.Enabled = false;
             stopButton.Enabled = true;
+            stopped = false;
             step.Text = "Starting calibration...";
             if (!parent.SendCommand(SerialCommand.CIC_0_CALSTART, "cic 0 cal", 20))
             {
@@ -27,8 +29,7 @@ namespace SyreMex
             else
             {
                 step.Text = "Calibrating: the pump runs through the gear meter. Please wait...";
-                parent.SendCommand(SerialCommand.CIC_0_CALFINISH, "", 1805);
-                if (parent.SendCommand(SerialCommand.CIC_SHOW, "cic 0 show", 5))
+                if (parent.SendCommand(SerialCommand.CIC_0_CALFINISH, "", 1805) && !stopped && parent.SendCommand(SerialCommand.CIC_SHOW, "cic 0 show", 5))
                 {
                     step.Text = "Calibration finished. Pump Constant (qt/hr) = " + parent.cic_data[0].pumpConstant.ToString("0.000000");
                 }
@@ -43,6 +44,7 @@ namespace SyreMex
 
         private void stopButton_Click(object sender, EventArgs e)
         {
+            stopped = true;
             parent.SetCurrentSerialCommand(SerialCommand.ABORT);
             Application.DoEvents();
             parent.SendCommand(SerialCommand.CIC_0_CALABORT, "cic 0 calabort", 5);

@@ -271,12 +271,45 @@ namespace SyreMex.Tests
                 click(f, "gearMeterCalibrationToolStripMenuItem_Click");
                 click(f, "mbconnect_Click");
                 Assert.Equal(3.5f, f.cic_data[0].kfactor);
+            }
+        }
 
-                // a calibration run is stopped
-                f.SendCommand(SerialCommand.CIC_0_CALSTART, "cic 0 cal", 5);
-                Assert.True(f.cic_data[0].calActive);
-                click(f, "stopCalibration_Click");
+        // presses the button as the user does (nothing happens while it is disabled) once the run has begun
+        static void pressDuringRun(Button button, Func<string> shown)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                if (shown().StartsWith("Calibrating"))
+                {
+                    timer.Dispose();
+                    button.PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void StopEndsARunningCalibrationFromTheFormAndTheWizard()
+        {
+            using (new StandIn("cheminjv2"))
+            {
+                frmChemInjV2 f = open();
+                pressDuringRun(get<Button>(f, "stopCalibration"), () => status(f));
+                click(f, "forceCal_Click");
+                Assert.Equal("Not Calibrated", get<Label>(f, "LASTCALTIME_o").Text);
+                Assert.Equal("IDLE", get<TextBox>(f, "pumpCalStatus").Text);
                 Assert.False(f.cic_data[0].calActive);
+
+                StandIn.WhenShown<frmChemInjV2_wizard>(wizard =>
+                {
+                    pressDuringRun(get<Button>(wizard, "stopButton"), () => get<Label>(wizard, "step").Text);
+                    click(wizard, "startButton_Click");
+                    Assert.Equal("Calibration stopped", get<Label>(wizard, "step").Text);
+                    wizard.Close();
+                });
+                click(f, "calibrationWizardToolStripMenuItem_Click");
+                Assert.Equal("Not Calibrated", get<Label>(f, "LASTCALTIME_o").Text);
             }
         }
 

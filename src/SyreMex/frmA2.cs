@@ -528,9 +528,20 @@ namespace SyreMex
                 settings.Add(Tuple.Create<Control, string, Func<bool>>(alarmAHiVal, "alarmahigh", none));
                 settings.Add(Tuple.Create<Control, string, Func<bool>>(alarmALoVal, "alarmalow", none));
                 settings.Add(Tuple.Create<Control, string, Func<bool>>(alarmBHiVal, "alarmbhigh", none));
-                settings.Add(Tuple.Create<Control, string, Func<bool>>(alarmBLoVal, "alarmblow", () => !alarms_supported || setAlarmSettings()));
+                settings.Add(Tuple.Create<Control, string, Func<bool>>(alarmBLoVal, "alarmblow", () => !alarms_supported || whileEnabled(setAlarmSettings)));
             }
             return settings;
+        }
+
+        // Mono reports this form's controls disabled while a modal dialog (the settings load) is shown, and the alarm
+        // setter writes only the alarms whose box is enabled: the form counts as enabled while the setter runs
+        private bool whileEnabled(Func<bool> setter)
+        {
+            bool enabled = Enabled;
+            Enabled = true;
+            bool result = setter();
+            Enabled = enabled;
+            return result;
         }
 
         public bool importSettings(string path, int step, ProgressBar bar, bool offline)
@@ -549,12 +560,13 @@ namespace SyreMex
             bool result = true;
             foreach (Tuple<Control, string, Func<bool>> setting in settings)
             {
-                setting.Item1.Text = xml.findElementGetChildText(setting.Item2);
-                // an alarm value of "Disabled" unchecks its box
-                if (setting.Item1 == alarmAHiVal) chkbxAlarmAHi.Checked = alarmAHiVal.Text != "Disabled";
-                if (setting.Item1 == alarmALoVal) chkbxAlarmALo.Checked = alarmALoVal.Text != "Disabled";
-                if (setting.Item1 == alarmBHiVal) chkbxAlarmBHi.Checked = alarmBHiVal.Text != "Disabled";
-                if (setting.Item1 == alarmBLoVal) chkbxAlarmBLo.Checked = alarmBLoVal.Text != "Disabled";
+                string value = xml.findElementGetChildText(setting.Item2);
+                // an alarm value of "Disabled" unchecks its box; another ticks it first (its check handler enables the value box)
+                if (setting.Item1 == alarmAHiVal) chkbxAlarmAHi.Checked = value != "Disabled";
+                if (setting.Item1 == alarmALoVal) chkbxAlarmALo.Checked = value != "Disabled";
+                if (setting.Item1 == alarmBHiVal) chkbxAlarmBHi.Checked = value != "Disabled";
+                if (setting.Item1 == alarmBLoVal) chkbxAlarmBLo.Checked = value != "Disabled";
+                setting.Item1.Text = value;
                 if (!offline && !setting.Item3())
                 {
                     result = false;

@@ -288,23 +288,40 @@ namespace SyreMex.Tests
             }
         }
 
+        static readonly string[] alarmValues = { "alarmAHiVal", "alarmALoVal", "alarmBHiVal", "alarmBLoVal" };
+
+        static void checkAlarms(frmA2 f, bool on)
+        {
+            foreach (string box in new[] { "chkbxAlarmAHi", "chkbxAlarmALo", "chkbxAlarmBHi", "chkbxAlarmBLo" })
+                Reflect.Get<CheckBox>(f, box).Checked = on;
+        }
+
         [Fact]
         public void SavesAndLoadsSettingsAsXml()
         {
             string file = Path.GetTempFileName();
+            string[] alarms = { "80", "10", "40", "-40" };
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
                 text(f, "modbusidbox", "12");
                 click(f, "setmodbusid_Click");
+                checkAlarms(f, true);
+                for (int i = 0; i < 4; i++)
+                    text(f, alarmValues[i], alarms[i]);
+                click(f, "btnSetAlarmSettings_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
 
                 text(f, "modbusidbox", "30");
                 click(f, "setmodbusid_Click");
+                checkAlarms(f, false);
+                click(f, "btnSetAlarmSettings_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                Assert.All(alarmValues, box => Assert.True(Reflect.Get<TextBox>(f, box).Enabled));
                 click(f, "a2connect_Click");
                 Assert.Equal("12", config(f, 1));
+                Assert.Equal(alarms, Enumerable.Range(21, 4).Select(row => config(f, row)));
             }
 
             // offline: no device, the boxes are edited, saved and loaded
@@ -315,6 +332,8 @@ namespace SyreMex.Tests
             Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
+            Assert.Equal("80", Reflect.Get<TextBox>(offline, "alarmAHiVal").Text);
+            Assert.All(alarmValues, box => Assert.True(Reflect.Get<TextBox>(offline, box).Enabled));
             text(offline, "modbusidbox", "44");
             StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));

@@ -113,6 +113,8 @@ namespace SyreMex
             //
             // frmWirelessIO_Module_analog_zero
             //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(246, 160);
             this.Controls.Add(this.channellabel);
             this.Controls.Add(this.channel);

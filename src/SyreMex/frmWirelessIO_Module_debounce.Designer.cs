@@ -62,6 +62,8 @@ namespace SyreMex
             //
             // frmWirelessIO_Module_debounce
             //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(224, 118);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.debounce0);

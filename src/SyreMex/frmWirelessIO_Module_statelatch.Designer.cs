@@ -100,6 +100,8 @@ namespace SyreMex
             //
             // frmWirelessIO_Module_statelatch
             //
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(297, 120);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.latch1);

@@ -103,7 +103,7 @@ namespace DeviceSim
                 case CmnStart:
                     Reply(FupStart, 0);
                     FindBanner();
-                    Thread.Sleep(1000);     // the module restarts before it prints its banner
+                    Thread.Sleep(500);      // the module restarts before it prints its banner
                     Started = true;
                     break;
                 default:

@@ -683,7 +683,7 @@ namespace SyreMex
         }
         private void bootloaderUpdateAvailable_Click(object sender, EventArgs e)
         {
-            if (frmMain.checkforMainboardUpdate("mbLoader", bootloader_version, true) && isDINGateway)
+            if (frmMain.checkforMainboardUpdate("mbLoader", bootloader_version, true) && (isDINGateway || bootloader_version != 2.0M))
             {
                 string message = "There is an update to the Gateway Bootloader. Would you like to apply the update now? (Recommended)";
                 string caption = "Update Gateway Bootloader";

@@ -7,8 +7,9 @@ using System.Windows.Forms;
 namespace SyreMex
 {
     // Finds the Ethernet gateways on the local network: the discovery query of their Ethernet module (4 bytes
-    // 00 00 00 F6, broadcast to UDP port 30718) is answered by each module (reply starting 00 00 00 F7) from
-    // its IP address. Connect opens the chosen one in the gateway window on TCP port 10002.
+    // 00 00 00 F6 to UDP port 30718 at the setting ethernetDiscoveryAddress, by default the broadcast address)
+    // is answered by each module (reply starting 00 00 00 F7) from its IP address. Connect opens the chosen one
+    // in the gateway window on TCP port 10002.
     public partial class frmGW_ethernet : Form
     {
         private const int DiscoveryPort = 30718;
@@ -29,7 +30,7 @@ namespace SyreMex
             using (UdpClient udp = new UdpClient())
             {
                 udp.EnableBroadcast = true;
-                udp.Send(new byte[] { 0x00, 0x00, 0x00, 0xF6 }, 4, new IPEndPoint(IPAddress.Broadcast, DiscoveryPort));
+                udp.Send(new byte[] { 0x00, 0x00, 0x00, 0xF6 }, 4, new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.ethernetDiscoveryAddress), DiscoveryPort));
                 DateTime end = DateTime.Now.AddSeconds(2);
                 while (DateTime.Now < end)
                 {

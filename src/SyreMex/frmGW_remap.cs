@@ -130,7 +130,10 @@ namespace SyreMex
                     found = true;
                 }
                 else if (line.StartsWith("Fail Mode:"))
+                {
                     add_remap_fail(line);
+                    found = true;       // a map with no entries is a map too
+                }
                 else if (line.StartsWith("Use Floats:"))
                     set_use_floats_checkbox(line.Trim().EndsWith("1"));
             }

@@ -114,8 +114,8 @@ namespace SyreMex
         }
 
         #region Firmware
-        // the newest firmware file for fwName in dir, named "<fwName>_r<version>.<ext>"; "" when there is none
-        public static string findNewestFirmware(string dir, string fwName, out decimal version)
+        // the newest firmware file for fwName in dir, named "<fwName>_r<version>.<ext>" (.sim images only if asked); "" when there is none
+        public static string findNewestFirmware(string dir, string fwName, out decimal version, bool sim = false)
         {
             string newest = "";
             version = 0;
@@ -123,7 +123,7 @@ namespace SyreMex
             {
                 string name = Path.GetFileNameWithoutExtension(file);
                 decimal v;
-                if (name.Contains(fwName) && !file.EndsWith("sim") &&
+                if (name.Contains(fwName) && (sim || !file.EndsWith("sim")) &&
                     decimal.TryParse(name.Substring(name.IndexOf(fwName) + fwName.Length).TrimStart('_', '-', ' ', 'r', 'v'), NumberStyles.Number, CultureInfo.InvariantCulture, out v) &&
                     v > version)
                 {
@@ -134,11 +134,11 @@ namespace SyreMex
             return newest;
         }
 
-        // gateway images (modbusGW, mbLoader) are named like the others
+        // gateway images (modbusGW, mbLoader) are named like the others; for a gateway its .sim images count too
         public static bool checkforMainboardUpdate(string fwName, decimal version, bool gateway)
         {
             decimal newest;
-            findNewestFirmware(FirmwareDir, fwName, out newest);
+            findNewestFirmware(FirmwareDir, fwName, out newest, gateway);
             return newest > version;
         }
 

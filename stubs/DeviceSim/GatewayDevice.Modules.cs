@@ -66,7 +66,7 @@ namespace DeviceSim
             {
                 UdpClient udp = new UdpClient();
                 udp.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
-                udp.Client.Bind(new IPEndPoint(IPAddress.Any, 30718));
+                udp.Client.Bind(new IPEndPoint(IPAddress.Loopback, 30718));     // this machine only
                 Thread discovery = new Thread(() =>
                 {
                     while (true)

@@ -61,6 +61,15 @@ namespace SyreMex.Properties
             set { this["frmGW_multipleRegviews"] = value; }
         }
 
+        // where frmGW_ethernet sends the Ethernet modules' discovery query (the tests and the README point it at 127.0.0.1)
+        [UserScopedSetting]
+        [DefaultSettingValue("255.255.255.255")]
+        public string ethernetDiscoveryAddress
+        {
+            get { return (string)this["ethernetDiscoveryAddress"]; }
+            set { this["ethernetDiscoveryAddress"] = value; }
+        }
+
         [UserScopedSetting]
         public StringCollection storedIPandPorts
         {

@@ -1,0 +1,233 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    // the gateway's firmware and files, from the gateway window's firmware menus, with firmware files made here
+    public class frmGW_firmwareTests
+    {
+        static void click(object form, string handler)
+        {
+            frmGW_dialogsTests.click(form, handler);
+        }
+
+        static string info(frmGW gw, int row)
+        {
+            return Reflect.Get<ListView>(gw, "gwconfiglist").Items[row].SubItems[1].Text;
+        }
+
+        // an image in the firmware folder whose banner names its version, as the loaded firmware prints it
+        static string image(string name, string banner)
+        {
+            byte[] text = System.Text.Encoding.ASCII.GetBytes("Fenletec " + banner + "\0");
+            string file = Path.Combine(frmMain.FirmwareDir, name);
+            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - text.Length]);
+                w.Write(text);
+            }
+            return file;
+        }
+
+        static void removeImages()
+        {
+            foreach (string file in Directory.GetFiles(frmMain.FirmwareDir))
+                File.Delete(file);
+        }
+
+        // answers the next dialog that Mono shows as a form of its own: a message box, or a file dialog choosing the file
+        static void answer(DialogResult result, string file = null)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm") && f.Visible);
+                if (box == null)
+                    return;
+                timer.Dispose();
+                if (file == null)
+                    box.DialogResult = result;
+                else
+                {
+                    box.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;     // the file name, above the file type
+                    box.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void UploadedNodeFirmwareIsListedQueuedRunPausedAndReported()
+        {
+            string fwi = image("sensor2_r0.95.fwi", "Sensor2 module r0.95");
+            try
+            {
+                using (new StandIn("gateway"))
+                {
+                    frmGW gw = frmGW_dialogsTests.open();
+                    StandIn.WhenShown<frmGW_file>(fm =>
+                    {
+                        answer(DialogResult.OK, fwi);
+                        click(fm, "btnBrowse_Click");
+                        click(fm, "btnUpload_Click");
+                        Assert.Equal("sensor2_r0.95.fwi uploaded", Reflect.Get<Label>(fm, "statuslabel").Text);
+                        ListView files = Reflect.Get<ListView>(fm, "fileList");
+                        Assert.Contains(files.Items.Cast<ListViewItem>(), i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == "sensor2_r0.95.fwi"));
+                        fm.Close();
+                    });
+                    click(gw, "fileManagerToolStripMenuItem_Click");
+
+                    // the node firmware manager: its window is shown only when unlocked (unlockedFenleTecDev); its buttons work the same
+                    click(gw, "nodeFirmwareManagerToolStripMenuItem_Click");
+                    frmGW_ota_file ota = Reflect.Get<frmGW_ota_file>(gw, "otaFileMgr");
+                    Assert.StartsWith("sensor2_r0.95.fwi", Reflect.Get<ComboBox>(ota, "gwFirmware").Text);
+                    click(ota, "btnPause_Click");
+                    Assert.Equal("Wireless firmware updates paused", Reflect.Get<Label>(ota, "lblStatus").Text);
+                    DataGridViewRow a2 = ota.firmwareNodes.Rows.Cast<DataGridViewRow>().Single(r => "20002".Equals(r.Cells["node"].Value));
+                    a2.Cells["select"].Value = true;
+                    click(ota, "btnAdd_Click");
+                    Assert.StartsWith("0.95 Queued 0/", a2.Cells["fwstatus"].Value.ToString());
+                    click(ota, "btnRun_Click");
+                    Assert.Equal("Wireless firmware updates running", Reflect.Get<Label>(ota, "lblStatus").Text);
+                    StandIn.WaitFor(() => { click(ota, "btnShow_Click"); return a2.Cells["fwstatus"].Value.ToString().StartsWith("0.95 Done"); });
+                    click(ota, "btnReport_Click");
+                    Assert.Contains("node=20002 name=Tank_A2 file=sensor2_r0.95.fwi ver=0.95 result=Done", Reflect.Get<TextBox>(ota, "report").Text);
+                }
+            }
+            finally
+            {
+                removeImages();
+            }
+        }
+
+        [Fact]
+        public void GatewayApplicationUpdatesThroughItsFileSystem()
+        {
+            image("modbusGW_r8.32.sim", "armGateway module r8.32");
+            File.WriteAllText(Path.Combine(frmMain.FirmwareDir, "modbusGW_r8.32.txt"), "8.32: what is new");
+            try
+            {
+                using (new StandIn("gateway"))
+                {
+                    frmGW gw = frmGW_dialogsTests.open();
+                    Assert.True(Reflect.Get<ToolStripItem>(gw, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmGW_file>(fm =>
+                    {
+                        Assert.Equal("8.32: what is new", Reflect.Get<TextBox>(fm, "releaseNotes").Text);
+                        click(fm, "btnUpload_Click");
+                        Assert.Equal("Gateway application upgraded", Reflect.Get<Label>(fm, "statuslabel").Text);
+                        fm.Close();
+                    });
+                    click(gw, "updateAvailable_Click");
+                    Assert.Equal("8.32", info(gw, 3));
+                    Assert.False(Reflect.Get<ToolStripItem>(gw, "updateAvailable").Visible);
+                    Assert.Empty(Application.OpenForms.OfType<frmRebootWarning>());
+                }
+            }
+            finally
+            {
+                removeImages();
+            }
+        }
+
+        [Fact]
+        public void RadioFirmwareUpdatesThroughItsFileSystem()
+        {
+            image("spiNode_300mw_r2.70.fwi", "spiNode module r2.70");
+            try
+            {
+                using (new StandIn("gateway"))
+                {
+                    frmGW gw = frmGW_dialogsTests.open();
+                    Assert.True(Reflect.Get<ToolStripItem>(gw, "radioupdateAvailable").Visible);
+                    StandIn.WhenShown<frmGW_file>(fm =>
+                    {
+                        click(fm, "btnUpload_Click");
+                        Assert.Equal("Radio upgraded: Radio firmware 2.70", Reflect.Get<Label>(fm, "statuslabel").Text);
+                        fm.Close();
+                    });
+                    click(gw, "radioupdateAvailable_Click");
+                    Assert.Equal("2.70", info(gw, 5));
+                    Assert.False(Reflect.Get<ToolStripItem>(gw, "radioupdateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                removeImages();
+            }
+        }
+
+        [Fact]
+        public void BootloaderUpdatesFromItsButton()
+        {
+            image("mbLoader_r3.0.sim", "mbLoader module r3.0");
+            try
+            {
+                using (new StandIn("gateway"))
+                {
+                    // the first refresh offers the update: not now
+                    answer(DialogResult.No);
+                    frmGW gw = frmGW_dialogsTests.open();
+                    Assert.Equal("2.10", info(gw, 2));
+                    Assert.True(Reflect.Get<ToolStripItem>(gw, "bootloaderUpdateAvailable").Visible);
+                    answer(DialogResult.Yes);
+                    StandIn.WhenShown<frmGW_file>(fm =>
+                    {
+                        Assert.Equal("Gateway bootloader upgraded", Reflect.Get<Label>(fm, "statuslabel").Text);
+                        fm.Close();
+                    });
+                    click(gw, "bootloaderUpdateAvailable_Click");
+                    Assert.Equal("3.10", info(gw, 2));
+                    Assert.False(Reflect.Get<ToolStripItem>(gw, "bootloaderUpdateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                removeImages();
+            }
+        }
+
+        [Fact]
+        public void GatewayWithoutFileSystemLoadsApplicationAndRadioOverItsSerialPort()
+        {
+            image("modbusGW_r8.40.fwi", "armGateway module r8.40");
+            image("spiNode_300mw_r2.70.fwi", "spiNode module r2.70");
+            try
+            {
+                using (new StandIn("gateway --ap 7.50"))
+                {
+                    frmGW gw = StandIn.OpenFromMain<frmGW>("Gateway");
+                    click(gw, "gwopenButton_Click");
+                    StandIn.WaitFor(() => gw.curCommand == frmGW.GWCommand.NONE && info(gw, 3) == "7.50");
+                    // the radio first: the new application has the file system
+                    StandIn.WhenShown<frmGWRadioLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(gw, "updateRadioFirmwareToolStripMenuItem_Click");
+                    Assert.Equal("2.70", info(gw, 5));
+
+                    StandIn.WhenShown<frmGWLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(gw, "updateFirmwareToolStripMenuItem_Click");
+                    Assert.Equal("8.40", info(gw, 3));
+                }
+            }
+            finally
+            {
+                removeImages();
+            }
+        }
+    }
+}

@@ -17,7 +17,6 @@ namespace SyreMex
     public partial class frmGW_remap : Form
     {
         private frmGW parent;
-        private bool useFloatsEnabled;      // kept apart: a control reads as disabled while a modal dialog is up
 
         public frmGW_remap(frmGW parent)
         {
@@ -51,7 +50,6 @@ namespace SyreMex
 
         public void enable_use_floats_checkbox(bool enable)
         {
-            useFloatsEnabled = enable;
             chkUseFloats.Enabled = enable;
         }
 
@@ -89,7 +87,7 @@ namespace SyreMex
             remapGrid.Rows.Clear();
             return parent.mbcommand(frmGW.GWCommand.REMAP_SHOW, "remap show", 5) &&
                 parent.mbcommand(frmGW.GWCommand.REMAP_FAIL, "remap fail", 5) &&
-                (!useFloatsEnabled || parent.mbcommand(frmGW.GWCommand.REMAP_FLOATS, "remap floats", 5)) &&
+                (!parent.remap_as_floats_supported || parent.mbcommand(frmGW.GWCommand.REMAP_FLOATS, "remap floats", 5)) &&
                 (!parent.Extended_Modbus_ID_supported || parent.mbcommand(frmGW.GWCommand.CELL_SHOW, "cell show", 5));
         }
 
@@ -104,7 +102,7 @@ namespace SyreMex
             }
             if (!parent.mbcommand(frmGW.GWCommand.REMAP_FAIL, "remap fail " + ((cbFailMode.SelectedIndex == 1) ? "last" : "zero"), 5))
                 return false;
-            if (useFloatsEnabled && !parent.mbcommand(frmGW.GWCommand.REMAP_FLOATS, "remap floats " + (chkUseFloats.Checked ? "1" : "0"), 5))
+            if (parent.remap_as_floats_supported && !parent.mbcommand(frmGW.GWCommand.REMAP_FLOATS, "remap floats " + (chkUseFloats.Checked ? "1" : "0"), 5))
                 return false;
             if (parent.Extended_Modbus_ID_supported)
             {

@@ -52,7 +52,8 @@ namespace SyreMex
                     }
                 }
                 else if (curCommand != GWCommand.SFFS_WRITE &&
-                    curCommand != GWCommand.LOG_SHOW)
+                    curCommand != GWCommand.LOG_SHOW &&
+                    curCommand != GWCommand.ESD_LATCH && curCommand != GWCommand.ESD_FAILSAFE)   // these read ERROR as off
                     curCommand = GWCommand.ABORT;
             }
 

@@ -19,23 +19,29 @@ namespace SyreMex.Tests
             return Reflect.Get<Label>(f, "lblStatus").Text;
         }
 
+        // the window that the gateway window's menu item or button opens
+        static T show<T>(frmGW gw, string handler) where T : Form
+        {
+            click(gw, handler);
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
         // opens the gateway from the main window, connects and waits for its first refresh
-        internal static frmGW open()
+        internal static frmGW open(string version = "8.31")
         {
             frmGW gw = StandIn.OpenFromMain<frmGW>("Gateway");
             click(gw, "gwopenButton_Click");
-            StandIn.WaitFor(() => gw.curCommand == frmGW.GWCommand.NONE && Reflect.Get<ListView>(gw, "gwconfiglist").Items[3].SubItems[1].Text.Contains("8.31"));
+            StandIn.WaitFor(() => gw.curCommand == frmGW.GWCommand.NONE && Reflect.Get<ListView>(gw, "gwconfiglist").Items[3].SubItems[1].Text == version);
             return gw;
         }
 
         [Fact]
-        public void RemoteShutdownRulesAreReadWrittenAndSaved()
+        public void RemoteShutdownRulesAreReadEditedAndWritten()
         {
             using (new StandIn("gateway"))
             {
                 frmGW gw = open();
-                click(gw, "digitalLinkSettingsToolStripMenuItem_Click");
-                frmGW_RSD rsd = Application.OpenForms.OfType<frmGW_RSD>().Single();
+                frmGW_RSD rsd = show<frmGW_RSD>(gw, "digitalLinkSettingsToolStripMenuItem_Click");
                 DataGridView grid = Reflect.Get<DataGridView>(rsd, "rsdGrid");
                 Assert.Equal("Settings read", status(rsd));
                 Assert.Equal(64, grid.Rows.Count);
@@ -51,57 +57,41 @@ namespace SyreMex.Tests
                 grid.Rows.Clear();
                 Reflect.Get<CheckBox>(rsd, "chkLatch").Checked = false;
                 click(rsd, "btnRead_Click");
-                Assert.Equal("LT", grid[3, 5].Value);
-                Assert.Equal("500", grid[4, 5].Value);
+                Assert.Equal(new object[] { "5", "3", "1", "LT", "500", "1", "2" }, grid.Rows[5].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
                 Assert.True(Reflect.Get<CheckBox>(rsd, "chkLatch").Checked);
 
-                string file = Path.GetTempFileName();
-                StandIn.SettingsDialog(gw, "saveSettingsToolStripMenuItem_Click", file);
-                string esd = Path.ChangeExtension(file, null) + "_RemoteShutdownSettings.tmp";
-                Assert.Contains("ESD5 3 1 LT 500 1 2", File.ReadAllText(esd));
-                File.WriteAllText(esd, File.ReadAllText(esd).Replace("ESD5 3 1 LT 500", "ESD5 3 1 GT 700"));
-                StandIn.SettingsDialog(gw, "loadSettingsToolStripMenuItem_Click", file);
-                click(rsd, "btnRead_Click");
-                Assert.Equal("GT", grid[3, 5].Value);
-                Assert.Equal("700", grid[4, 5].Value);
-                foreach (string f in Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "*"))
-                    File.Delete(f);
+                // a gateway without the latch or failsafe option answers ERROR: read as off
+                gw.curCommand = frmGW.GWCommand.ESD_LATCH;
+                Reflect.Call(gw, "StringParser", "ERROR: unknown command\r\n");
+                Assert.Equal(frmGW.GWCommand.NONE, gw.curCommand);
+                Assert.False(Reflect.Get<CheckBox>(rsd, "chkLatch").Checked);
             }
         }
 
         [Fact]
-        public void OutputModuleIsReadWrittenOverriddenAndSaved()
+        public void OutputModuleIsReadWrittenOverriddenAndReleased()
         {
             using (new StandIn("gateway"))
             {
                 frmGW gw = open();
-                click(gw, "analogRelayOutputModuleToolStripMenuItem_Click");
-                frmGW_output output = Application.OpenForms.OfType<frmGW_output>().Single();
+                frmGW_output output = show<frmGW_output>(gw, "analogRelayOutputModuleToolStripMenuItem_Click");
                 DataGridView grid = Reflect.Get<DataGridView>(output, "outputGrid");
                 Assert.Equal(20, grid.Rows.Count);
                 Assert.Equal("Relay", grid[1, 12].Value);
                 grid[2, 12].Value = "3";
-                grid[3, 12].Value = "1";
                 grid[4, 12].Value = "100";
                 grid[5, 12].Value = "900";
                 click(output, "btnWrite_Click");
                 Assert.Equal("Settings written", status(output));
+                grid.Rows.Clear();
+                click(output, "btnRead_Click");
+                Assert.Equal(new object[] { "12", "Relay", "3", "0", "100", "900", "0" }, grid.Rows[12].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
                 Reflect.Get<NumericUpDown>(output, "numOverrideOutput").Value = 12;
                 Reflect.Get<TextBox>(output, "tbOverrideValue").Text = "1";
                 click(output, "btnOverride_Click");
                 Assert.Equal("Output 12 overridden", status(output));
                 click(output, "btnRelease_Click");
                 Assert.Equal("Overridden outputs released", status(output));
-
-                string file = Path.GetTempFileName();
-                Assert.True(gw.exportOutputSettings(file, false));
-                Assert.Contains("OUT12 3 1 100 900 0", File.ReadAllText(file));
-                File.WriteAllText(file, File.ReadAllText(file).Replace("OUT12 3 1 100 900", "OUT12 3 1 200 800"));
-                Assert.True(gw.importOutputSettings(file, false));
-                File.Delete(file);
-                click(output, "btnRead_Click");
-                Assert.Equal("200", grid[4, 12].Value);
-                Assert.Equal("800", grid[5, 12].Value);
             }
         }
 
@@ -111,8 +101,7 @@ namespace SyreMex.Tests
             using (new StandIn("gateway"))
             {
                 frmGW gw = open();
-                click(gw, "digitalOutputModuleToolStripMenuItem_Click");
-                frmGW_output_digital dout = Application.OpenForms.OfType<frmGW_output_digital>().Single();
+                frmGW_output_digital dout = show<frmGW_output_digital>(gw, "digitalOutputModuleToolStripMenuItem_Click");
                 CheckBox[] outputs = Reflect.Get<CheckBox[]>(dout, "outputs");
                 Assert.Equal("Outputs read", status(dout));
                 outputs[1].Checked = true;
@@ -134,13 +123,12 @@ namespace SyreMex.Tests
         }
 
         [Fact]
-        public void RegisterRemappingFailModeAndFloatsAreReadWrittenAndSaved()
+        public void RegisterRemappingFailModeAndFloatsAreReadAndWritten()
         {
             using (new StandIn("gateway"))
             {
                 frmGW gw = open();
-                click(gw, "registerRemappingToolStripMenuItem_Click");
-                frmGW_remap remap = Application.OpenForms.OfType<frmGW_remap>().Single();
+                frmGW_remap remap = show<frmGW_remap>(gw, "registerRemappingToolStripMenuItem_Click");
                 DataGridView grid = Reflect.Get<DataGridView>(remap, "remapGrid");
                 Assert.Equal("Settings read", status(remap));
                 grid.Rows.Add("40001", "1", "1103");
@@ -151,22 +139,41 @@ namespace SyreMex.Tests
                 remap.ExtModbusIDBox.Text = "1000";
                 click(remap, "btnWrite_Click");
                 Assert.Equal("Settings written", status(remap));
+                Reflect.Get<ComboBox>(remap, "cbFailMode").SelectedIndex = 0;
+                Reflect.Get<CheckBox>(remap, "chkUseFloats").Checked = false;
+                remap.ExtModbusIDBox.Text = "";
                 click(remap, "btnRead_Click");
                 Assert.Equal(new[] { "40001", "40002" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
                 Assert.Equal(1, Reflect.Get<ComboBox>(remap, "cbFailMode").SelectedIndex);
                 Assert.True(Reflect.Get<CheckBox>(remap, "chkUseFloats").Checked);
                 Assert.Equal("1000", remap.ExtModbusIDBox.Text);
+            }
+        }
 
-                string file = Path.GetTempFileName();
-                Assert.True(gw.exportRemapSettings(file, false));
-                Assert.Contains("MAP1 40002 3 1", File.ReadAllText(file));
-                File.WriteAllText(file, "MAP0 40010 2 1\r\nFail Mode: Zero\r\nUse Floats: 0\r\n");
-                Assert.True(gw.importRemapSettings(file, false));
-                File.Delete(file);
-                click(remap, "btnRead_Click");
-                Assert.Equal("40010", grid[0, 0].Value);
-                Assert.Equal(0, Reflect.Get<ComboBox>(remap, "cbFailMode").SelectedIndex);
-                Assert.False(Reflect.Get<CheckBox>(remap, "chkUseFloats").Checked);
+        [Fact]
+        public void SettingsGroupsAreSavedAndLoadedThroughTheSettingsDialogs()
+        {
+            string file = Path.GetTempFileName();
+            string group(string name) => Path.ChangeExtension(file, null) + "_" + name + ".tmp";
+            using (new StandIn("gateway"))
+            {
+                frmGW gw = open();
+                StandIn.SettingsDialog(gw, "saveSettingsToolStripMenuItem_Click", file);
+                Assert.Contains("<gwmodbusid>247</gwmodbusid>", File.ReadAllText(file));
+                File.WriteAllText(group("RemoteShutdownSettings"), File.ReadAllText(group("RemoteShutdownSettings")).Replace("ESD5 0 0 GT 0 0 0", "ESD5 3 1 LT 500 1 2"));
+                File.WriteAllText(group("AnalogRelayOutputModuleSettings"), File.ReadAllText(group("AnalogRelayOutputModuleSettings")).Replace("OUT12 0 0 0 0 0", "OUT12 3 1 100 900 0"));
+                Assert.Equal(new[] { "Fail Mode: Zero", "Use Floats: 0" }, File.ReadAllLines(group("ModbusRegisterRemappingSettings")));
+                File.WriteAllText(group("ModbusRegisterRemappingSettings"), "MAP0 40001 1 1103\r\nFail Mode: Last\r\nUse Floats: 1\r\n");
+                StandIn.SettingsDialog(gw, "loadSettingsToolStripMenuItem_Click", file);
+                foreach (string f in Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "*"))
+                    File.Delete(f);
+
+                Assert.Equal("LT", Reflect.Get<DataGridView>(show<frmGW_RSD>(gw, "digitalLinkSettingsToolStripMenuItem_Click"), "rsdGrid")[3, 5].Value);
+                Assert.Equal("900", Reflect.Get<DataGridView>(show<frmGW_output>(gw, "analogRelayOutputModuleToolStripMenuItem_Click"), "outputGrid")[5, 12].Value);
+                frmGW_remap remap = show<frmGW_remap>(gw, "registerRemappingToolStripMenuItem_Click");
+                Assert.Equal("1103", Reflect.Get<DataGridView>(remap, "remapGrid")[2, 0].Value);
+                Assert.Equal(1, Reflect.Get<ComboBox>(remap, "cbFailMode").SelectedIndex);
+                Assert.True(Reflect.Get<CheckBox>(remap, "chkUseFloats").Checked);
             }
         }
 
@@ -176,15 +183,13 @@ namespace SyreMex.Tests
             using (new StandIn("gateway"))
             {
                 frmGW gw = open();
-                click(gw, "btnViewLog_Click");
-                frmGW_log log = Application.OpenForms.OfType<frmGW_log>().Single();
+                frmGW_log log = show<frmGW_log>(gw, "btnViewLog_Click");
                 Assert.Contains(log.logGridView.Rows.Cast<DataGridViewRow>(), r => "POWERON".Equals(r.Cells[2].Value));
                 Assert.Equal(3, log.logGridView.Rows.Cast<DataGridViewRow>().Count(r => Convert.ToString(r.Cells[3].Value).Contains("Added")));
                 Assert.Equal(3, log.dgvNodeStatsDetail.Rows.Count);
                 Assert.StartsWith("Gateway Uptime: 0 days", log.gwuptime.Text);
 
-                click(gw, "networkMapToolStripMenuItem_Click");
-                TreeView tree = Reflect.Get<TreeView>(Application.OpenForms.OfType<frmGW_network_map>().Single(), "networkTree");
+                TreeView tree = Reflect.Get<TreeView>(show<frmGW_network_map>(gw, "networkMapToolStripMenuItem_Click"), "networkTree");
                 TreeNode a2 = tree.Nodes[0].Nodes["20002"];
                 Assert.Equal(2, tree.Nodes[0].Nodes.Count);
                 Assert.Equal("Node 20003 (-71 dBm)", a2.Nodes["20003"].Text);
@@ -201,20 +206,17 @@ namespace SyreMex.Tests
             using (new StandIn("gateway"))
             {
                 frmGW gw = open();
-                click(gw, "detectEthernetGatewaysToolStripMenuItem_Click");
-                frmGW_ethernet eth = Application.OpenForms.OfType<frmGW_ethernet>().Single();
+                frmGW_ethernet eth = show<frmGW_ethernet>(gw, "detectEthernetGatewaysToolStripMenuItem_Click");
                 click(eth, "btnDetect_Click");
                 Assert.Equal("1 Ethernet gateway(s) found", status(eth));
                 Assert.Equal("127.0.0.1", Reflect.Get<ListBox>(eth, "gatewayList").SelectedItem);
 
-                click(gw, "readEthernetGatewayIPAddressToolStripMenuItem_Click");
-                frmGW_ethernet_ip ip = Application.OpenForms.OfType<frmGW_ethernet_ip>().Single();
+                frmGW_ethernet_ip ip = show<frmGW_ethernet_ip>(gw, "readEthernetGatewayIPAddressToolStripMenuItem_Click");
                 Assert.Equal("192.168.1.50", Reflect.Get<TextBox>(ip, "tbIPAddress").Text);
                 Reflect.Get<TextBox>(ip, "tbIPAddress").Text = "10.0.0.7";
                 Reflect.Get<TextBox>(ip, "tbDefaultGateway").Text = "10.0.0.1";
                 click(ip, "btnWrite_Click");
-                click(gw, "readEthernetGatewayIPAddressToolStripMenuItem_Click");
-                ip = Application.OpenForms.OfType<frmGW_ethernet_ip>().Last();
+                ip = show<frmGW_ethernet_ip>(gw, "readEthernetGatewayIPAddressToolStripMenuItem_Click");
                 click(ip, "btnRead_Click");
                 Assert.Equal("10.0.0.7", Reflect.Get<TextBox>(ip, "tbIPAddress").Text);
                 Assert.Equal("10.0.0.1", Reflect.Get<TextBox>(ip, "tbDefaultGateway").Text);

@@ -34,6 +34,18 @@ namespace SyreMex.Tests
             return file;
         }
 
+        // loads the newest image through the serial loader that the menu item opens
+        static void load<T>(frmGW gw, string menu) where T : frmNodeLoad
+        {
+            StandIn.WhenShown<T>(loader =>
+            {
+                click(loader, "btnstartNodeLoad_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(loader, "nodeloadstatus").Text);
+                loader.Close();
+            });
+            click(gw, menu);
+        }
+
         static void removeImages()
         {
             foreach (string file in Directory.GetFiles(frmMain.FirmwareDir))
@@ -64,27 +76,31 @@ namespace SyreMex.Tests
         [Fact]
         public void UploadedNodeFirmwareIsListedQueuedRunPausedAndReported()
         {
+            image("modbusGW_r8.32.sim", "armGateway module r8.32");
             string fwi = image("sensor2_r0.95.fwi", "Sensor2 module r0.95");
             try
             {
                 using (new StandIn("gateway"))
                 {
                     frmGW gw = frmGW_dialogsTests.open();
+                    // the file manager as a user without the unlock reaches it: the gateway firmware update's window
                     StandIn.WhenShown<frmGW_file>(fm =>
                     {
                         answer(DialogResult.OK, fwi);
                         click(fm, "btnBrowse_Click");
                         click(fm, "btnUpload_Click");
                         Assert.Equal("sensor2_r0.95.fwi uploaded", Reflect.Get<Label>(fm, "statuslabel").Text);
-                        ListView files = Reflect.Get<ListView>(fm, "fileList");
-                        Assert.Contains(files.Items.Cast<ListViewItem>(), i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == "sensor2_r0.95.fwi"));
+                        Assert.Contains(Reflect.Get<ListView>(fm, "fileList").Items.Cast<ListViewItem>(), i => i.Text == "sensor2_r0.95.fwi");
                         fm.Close();
                     });
-                    click(gw, "fileManagerToolStripMenuItem_Click");
+                    click(gw, "updateFirmwareToolStripMenuItem_Click");
+                    Assert.Equal("8.31", info(gw, 3));
 
-                    // the node firmware manager: its window is shown only when unlocked (unlockedFenleTecDev); its buttons work the same
-                    click(gw, "nodeFirmwareManagerToolStripMenuItem_Click");
+                    // the node firmware manager's menu item stays hidden (unlockedFenleTecDev); its window, which the gateway
+                    // keeps, works through its own buttons
+                    Assert.False(Reflect.Get<ToolStripMenuItem>(gw, "nodeFirmwareManagerToolStripMenuItem").Available);
                     frmGW_ota_file ota = Reflect.Get<frmGW_ota_file>(gw, "otaFileMgr");
+                    click(ota, "btnRefresh_Click");
                     Assert.StartsWith("sensor2_r0.95.fwi", Reflect.Get<ComboBox>(ota, "gwFirmware").Text);
                     click(ota, "btnPause_Click");
                     Assert.Equal("Wireless firmware updates paused", Reflect.Get<Label>(ota, "lblStatus").Text);
@@ -105,55 +121,30 @@ namespace SyreMex.Tests
             }
         }
 
-        [Fact]
-        public void GatewayApplicationUpdatesThroughItsFileSystem()
+        [Theory]
+        [InlineData("modbusGW_r8.32.sim", "armGateway module r8.32", "updateAvailable", "Gateway application upgraded", 3, "8.32")]
+        [InlineData("spiNode_300mw_r2.70.fwi", "spiNode module r2.70", "radioupdateAvailable", "Radio upgraded: Radio firmware 2.70", 5, "2.70")]
+        public void GatewayApplicationAndRadioUpdateThroughItsFileSystem(string name, string banner, string button, string result, int row, string version)
         {
-            image("modbusGW_r8.32.sim", "armGateway module r8.32");
-            File.WriteAllText(Path.Combine(frmMain.FirmwareDir, "modbusGW_r8.32.txt"), "8.32: what is new");
+            image(name, banner);
+            File.WriteAllText(Path.Combine(frmMain.FirmwareDir, Path.ChangeExtension(name, ".txt")), version + ": what is new");
             try
             {
                 using (new StandIn("gateway"))
                 {
                     frmGW gw = frmGW_dialogsTests.open();
-                    Assert.True(Reflect.Get<ToolStripItem>(gw, "updateAvailable").Visible);
+                    Assert.True(Reflect.Get<ToolStripItem>(gw, button).Visible);
                     StandIn.WhenShown<frmGW_file>(fm =>
                     {
-                        Assert.Equal("8.32: what is new", Reflect.Get<TextBox>(fm, "releaseNotes").Text);
+                        Assert.Equal(version + ": what is new", Reflect.Get<TextBox>(fm, "releaseNotes").Text);
                         click(fm, "btnUpload_Click");
-                        Assert.Equal("Gateway application upgraded", Reflect.Get<Label>(fm, "statuslabel").Text);
+                        Assert.Equal(result, Reflect.Get<Label>(fm, "statuslabel").Text);
                         fm.Close();
                     });
-                    click(gw, "updateAvailable_Click");
-                    Assert.Equal("8.32", info(gw, 3));
-                    Assert.False(Reflect.Get<ToolStripItem>(gw, "updateAvailable").Visible);
+                    click(gw, button + "_Click");
+                    Assert.Equal(version, info(gw, row));
+                    Assert.False(Reflect.Get<ToolStripItem>(gw, button).Visible);
                     Assert.Empty(Application.OpenForms.OfType<frmRebootWarning>());
-                }
-            }
-            finally
-            {
-                removeImages();
-            }
-        }
-
-        [Fact]
-        public void RadioFirmwareUpdatesThroughItsFileSystem()
-        {
-            image("spiNode_300mw_r2.70.fwi", "spiNode module r2.70");
-            try
-            {
-                using (new StandIn("gateway"))
-                {
-                    frmGW gw = frmGW_dialogsTests.open();
-                    Assert.True(Reflect.Get<ToolStripItem>(gw, "radioupdateAvailable").Visible);
-                    StandIn.WhenShown<frmGW_file>(fm =>
-                    {
-                        click(fm, "btnUpload_Click");
-                        Assert.Equal("Radio upgraded: Radio firmware 2.70", Reflect.Get<Label>(fm, "statuslabel").Text);
-                        fm.Close();
-                    });
-                    click(gw, "radioupdateAvailable_Click");
-                    Assert.Equal("2.70", info(gw, 5));
-                    Assert.False(Reflect.Get<ToolStripItem>(gw, "radioupdateAvailable").Visible);
                 }
             }
             finally
@@ -201,26 +192,11 @@ namespace SyreMex.Tests
             {
                 using (new StandIn("gateway --ap 7.50"))
                 {
-                    frmGW gw = StandIn.OpenFromMain<frmGW>("Gateway");
-                    click(gw, "gwopenButton_Click");
-                    StandIn.WaitFor(() => gw.curCommand == frmGW.GWCommand.NONE && info(gw, 3) == "7.50");
+                    frmGW gw = frmGW_dialogsTests.open("7.50");
                     // the radio first: the new application has the file system
-                    StandIn.WhenShown<frmGWRadioLoad>(load =>
-                    {
-                        click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    click(gw, "updateRadioFirmwareToolStripMenuItem_Click");
+                    load<frmGWRadioLoad>(gw, "updateRadioFirmwareToolStripMenuItem_Click");
                     Assert.Equal("2.70", info(gw, 5));
-
-                    StandIn.WhenShown<frmGWLoad>(load =>
-                    {
-                        click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    click(gw, "updateFirmwareToolStripMenuItem_Click");
+                    load<frmGWLoad>(gw, "updateFirmwareToolStripMenuItem_Click");
                     Assert.Equal("8.40", info(gw, 3));
                 }
             }

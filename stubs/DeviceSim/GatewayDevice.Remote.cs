@@ -4,7 +4,7 @@
 // "WAKEUP DISARMED:<node>"); "radio ota connect <node>" connects ("AWAKE NOTIFICATION:<node>", for an armed
 // sleeper 2 seconds later, at its "check-in"); "radio ota sleep <node>" ends the session ("SLEEP NOTIFICATION:<node>").
 // "radio ota pkt <frame>" hands an ota_frame (hex: seqnum, module, command, packet index, payload) to the
-// connected node, which answers "OTA RSP <node> <frame>" with the same seqnum and command 0xFF (accepted) or
+// connected node, which answers "OTA RSP <frame>" (the frame the third token, as the forms read it) with the same seqnum and command 0xFF (accepted) or
 // 0xFE (not accepted). The Mirador / Vista nodes (types 28 / 98) keep their configuration as tag + value pairs
 // (values little-endian, lengths as sfConfig.getLengthfromTag): get all parameters (packets of at most
 // 48 bytes, the packet index's high nibble the packet, low nibble the count), get / set parameters, check-in,
@@ -13,7 +13,6 @@
 
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Text;
 using System.Threading;
 
@@ -65,7 +64,7 @@ namespace DeviceSim
                 n.Tags[CONTR_HR] = new byte[] { 8 };
                 n.Tags[CONTR_MIN] = new byte[] { 0 };
                 n.Tags[POT] = BitConverter.GetBytes((ushort)300);
-                n.Tags[POI] = BitConverter.GetBytes((ushort)6000);
+                n.Tags[POI] = BitConverter.GetBytes((ushort)600);
                 n.Tags[PR] = BitConverter.GetBytes(1.0f);
                 n.Tags[TIMEBASE_UNITS] = BitConverter.GetBytes((ushort)0);
                 n.Tags[DR] = BitConverter.GetBytes(2.5f);
@@ -208,7 +207,7 @@ namespace DeviceSim
             req.RemoveRange(0, 4);
             if (s.Type != 28 && s.Type != 98)
             {
-                OtaReply(s, seq, module, 0xFE, 0x11, new List<byte>());
+                OtaReply(seq, module, 0xFE, 0x11, new List<byte>());
                 return;
             }
             OtaNode n = Node(s);
@@ -231,7 +230,7 @@ namespace DeviceSim
                     }
                     for (int i = 0; i < packets.Count; i++)
                     {
-                        OtaReply(s, seq, module, 0xFF, (byte)(((i + 1) << 4) | packets.Count), packets[i]);
+                        OtaReply(seq, module, 0xFF, (byte)(((i + 1) << 4) | packets.Count), packets[i]);
                     }
                     return;
                 case GET_PARAM:
@@ -291,10 +290,10 @@ namespace DeviceSim
                     ok = false;
                     break;
             }
-            OtaReply(s, seq, module, (byte)(ok ? 0xFF : 0xFE), 0x11, ok ? data : new List<byte>());
+            OtaReply(seq, module, (byte)(ok ? 0xFF : 0xFE), 0x11, ok ? data : new List<byte>());
         }
 
-        private void OtaReply(Slave s, byte seq, byte module, byte status, byte packetIndex, List<byte> payload)
+        private void OtaReply(byte seq, byte module, byte status, byte packetIndex, List<byte> payload)
         {
             StringBuilder sb = new StringBuilder();
             foreach (byte b in new[] { seq, module, status, packetIndex })
@@ -305,7 +304,7 @@ namespace DeviceSim
             {
                 sb.Append(b.ToString("X2"));
             }
-            WriteLine("OTA RSP " + s.Node.ToString(CultureInfo.InvariantCulture) + " " + sb);
+            WriteLine("OTA RSP " + sb);
         }
     }
 }

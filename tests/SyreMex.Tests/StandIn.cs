@@ -85,6 +85,23 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
+        // answers the next message box (Mono shows it as a form of its own) with the button, handing its caption to shown
+        public static void Answer(DialogResult result, Action<string> shown = null)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (box != null)
+                {
+                    timer.Dispose();
+                    shown?.Invoke(box.Text);
+                    box.DialogResult = result;
+                }
+            };
+            timer.Start();
+        }
+
         // saves or loads through the settings dialog that the form's menu opens
         public static void SettingsDialog(Form form, string menuHandler, string file)
         {

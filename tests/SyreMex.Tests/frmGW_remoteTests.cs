@@ -1,0 +1,106 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmGW_remoteTests
+    {
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        // opens the gateway from the main window, connects, ticks the device's Configure box and presses Start Config
+        static frmGW startConfig(string name)
+        {
+            frmGW gw = StandIn.OpenFromMain<frmGW>("Gateway");
+            click(gw, "gwopenButton_Click");
+            DataGridView list = Reflect.Get<DataGridView>(gw, "deviceList");
+            StandIn.WaitFor(() => list.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[2].Value == name));
+            list.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[2].Value == name).Cells["Configure"].Value = true.ToString();
+            click(gw, "btnStartConfig_Click");
+            return gw;
+        }
+
+        [Fact]
+        public void ConfiguresTheMiradorOverTheAirAndPutsItToSleep()
+        {
+            using (new StandIn("gateway"))
+            {
+                frmGW gw = startConfig("Mirador");
+                StandIn.WaitFor(() => gw.curState == frmGW.RemoteState.REMOTE_CONNECTED);
+                Assert.Equal("Modbus Device is Ready", Reflect.Get<Label>(gw, "configStatus").Text);
+                click(gw, "btnConfigure_Click");
+                StandIn.WaitFor(() => Application.OpenForms.OfType<frmChemInjV3>().Any(f => f.Visible && f.cic_data.isSynced));
+                frmChemInjV3 f = Application.OpenForms.OfType<frmChemInjV3>().Single();
+                TextBox name = Reflect.Get<TextBox>(f, "nodenamebox");
+                Assert.Equal("Mirador_1", name.Text);
+                Assert.Equal("30", Reflect.Get<TextBox>(f, "POT_o").Text);
+                Assert.Equal(Chem_Inj_Data_V3.CIC_OP_MODE.MANUAL, f.cic_data.mode);
+
+                // a setting changed, applied over the air, and read back
+                name.Text = "Pump_7";
+                click(f, "btnApplyAllSettings_Click");
+                name.Text = "";
+                click(f, "btnRefreshInfo_Click");
+                Assert.Equal("Pump_7", name.Text);
+
+                // a forced calibration runs on the node
+                click(f, "forceCal_Click");
+                Assert.Equal("ACTIVE", Reflect.Get<TextBox>(f, "pumpCalStatus").Text);
+                click(f, "btnRefreshInfo_Click");
+                Assert.True(f.cic_data.lastCalTime > DateTime.Now.AddMinutes(-1));
+
+                // Cancel asks to confirm the change log: No keeps the session, Yes puts the node to sleep
+                Assert.Contains("Set Node Name to Pump_7", f.changeLog.Cast<string>());
+                StandIn.Answer(DialogResult.No);
+                click(gw, "btnCancel_Click");
+                Assert.True(f.Visible);
+                Assert.Equal(frmGW.RemoteState.REMOTE_CONNECTED, gw.curState);
+                StandIn.Answer(DialogResult.Yes);
+                click(gw, "btnCancel_Click");
+                Assert.Equal("Session Ended", Reflect.Get<Label>(gw, "configStatus").Text);
+                Assert.Equal(frmGW.RemoteState.REMOTE_DISCONNECTED, gw.curState);
+                StandIn.WaitFor(() => gw.debug.debugterminal.Text.Contains("SLEEP NOTIFICATION:20001"));
+            }
+        }
+
+        [Fact]
+        public void ClosingTheControllerHidesItAndConfigureShowsItAgain()
+        {
+            using (new StandIn("gateway"))
+            {
+                frmGW gw = startConfig("Mirador");
+                StandIn.WaitFor(() => gw.curState == frmGW.RemoteState.REMOTE_CONNECTED);
+                click(gw, "btnConfigure_Click");
+                StandIn.WaitFor(() => Application.OpenForms.OfType<frmChemInjV3>().Any(f => f.Visible && f.cic_data.isSynced));
+                frmChemInjV3 f = Application.OpenForms.OfType<frmChemInjV3>().Single();
+                f.Close();
+                Assert.False(f.Visible);
+                Assert.False(f.IsDisposed);
+
+                // the same window again; a forced calibration in manual mode still starts its end-of-calibration timer
+                click(gw, "btnConfigure_Click");
+                StandIn.WaitFor(() => f.Visible);
+                click(f, "forceCal_Click");
+                Assert.Equal("Success", Reflect.Get<ToolStripStatusLabel>(f, "statuslabel").Text);
+                Assert.True(Reflect.Get<System.Timers.Timer>(f, "calFinished").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ADeviceThatIsNotAMiradorOrVistaIsRefused()
+        {
+            using (new StandIn("gateway"))
+            {
+                string shown = null;
+                StandIn.Answer(DialogResult.OK, caption => shown = caption);
+                frmGW gw = startConfig("A2 Analog");
+                Assert.Equal("Invalid Device", shown);
+                Assert.Equal(frmGW.RemoteState.REMOTE_DISCONNECTED, gw.curState);
+            }
+        }
+    }
+}

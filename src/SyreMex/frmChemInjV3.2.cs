@@ -326,8 +326,8 @@ namespace SyreMex
             if (qtsPerUnitVolumeHasChanged() && !(bRemoteConfig ? RC_SET_qtsPerUnitVol() : SET_qtsPerUnitVol())) return false;
             if (timebaseHasChanged() && !(bRemoteConfig ? RC_SET_timebase() : SET_timebase())) return false;
             if (dosingAmountHasChanged() && !(bRemoteConfig ? RC_SET_dosingAmount() : SET_dosingAmount())) return false;
-            statuslabel.Text = "Success";
-            return bRemoteConfig ? RC_GET_AllParameters(false) : GET_AllParameters();
+            // re-read and show what the device now holds, as the sibling V3 Lite BCO does
+            return bRemoteConfig ? RC_RefreshInfo() : RefreshInfo();
         }
 
         // one over-the-air request through the gateway

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -85,32 +86,36 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
-        // answers the next message box (Mono shows it as a form of its own) with the button, handing its caption to shown
-        public static void Answer(DialogResult result, Action<string> shown = null)
+        // answers the next message boxes (Mono shows each as a form of its own) with the buttons in turn, handing each caption to shown
+        public static void Answer(Action<string> shown, params DialogResult[] results)
         {
+            Queue<DialogResult> left = new Queue<DialogResult>(results);
+            Form answered = null;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != answered);
                 if (box != null)
                 {
-                    timer.Dispose();
+                    answered = box;
                     shown?.Invoke(box.Text);
-                    box.DialogResult = result;
+                    box.DialogResult = left.Dequeue();
+                    if (left.Count == 0)
+                        timer.Dispose();
                 }
             };
             timer.Start();
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        public static void SettingsDialog(Form form, string menuHandler, string file)
+        // saves or loads through the settings dialog that the form's menu opens, and checks how it ends
+        public static void SettingsDialog(Form form, string menuHandler, string file, string expected = "Success")
         {
             WhenShown<frmSettingsSave>(dialog =>
             {
                 Reflect.Get<TextBox>(dialog, "fileBox").Text = file;
                 dialog.SetAllItemsChecked(true);
                 Reflect.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "statusLabel").Text);
+                Assert.Equal(expected, Reflect.Get<Label>(dialog, "statusLabel").Text);
                 dialog.Close();
             });
             Reflect.Call(form, menuHandler, form, EventArgs.Empty);

@@ -55,11 +55,11 @@ namespace SyreMex.Tests
 
                 // Cancel asks to confirm the change log: No keeps the session, Yes puts the node to sleep
                 Assert.Contains("Set Node Name to Pump_7", f.changeLog.Cast<string>());
-                StandIn.Answer(DialogResult.No);
+                StandIn.Answer(null, DialogResult.No);
                 click(gw, "btnCancel_Click");
                 Assert.True(f.Visible);
                 Assert.Equal(frmGW.RemoteState.REMOTE_CONNECTED, gw.curState);
-                StandIn.Answer(DialogResult.Yes);
+                StandIn.Answer(null, DialogResult.Yes);
                 click(gw, "btnCancel_Click");
                 Assert.Equal("Session Ended", Reflect.Get<Label>(gw, "configStatus").Text);
                 Assert.Equal(frmGW.RemoteState.REMOTE_DISCONNECTED, gw.curState);
@@ -91,12 +91,37 @@ namespace SyreMex.Tests
         }
 
         [Fact]
+        public void AModbusIdOutOfRangeIsSkippedAndTheNextTagStillRead()
+        {
+            using (new StandIn("gateway"))
+            {
+                frmGW gw = startConfig("Mirador");
+                StandIn.WaitFor(() => gw.curState == frmGW.RemoteState.REMOTE_CONNECTED);
+                click(gw, "btnConfigure_Click");
+                StandIn.WaitFor(() => Application.OpenForms.OfType<frmChemInjV3>().Any(f => f.Visible && f.cic_data.isSynced));
+                frmChemInjV3 f = Application.OpenForms.OfType<frmChemInjV3>().Single();
+                foreach (byte id in new byte[] { 0, 241 })
+                {
+                    byte[] payload = new byte[13];
+                    payload[0] = (byte)sfConfig.NCConfigTag.MODBUS_ID;
+                    payload[1] = id;
+                    payload[2] = (byte)sfConfig.NCConfigTag.NAME;
+                    System.Text.Encoding.ASCII.GetBytes("tank" + id, 0, 4 + id.ToString().Length, payload, 3);
+                    f.curOtaCommand = sfConfig.NCConfigCommand.GET_ALL_PARAMS;
+                    f.ParseConfigResponse("OTA RSP " + new ota_frame(f.seqnum, 0x11, 0xFF, payload));
+                    Assert.Equal("tank" + id, Reflect.Get<string>(f, "nodeName"));
+                    Assert.Equal(1, (int)gw.configModbusDevice);
+                }
+            }
+        }
+
+        [Fact]
         public void ADeviceThatIsNotAMiradorOrVistaIsRefused()
         {
             using (new StandIn("gateway"))
             {
                 string shown = null;
-                StandIn.Answer(DialogResult.OK, caption => shown = caption);
+                StandIn.Answer(caption => shown = caption, DialogResult.OK);
                 frmGW gw = startConfig("A2 Analog");
                 Assert.Equal("Invalid Device", shown);
                 Assert.Equal(frmGW.RemoteState.REMOTE_DISCONNECTED, gw.curState);

@@ -1,0 +1,347 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace SyreMex.Tests
+{
+    public class frmChemInjV3Tests
+    {
+        const string Product = "Chemical Injection Controller V3";
+
+        static T get<T>(object form, string name)
+        {
+            return Reflect.Get<T>(form, name);
+        }
+
+        static void click(object form, string handler)
+        {
+            Reflect.Call(form, handler, form, EventArgs.Empty);
+        }
+
+        static string status(frmChemInjV3 f)
+        {
+            return get<ToolStripStatusLabel>(f, "statuslabel").Text;
+        }
+
+        static string config(frmChemInjV3 f, int row)
+        {
+            return get<ListView>(f, "lvConfigList").Items[row].SubItems[1].Text;
+        }
+
+        static string register(frmChemInjV3 f, int row)
+        {
+            return get<ListView>(f, "lvRegisterList").Items[row].SubItems[2].Text;
+        }
+
+        // opens the form from the main window and presses Refresh Info, which reads all settings
+        static frmChemInjV3 open(string product = Product)
+        {
+            frmChemInjV3 f = StandIn.OpenFromMain<frmChemInjV3>(product);
+            f.Show();
+            click(f, "btnRefreshInfo_Click");
+            Assert.True(f.cic_data.isSynced);
+            return f;
+        }
+
+        [Fact]
+        public void OpensFromMainWindowAndReadsAllSettings()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                Assert.Equal("COM9 Open", status(f) == "Success" ? "COM9 Open" : status(f));
+                Assert.Equal(Product, config(f, 0));
+                Assert.Equal("1.27", config(f, 1));
+                Assert.Equal("1", get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("9600", get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("1 minute", get<ComboBox>(f, "checkinbox").Text);
+                Assert.Equal("TIMED", get<ComboBox>(f, "mode_o").Text);
+                Assert.Equal("5", get<TextBox>(f, "POT_o").Text);
+                Assert.Equal("60", get<TextBox>(f, "POI_o").Text);
+                Assert.Equal("Standard (5 dBm)", get<ComboBox>(f, "radiorangebox").Text);
+                click(f, "btnUpdateRegisters_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("12.5", register(f, 16));
+                Assert.Equal("3650", register(f, 22));
+            }
+        }
+
+        [Fact]
+        public void AppliesAllSettingsAndReadsThemBack()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                get<TextBox>(f, "nodenamebox").Text = "pump_3";
+                get<TextBox>(f, "modbusidbox").Text = "12";
+                get<ComboBox>(f, "checkinbox").SelectedIndex = 3;
+                get<ComboBox>(f, "baudbox").Text = "19200";
+                get<TextBox>(f, "POT_o").Text = "7.5";
+                get<TextBox>(f, "POI_o").Text = "90";
+                get<ComboBox>(f, "mode_o").SelectedIndex = (int)Chem_Inj_Data_V3.CIC_OP_MODE.AUTO_VOL;
+                get<TextBox>(f, "tbDosingAmount").Text = "1.25";
+                get<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
+                click(f, "btnApplyAllSettings_Click");
+                Assert.Equal("Success", status(f));
+
+                get<TextBox>(f, "nodenamebox").Text = get<TextBox>(f, "POT_o").Text = "";
+                click(f, "btnRefreshInfo_Click");
+                Assert.Equal("pump_3", get<TextBox>(f, "nodenamebox").Text);
+                Assert.Equal("12", get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("10 minutes", get<ComboBox>(f, "checkinbox").Text);
+                Assert.Equal("19200", get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("7.5", get<TextBox>(f, "POT_o").Text);
+                Assert.Equal("90", get<TextBox>(f, "POI_o").Text);
+                Assert.Equal("AUTO VOLUME", get<ComboBox>(f, "mode_o").Text);
+                Assert.Equal("1.25", get<TextBox>(f, "tbDosingAmount").Text);
+                Assert.Equal("Extended (-20 dBm)", get<ComboBox>(f, "radiorangebox").Text);
+            }
+        }
+
+        [Fact]
+        public void AnUnreadableSettingStopsApplyAndACancelledRefreshLeavesTheButtonsUsable()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                // a name with a space, typed at the terminal: the form cannot read it back, the user cancels the wait
+                f.SendString("program devname two words");
+                StandIn.WaitFor(() => get<frmDebug_ChemInj>(f, "debug").debugterminal.Text.Contains("DEVICE NAME set to two words"));
+                get<TextBox>(f, "modbusidbox").Text = "12";
+                StandIn.WhenShown<frmBusyWait>(wait => click(wait, "btnCancel_Click"));
+                click(f, "btnApplyAllSettings_Click");
+                StandIn.WhenShown<frmBusyWait>(wait => click(wait, "btnCancel_Click"));
+                click(f, "btnRefreshInfo_Click");
+                Assert.Equal("1", get<TextBox>(f, "modbusidbox").Text);
+                Assert.True(get<Button>(f, "btnRefreshInfo").Enabled);
+                Assert.True(get<GroupBox>(f, "gbDeviceSettings").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ClockIsSetReadAndSynced()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                DateTimePicker clock = get<DateTimePicker>(f, "clockselect");
+                clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
+                click(f, "setClock_Click");
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 17));
+
+                click(f, "syncClockwithPC_Click");
+                clock.Value = new DateTime(2020, 1, 1);
+                click(f, "readClock_Click");
+                Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-10), DateTime.Now.AddSeconds(1));
+            }
+        }
+
+        [Fact]
+        public void CalibratesThePumpAndStopsACalibration()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                click(f, "forceCal_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
+                Assert.Equal("IDLE", get<TextBox>(f, "pumpCalStatus").Text);
+
+                f.SendCommand(SerialCommand.CIC_0_CALSTART, "cic 0 cal", 5);
+                Assert.True(f.cic_data.calActive);
+                click(f, "stopCalibration_Click");
+                Assert.Equal("Success", status(f));
+                Assert.False(f.cic_data.calActive);
+            }
+        }
+
+        [Fact]
+        public void TheLiteCalibratesByHand()
+        {
+            using (new StandIn("cheminjv3lite"))
+            {
+                frmChemInjV3 f = open("Chemical Injection Controller V3 Lite");
+                Assert.Equal("Chemical Injection Controller V3 Lite", config(f, 0));
+                // fill the column (OK), save the result (Yes), valve open again (OK)
+                StandIn.Answer(null, DialogResult.OK, DialogResult.Yes, DialogResult.OK);
+                click(f, "forceCal_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
+            }
+        }
+
+        [Fact]
+        public void PumpAndValveAreSwitched()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                click(f, "pumpOn_Click");
+                Assert.Equal("ON", get<TextBox>(f, "pumpStatus").Text);
+                click(f, "valveClose_Click");
+                Assert.Equal("CLOSED", get<TextBox>(f, "valveStatus").Text);
+                click(f, "pumpOff_Click");
+                click(f, "valveOpen_Click");
+                click(f, "btnRefreshInfo_Click");
+                Assert.Equal("OFF", get<TextBox>(f, "pumpStatus").Text);
+                Assert.Equal("OPEN", get<TextBox>(f, "valveStatus").Text);
+            }
+        }
+
+        [Fact]
+        public void TotalVolumeIsZeroedErrorsClearedAndTheHourlyLogRead()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                click(f, "zeroTotalVolumeToolStripMenuItem_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("0", register(f, 16));
+                click(f, "clearInjectionErrorsToolStripMenuItem_Click");
+                Assert.Equal("Success", status(f));
+
+                click(f, "hourlyVolumeLogToolStripMenuItem_Click");
+                frmChemInjV2_hourly hourly = Application.OpenForms.OfType<frmChemInjV2_hourly>().Single();
+                click(hourly, "refreshLog_Click");
+                Assert.Equal(3, hourly.volumeLog.Items.Count);
+                Assert.Equal("0.500000", hourly.volumeLog.Items[1].SubItems[1].Text);
+            }
+        }
+
+        [Fact]
+        public void ZeroSpecificGravityAndModbusDialogsWriteTheController()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                click(f, "pressureSensorZeroToolStripMenuItem_Click");
+                frmChemInjV3_zero zero = Application.OpenForms.OfType<frmChemInjV3_zero>().Single();
+                StandIn.Answer(null, DialogResult.Yes);
+                click(zero, "btnZero_Click");
+                Assert.Equal("1", get<TextBox>(zero, "tbZeroOffset").Text);
+
+                click(f, "setSpecificGravityToolStripMenuItem_Click");
+                frmChemInjV3_specGrav sg = Application.OpenForms.OfType<frmChemInjV3_specGrav>().Single();
+                get<TextBox>(sg, "tbSpecGrav").Text = "1.2";
+                click(sg, "btnSetSpecGrav_Click");
+                Assert.Equal("Success", get<Label>(sg, "lblStatus").Text);
+
+                click(f, "modbusSettingsToolStripMenuItem_Click");
+                frmChemInjV3_modbus mb = Application.OpenForms.OfType<frmChemInjV3_modbus>().Single();
+                Assert.Equal("192", mb.tbOctet1_IP.Text);
+                mb.tbOctet4_IP.Text = "77";
+                click(mb, "btnApply_Click");
+                mb.tbOctet4_IP.Text = "";
+                mb.getModbusSettings();
+                Assert.Equal("77", mb.tbOctet4_IP.Text);
+
+                click(f, "btnRefreshInfo_Click");
+                Assert.Equal(1.2f, f.cic_data.specificGravity);
+            }
+        }
+
+        [Fact]
+        public void SavesAndLoadsSettingsAsXmlAlsoOffline()
+        {
+            string file = Path.GetTempFileName();
+            string chemInj = Path.Combine(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "_ChemicalInjectionControllerSettings" + Path.GetExtension(file));
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                get<TextBox>(f, "modbusidbox").Text = "12";
+                get<TextBox>(f, "POT_o").Text = "8";
+                click(f, "btnApplyAllSettings_Click");
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
+                Assert.Contains("<POT>8</POT>", File.ReadAllText(file));
+
+                click(f, "systemSettingsToolStripMenuItem_Click");
+                frmChemInjV3Settings settings = Application.OpenForms.OfType<frmChemInjV3Settings>().Single();
+                settings.MINLEVEL.Text = "20";
+                click(settings, "applyButton_Click");
+                Assert.Equal(20, f.cic_data.MinTankLevel);
+                get<TextBox>(f, "modbusidbox").Text = "30";
+                get<TextBox>(f, "POT_o").Text = "2";
+                click(f, "btnApplyAllSettings_Click");
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                get<TextBox>(f, "modbusidbox").Text = get<TextBox>(f, "POT_o").Text = "";
+                click(f, "btnRefreshInfo_Click");
+                Assert.Equal("12", get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("8", get<TextBox>(f, "POT_o").Text);
+                Assert.Equal(10, f.cic_data.MinTankLevel);
+            }
+
+            // offline: no device; Offline unlocks the form, the file is loaded into the boxes, edited and saved
+            frmChemInjV3 offline = StandIn.OpenFromMain<frmChemInjV3>(Product);
+            offline.Show();
+            Assert.False(get<Button>(offline, "btnApplyAllSettings").Enabled);
+            click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", status(offline));
+            // a system setting in the file that is not a number: the controller settings fail to load
+            File.WriteAllText(chemInj, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(chemInj), "<MinLevel>.*</MinLevel>", "<MinLevel>x</MinLevel>"));
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file, "Failed loading Chemical Injection Controller Settings");
+            Assert.Equal("12", get<TextBox>(offline, "modbusidbox").Text);
+            get<TextBox>(offline, "modbusidbox").Text = "44";
+            StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            offline.Close();
+            File.Delete(file);
+            File.Delete(chemInj);
+        }
+
+        [Fact]
+        public void DebugTerminalShowsTheTrafficAndSendsTypedCommands()
+        {
+            using (new StandIn("cheminjv3"))
+            {
+                frmChemInjV3 f = open();
+                click(f, "debugTerminalToolStripMenuItem_Click");
+                frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
+                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V3", debug.debugterminal.Text);
+                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
+                command.Text = "program devname typed";
+                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
+                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+            }
+        }
+
+        [Fact]
+        public void MainboardFirmwareUpdatesThroughNodeLoad()
+        {
+            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection module r1.30\0");
+            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_V3_r1.30.fwi");
+            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - banner.Length]);
+                w.Write(banner);
+            }
+            try
+            {
+                using (new StandIn("cheminjv3"))
+                {
+                    frmChemInjV3 f = open();
+                    Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    StandIn.WhenShown<frmNodeLoad>(load =>
+                    {
+                        click(load, "btnstartNodeLoad_Click");
+                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                        load.Close();
+                    });
+                    click(f, "updateAvailable_Click");
+                    Assert.Equal("1.30", config(f, 1));
+                    Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);
+                }
+            }
+            finally
+            {
+                File.Delete(fwi);
+            }
+        }
+    }
+}

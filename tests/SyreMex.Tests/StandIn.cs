@@ -107,6 +107,57 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
+        // sets the form's clock picker, reads the device's clock back, then syncs it with the PC (Set, Read, Sync with PC)
+        public static void Clock(Form f)
+        {
+            DateTimePicker clock = Reflect.Get<DateTimePicker>(f, "clockselect");
+            clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
+            Reflect.Call(f, "setClock_Click", f, EventArgs.Empty);
+            clock.Value = new DateTime(2020, 1, 1);
+            Reflect.Call(f, "readClock_Click", f, EventArgs.Empty);
+            Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 17));
+
+            Reflect.Call(f, "syncClockwithPC_Click", f, EventArgs.Empty);
+            clock.Value = new DateTime(2020, 1, 1);
+            Reflect.Call(f, "readClock_Click", f, EventArgs.Empty);
+            Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-10), DateTime.Now.AddSeconds(1));
+        }
+
+        // types a command into the controller's debug terminal and waits for the device's reply there
+        public static void Type(frmDebug_ChemInj debug, string text, string reply)
+        {
+            TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
+            command.Text = text;
+            Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
+            WaitFor(() => debug.debugterminal.Text.Contains(reply));
+        }
+
+        // writes a node firmware image into the firmware folder (a header, then the banner frmNodeLoad reads the version from); returns its path
+        public static string FirmwareImage(string file, string banner)
+        {
+            byte[] text = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
+            string path = Path.Combine(frmMain.FirmwareDir, file);
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write((uint)1024);
+                w.Write((ushort)200);
+                w.Write(new byte[200 - text.Length]);
+                w.Write(text);
+            }
+            return path;
+        }
+
+        // starts the upload when the form opens frmNodeLoad, and closes it once it succeeded
+        public static void NodeLoad()
+        {
+            WhenShown<frmNodeLoad>(load =>
+            {
+                Reflect.Call(load, "btnstartNodeLoad_Click", load, EventArgs.Empty);
+                Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
+                load.Close();
+            });
+        }
+
         // saves or loads through the settings dialog that the form's menu opens, and checks how it ends
         public static void SettingsDialog(Form form, string menuHandler, string file, string expected = "Success")
         {

@@ -320,17 +320,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                DateTimePicker clock = get<DateTimePicker>(f, "clockselect");
-                clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
-                click(f, "setClock_Click");
-                clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
-                Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 17));
-
-                click(f, "syncClockwithPC_Click");
-                clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
-                Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-10), DateTime.Now.AddSeconds(1));
+                StandIn.Clock(f);
             }
         }
 
@@ -425,10 +415,7 @@ namespace SyreMex.Tests
                 click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
                 Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V2", debug.debugterminal.Text);
-                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
-                command.Text = "program devname typed";
-                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+                StandIn.Type(debug, "program devname typed", "DEVICE NAME set to typed");
             }
         }
 

@@ -126,17 +126,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                DateTimePicker clock = get<DateTimePicker>(f, "clockselect");
-                clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
-                click(f, "setClock_Click");
-                clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
-                Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 17));
-
-                click(f, "syncClockwithPC_Click");
-                clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
-                Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-10), DateTime.Now.AddSeconds(1));
+                StandIn.Clock(f);
             }
         }
 
@@ -302,37 +292,21 @@ namespace SyreMex.Tests
                 click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
                 Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V3", debug.debugterminal.Text);
-                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
-                command.Text = "program devname typed";
-                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+                StandIn.Type(debug, "program devname typed", "DEVICE NAME set to typed");
             }
         }
 
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection module r1.30\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_V3_r1.30.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
+            string fwi = StandIn.FirmwareImage("Chemical_Injection_V3_r1.30.fwi", "Fenletec Chemical Injection module r1.30");
             try
             {
                 using (new StandIn("cheminjv3"))
                 {
                     frmChemInjV3 f = open();
                     Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
+                    StandIn.NodeLoad();
                     click(f, "updateAvailable_Click");
                     Assert.Equal("1.30", config(f, 1));
                     Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);

@@ -24,17 +24,23 @@ namespace SyreMex.Tests
             return gw;
         }
 
+        // once the node is connected, Configure opens its form, which reads all its settings
+        static frmChemInjV3 configure(frmGW gw)
+        {
+            StandIn.WaitFor(() => gw.curState == frmGW.RemoteState.REMOTE_CONNECTED);
+            click(gw, "btnConfigure_Click");
+            StandIn.WaitFor(() => Application.OpenForms.OfType<frmChemInjV3>().Any(f => f.Visible && f.cic_data.isSynced));
+            return Application.OpenForms.OfType<frmChemInjV3>().Single();
+        }
+
         [Fact]
         public void ConfiguresTheMiradorOverTheAirAndPutsItToSleep()
         {
             using (new StandIn("gateway"))
             {
                 frmGW gw = startConfig("Mirador");
-                StandIn.WaitFor(() => gw.curState == frmGW.RemoteState.REMOTE_CONNECTED);
+                frmChemInjV3 f = configure(gw);
                 Assert.Equal("Modbus Device is Ready", Reflect.Get<Label>(gw, "configStatus").Text);
-                click(gw, "btnConfigure_Click");
-                StandIn.WaitFor(() => Application.OpenForms.OfType<frmChemInjV3>().Any(f => f.Visible && f.cic_data.isSynced));
-                frmChemInjV3 f = Application.OpenForms.OfType<frmChemInjV3>().Single();
                 TextBox name = Reflect.Get<TextBox>(f, "nodenamebox");
                 Assert.Equal("Mirador_1", name.Text);
                 Assert.Equal("30", Reflect.Get<TextBox>(f, "POT_o").Text);
@@ -73,10 +79,7 @@ namespace SyreMex.Tests
             using (new StandIn("gateway"))
             {
                 frmGW gw = startConfig("Mirador");
-                StandIn.WaitFor(() => gw.curState == frmGW.RemoteState.REMOTE_CONNECTED);
-                click(gw, "btnConfigure_Click");
-                StandIn.WaitFor(() => Application.OpenForms.OfType<frmChemInjV3>().Any(f => f.Visible && f.cic_data.isSynced));
-                frmChemInjV3 f = Application.OpenForms.OfType<frmChemInjV3>().Single();
+                frmChemInjV3 f = configure(gw);
                 f.Close();
                 Assert.False(f.Visible);
                 Assert.False(f.IsDisposed);
@@ -96,10 +99,7 @@ namespace SyreMex.Tests
             using (new StandIn("gateway"))
             {
                 frmGW gw = startConfig("Mirador");
-                StandIn.WaitFor(() => gw.curState == frmGW.RemoteState.REMOTE_CONNECTED);
-                click(gw, "btnConfigure_Click");
-                StandIn.WaitFor(() => Application.OpenForms.OfType<frmChemInjV3>().Any(f => f.Visible && f.cic_data.isSynced));
-                frmChemInjV3 f = Application.OpenForms.OfType<frmChemInjV3>().Single();
+                frmChemInjV3 f = configure(gw);
                 foreach (byte id in new byte[] { 0, 241 })
                 {
                     byte[] payload = new byte[13];

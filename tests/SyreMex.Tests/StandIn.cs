@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -85,6 +86,52 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
+        // answers the next message boxes (Mono shows each as a form of its own) with the buttons in turn, handing each caption to shown
+        public static void Answer(Action<string> shown, params DialogResult[] results)
+        {
+            Queue<DialogResult> left = new Queue<DialogResult>(results);
+            Form answered = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != answered);
+                if (box != null)
+                {
+                    answered = box;
+                    shown?.Invoke(box.Text);
+                    box.DialogResult = left.Dequeue();
+                    if (left.Count == 0)
+                        timer.Dispose();
+                }
+            };
+            timer.Start();
+        }
+
+        // sets the form's clock picker, reads the device's clock back, then syncs it with the PC (Set, Read, Sync with PC)
+        public static void Clock(Form f)
+        {
+            DateTimePicker clock = Reflect.Get<DateTimePicker>(f, "clockselect");
+            clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
+            Reflect.Call(f, "setClock_Click", f, EventArgs.Empty);
+            clock.Value = new DateTime(2020, 1, 1);
+            Reflect.Call(f, "readClock_Click", f, EventArgs.Empty);
+            Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 17));
+
+            Reflect.Call(f, "syncClockwithPC_Click", f, EventArgs.Empty);
+            clock.Value = new DateTime(2020, 1, 1);
+            Reflect.Call(f, "readClock_Click", f, EventArgs.Empty);
+            Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-10), DateTime.Now.AddSeconds(1));
+        }
+
+        // types a command into the controller's debug terminal and waits for the device's reply there
+        public static void Type(frmDebug_ChemInj debug, string text, string reply)
+        {
+            TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
+            command.Text = text;
+            Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
+            WaitFor(() => debug.debugterminal.Text.Contains(reply));
+        }
+
         // saves or loads through the settings dialog that the form's menu opens: all its groups, or only the one named;
         // the dialog ends with the status expected
         public static void SettingsDialog(Form form, string menuHandler, string file, string expected = "Success", string only = null)
@@ -100,26 +147,6 @@ namespace SyreMex.Tests
                 dialog.Close();
             });
             Reflect.Call(form, menuHandler, form, EventArgs.Empty);
-        }
-
-        // answers the next message boxes (Mono shows each as a form of its own) with the given results, in turn
-        public static void Answer(params DialogResult[] results)
-        {
-            int next = 0;
-            Form last = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != last);
-                if (box != null)
-                {
-                    last = box;
-                    box.DialogResult = results[next++];
-                    if (next == results.Length)
-                        timer.Dispose();
-                }
-            };
-            timer.Start();
         }
 
         // writes a node firmware image of that name into the Firmware folder, with the banner the device takes its version from

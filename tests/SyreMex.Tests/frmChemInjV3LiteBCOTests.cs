@@ -185,7 +185,7 @@ namespace SyreMex.Tests
                 TextBox calStatus = get<TextBox>(f, "pumpCalStatus");
 
                 // the column is filled, then the run is stopped while the pump runs; the valve is opened again
-                StandIn.Answer(DialogResult.OK, DialogResult.Yes, DialogResult.OK);
+                StandIn.Answer(null, DialogResult.OK, DialogResult.Yes, DialogResult.OK);
                 Timer stop = new Timer { Interval = 50 };
                 stop.Tick += (sender, e) =>
                 {
@@ -201,7 +201,7 @@ namespace SyreMex.Tests
                 Assert.Equal("Unknown", get<Label>(f, "PUMPCONST_o").Text);
 
                 // a run to its end, its result accepted
-                StandIn.Answer(DialogResult.OK, DialogResult.Yes, DialogResult.OK);
+                StandIn.Answer(null, DialogResult.OK, DialogResult.Yes, DialogResult.OK);
                 click(f, "forceCal_Click");
                 Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
                 Assert.Equal("12000", get<Label>(f, "tbCalVoltage").Text);
@@ -249,7 +249,7 @@ namespace SyreMex.Tests
                 // a manual batch needs an auto batch mode: in manual mode nothing is sent
                 get<ComboBox>(f, "cbMode").SelectedIndex = 1;
                 click(f, "btnApplyAllSettings_Click");
-                StandIn.Answer(DialogResult.OK);
+                StandIn.Answer(null, DialogResult.OK);
                 click(f, "btnManualBatch_Click");
                 click(f, "btnForceCheckin_Click");
                 Assert.Equal("0.00", register(f, 31));
@@ -330,7 +330,7 @@ namespace SyreMex.Tests
                 Assert.Equal("Timestamp, Accum Master Volume (qt), Target Chemical Volume (qt),", lines[0]);
                 Assert.Equal(rows.Items[1].Text + ",0.5,2,", lines[2]);
 
-                StandIn.Answer(DialogResult.Yes);
+                StandIn.Answer(null, DialogResult.Yes);
                 click(log, "btnClearLog_Click");
                 click(log, "btnRefresh_Click");
                 Assert.Empty(rows.Items);
@@ -346,7 +346,7 @@ namespace SyreMex.Tests
                 frmChemInjV3LiteBCO f = open();
                 click(f, "pressureSensorZeroToolStripMenuItem_Click");
                 frmChemInjV3_zero zero = window<frmChemInjV3_zero>();
-                StandIn.Answer(DialogResult.Yes);
+                StandIn.Answer(null, DialogResult.Yes);
                 click(zero, "btnZero_Click");
                 Assert.Equal("1", get<TextBox>(zero, "tbZeroOffset").Text);
                 click(zero, "btnRead_Click");

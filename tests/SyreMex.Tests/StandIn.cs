@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -17,12 +18,31 @@ namespace SyreMex.Tests
         public const string Port = "COM9";
         private Process socat;
 
+        // Mono now and then dies of a native heap fault (or hangs in its crash handler) while it tears down the forms'
+        // GDI+ objects after the last test: once the results are out, the test host ends without that teardown
+        [DllImport("libc")]
+        private static extern void _exit(int status);
+
+        // the stand-in's program, built beside the tests in the repository
+        public static string Exe
+        {
+            get
+            {
+                string root = Path.GetDirectoryName(typeof(StandIn).Assembly.Location);
+                while (!File.Exists(Path.Combine(root, "SyreMex.csproj")))
+                    root = Path.GetDirectoryName(root);
+                return Path.Combine(root, "stubs", "DeviceSim", "bin", "Debug", "net48", "DeviceSim.exe");
+            }
+        }
+
+        static StandIn()
+        {
+            AppDomain.CurrentDomain.ProcessExit += (sender, e) => _exit(0);
+        }
+
         public StandIn(string kind)
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "SyreMex.csproj")))
-                root = Path.GetDirectoryName(root);
-            string exe = Path.Combine(root, "stubs", "DeviceSim", "bin", "Debug", "net48", "DeviceSim.exe");
+            string exe = StandIn.Exe;
             File.Delete(Port);
             socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " EXEC:\"mono " + exe + " " + kind + "\"") { UseShellExecute = false });
             WaitFor(() => File.Exists(Port));
@@ -31,10 +51,7 @@ namespace SyreMex.Tests
         // the stand-in served over TCP on this machine's loopback at the given port, as a device server serves it (one stand-in a connection)
         public StandIn(string kind, int tcpPort)
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "SyreMex.csproj")))
-                root = Path.GetDirectoryName(root);
-            string exe = Path.Combine(root, "stubs", "DeviceSim", "bin", "Debug", "net48", "DeviceSim.exe");
+            string exe = StandIn.Exe;
             socat = Process.Start(new ProcessStartInfo("socat", "TCP-LISTEN:" + tcpPort + ",bind=127.0.0.1,reuseaddr,fork EXEC:\"mono " + exe + " " + kind + "\"") { UseShellExecute = false });
             WaitFor(() => System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners().Any(e => e.Port == tcpPort));
         }

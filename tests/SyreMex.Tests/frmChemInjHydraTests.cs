@@ -386,10 +386,7 @@ namespace SyreMex.Tests
 
         public TcpStandIn(string kind)
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "SyreMex.csproj")))
-                root = Path.GetDirectoryName(root);
-            string exe = Path.Combine(root, "stubs", "DeviceSim", "bin", "Debug", "net48", "DeviceSim.exe");
+            string exe = StandIn.Exe;
             socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
                 "TCP-LISTEN:" + Port + ",bind=127.0.0.1,reuseaddr EXEC:\"mono " + exe + " " + kind + "\"") { UseShellExecute = false });
             StandIn.WaitFor(() => File.ReadAllText("/proc/net/tcp").Contains(":" + Port.ToString("X4") + " 00000000:0000 0A"));

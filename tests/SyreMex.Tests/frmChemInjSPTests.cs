@@ -438,10 +438,7 @@ namespace SyreMex.Tests
         [Fact]
         public void ConnectsOverTcp()
         {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "SyreMex.csproj")))
-                root = Path.GetDirectoryName(root);
-            string exe = Path.Combine(root, "stubs", "DeviceSim", "bin", "Debug", "net48", "DeviceSim.exe");
+            string exe = StandIn.Exe;
             Process socat = Process.Start(new ProcessStartInfo("socat", "TCP-LISTEN:10402,bind=127.0.0.1,reuseaddr EXEC:\"mono " + exe + " cheminjsp\"") { UseShellExecute = false });
             try
             {

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace SyreMex
 {
     // Finds the Ethernet gateways on the local network: the discovery query of their Ethernet module (4 bytes
-    // 00 00 00 F6 to UDP port 30718 at the setting ethernetDiscoveryAddress, by default the broadcast address)
+    // 00 00 00 F6 to UDP port 30718 at the setting ethernetDiscoveryAddress, by default this machine)
     // is answered by each module (reply starting 00 00 00 F7) from its IP address. Connect opens the chosen one
     // in the gateway window on TCP port 10002.
     public partial class frmGW_ethernet : Form

@@ -61,9 +61,9 @@ namespace SyreMex.Properties
             set { this["frmGW_multipleRegviews"] = value; }
         }
 
-        // where frmGW_ethernet sends the Ethernet modules' discovery query (the tests and the README point it at 127.0.0.1)
+        // where frmGW_ethernet sends the Ethernet modules' discovery query: this machine (255.255.255.255 searches the local network)
         [UserScopedSetting]
-        [DefaultSettingValue("255.255.255.255")]
+        [DefaultSettingValue("127.0.0.1")]
         public string ethernetDiscoveryAddress
         {
             get { return (string)this["ethernetDiscoveryAddress"]; }

@@ -1,6 +1,6 @@
 namespace SyreMex
 {
-    partial class frmGW_ota_config_WIOM
+    partial class frmGW_ota_remote
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -46,11 +46,6 @@ namespace SyreMex
             this.ncconfiglist.GridLines = true;
             this.ncconfiglist.HeaderStyle = System.Windows.Forms.ColumnHeaderStyle.None;
             this.ncconfiglist.HideSelection = false;
-            this.ncconfiglist.Items.Add(new System.Windows.Forms.ListViewItem(new string[] { "Mainboard Version", "" }));
-            this.ncconfiglist.Items.Add(new System.Windows.Forms.ListViewItem(new string[] { "Radio Version", "" }));
-            this.ncconfiglist.Items.Add(new System.Windows.Forms.ListViewItem(new string[] { "Radio Address", "" }));
-            this.ncconfiglist.Items.Add(new System.Windows.Forms.ListViewItem(new string[] { "Radio Network", "" }));
-            this.ncconfiglist.Items.Add(new System.Windows.Forms.ListViewItem(new string[] { "Radio Network Group", "" }));
             this.ncconfiglist.Location = new System.Drawing.Point(12, 40);
             this.ncconfiglist.Name = "ncconfiglist";
             this.ncconfiglist.Size = new System.Drawing.Size(320, 330);
@@ -85,7 +80,7 @@ namespace SyreMex
             this.ncconfiglabel.Name = "ncconfiglabel";
             this.ncconfiglabel.Size = new System.Drawing.Size(320, 30);
             // 
-            // frmGW_ota_config_WIOM
+            // frmGW_ota_remote
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -95,9 +90,8 @@ namespace SyreMex
             this.Controls.Add(this.nodetype);
             this.Controls.Add(this.refreshbtn);
             this.Controls.Add(this.ncconfiglabel);
-            this.Name = "frmGW_ota_config_WIOM";
-            this.Text = "Edit Configuration - WIOM V2";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGW_ota_config_WIOM_FormClosing);
+            this.Name = "frmGW_ota_remote";
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGW_ota_remote_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
@@ -105,9 +99,9 @@ namespace SyreMex
         public System.Windows.Forms.ListView ncconfiglist;
         private System.Windows.Forms.ColumnHeader Field;
         private System.Windows.Forms.ColumnHeader Value;
-        private System.Windows.Forms.Label lblnodetype;
+        protected System.Windows.Forms.Label lblnodetype;
         public System.Windows.Forms.Label nodetype;
         private System.Windows.Forms.Button refreshbtn;
-        private System.Windows.Forms.Label ncconfiglabel;
+        protected System.Windows.Forms.Label ncconfiglabel;
     }
 }

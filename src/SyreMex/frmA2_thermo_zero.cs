@@ -5,7 +5,8 @@ namespace SyreMex
 {
     // A remote A2 thermocouple kit's temperature zero, over the air: ZERO [channel 0, type, float °C], type 0x02 zero at
     // the present temperature, 0x82 read the offset, 0x00 reset it (types chosen). The reply's offset (°C) is
-    // shown here by the configuration window's parser, in °F when btnF is checked.
+    // shown here by the configuration window's parser, in °F when btnF is checked. A temperature Sentinel's zero
+    // (frmSentinel_thermo_zero) is this window.
     public partial class frmA2_thermo_zero : Form
     {
         private frmGW_ota_config config;

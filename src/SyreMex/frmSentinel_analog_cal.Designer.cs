@@ -4,9 +4,9 @@ namespace SyreMex
     {
         private System.Windows.Forms.Label lblsensorpower;
         public System.Windows.Forms.Button sensorpower;
-        private System.Windows.Forms.Button calLow;
+        protected System.Windows.Forms.Button calLow;
         private System.Windows.Forms.Label calLowValue;
-        private System.Windows.Forms.Button calHigh;
+        protected System.Windows.Forms.Button calHigh;
         private System.Windows.Forms.Label calHighValue;
         private System.Windows.Forms.Label lblscale;
         private System.Windows.Forms.Label calScaleOffset;

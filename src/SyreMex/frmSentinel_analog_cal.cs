@@ -4,12 +4,13 @@ using System.Windows.Forms;
 namespace SyreMex
 {
     // The Sentinel Analog's two-point calibration: apply the low (4 mA) and the high (20 mA) signal in turn and
-    // calibrate each; the device answers with its reading and, after the high point, the scale and offset
+    // calibrate each; the device answers with its reading and, after the high point, the scale and offset.
+    // The Pressure Scout's calibration (frmPressureScout_cal) is this window with its own texts.
     public partial class frmSentinel_analog_cal : Form
     {
-        private frmSentinel theParent;
+        private IHaveSerialPort theParent;
 
-        public frmSentinel_analog_cal(frmSentinel parent)
+        public frmSentinel_analog_cal(IHaveSerialPort parent)
         {
             InitializeComponent();
             theParent = parent;
@@ -39,8 +40,8 @@ namespace SyreMex
             }
             else
             {
-                status.Text = (theParent.curCommand == SerialCommand.ABORT ? "Failed " : "Timed out ") + doing.ToLower();
-                theParent.curCommand = SerialCommand.NONE;
+                status.Text = (theParent.GetCurrentSerialCommand() == SerialCommand.ABORT ? "Failed " : "Timed out ") + doing.ToLower();
+                theParent.SetCurrentSerialCommand(SerialCommand.NONE);
             }
         }
 
@@ -68,7 +69,7 @@ namespace SyreMex
             command(SerialCommand.SENSOR_CAL_RESET, "sensor cal reset", "Resetting calibration");
         }
 
-        // closing the window only hides it; the Sentinel form disposes it
+        // closing the window only hides it; the Sentinel (or Pressure Scout) form disposes it
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing)

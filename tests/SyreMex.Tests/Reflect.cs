@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 
 namespace SyreMex.Tests
@@ -21,6 +22,23 @@ namespace SyreMex.Tests
             while (type.GetMethod(name, Any) == null)
                 type = type.BaseType;
             return type.GetMethod(name, Any).Invoke(o, args);
+        }
+
+        // clicks as the user does: runs the form's handler with the form (or the control given) as sender
+        public static void Click(object form, string handler, object sender = null)
+        {
+            Call(form, handler, sender ?? form, EventArgs.Empty);
+        }
+
+        // the text that the control shows, and text typed into it
+        public static string Text(object form, string name)
+        {
+            return Get<System.Windows.Forms.Control>(form, name).Text;
+        }
+
+        public static void SetText(object form, string name, string value)
+        {
+            Get<System.Windows.Forms.Control>(form, name).Text = value;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -21,16 +22,6 @@ namespace SyreMex.Tests
         static string status(frmA2 f)
         {
             return Reflect.Get<ToolStripStatusLabel>(f, "a2statuslabel").Text;
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
-        static void text(object form, string box, string value)
-        {
-            Reflect.Get<Control>(form, box).Text = value;
         }
 
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
@@ -82,14 +73,14 @@ namespace SyreMex.Tests
                 Assert.Equal("CATHODIC", config(f, 0));
                 Assert.True(Reflect.Get<GroupBox>(f, "a2settingsbox_cathodic").Visible);
                 Assert.Equal("0.001", Reflect.Get<TextBox>(f, "shuntbox").Text);
-                text(f, "shuntbox", "0.002");
-                click(f, "setshunt_Click");
-                text(f, "modbusidbox2", "9");
-                click(f, "setmodbusid_Click");
-                click(f, "a2forcecheckin_Click");
+                SetText(f, "shuntbox", "0.002");
+                Click(f, "setshunt_Click");
+                SetText(f, "modbusidbox2", "9");
+                Click(f, "setmodbusid_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.Equal("12.5", reported(f, "cathodicreportlist", 7));
                 Assert.Equal("12.5", reported(f, "cathodicreportlist", 9));
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("0.002", Reflect.Get<TextBox>(f, "shuntbox").Text);
                 Assert.Equal("9", config(f, 1));
             }
@@ -101,18 +92,18 @@ namespace SyreMex.Tests
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
-                click(f, "a2forcecheckin_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("12000", reported(f, "reportlist", 5));
                 Assert.Equal("2000", reported(f, "reportlist", 8));
                 Assert.Equal("3650", reported(f, "reportlist", 18));
                 Assert.True(int.Parse(reported(f, "reportlist", 3)) >= 500);
-                click(f, "zeroCounterToolStripMenuItem_Click");
+                Click(f, "zeroCounterToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, "reportlist", 3));
 
                 // a second click while a report runs cancels it
                 f.curCommand = SerialCommand.CHECKIN;
-                click(f, "a2forcecheckin_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.Equal(SerialCommand.ABORT, f.curCommand);
                 Assert.Equal("Cancelled running report", status(f));
             }
@@ -127,32 +118,32 @@ namespace SyreMex.Tests
                 f.scaletypeboxA.SelectedIndex = 1;
                 f.scalelowboxA.Text = "0";
                 f.scalehighboxA.Text = "100";
-                click(f, "setscalevaluesA_Click");
+                Click(f, "setscalevaluesA_Click");
                 f.scaletypeboxB.SelectedIndex = 2;
                 f.scalelowboxB.Text = "-5";
                 f.scalehighboxB.Text = "5";
-                click(f, "setscalevaluesB_Click");
-                text(f, "statechangebox", "On");
-                click(f, "setstatechange_Click");
-                text(f, "modbusidbox", "7");
-                click(f, "setmodbusid_Click");
-                text(f, "nodenamebox", "tank 4");
-                click(f, "setnodename_Click");
-                text(f, "sensoronbox", "5");
-                click(f, "setsensorontime_Click");
-                text(f, "checkinbox", "10 minutes");
-                click(f, "setcheckininterval_Click");
-                text(f, "radionetworkbox", "3");
-                text(f, "radiogroupbox", "12");
-                click(f, "setradio_Click");
-                text(f, "radiorangebox", "Short Range");
-                click(f, "setradiorange_Click");
+                Click(f, "setscalevaluesB_Click");
+                SetText(f, "statechangebox", "On");
+                Click(f, "setstatechange_Click");
+                SetText(f, "modbusidbox", "7");
+                Click(f, "setmodbusid_Click");
+                SetText(f, "nodenamebox", "tank 4");
+                Click(f, "setnodename_Click");
+                SetText(f, "sensoronbox", "5");
+                Click(f, "setsensorontime_Click");
+                SetText(f, "checkinbox", "10 minutes");
+                Click(f, "setcheckininterval_Click");
+                SetText(f, "radionetworkbox", "3");
+                SetText(f, "radiogroupbox", "12");
+                Click(f, "setradio_Click");
+                SetText(f, "radiorangebox", "Short Range");
+                Click(f, "setradiorange_Click");
                 Reflect.Get<CheckBox>(f, "chkbxAlarmAHi").Checked = true;
-                text(f, "alarmAHiVal", "80");
-                click(f, "btnSetAlarmSettings_Click");
+                SetText(f, "alarmAHiVal", "80");
+                Click(f, "btnSetAlarmSettings_Click");
                 Assert.Equal("Success", status(f));
 
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("7", config(f, 1));
                 Assert.Equal("tank_4", config(f, 2));
                 Assert.Equal("3", config(f, 8));
@@ -170,11 +161,11 @@ namespace SyreMex.Tests
 
                 // always on: the wait time 65535 reads back as always on
                 Reflect.Get<CheckBox>(f, "alwaysonsensor").Checked = true;
-                click(f, "setsensorontime_Click");
+                Click(f, "setsensorontime_Click");
                 Assert.Equal("Always On", config(f, 14));
 
                 // the report scales the 12 mA loop A over 0..100
-                click(f, "a2forcecheckin_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.Equal("50", reported(f, "reportlist", 11));
             }
         }
@@ -185,20 +176,20 @@ namespace SyreMex.Tests
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
-                text(f, "modbusidbox", "241");
-                click(f, "setmodbusid_Click");
+                SetText(f, "modbusidbox", "241");
+                Click(f, "setmodbusid_Click");
                 Assert.Equal("Invalid Modbus ID: Valid IDs are 1 to 240", status(f));
-                text(f, "nodenamebox", "elevenchars");
-                click(f, "setnodename_Click");
+                SetText(f, "nodenamebox", "elevenchars");
+                Click(f, "setnodename_Click");
                 Assert.StartsWith("Invalid Node Name", status(f));
-                text(f, "sensoronbox", "121");
-                click(f, "setsensorontime_Click");
+                SetText(f, "sensoronbox", "121");
+                Click(f, "setsensorontime_Click");
                 Assert.StartsWith("Invalid sensor on time", status(f));
                 f.scaletypeboxA.SelectedIndex = 1;
                 f.scalelowboxA.Text = "40000";
-                click(f, "setscalevaluesA_Click");
+                Click(f, "setscalevaluesA_Click");
                 Assert.StartsWith("Invalid scale values", status(f));
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("1", config(f, 1));
                 Assert.Equal("2", config(f, 14));
             }
@@ -210,16 +201,16 @@ namespace SyreMex.Tests
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
-                text(f, "cryptoKey", "321");
-                click(f, "cryptoSet_Click");
-                click(f, "a2connect_Click");
+                SetText(f, "cryptoKey", "321");
+                Click(f, "cryptoSet_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("321", config(f, 7));
 
                 Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
-                text(f, "cryptoKey", "secret12");
-                click(f, "cryptoSet_Click");
-                text(f, "cryptoKey", "");
-                click(f, "a2connect_Click");
+                SetText(f, "cryptoKey", "secret12");
+                Click(f, "cryptoSet_Click");
+                SetText(f, "cryptoKey", "");
+                Click(f, "a2connect_Click");
                 Assert.Equal("<Encrypted>", config(f, 7));
                 Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
             }
@@ -231,45 +222,45 @@ namespace SyreMex.Tests
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
-                click(f, "analogSensorCalibrationToolStripMenuItem_Click");
+                Click(f, "analogSensorCalibrationToolStripMenuItem_Click");
                 frmA2_analog_cal cal = Application.OpenForms.OfType<frmA2_analog_cal>().Single();
-                click(cal, "sensorpower_Click");
+                Click(cal, "sensorpower_Click");
                 Assert.Equal("Turn OFF", cal.sensorpower.Text);
-                text(cal, "lowvalue", "4");
-                click(cal, "calLow_Click");
+                SetText(cal, "lowvalue", "4");
+                Click(cal, "calLow_Click");
                 Assert.Equal("Uncalibrated Low Reading: 4.02 mA", cal.lbluncallowval.Text);
-                text(cal, "highvalue", "20");
-                click(cal, "calHigh_Click");
+                SetText(cal, "highvalue", "20");
+                Click(cal, "calHigh_Click");
                 Assert.Equal("Gain Factor: 1.02041", cal.lblgainfactor.Text);
-                click(cal, "calReset_Click");
+                Click(cal, "calReset_Click");
                 Assert.Equal("Gain Factor: 1", cal.lblgainfactor.Text);
-                click(cal, "sensorpower_Click");
+                Click(cal, "sensorpower_Click");
                 Assert.Equal("Turn ON", cal.sensorpower.Text);
 
-                click(f, "analogSensorZeroToolStripMenuItem_Click");
+                Click(f, "analogSensorZeroToolStripMenuItem_Click");
                 frmA2_analog_zero zero = Application.OpenForms.OfType<frmA2_analog_zero>().Single();
-                click(zero, "zero_Click");
+                Click(zero, "zero_Click");
                 Assert.Equal("Offset: 12", Reflect.Get<Label>(zero, "lbloffset").Text);
-                click(zero, "reset_Click");
+                Click(zero, "reset_Click");
                 Assert.Equal("Offset: 0", Reflect.Get<Label>(zero, "lbloffset").Text);
 
-                click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                Click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
                 frmA2_statelatch latch = Application.OpenForms.OfType<frmA2_statelatch>().Single();
                 Reflect.Get<CheckBox>(latch, "latch1").Checked = true;
-                text(latch, "time1", "30");
-                text(latch, "delay1", "2");
-                click(latch, "setLatch_Click");
+                SetText(latch, "time1", "30");
+                SetText(latch, "delay1", "2");
+                Click(latch, "setLatch_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
 
-                click(f, "digitalInputDebounceToolStripMenuItem_Click");
+                Click(f, "digitalInputDebounceToolStripMenuItem_Click");
                 frmA2_debounce debounce = Application.OpenForms.OfType<frmA2_debounce>().Single();
                 debounce.debounce_Values[0].Text = "25";
-                click(debounce, "setDebounce_Click");
+                Click(debounce, "setDebounce_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(debounce, "status").Text);
 
                 Reflect.Get<CheckBox>(latch, "latch1").Checked = false;
                 debounce.debounce_Values[0].Text = "";
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.True(Reflect.Get<CheckBox>(latch, "latch1").Checked);
                 Assert.Equal("30", Reflect.Get<TextBox>(latch, "time1").Text);
                 Assert.Equal("25", debounce.debounce_Values[0].Text);
@@ -277,13 +268,13 @@ namespace SyreMex.Tests
                 // manual sensor power on the form's own port, its reader stopped meanwhile
                 StandIn.WhenShown<frmSensorPower>(power =>
                 {
-                    click(power, "sensorpower_Click");
+                    Click(power, "sensorpower_Click");
                     Assert.Equal("Sensor power is ON", Reflect.Get<Label>(power, "lblState").Text);
-                    click(power, "sensorpower_Click");
+                    Click(power, "sensorpower_Click");
                     power.Close();
                 });
-                click(f, "manualSensorPowerControlToolStripMenuItem_Click");
-                click(f, "a2connect_Click");
+                Click(f, "manualSensorPowerControlToolStripMenuItem_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("Success", status(f));
             }
         }
@@ -304,22 +295,22 @@ namespace SyreMex.Tests
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
-                text(f, "modbusidbox", "12");
-                click(f, "setmodbusid_Click");
+                SetText(f, "modbusidbox", "12");
+                Click(f, "setmodbusid_Click");
                 checkAlarms(f, true);
                 for (int i = 0; i < 4; i++)
-                    text(f, alarmValues[i], alarms[i]);
-                click(f, "btnSetAlarmSettings_Click");
+                    SetText(f, alarmValues[i], alarms[i]);
+                Click(f, "btnSetAlarmSettings_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
 
-                text(f, "modbusidbox", "30");
-                click(f, "setmodbusid_Click");
+                SetText(f, "modbusidbox", "30");
+                Click(f, "setmodbusid_Click");
                 checkAlarms(f, false);
-                click(f, "btnSetAlarmSettings_Click");
+                Click(f, "btnSetAlarmSettings_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 Assert.All(alarmValues, box => Assert.True(Reflect.Get<TextBox>(f, box).Enabled));
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("12", config(f, 1));
                 Assert.Equal(alarms, Enumerable.Range(21, 4).Select(row => config(f, row)));
             }
@@ -327,14 +318,14 @@ namespace SyreMex.Tests
             // offline: no device, the boxes are edited, saved and loaded
             frmA2 offline = new frmA2(null, 0, frmA2.A2Type.ANALOG);
             offline.Show();
-            click(offline, "offlineButton_Click");
+            Click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "a2comStatus").Text);
             Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
             Assert.Equal("80", Reflect.Get<TextBox>(offline, "alarmAHiVal").Text);
             Assert.All(alarmValues, box => Assert.True(Reflect.Get<TextBox>(offline, box).Enabled));
-            text(offline, "modbusidbox", "44");
+            SetText(offline, "modbusidbox", "44");
             StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
@@ -352,7 +343,7 @@ namespace SyreMex.Tests
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
                 Assert.Contains("Device Name: SENSOR2", debug.debugterminal.Text);
             }
@@ -374,30 +365,30 @@ namespace SyreMex.Tests
                     Assert.True(Reflect.Get<ToolStripItem>(f, "radioupdateAvailable").Visible);
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, "updateAvailable_Click");
+                    Click(f, "updateAvailable_Click");
                     Assert.Equal("0.95", config(f, 4));
                     Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
 
                     StandIn.WhenShown<frmRadioLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         load.Close();
                     });
-                    click(f, "radioupdateAvailable_Click");
+                    Click(f, "radioupdateAvailable_Click");
                     Assert.Equal("2.70", config(f, 5));
 
                     // the bootloader goes through the node's flash file system
                     StandIn.WhenShown<frmNodeFileManager>(nfm =>
                     {
-                        click(nfm, "btnUpload_Click");
+                        Click(nfm, "btnUpload_Click");
                         Assert.Equal("Bootloader upgraded", Reflect.Get<Label>(nfm, "statuslabel").Text);
                         nfm.Hide();
                     });
-                    click(f, "bootloaderUpdateAvailable_Click");
+                    Click(f, "bootloaderUpdateAvailable_Click");
                     Assert.Equal(3, f.bootloader_version);
                 }
             }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -18,21 +19,6 @@ namespace SyreMex.Tests
         static string reported(frmChemInj f, int row)
         {
             return Reflect.Get<ListView>(f, "reportlist").Items[row].SubItems[2].Text;
-        }
-
-        static string text(frmChemInj f, string control)
-        {
-            return Reflect.Get<Control>(f, control).Text;
-        }
-
-        static void set(frmChemInj f, string control, string value)
-        {
-            Reflect.Get<Control>(f, control).Text = value;
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
         }
 
         static string status(frmChemInj f)
@@ -55,16 +41,16 @@ namespace SyreMex.Tests
             {
                 frmChemInj f = open();
                 Assert.Equal(Product, f.Text);
-                Assert.Equal("COM9 Open", text(f, "mbcomStatus"));
+                Assert.Equal("COM9 Open", Text(f, "mbcomStatus"));
                 Assert.Equal("CIC/Oil", config(f, 0));
                 Assert.Equal("1", config(f, 1));
                 Assert.Equal("0.75", config(f, 4));
                 Assert.Equal("2.60", config(f, 5));
                 Assert.Equal("Connected -55dBm", config(f, 3));
                 Assert.Equal("1 minute", config(f, 12));
-                Assert.Equal("5", text(f, "POT_o"));
-                Assert.Equal("Not Calibrated", text(f, "LASTCALTIME_o"));
-                Assert.Equal("Pump Not Calibrated. ", text(f, "errorBits"));
+                Assert.Equal("5", Text(f, "POT_o"));
+                Assert.Equal("Not Calibrated", Text(f, "LASTCALTIME_o"));
+                Assert.Equal("Pump Not Calibrated. ", Text(f, "errorBits"));
                 Assert.Equal(5, f.cic_data[1].POT);
                 Assert.Equal("Success", status(f));
             }
@@ -106,26 +92,26 @@ namespace SyreMex.Tests
             using (new StandIn("cheminj"))
             {
                 frmChemInj f = open();
-                set(f, "modbusidbox", "7");
-                click(f, "setmodbusid_Click");
-                set(f, "nodenamebox", "WELL_7");
-                click(f, "setnodename_Click");
+                SetText(f, "modbusidbox", "7");
+                Click(f, "setmodbusid_Click");
+                SetText(f, "nodenamebox", "WELL_7");
+                Click(f, "setnodename_Click");
                 combo(f, "radionetworkbox").SelectedIndex = 3;
-                click(f, "setradionetwork_Click");
+                Click(f, "setradionetwork_Click");
                 combo(f, "radiogroupbox").SelectedIndex = 5;
-                click(f, "setradiogroup_Click");
+                Click(f, "setradiogroup_Click");
                 combo(f, "radiorangebox").SelectedIndex = 1;
-                click(f, "setradiorange_Click");
+                Click(f, "setradiorange_Click");
                 combo(f, "checkinbox").SelectedIndex = 2;
-                click(f, "setcheckin_Click");
+                Click(f, "setcheckin_Click");
                 combo(f, "baudbox").SelectedIndex = 5;
-                click(f, "setbaud_Click");
+                Click(f, "setbaud_Click");
                 combo(f, "uartbox").SelectedIndex = 2;
-                click(f, "setuart_Click");
+                Click(f, "setuart_Click");
                 Assert.Equal("Success", status(f));
 
                 combo(f, "baudbox").SelectedIndex = combo(f, "uartbox").SelectedIndex = 0;
-                click(f, "mbconnect_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("7", config(f, 1));
                 Assert.Equal("WELL_7", config(f, 2));
                 Assert.Equal("3", config(f, 8));
@@ -133,8 +119,8 @@ namespace SyreMex.Tests
                 Assert.Equal("-20", config(f, 10));
                 Assert.Equal("Short Range", config(f, 11));
                 Assert.Equal("4.5 minutes", config(f, 12));
-                Assert.Equal("38400", text(f, "baudbox"));
-                Assert.Equal("8O1", text(f, "uartbox"));
+                Assert.Equal("38400", Text(f, "baudbox"));
+                Assert.Equal("8O1", Text(f, "uartbox"));
             }
         }
 
@@ -145,39 +131,39 @@ namespace SyreMex.Tests
             {
                 frmChemInj f = open();
                 Reflect.Get<RadioButton>(f, "controller1").Checked = true;
-                Assert.Equal("Controller 2 Parameters", text(f, "cicparams_o"));
+                Assert.Equal("Controller 2 Parameters", Text(f, "cicparams_o"));
                 combo(f, "mode_o").SelectedIndex = 2;
-                click(f, "setMode_Click");
+                Click(f, "setMode_Click");
                 Reflect.Get<DateTimePicker>(f, "contractHour_o").Value = new DateTime(2014, 1, 1, 6, 30, 0);
-                click(f, "setContrHr_Click");
-                set(f, "SCALE_low_o", "1");
-                set(f, "SCALE_high_o", "50");
-                set(f, "SG_o", "1.2");
-                set(f, "OFFS_o", "2");
-                click(f, "setTank_Click");
-                set(f, "PR_o", "100");
-                set(f, "DR_o", "250");
-                click(f, "setAuto_Click");
-                set(f, "POT_o", "7");
-                set(f, "POI_o", "90");
-                click(f, "setTimed_Click");
-                set(f, "CALRUNTIME_o", "6");
+                Click(f, "setContrHr_Click");
+                SetText(f, "SCALE_low_o", "1");
+                SetText(f, "SCALE_high_o", "50");
+                SetText(f, "SG_o", "1.2");
+                SetText(f, "OFFS_o", "2");
+                Click(f, "setTank_Click");
+                SetText(f, "PR_o", "100");
+                SetText(f, "DR_o", "250");
+                Click(f, "setAuto_Click");
+                SetText(f, "POT_o", "7");
+                SetText(f, "POI_o", "90");
+                Click(f, "setTimed_Click");
+                SetText(f, "CALRUNTIME_o", "6");
                 combo(f, "TDIAM_o").SelectedIndex = 1;
-                set(f, "AUTOCALINT_o", "48");
-                click(f, "setCal_Click");
+                SetText(f, "AUTOCALINT_o", "48");
+                Click(f, "setCal_Click");
                 Assert.Equal("Success", status(f));
 
                 f.cic_data[1] = new Chem_Inj_Data();
-                click(f, "mbconnect_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal(2, combo(f, "mode_o").SelectedIndex);
                 Assert.Equal("06:30", Reflect.Get<DateTimePicker>(f, "contractHour_o").Value.ToString("HH:mm"));
                 Assert.Equal(new[] { "1.000", "50.000", "1.200", "2.000", "100", "250", "7", "90", "6", "0.430", "48" },
-                    new[] { "SCALE_low_o", "SCALE_high_o", "SG_o", "OFFS_o", "PR_o", "DR_o", "POT_o", "POI_o", "CALRUNTIME_o", "TDIAM_o", "AUTOCALINT_o" }.Select(c => text(f, c)));
-                Assert.Equal("Estimated 100.8 qt/day", text(f, "autoEstimate_o"));
+                    new[] { "SCALE_low_o", "SCALE_high_o", "SG_o", "OFFS_o", "PR_o", "DR_o", "POT_o", "POI_o", "CALRUNTIME_o", "TDIAM_o", "AUTOCALINT_o" }.Select(c => Text(f, c)));
+                Assert.Equal("Estimated 100.8 qt/day", Text(f, "autoEstimate_o"));
 
                 // the first controller kept its own settings
                 Reflect.Get<RadioButton>(f, "controller0").Checked = true;
-                Assert.Equal("5", text(f, "POT_o"));
+                Assert.Equal("5", Text(f, "POT_o"));
                 Assert.Equal(0, combo(f, "mode_o").SelectedIndex);
             }
         }
@@ -188,25 +174,25 @@ namespace SyreMex.Tests
             using (new StandIn("cheminj"))
             {
                 frmChemInj f = open();
-                click(f, "gasModeToolStripMenuItem_Click");
+                Click(f, "gasModeToolStripMenuItem_Click");
                 Assert.Equal("CIC/Gas", config(f, 0));
                 Assert.True(Reflect.Get<GroupBox>(f, "cicparams_g").Visible);
                 Assert.False(Reflect.Get<GroupBox>(f, "cicparams_o").Visible);
                 combo(f, "UNITS_g").SelectedIndex = 2;
-                set(f, "PRODTHRESH_g", "40");
-                set(f, "STAYON_g", "30");
-                set(f, "PR_g", "10");
-                click(f, "setAuto_Click");
+                SetText(f, "PRODTHRESH_g", "40");
+                SetText(f, "STAYON_g", "30");
+                SetText(f, "PR_g", "10");
+                Click(f, "setAuto_Click");
 
                 f.cic_data[0] = new Chem_Inj_Data();
-                click(f, "mbconnect_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("CIC/Gas", config(f, 0));
                 Assert.Equal(2, combo(f, "UNITS_g").SelectedIndex);
-                Assert.Equal("40", text(f, "PRODTHRESH_g"));
-                Assert.Equal("30", text(f, "STAYON_g"));
-                Assert.Equal("10", text(f, "PR_g"));
+                Assert.Equal("40", Text(f, "PRODTHRESH_g"));
+                Assert.Equal("30", Text(f, "STAYON_g"));
+                Assert.Equal("10", Text(f, "PR_g"));
 
-                click(f, "oilModeToolStripMenuItem_Click");
+                Click(f, "oilModeToolStripMenuItem_Click");
                 Assert.Equal("CIC/Oil", config(f, 0));
                 Assert.True(Reflect.Get<GroupBox>(f, "cicparams_o").Visible);
             }
@@ -220,18 +206,18 @@ namespace SyreMex.Tests
                 frmChemInj f = open();
                 DateTimePicker clock = Reflect.Get<DateTimePicker>(f, "clockselect");
                 clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
-                click(f, "setClock_Click");
+                Click(f, "setClock_Click");
                 clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
+                Click(f, "readClock_Click");
                 Assert.InRange((clock.Value - new DateTime(2025, 3, 4, 5, 6, 7)).TotalSeconds, 0, 5);
 
                 // the PC time is sent as the next second starts
                 StandIn.WaitFor(() => DateTime.Now.Millisecond < 300);
                 DateTime before = DateTime.Now;
-                click(f, "syncClockwithPC_Click");
+                Click(f, "syncClockwithPC_Click");
                 Assert.InRange((DateTime.Now - before).TotalSeconds, 1 - before.Millisecond / 1000.0, 5);
                 clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
+                Click(f, "readClock_Click");
                 Assert.InRange((DateTime.Now - clock.Value).TotalSeconds, -1, 5);
                 Assert.Equal("Success", status(f));
             }
@@ -243,14 +229,14 @@ namespace SyreMex.Tests
             using (new StandIn("cheminj"))
             {
                 frmChemInj f = open();
-                click(f, "pumpOn_Click");
-                click(f, "valveClose_Click");
-                click(f, "auxOn_Click");
-                Assert.Equal(new[] { "ON", "CLOSED", "ON" }, new[] { text(f, "pumpStatus"), text(f, "valveStatus"), text(f, "auxStatus") });
-                click(f, "pumpOff_Click");
-                click(f, "valveOpen_Click");
-                click(f, "auxOff_Click");
-                Assert.Equal(new[] { "OFF", "OPEN", "OFF" }, new[] { text(f, "pumpStatus"), text(f, "valveStatus"), text(f, "auxStatus") });
+                Click(f, "pumpOn_Click");
+                Click(f, "valveClose_Click");
+                Click(f, "auxOn_Click");
+                Assert.Equal(new[] { "ON", "CLOSED", "ON" }, new[] { Text(f, "pumpStatus"), Text(f, "valveStatus"), Text(f, "auxStatus") });
+                Click(f, "pumpOff_Click");
+                Click(f, "valveOpen_Click");
+                Click(f, "auxOff_Click");
+                Assert.Equal(new[] { "OFF", "OPEN", "OFF" }, new[] { Text(f, "pumpStatus"), Text(f, "valveStatus"), Text(f, "auxStatus") });
                 Assert.Equal("Success", status(f));
             }
         }
@@ -261,29 +247,29 @@ namespace SyreMex.Tests
             using (new StandIn("cheminj"))
             {
                 frmChemInj f = open();
-                click(f, "forceCal_Click");
+                Click(f, "forceCal_Click");
                 Assert.Equal("Unable to calibrate in DISABLED mode", status(f));
 
                 combo(f, "mode_o").SelectedIndex = 2;
-                click(f, "setMode_Click");
-                click(f, "forceCal_Click");
+                Click(f, "setMode_Click");
+                Click(f, "forceCal_Click");
                 Assert.Equal("Success", status(f));
-                Assert.Equal("IDLE", text(f, "pumpCalStatus"));
-                Assert.NotEqual("Not Calibrated", text(f, "LASTCALTIME_o"));
-                string constant = text(f, "PUMPCONST_o");
+                Assert.Equal("IDLE", Text(f, "pumpCalStatus"));
+                Assert.NotEqual("Not Calibrated", Text(f, "LASTCALTIME_o"));
+                string constant = Text(f, "PUMPCONST_o");
                 Assert.NotEqual("0.000000", constant);
-                Assert.Equal("No Errors", text(f, "errorBits"));
+                Assert.Equal("No Errors", Text(f, "errorBits"));
 
                 // Stop while the calibration runs
                 Timer stop = new Timer { Interval = 1000 };
-                stop.Tick += (sender, e) => { stop.Dispose(); click(f, "stopCalibration_Click"); };
+                stop.Tick += (sender, e) => { stop.Dispose(); Click(f, "stopCalibration_Click"); };
                 stop.Start();
                 DateTime before = DateTime.Now;
-                click(f, "forceCal_Click");
+                Click(f, "forceCal_Click");
                 Assert.InRange((DateTime.Now - before).TotalSeconds, 0, 3);
                 Assert.Contains("CIC 0 Calibration Aborted", Reflect.Get<frmDebug>(f, "debug").debugterminal.Text);
-                Assert.Equal("IDLE", text(f, "pumpCalStatus"));
-                Assert.Equal(constant, text(f, "PUMPCONST_o"));
+                Assert.Equal("IDLE", Text(f, "pumpCalStatus"));
+                Assert.Equal(constant, Text(f, "PUMPCONST_o"));
             }
         }
 
@@ -293,7 +279,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminj"))
             {
                 frmChemInj f = open();
-                click(f, "updateButton_Click");
+                Click(f, "updateButton_Click");
                 Assert.Equal("12000", reported(f, 17));
                 Assert.Equal("DISABLED", reported(f, 0));
                 Assert.Equal("512", reported(f, 6));
@@ -313,35 +299,35 @@ namespace SyreMex.Tests
             using (new StandIn("cheminj"))
             {
                 frmChemInj f = open();
-                set(f, "modbusidbox", "12");
-                click(f, "setmodbusid_Click");
-                set(f, "POT_o", "9");
-                click(f, "setTimed_Click");
+                SetText(f, "modbusidbox", "12");
+                Click(f, "setmodbusid_Click");
+                SetText(f, "POT_o", "9");
+                Click(f, "setTimed_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<POT1>9</POT1>", File.ReadAllText(cicFile));
 
-                set(f, "modbusidbox", "30");
-                click(f, "setmodbusid_Click");
-                set(f, "POT_o", "3");
-                click(f, "setTimed_Click");
+                SetText(f, "modbusidbox", "30");
+                Click(f, "setmodbusid_Click");
+                SetText(f, "POT_o", "3");
+                Click(f, "setTimed_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 f.cic_data[0] = new Chem_Inj_Data();
-                click(f, "mbconnect_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 1));
-                Assert.Equal("9", text(f, "POT_o"));
+                Assert.Equal("9", Text(f, "POT_o"));
             }
 
             // offline: no device, the settings are loaded, edited and saved
             frmChemInj offline = new frmChemInj(null);
             offline.Show();
-            click(offline, "offlineButton_Click");
-            Assert.Equal("Offline Mode", text(offline, "mbcomStatus"));
+            Click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", Text(offline, "mbcomStatus"));
             Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
-            Assert.Equal("12", text(offline, "modbusidbox"));
-            Assert.Equal("9", text(offline, "POT_o"));
-            set(offline, "modbusidbox", "44");
+            Assert.Equal("12", Text(offline, "modbusidbox"));
+            Assert.Equal("9", Text(offline, "POT_o"));
+            SetText(offline, "modbusidbox", "44");
             StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             Assert.Contains("<POT1>9</POT1>", File.ReadAllText(cicFile));
@@ -373,11 +359,11 @@ namespace SyreMex.Tests
                     Assert.True(Reflect.Get<ToolStripItem>(f, offer).Visible);
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, offer + "_Click");
+                    Click(f, offer + "_Click");
                     Assert.Equal(version, config(f, row));
                     Assert.False(Reflect.Get<ToolStripItem>(f, offer).Visible);
                 }

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -22,26 +23,16 @@ namespace SyreMex.Tests
             return Reflect.Get<ListView>(f, "reportlist").Items[row].SubItems[2].Text;
         }
 
-        static T get<T>(object form, string name)
-        {
-            return Reflect.Get<T>(form, name);
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
         static string status(frmChemInjV2 f)
         {
-            return get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
+            return Get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
         }
 
         // opens the form from the main window and presses Open, which reads all settings
         static frmChemInjV2 open()
         {
             frmChemInjV2 f = StandIn.OpenFromMain<frmChemInjV2>(Product);
-            click(f, "mbopenButton_Click");
+            Click(f, "mbopenButton_Click");
             Assert.Equal("Success", status(f));
             return f;
         }
@@ -52,7 +43,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                Assert.Equal("COM9 Open", get<TextBox>(f, "mbcomStatus").Text);
+                Assert.Equal("COM9 Open", Get<TextBox>(f, "mbcomStatus").Text);
                 Assert.Equal("CIC/Stand Pipe", config(f, 0));
                 Assert.Equal("1", config(f, 1));
                 Assert.Equal("not set", config(f, 2));
@@ -62,13 +53,13 @@ namespace SyreMex.Tests
                 Assert.Equal("5", config(f, 10));
                 Assert.Equal("Long Range", config(f, 11));
                 Assert.Equal("1 minute", config(f, 12));
-                Assert.Equal("Timed", get<ComboBox>(f, "mode_o").Text);
-                Assert.Equal("5", get<TextBox>(f, "POT_o").Text);
+                Assert.Equal("Timed", Get<ComboBox>(f, "mode_o").Text);
+                Assert.Equal("5", Get<TextBox>(f, "POT_o").Text);
                 Assert.Equal("TIMED", reported(f, 0));
                 Assert.Equal("12.5", reported(f, 17));
-                Assert.Equal("9600", get<ComboBox>(f, "baudbox").Text);
-                Assert.True(get<RadioButton>(get<frmChemInjV2_hourly>(f, "hourlyVolume"), "volPumped").Checked);
-                frmChemInjV2Settings settings = get<frmChemInjV2Settings>(f, "settings");
+                Assert.Equal("9600", Get<ComboBox>(f, "baudbox").Text);
+                Assert.True(Get<RadioButton>(Get<frmChemInjV2_hourly>(f, "hourlyVolume"), "volPumped").Checked);
+                frmChemInjV2Settings settings = Get<frmChemInjV2Settings>(f, "settings");
                 Assert.Equal("30.000", settings.SCALE_high.Text);
                 Assert.Equal("Stand Pipe", settings.typeSelect.Text);
             }
@@ -84,19 +75,19 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2", port))
             {
                 frmChemInjV2 f = StandIn.OpenFromMain<frmChemInjV2>(Product);
-                Reflect.Call(get<CheckBox>(f, "TCPbox"), "OnClick", EventArgs.Empty);
-                Assert.Equal("IP Addr:Port", get<Label>(f, "mbcomSelect").Text);
-                get<ComboBox>(f, "mbcomList").Text = "127.0.0.1:" + port;
-                click(f, "mbopenButton_Click");
-                Assert.Equal("Connected to 127.0.0.1:" + port, get<TextBox>(f, "mbcomStatus").Text);
+                Reflect.Call(Get<CheckBox>(f, "TCPbox"), "OnClick", EventArgs.Empty);
+                Assert.Equal("IP Addr:Port", Get<Label>(f, "mbcomSelect").Text);
+                Get<ComboBox>(f, "mbcomList").Text = "127.0.0.1:" + port;
+                Click(f, "mbopenButton_Click");
+                Assert.Equal("Connected to 127.0.0.1:" + port, Get<TextBox>(f, "mbcomStatus").Text);
                 Assert.Equal("Success", status(f));
                 Assert.Equal("CIC/Stand Pipe", config(f, 0));
                 Assert.Equal("1 minute", config(f, 12));
-                Assert.Contains("127.0.0.1:" + port, get<ComboBox>(f, "mbcomList").Items.Cast<string>());
-                click(f, "mbcloseButton_Click");
-                Assert.Equal("Connection Closed", get<TextBox>(f, "mbcomStatus").Text);
-                Reflect.Call(get<CheckBox>(f, "TCPbox"), "OnClick", EventArgs.Empty);
-                Assert.Equal("COM Port:", get<Label>(f, "mbcomSelect").Text);
+                Assert.Contains("127.0.0.1:" + port, Get<ComboBox>(f, "mbcomList").Items.Cast<string>());
+                Click(f, "mbcloseButton_Click");
+                Assert.Equal("Connection Closed", Get<TextBox>(f, "mbcomStatus").Text);
+                Reflect.Call(Get<CheckBox>(f, "TCPbox"), "OnClick", EventArgs.Empty);
+                Assert.Equal("COM Port:", Get<Label>(f, "mbcomSelect").Text);
             }
         }
 
@@ -106,28 +97,28 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                get<TextBox>(f, "nodenamebox").Text = "pump_1";
-                click(f, "setnodename_Click");
-                get<TextBox>(f, "modbusidbox").Text = "7";
-                click(f, "setmodbusid_Click");
-                get<ComboBox>(f, "radionetworkbox").Text = "3";
-                click(f, "setradionetwork_Click");
-                get<ComboBox>(f, "radiogroupbox").Text = "5";
-                click(f, "setradiogroup_Click");
-                get<ComboBox>(f, "radiorangebox").Text = "Short Range";
-                click(f, "setradiorange_Click");
-                get<ComboBox>(f, "checkinbox").Text = "5 seconds";
-                click(f, "setcheckin_Click");
-                get<ComboBox>(f, "baudbox").Text = "19200";
-                click(f, "setbaud_Click");
-                get<ComboBox>(f, "uartbox").Text = "C8";
-                click(f, "setuart_Click");
-                get<TextBox>(f, "cryptoKey").Text = "123";
-                click(f, "cryptoSet_Click");
+                Get<TextBox>(f, "nodenamebox").Text = "pump_1";
+                Click(f, "setnodename_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "7";
+                Click(f, "setmodbusid_Click");
+                Get<ComboBox>(f, "radionetworkbox").Text = "3";
+                Click(f, "setradionetwork_Click");
+                Get<ComboBox>(f, "radiogroupbox").Text = "5";
+                Click(f, "setradiogroup_Click");
+                Get<ComboBox>(f, "radiorangebox").Text = "Short Range";
+                Click(f, "setradiorange_Click");
+                Get<ComboBox>(f, "checkinbox").Text = "5 seconds";
+                Click(f, "setcheckin_Click");
+                Get<ComboBox>(f, "baudbox").Text = "19200";
+                Click(f, "setbaud_Click");
+                Get<ComboBox>(f, "uartbox").Text = "C8";
+                Click(f, "setuart_Click");
+                Get<TextBox>(f, "cryptoKey").Text = "123";
+                Click(f, "cryptoSet_Click");
                 Assert.Equal("Success", status(f));
 
-                get<ComboBox>(f, "baudbox").SelectedIndex = 0;
-                click(f, "mbconnect_Click");
+                Get<ComboBox>(f, "baudbox").SelectedIndex = 0;
+                Click(f, "mbconnect_Click");
                 Assert.Equal("pump_1", config(f, 2));
                 Assert.Equal("7", config(f, 1));
                 Assert.Equal("3", config(f, 8));
@@ -136,15 +127,15 @@ namespace SyreMex.Tests
                 Assert.Equal("Short Range", config(f, 11));
                 Assert.Equal("5 seconds", config(f, 12));
                 Assert.Equal("123", config(f, 7));
-                Assert.Equal("19200", get<ComboBox>(f, "baudbox").Text);
-                Assert.Equal("C8", get<ComboBox>(f, "uartbox").Text);
+                Assert.Equal("19200", Get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("C8", Get<ComboBox>(f, "uartbox").Text);
 
-                get<CheckBox>(f, "cryptoOn").Checked = true;
-                get<TextBox>(f, "cryptoKey").Text = "secret12";
-                click(f, "cryptoSet_Click");
-                click(f, "mbconnect_Click");
+                Get<CheckBox>(f, "cryptoOn").Checked = true;
+                Get<TextBox>(f, "cryptoKey").Text = "secret12";
+                Click(f, "cryptoSet_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("<Encrypted>", config(f, 7));
-                Assert.Equal("secret12", get<TextBox>(f, "cryptoKey").Text);
+                Assert.Equal("secret12", Get<TextBox>(f, "cryptoKey").Text);
             }
         }
 
@@ -154,11 +145,11 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                get<ComboBox>(f, "checkinbox").SelectedIndex = -1;
-                get<ComboBox>(f, "checkinbox").Text = "20";
-                click(f, "setcheckin_Click");
+                Get<ComboBox>(f, "checkinbox").SelectedIndex = -1;
+                Get<ComboBox>(f, "checkinbox").Text = "20";
+                Click(f, "setcheckin_Click");
                 Assert.Equal("20 seconds", config(f, 12));
-                click(f, "setcheckin_Click");
+                Click(f, "setcheckin_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("20 seconds", config(f, 12));
             }
@@ -170,35 +161,35 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                get<TextBox>(f, "POT_o").Text = "7.5";
-                get<TextBox>(f, "POI_o").Text = "90";
-                click(f, "setTimed_Click");
+                Get<TextBox>(f, "POT_o").Text = "7.5";
+                Get<TextBox>(f, "POI_o").Text = "90";
+                Click(f, "setTimed_Click");
                 Assert.Equal(75, f.cic_data[0].POT);
                 Assert.Equal("75", reported(f, 1));
                 Assert.Equal("900", reported(f, 2));
 
-                get<TextBox>(f, "PR_o").Text = "200";
-                get<TextBox>(f, "DR_o").Text = "75";
-                get<CheckBox>(f, "cbUseMmcf").Checked = true;
-                click(f, "setAuto_Click");
+                Get<TextBox>(f, "PR_o").Text = "200";
+                Get<TextBox>(f, "DR_o").Text = "75";
+                Get<CheckBox>(f, "cbUseMmcf").Checked = true;
+                Click(f, "setAuto_Click");
                 Assert.Equal("200", reported(f, 3));
                 Assert.Equal("Production Rate (mscfd)", Reflect.Get<ListView>(f, "reportlist").Items[3].SubItems[1].Text);
-                Assert.Equal("1.500", get<Label>(f, "autotrackestimate").Text);
+                Assert.Equal("1.500", Get<Label>(f, "autotrackestimate").Text);
 
-                get<TextBox>(f, "AUTOVOL").Text = "1.25";
-                click(f, "setAutoVol_Click");
-                Assert.Equal("30.0", get<Label>(f, "autovolestimate").Text);
+                Get<TextBox>(f, "AUTOVOL").Text = "1.25";
+                Click(f, "setAutoVol_Click");
+                Assert.Equal("30.0", Get<Label>(f, "autovolestimate").Text);
 
-                get<ComboBox>(f, "mode_o").SelectedIndex = (int)Chem_Inj_Data_V2.CIC_OP_MODE.AUTO_VOL;
-                click(f, "setMode_Click");
-                get<DateTimePicker>(f, "contractHour_o").Value = new DateTime(2014, 1, 1, 6, 45, 0);
-                click(f, "setContrHr_Click");
+                Get<ComboBox>(f, "mode_o").SelectedIndex = (int)Chem_Inj_Data_V2.CIC_OP_MODE.AUTO_VOL;
+                Click(f, "setMode_Click");
+                Get<DateTimePicker>(f, "contractHour_o").Value = new DateTime(2014, 1, 1, 6, 45, 0);
+                Click(f, "setContrHr_Click");
 
-                get<ComboBox>(f, "mode_o").SelectedIndex = 0;
-                click(f, "mbconnect_Click");
-                Assert.Equal("Auto Volume", get<ComboBox>(f, "mode_o").Text);
-                Assert.Equal("1.250", get<TextBox>(f, "AUTOVOL").Text);
-                Assert.Equal("6:45", get<DateTimePicker>(f, "contractHour_o").Value.ToString("H:mm"));
+                Get<ComboBox>(f, "mode_o").SelectedIndex = 0;
+                Click(f, "mbconnect_Click");
+                Assert.Equal("Auto Volume", Get<ComboBox>(f, "mode_o").Text);
+                Assert.Equal("1.250", Get<TextBox>(f, "AUTOVOL").Text);
+                Assert.Equal("6:45", Get<DateTimePicker>(f, "contractHour_o").Value.ToString("H:mm"));
                 Assert.Equal("AUTO_VOL", reported(f, 0));
             }
         }
@@ -209,7 +200,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                click(f, "systemSettingsToolStripMenuItem_Click");
+                Click(f, "systemSettingsToolStripMenuItem_Click");
                 frmChemInjV2Settings settings = Application.OpenForms.OfType<frmChemInjV2Settings>().Single();
                 settings.SCALE_high.Text = "50";
                 settings.SG.Text = "1.1";
@@ -218,8 +209,8 @@ namespace SyreMex.Tests
                 settings.CALRUNCYCLES.Text = "5";
                 settings.TDIAM.Text = "0.43";
                 settings.enableTempSensor.Checked = false;
-                click(settings, "applyButton_Click");
-                Assert.Equal("Success", get<Label>(settings, "status").Text);
+                Click(settings, "applyButton_Click");
+                Assert.Equal("Success", Get<Label>(settings, "status").Text);
 
                 settings.SCALE_high.Text = settings.KFACTOR.Text = "";
                 Assert.True(f.SendCommand(SerialCommand.CIC_SHOW, "cic 0 show", 5));
@@ -235,7 +226,7 @@ namespace SyreMex.Tests
                 // the controller type: a new type is written, and the form shows it
                 settings.typeSelect.SelectedIndex = 1;
                 Reflect.Call(settings, "typeSelect_SelectionChangeCommitted", settings, EventArgs.Empty);
-                click(settings, "applyButton_Click");
+                Click(settings, "applyButton_Click");
                 Assert.Equal("CIC/Gear Meter", config(f, 0));
             }
         }
@@ -246,30 +237,30 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                Assert.Equal("Not Calibrated", get<Label>(f, "LASTCALTIME_o").Text);
-                click(f, "forceCal_Click");
-                Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
-                Assert.Equal("IDLE", get<TextBox>(f, "pumpCalStatus").Text);
-                Assert.NotEqual("Not Calibrated", get<Label>(f, "LASTCALTIME_o").Text);
+                Assert.Equal("Not Calibrated", Get<Label>(f, "LASTCALTIME_o").Text);
+                Click(f, "forceCal_Click");
+                Assert.Equal("2.400000", Get<Label>(f, "PUMPCONST_o").Text);
+                Assert.Equal("IDLE", Get<TextBox>(f, "pumpCalStatus").Text);
+                Assert.NotEqual("Not Calibrated", Get<Label>(f, "LASTCALTIME_o").Text);
 
                 StandIn.WhenShown<frmChemInjV2_wizard>(wizard =>
                 {
-                    click(wizard, "startButton_Click");
-                    Assert.Equal("Calibration finished. Pump Constant (qt/hr) = 2.400000", get<Label>(wizard, "step").Text);
+                    Click(wizard, "startButton_Click");
+                    Assert.Equal("Calibration finished. Pump Constant (qt/hr) = 2.400000", Get<Label>(wizard, "step").Text);
                     wizard.Close();
                 });
-                click(f, "calibrationWizardToolStripMenuItem_Click");
+                Click(f, "calibrationWizardToolStripMenuItem_Click");
                 Assert.Equal("Success", status(f));
 
                 StandIn.WhenShown<frmChemInjV2Calibrate>(calibrate =>
                 {
-                    get<TextBox>(calibrate, "KFACTOR").Text = "3.5";
-                    click(calibrate, "setKFactor_Click");
-                    Assert.Equal("Success", get<Label>(calibrate, "status").Text);
+                    Get<TextBox>(calibrate, "KFACTOR").Text = "3.5";
+                    Click(calibrate, "setKFactor_Click");
+                    Assert.Equal("Success", Get<Label>(calibrate, "status").Text);
                     calibrate.Close();
                 });
-                click(f, "gearMeterCalibrationToolStripMenuItem_Click");
-                click(f, "mbconnect_Click");
+                Click(f, "gearMeterCalibrationToolStripMenuItem_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal(3.5f, f.cic_data[0].kfactor);
             }
         }
@@ -295,21 +286,21 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                pressDuringRun(get<Button>(f, "stopCalibration"), () => status(f));
-                click(f, "forceCal_Click");
-                Assert.Equal("Not Calibrated", get<Label>(f, "LASTCALTIME_o").Text);
-                Assert.Equal("IDLE", get<TextBox>(f, "pumpCalStatus").Text);
+                pressDuringRun(Get<Button>(f, "stopCalibration"), () => status(f));
+                Click(f, "forceCal_Click");
+                Assert.Equal("Not Calibrated", Get<Label>(f, "LASTCALTIME_o").Text);
+                Assert.Equal("IDLE", Get<TextBox>(f, "pumpCalStatus").Text);
                 Assert.False(f.cic_data[0].calActive);
 
                 StandIn.WhenShown<frmChemInjV2_wizard>(wizard =>
                 {
-                    pressDuringRun(get<Button>(wizard, "stopButton"), () => get<Label>(wizard, "step").Text);
-                    click(wizard, "startButton_Click");
-                    Assert.Equal("Calibration stopped", get<Label>(wizard, "step").Text);
+                    pressDuringRun(Get<Button>(wizard, "stopButton"), () => Get<Label>(wizard, "step").Text);
+                    Click(wizard, "startButton_Click");
+                    Assert.Equal("Calibration stopped", Get<Label>(wizard, "step").Text);
                     wizard.Close();
                 });
-                click(f, "calibrationWizardToolStripMenuItem_Click");
-                Assert.Equal("Not Calibrated", get<Label>(f, "LASTCALTIME_o").Text);
+                Click(f, "calibrationWizardToolStripMenuItem_Click");
+                Assert.Equal("Not Calibrated", Get<Label>(f, "LASTCALTIME_o").Text);
             }
         }
 
@@ -319,9 +310,9 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                click(f, "hourlyVolumeLogToolStripMenuItem_Click");
+                Click(f, "hourlyVolumeLogToolStripMenuItem_Click");
                 frmChemInjV2_hourly hourly = Application.OpenForms.OfType<frmChemInjV2_hourly>().Single();
-                click(hourly, "refreshLog_Click");
+                Click(hourly, "refreshLog_Click");
                 Assert.Equal(3, hourly.volumeLog.Items.Count);
                 ListViewItem second = hourly.volumeLog.Items[1];
                 Assert.Equal("0.500000", second.SubItems[1].Text);
@@ -341,8 +332,8 @@ namespace SyreMex.Tests
                     }
                 };
                 yes.Start();
-                click(hourly, "eraseLog_Click");
-                click(hourly, "refreshLog_Click");
+                Click(hourly, "eraseLog_Click");
+                Click(hourly, "refreshLog_Click");
                 Assert.Empty(hourly.volumeLog.Items);
             }
         }
@@ -363,23 +354,23 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                click(f, "pumpOn_Click");
-                Assert.Equal("ON", get<TextBox>(f, "pumpStatus").Text);
-                click(f, "valveClose_Click");
-                Assert.Equal("CLOSED", get<TextBox>(f, "valveStatus").Text);
-                click(f, "valveOpen_Click");
-                click(f, "pumpOff_Click");
-                click(f, "updateButton_Click");
-                Assert.Equal("OFF", get<TextBox>(f, "pumpStatus").Text);
-                Assert.Equal("OPEN", get<TextBox>(f, "valveStatus").Text);
+                Click(f, "pumpOn_Click");
+                Assert.Equal("ON", Get<TextBox>(f, "pumpStatus").Text);
+                Click(f, "valveClose_Click");
+                Assert.Equal("CLOSED", Get<TextBox>(f, "valveStatus").Text);
+                Click(f, "valveOpen_Click");
+                Click(f, "pumpOff_Click");
+                Click(f, "updateButton_Click");
+                Assert.Equal("OFF", Get<TextBox>(f, "pumpStatus").Text);
+                Assert.Equal("OPEN", Get<TextBox>(f, "valveStatus").Text);
                 Assert.Equal("345", reported(f, 13));
                 Assert.Equal("3650", reported(f, 23));
 
-                click(f, "zeroTotalVolumeToolStripMenuItem_Click");
+                Click(f, "zeroTotalVolumeToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 17));
-                click(f, "zeroDigitalInputCountsToolStripMenuItem_Click");
+                Click(f, "zeroDigitalInputCountsToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 13));
-                click(f, "clearInjectionErrorsToolStripMenuItem_Click");
+                Click(f, "clearInjectionErrorsToolStripMenuItem_Click");
                 Assert.Equal("Success", status(f));
             }
         }
@@ -390,7 +381,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2 --ap 1.20"))
             {
                 frmChemInjV2 f = open();
-                click(f, "updateButton_Click");
+                Click(f, "updateButton_Click");
                 Assert.Equal(20, Reflect.Get<ListView>(f, "reportlist").Items.Count);
                 Assert.Equal("3650", reported(f, 19));
             }
@@ -404,33 +395,33 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                get<TextBox>(f, "modbusidbox").Text = "12";
-                click(f, "setmodbusid_Click");
-                get<TextBox>(f, "POT_o").Text = "8";
-                click(f, "setTimed_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "12";
+                Click(f, "setmodbusid_Click");
+                Get<TextBox>(f, "POT_o").Text = "8";
+                Click(f, "setTimed_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<POT1>80</POT1>", File.ReadAllText(chemInj));
 
-                get<TextBox>(f, "modbusidbox").Text = "30";
-                click(f, "setmodbusid_Click");
-                get<TextBox>(f, "POT_o").Text = "2";
-                click(f, "setTimed_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "30";
+                Click(f, "setmodbusid_Click");
+                Get<TextBox>(f, "POT_o").Text = "2";
+                Click(f, "setTimed_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                click(f, "mbconnect_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 1));
-                Assert.Equal("8", get<TextBox>(f, "POT_o").Text);
+                Assert.Equal("8", Get<TextBox>(f, "POT_o").Text);
             }
 
             // offline: no device, the settings file is loaded into the boxes, edited and saved
             frmChemInjV2 offline = new frmChemInjV2(null);
             offline.Show();
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
-            Assert.Equal("Offline Mode", get<TextBox>(offline, "mbcomStatus").Text);
-            Assert.Equal("12", get<TextBox>(offline, "modbusidbox").Text);
-            Assert.Equal("8", get<TextBox>(offline, "POT_o").Text);
-            Assert.Equal("30.000", get<frmChemInjV2Settings>(offline, "settings").SCALE_high.Text);
-            get<TextBox>(offline, "modbusidbox").Text = "44";
+            Assert.Equal("Offline Mode", Get<TextBox>(offline, "mbcomStatus").Text);
+            Assert.Equal("12", Get<TextBox>(offline, "modbusidbox").Text);
+            Assert.Equal("8", Get<TextBox>(offline, "POT_o").Text);
+            Assert.Equal("30.000", Get<frmChemInjV2Settings>(offline, "settings").SCALE_high.Text);
+            Get<TextBox>(offline, "modbusidbox").Text = "44";
             StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             Assert.Contains("<POT1>80</POT1>", File.ReadAllText(chemInj));
@@ -445,7 +436,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
                 Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V2", debug.debugterminal.Text);
                 StandIn.Type(debug, "program devname typed", "DEVICE NAME set to typed");
@@ -469,16 +460,16 @@ namespace SyreMex.Tests
                 using (new StandIn("cheminjv2"))
                 {
                     frmChemInjV2 f = open();
-                    Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.True(Get<ToolStripItem>(f, "updateAvailable").Visible);
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, "updateAvailable_Click");
+                    Click(f, "updateAvailable_Click");
                     Assert.Equal("1.30", config(f, 4));
-                    Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.False(Get<ToolStripItem>(f, "updateAvailable").Visible);
                 }
             }
             finally

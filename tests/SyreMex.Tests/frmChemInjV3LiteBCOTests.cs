@@ -3,17 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
     public class frmChemInjV3LiteBCOTests
     {
         const string Product = "Chemical Injection Controller V3 Lite BCO";
-
-        static T get<T>(object form, string name)
-        {
-            return Reflect.Get<T>(form, name);
-        }
 
         static string config(frmChemInjV3LiteBCO f, int row)
         {
@@ -22,17 +18,12 @@ namespace SyreMex.Tests
 
         static string register(frmChemInjV3LiteBCO f, int row)
         {
-            return get<ListView>(f, "lvRegisterList").Items[row].SubItems[2].Text;
+            return Get<ListView>(f, "lvRegisterList").Items[row].SubItems[2].Text;
         }
 
         static string status(frmChemInjV3LiteBCO f)
         {
-            return get<ToolStripStatusLabel>(f, "statuslabel").Text;
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
+            return Get<ToolStripStatusLabel>(f, "statuslabel").Text;
         }
 
         static T window<T>() where T : Form
@@ -44,7 +35,7 @@ namespace SyreMex.Tests
         static frmChemInjV3LiteBCO open()
         {
             frmChemInjV3LiteBCO f = StandIn.OpenFromMain<frmChemInjV3LiteBCO>(Product);
-            click(f, "mbopenButton_Click");
+            Click(f, "mbopenButton_Click");
             return f;
         }
 
@@ -54,10 +45,10 @@ namespace SyreMex.Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                if (get<Form>(dialog, "form").Visible)
+                if (Get<Form>(dialog, "form").Visible)
                 {
                     timer.Dispose();
-                    get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                    Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
                     Reflect.Call(dialog, "OnClickOpenSaveButton", dialog, EventArgs.Empty);
                 }
             };
@@ -70,21 +61,21 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                Assert.Equal("COM9 Open", get<TextBox>(f, "tbComStatus").Text);
+                Assert.Equal("COM9 Open", Get<TextBox>(f, "tbComStatus").Text);
                 Assert.Equal(Product, config(f, 0));
                 Assert.Equal("1.58.1", config(f, 1));
                 Assert.Equal("2.60", config(f, 2));
                 Assert.Equal("0x00A1B2C4", config(f, 3));
-                Assert.Equal("1", get<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("1 minute", get<ComboBox>(f, "checkinbox").Text);
-                Assert.Equal("9600", get<ComboBox>(f, "baudbox").Text);
-                Assert.Equal("BAV", get<ComboBox>(f, "cbMode").Text);
-                Assert.Equal("24", get<TextBox>(f, "tbBavBct").Text);
-                Assert.Equal("Connected -62dBm", get<ToolStripMenuItem>(f, "radioStateMenuItem").Text);
-                Assert.Equal("Pump Not Calibrated.", get<Label>(f, "errorBits").Text);
+                Assert.Equal("1", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("1 minute", Get<ComboBox>(f, "checkinbox").Text);
+                Assert.Equal("9600", Get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("BAV", Get<ComboBox>(f, "cbMode").Text);
+                Assert.Equal("24", Get<TextBox>(f, "tbBavBct").Text);
+                Assert.Equal("Connected -62dBm", Get<ToolStripMenuItem>(f, "radioStateMenuItem").Text);
+                Assert.Equal("Pump Not Calibrated.", Get<Label>(f, "errorBits").Text);
                 Assert.Equal("40.00", register(f, 28));
                 Assert.Equal("3650", register(f, 32));
-                Assert.True(get<GroupBox>(f, "gbBOD").Enabled);
+                Assert.True(Get<GroupBox>(f, "gbBOD").Enabled);
                 Assert.Equal("Success", status(f));
             }
         }
@@ -95,50 +86,50 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                get<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
-                get<ComboBox>(f, "cbRadioNetwork").SelectedIndex = 2;
-                get<ComboBox>(f, "cbRadioGroup").Text = "5";
-                get<TextBox>(f, "tbCryptoKey").Text = "123";
-                get<TextBox>(f, "modbusidbox").Text = "7";
-                get<TextBox>(f, "nodenamebox").Text = "tank2";
-                get<ComboBox>(f, "checkinbox").SelectedIndex = 7;
-                get<ComboBox>(f, "baudbox").SelectedIndex = 4;
-                get<ComboBox>(f, "uartbox").SelectedIndex = 1;
-                get<ComboBox>(f, "cbMode").SelectedIndex = 5;
-                get<DateTimePicker>(f, "dtpContractHour").Value = new DateTime(2014, 1, 1, 6, 30, 0);
-                get<TextBox>(f, "tbBavBct").Text = "12.25";
-                get<TextBox>(f, "tbBavVolume").Text = "2.5";
-                get<ComboBox>(f, "cbBattBctUnits").SelectedIndex = 1;
-                get<TextBox>(f, "tbBattBct").Text = "2";
-                get<TextBox>(f, "tbBattRatio").Text = "1.5";
-                get<TextBox>(f, "tbBatvMasterVolume").Text = "250";
-                get<TextBox>(f, "tbBatvVolume").Text = "3";
-                get<TextBox>(f, "tbBodVolume").Text = "4.5";
-                click(f, "btnApplyAllSettings_Click");
+                Get<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
+                Get<ComboBox>(f, "cbRadioNetwork").SelectedIndex = 2;
+                Get<ComboBox>(f, "cbRadioGroup").Text = "5";
+                Get<TextBox>(f, "tbCryptoKey").Text = "123";
+                Get<TextBox>(f, "modbusidbox").Text = "7";
+                Get<TextBox>(f, "nodenamebox").Text = "tank2";
+                Get<ComboBox>(f, "checkinbox").SelectedIndex = 7;
+                Get<ComboBox>(f, "baudbox").SelectedIndex = 4;
+                Get<ComboBox>(f, "uartbox").SelectedIndex = 1;
+                Get<ComboBox>(f, "cbMode").SelectedIndex = 5;
+                Get<DateTimePicker>(f, "dtpContractHour").Value = new DateTime(2014, 1, 1, 6, 30, 0);
+                Get<TextBox>(f, "tbBavBct").Text = "12.25";
+                Get<TextBox>(f, "tbBavVolume").Text = "2.5";
+                Get<ComboBox>(f, "cbBattBctUnits").SelectedIndex = 1;
+                Get<TextBox>(f, "tbBattBct").Text = "2";
+                Get<TextBox>(f, "tbBattRatio").Text = "1.5";
+                Get<TextBox>(f, "tbBatvMasterVolume").Text = "250";
+                Get<TextBox>(f, "tbBatvVolume").Text = "3";
+                Get<TextBox>(f, "tbBodVolume").Text = "4.5";
+                Click(f, "btnApplyAllSettings_Click");
 
                 // all is read back from the controller after the writes
                 Assert.Equal("Success", status(f));
-                Assert.NotEqual(System.Drawing.Color.Yellow, get<Button>(f, "btnApplyAllSettings").BackColor);
-                Assert.Equal("Extended (-20 dBm)", get<ComboBox>(f, "radiorangebox").Text);
-                Assert.Equal("3", get<ComboBox>(f, "cbRadioNetwork").Text);
-                Assert.Equal("5", get<ComboBox>(f, "cbRadioGroup").Text);
-                Assert.Equal("123", get<TextBox>(f, "tbCryptoKey").Text);
-                Assert.Equal("7", get<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("tank2", get<TextBox>(f, "nodenamebox").Text);
-                Assert.Equal("5 seconds", get<ComboBox>(f, "checkinbox").Text);
-                Assert.Equal("19200", get<ComboBox>(f, "baudbox").Text);
-                Assert.Equal("8E1", get<ComboBox>(f, "uartbox").Text);
+                Assert.NotEqual(System.Drawing.Color.Yellow, Get<Button>(f, "btnApplyAllSettings").BackColor);
+                Assert.Equal("Extended (-20 dBm)", Get<ComboBox>(f, "radiorangebox").Text);
+                Assert.Equal("3", Get<ComboBox>(f, "cbRadioNetwork").Text);
+                Assert.Equal("5", Get<ComboBox>(f, "cbRadioGroup").Text);
+                Assert.Equal("123", Get<TextBox>(f, "tbCryptoKey").Text);
+                Assert.Equal("7", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("tank2", Get<TextBox>(f, "nodenamebox").Text);
+                Assert.Equal("5 seconds", Get<ComboBox>(f, "checkinbox").Text);
+                Assert.Equal("19200", Get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("8E1", Get<ComboBox>(f, "uartbox").Text);
                 Assert.Equal(Chem_Inj_Data_V3_Lite_BCO.CIC_OP_MODE.BOD, f.cic_data.mode);
-                Assert.Equal("BOD", get<ComboBox>(f, "cbMode").Text);
-                Assert.Equal(new TimeSpan(6, 30, 0), get<DateTimePicker>(f, "dtpContractHour").Value.TimeOfDay);
-                Assert.Equal("12.25", get<TextBox>(f, "tbBavBct").Text);
-                Assert.Equal("2.5", get<TextBox>(f, "tbBavVolume").Text);
-                Assert.Equal("Days", get<ComboBox>(f, "cbBattBctUnits").Text);
-                Assert.Equal("2", get<TextBox>(f, "tbBattBct").Text);
-                Assert.Equal("1.5", get<TextBox>(f, "tbBattRatio").Text);
-                Assert.Equal("250", get<TextBox>(f, "tbBatvMasterVolume").Text);
-                Assert.Equal("3", get<TextBox>(f, "tbBatvVolume").Text);
-                Assert.Equal("4.5", get<TextBox>(f, "tbBodVolume").Text);
+                Assert.Equal("BOD", Get<ComboBox>(f, "cbMode").Text);
+                Assert.Equal(new TimeSpan(6, 30, 0), Get<DateTimePicker>(f, "dtpContractHour").Value.TimeOfDay);
+                Assert.Equal("12.25", Get<TextBox>(f, "tbBavBct").Text);
+                Assert.Equal("2.5", Get<TextBox>(f, "tbBavVolume").Text);
+                Assert.Equal("Days", Get<ComboBox>(f, "cbBattBctUnits").Text);
+                Assert.Equal("2", Get<TextBox>(f, "tbBattBct").Text);
+                Assert.Equal("1.5", Get<TextBox>(f, "tbBattRatio").Text);
+                Assert.Equal("250", Get<TextBox>(f, "tbBatvMasterVolume").Text);
+                Assert.Equal("3", Get<TextBox>(f, "tbBatvVolume").Text);
+                Assert.Equal("4.5", Get<TextBox>(f, "tbBodVolume").Text);
             }
         }
 
@@ -149,8 +140,8 @@ namespace SyreMex.Tests
             {
                 frmChemInjV3LiteBCO f = open();
                 Assert.Equal("0", register(f, 10));
-                click(f, "pumpOn_Click");
-                click(f, "btnForceCheckin_Click");
+                Click(f, "pumpOn_Click");
+                Click(f, "btnForceCheckin_Click");
                 Assert.Equal("288", register(f, 10));
                 Assert.Equal("272", register(f, 11));
                 Assert.Equal("Success", status(f));
@@ -163,14 +154,14 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                DateTimePicker clock = get<DateTimePicker>(f, "clockselect");
+                DateTimePicker clock = Get<DateTimePicker>(f, "clockselect");
                 clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
-                click(f, "setClock_Click");
+                Click(f, "setClock_Click");
                 clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
+                Click(f, "readClock_Click");
                 Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 37));
 
-                click(f, "syncClockwithPC_Click");
+                Click(f, "syncClockwithPC_Click");
                 Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-30), DateTime.Now);
                 Assert.Equal("Success", status(f));
             }
@@ -182,7 +173,7 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                TextBox calStatus = get<TextBox>(f, "pumpCalStatus");
+                TextBox calStatus = Get<TextBox>(f, "pumpCalStatus");
 
                 // the column is filled, then the run is stopped while the pump runs; the valve is opened again
                 StandIn.Answer(null, DialogResult.OK, DialogResult.Yes, DialogResult.OK);
@@ -192,20 +183,20 @@ namespace SyreMex.Tests
                     if (calStatus.Text == "ACTIVE")
                     {
                         stop.Dispose();
-                        click(f, "stopCalibration_Click");
+                        Click(f, "stopCalibration_Click");
                     }
                 };
                 stop.Start();
-                click(f, "forceCal_Click");
+                Click(f, "forceCal_Click");
                 Assert.Equal("IDLE", calStatus.Text);
-                Assert.Equal("Unknown", get<Label>(f, "PUMPCONST_o").Text);
+                Assert.Equal("Unknown", Get<Label>(f, "PUMPCONST_o").Text);
 
                 // a run to its end, its result accepted
                 StandIn.Answer(null, DialogResult.OK, DialogResult.Yes, DialogResult.OK);
-                click(f, "forceCal_Click");
-                Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
-                Assert.Equal("12000", get<Label>(f, "tbCalVoltage").Text);
-                Assert.NotEqual("Unknown", get<Label>(f, "LASTCALTIME_o").Text);
+                Click(f, "forceCal_Click");
+                Assert.Equal("2.400000", Get<Label>(f, "PUMPCONST_o").Text);
+                Assert.Equal("12000", Get<Label>(f, "tbCalVoltage").Text);
+                Assert.NotEqual("Unknown", Get<Label>(f, "LASTCALTIME_o").Text);
                 Assert.Equal("Success", status(f));
             }
         }
@@ -216,14 +207,14 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                click(f, "pumpOn_Click");
-                Assert.Equal("ON", get<TextBox>(f, "pumpStatus").Text);
-                click(f, "pumpOff_Click");
-                Assert.Equal("OFF", get<TextBox>(f, "pumpStatus").Text);
-                click(f, "btnValveEnergize_Click");
-                Assert.Equal("CLOSED", get<TextBox>(f, "valveStatus").Text);
-                click(f, "btnValveDeenergize_Click");
-                Assert.Equal("OPEN", get<TextBox>(f, "valveStatus").Text);
+                Click(f, "pumpOn_Click");
+                Assert.Equal("ON", Get<TextBox>(f, "pumpStatus").Text);
+                Click(f, "pumpOff_Click");
+                Assert.Equal("OFF", Get<TextBox>(f, "pumpStatus").Text);
+                Click(f, "btnValveEnergize_Click");
+                Assert.Equal("CLOSED", Get<TextBox>(f, "valveStatus").Text);
+                Click(f, "btnValveDeenergize_Click");
+                Assert.Equal("OPEN", Get<TextBox>(f, "valveStatus").Text);
                 Assert.Equal("Success", status(f));
             }
         }
@@ -234,24 +225,24 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                click(f, "btnTriggerBOD_Click");
+                Click(f, "btnTriggerBOD_Click");
                 StandIn.WaitFor(() => f.cic_data.batchActive == 1);
-                click(f, "btnCancelBatch_Click");
+                Click(f, "btnCancelBatch_Click");
                 StandIn.WaitFor(() => f.cic_data.batchActive == 0);
-                click(f, "btnManualBatch_Click");
+                Click(f, "btnManualBatch_Click");
                 StandIn.WaitFor(() => f.cic_data.batchActive == 1);
-                click(f, "btnResetBatch_Click");
+                Click(f, "btnResetBatch_Click");
                 StandIn.WaitFor(() => f.cic_data.batchActive == 0);
-                click(f, "btnForceCheckin_Click");
+                Click(f, "btnForceCheckin_Click");
                 Assert.Equal("0.00", register(f, 28));
                 Assert.Equal("0.00", register(f, 31));
 
                 // a manual batch needs an auto batch mode: in manual mode nothing is sent
-                get<ComboBox>(f, "cbMode").SelectedIndex = 1;
-                click(f, "btnApplyAllSettings_Click");
+                Get<ComboBox>(f, "cbMode").SelectedIndex = 1;
+                Click(f, "btnApplyAllSettings_Click");
                 StandIn.Answer(null, DialogResult.OK);
-                click(f, "btnManualBatch_Click");
-                click(f, "btnForceCheckin_Click");
+                Click(f, "btnManualBatch_Click");
+                Click(f, "btnForceCheckin_Click");
                 Assert.Equal("0.00", register(f, 31));
             }
         }
@@ -263,12 +254,12 @@ namespace SyreMex.Tests
             {
                 frmChemInjV3LiteBCO f = open();
                 Assert.Equal("12.50000", register(f, 16));
-                click(f, "zeroTotalVolumeToolStripMenuItem_Click");
+                Click(f, "zeroTotalVolumeToolStripMenuItem_Click");
                 Assert.Equal("0.00000", register(f, 16));
                 Assert.Equal("Success", status(f));
-                click(f, "clearInjectionErrorsToolStripMenuItem_Click");
-                Assert.Equal("None", get<Label>(f, "errorBits").Text);
-                click(f, "btnForceCheckin_Click");
+                Click(f, "clearInjectionErrorsToolStripMenuItem_Click");
+                Assert.Equal("None", Get<Label>(f, "errorBits").Text);
+                Click(f, "btnForceCheckin_Click");
                 Assert.Equal("0", register(f, 5));
             }
         }
@@ -279,33 +270,33 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                click(f, "systemSettingsToolStripMenuItem_Click");
+                Click(f, "systemSettingsToolStripMenuItem_Click");
                 frmChemInjV3LiteBCO_settings s = window<frmChemInjV3LiteBCO_settings>();
-                ComboBox diameter = get<ComboBox>(s, "TDIAM");
-                TextBox syncFlush = get<TextBox>(s, "tbSyncFlush");
+                ComboBox diameter = Get<ComboBox>(s, "TDIAM");
+                TextBox syncFlush = Get<TextBox>(s, "tbSyncFlush");
                 Assert.Equal("30.000", s.PRESSURE_high.Text);
                 Assert.Equal(0, diameter.SelectedIndex);
                 s.PRESSURE_high.Text = "50";
                 syncFlush.Text = "60";
                 diameter.SelectedIndex = 1;
-                get<ComboBox>(s, "cbTimebase").SelectedIndex = 2;
-                click(s, "applyButton_Click");
-                Assert.Equal("Success", get<ToolStripStatusLabel>(s, "statusLabel").Text);
+                Get<ComboBox>(s, "cbTimebase").SelectedIndex = 2;
+                Click(s, "applyButton_Click");
+                Assert.Equal("Success", Get<ToolStripStatusLabel>(s, "statusLabel").Text);
 
                 // read back: the named 3/4" tube comes back as that item
                 s.PRESSURE_high.Text = "1";
-                click(s, "btnRefresh_Click");
+                Click(s, "btnRefresh_Click");
                 Assert.Equal("50.000", s.PRESSURE_high.Text);
                 Assert.Equal("60", syncFlush.Text);
                 Assert.Equal(1, diameter.SelectedIndex);
-                Assert.Equal("Days", get<ComboBox>(s, "cbTimebase").Text);
+                Assert.Equal("Days", Get<ComboBox>(s, "cbTimebase").Text);
 
-                click(s, "btnCalculator_Click");
+                Click(s, "btnCalculator_Click");
                 frmChemInjV3_gainCalculator calculator = window<frmChemInjV3_gainCalculator>();
-                get<TextBox>(calculator, "tbPumpConstAtCal").Text = "2";
-                get<TextBox>(calculator, "tbPumpConstNow").Text = "2.5";
-                click(calculator, "btnCalculate_Click");
-                Assert.Equal("25", get<TextBox>(calculator, "tbVoltageAdjust").Text);
+                Get<TextBox>(calculator, "tbPumpConstAtCal").Text = "2";
+                Get<TextBox>(calculator, "tbPumpConstNow").Text = "2.5";
+                Click(calculator, "btnCalculate_Click");
+                Assert.Equal("25", Get<TextBox>(calculator, "tbVoltageAdjust").Text);
             }
         }
 
@@ -317,22 +308,22 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                click(f, "batchHistoryLogToolStripMenuItem_Click");
+                Click(f, "batchHistoryLogToolStripMenuItem_Click");
                 frmChemInjV3LiteBCO_log log = window<frmChemInjV3LiteBCO_log>();
-                ListView rows = get<ListView>(log, "logData");
+                ListView rows = Get<ListView>(log, "logData");
                 StandIn.WaitFor(() => rows.Items.Count == 3);
                 Assert.Equal("0.50", rows.Items[1].SubItems[1].Text);
                 Assert.Equal("2.0", rows.Items[1].SubItems[2].Text);
 
-                saveAs(get<SaveFileDialog>(log, "saveLogCSV"), csv);
-                click(log, "exportToCSV_Click");
+                saveAs(Get<SaveFileDialog>(log, "saveLogCSV"), csv);
+                Click(log, "exportToCSV_Click");
                 string[] lines = File.ReadAllLines(csv);
                 Assert.Equal("Timestamp, Accum Master Volume (qt), Target Chemical Volume (qt),", lines[0]);
                 Assert.Equal(rows.Items[1].Text + ",0.5,2,", lines[2]);
 
                 StandIn.Answer(null, DialogResult.Yes);
-                click(log, "btnClearLog_Click");
-                click(log, "btnRefresh_Click");
+                Click(log, "btnClearLog_Click");
+                Click(log, "btnRefresh_Click");
                 Assert.Empty(rows.Items);
             }
             File.Delete(csv);
@@ -344,35 +335,35 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                click(f, "pressureSensorZeroToolStripMenuItem_Click");
+                Click(f, "pressureSensorZeroToolStripMenuItem_Click");
                 frmChemInjV3_zero zero = window<frmChemInjV3_zero>();
                 StandIn.Answer(null, DialogResult.Yes);
-                click(zero, "btnZero_Click");
-                Assert.Equal("1", get<TextBox>(zero, "tbZeroOffset").Text);
-                click(zero, "btnRead_Click");
-                Assert.Equal("1", get<TextBox>(zero, "tbZeroOffset").Text);
-                click(zero, "btnErase_Click");
-                Assert.Equal("0", get<TextBox>(zero, "tbZeroOffset").Text);
+                Click(zero, "btnZero_Click");
+                Assert.Equal("1", Get<TextBox>(zero, "tbZeroOffset").Text);
+                Click(zero, "btnRead_Click");
+                Assert.Equal("1", Get<TextBox>(zero, "tbZeroOffset").Text);
+                Click(zero, "btnErase_Click");
+                Assert.Equal("0", Get<TextBox>(zero, "tbZeroOffset").Text);
 
-                click(f, "setSpecificGravityToolStripMenuItem_Click");
+                Click(f, "setSpecificGravityToolStripMenuItem_Click");
                 frmChemInjV3_specGrav sg = window<frmChemInjV3_specGrav>();
-                get<TextBox>(sg, "tbSpecGrav").Text = "1.2";
-                click(sg, "btnSetSpecGrav_Click");
+                Get<TextBox>(sg, "tbSpecGrav").Text = "1.2";
+                Click(sg, "btnSetSpecGrav_Click");
                 Assert.Equal(1.2f, f.cic_data.specificGravity);
-                get<TextBox>(sg, "tbMeasDepth").Text = "6";
-                click(sg, "btnSetMeasDepth_Click");
-                Assert.Equal("1.25", get<TextBox>(sg, "tbSpecGrav").Text);
+                Get<TextBox>(sg, "tbMeasDepth").Text = "6";
+                Click(sg, "btnSetMeasDepth_Click");
+                Assert.Equal("1.25", Get<TextBox>(sg, "tbSpecGrav").Text);
 
-                click(f, "modbusSettingsToolStripMenuItem_Click");
+                Click(f, "modbusSettingsToolStripMenuItem_Click");
                 frmChemInjV3_modbus mb = window<frmChemInjV3_modbus>();
-                Assert.Equal("50", get<TextBox>(mb, "tbOctet4_IP").Text);
-                get<TextBox>(mb, "tbOctet4_IP").Text = "77";
-                get<CheckBox>(mb, "useDHCP").Checked = true;
-                click(mb, "btnApply_Click");
-                get<TextBox>(mb, "tbOctet4_IP").Text = "";
-                click(f, "modbusSettingsToolStripMenuItem_Click");
-                Assert.Equal("77", get<TextBox>(mb, "tbOctet4_IP").Text);
-                Assert.True(get<CheckBox>(mb, "useDHCP").Checked);
+                Assert.Equal("50", Get<TextBox>(mb, "tbOctet4_IP").Text);
+                Get<TextBox>(mb, "tbOctet4_IP").Text = "77";
+                Get<CheckBox>(mb, "useDHCP").Checked = true;
+                Click(mb, "btnApply_Click");
+                Get<TextBox>(mb, "tbOctet4_IP").Text = "";
+                Click(f, "modbusSettingsToolStripMenuItem_Click");
+                Assert.Equal("77", Get<TextBox>(mb, "tbOctet4_IP").Text);
+                Assert.True(Get<CheckBox>(mb, "useDHCP").Checked);
             }
         }
 
@@ -393,8 +384,8 @@ namespace SyreMex.Tests
                 File.WriteAllText(file, changed);
                 File.WriteAllText(group, File.ReadAllText(group).Replace("<SyncFlush>50<", "<SyncFlush>70<"));
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                Assert.Equal("12", get<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("3.5", get<TextBox>(f, "tbBodVolume").Text);
+                Assert.Equal("12", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("3.5", Get<TextBox>(f, "tbBodVolume").Text);
                 Assert.Equal(70, f.cic_data.syncflush);
 
                 // a batch setting that the controller refuses fails the load
@@ -405,11 +396,11 @@ namespace SyreMex.Tests
                 // offline: a form with no port open takes the file into its fields, and saves them
                 File.WriteAllText(file, changed);
                 f = StandIn.OpenFromMain<frmChemInjV3LiteBCO>(Product);
-                TextBox syncFlush = get<TextBox>(get<frmChemInjV3LiteBCO_settings>(f, "settings"), "tbSyncFlush");
+                TextBox syncFlush = Get<TextBox>(Get<frmChemInjV3LiteBCO_settings>(f, "settings"), "tbSyncFlush");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                Assert.Equal("Offline Mode", get<TextBox>(f, "tbComStatus").Text);
-                Assert.Equal("12", get<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("3.5", get<TextBox>(f, "tbBodVolume").Text);
+                Assert.Equal("Offline Mode", Get<TextBox>(f, "tbComStatus").Text);
+                Assert.Equal("12", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("3.5", Get<TextBox>(f, "tbBodVolume").Text);
                 Assert.Equal("70", syncFlush.Text);
                 syncFlush.Text = "80";
                 StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
@@ -430,16 +421,16 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = StandIn.OpenFromMain<frmChemInjV3LiteBCO>(Product);
-                Assert.False(get<GroupBox>(f, "gbMode").Enabled);
-                click(f, "offlineButton_Click");
-                Assert.Equal("Offline Mode", get<TextBox>(f, "tbComStatus").Text);
-                Assert.True(get<GroupBox>(f, "gbMode").Enabled);
-                Assert.True(get<GroupBox>(f, "gbDeviceSettings").Enabled);
-                Assert.False(get<Button>(f, "btnOpen").Enabled);
-                click(f, "offlineButton_Click");
-                Assert.Equal("No COM Port Open", get<TextBox>(f, "tbComStatus").Text);
-                Assert.False(get<GroupBox>(f, "gbMode").Enabled);
-                Assert.True(get<Button>(f, "btnOpen").Enabled);
+                Assert.False(Get<GroupBox>(f, "gbMode").Enabled);
+                Click(f, "offlineButton_Click");
+                Assert.Equal("Offline Mode", Get<TextBox>(f, "tbComStatus").Text);
+                Assert.True(Get<GroupBox>(f, "gbMode").Enabled);
+                Assert.True(Get<GroupBox>(f, "gbDeviceSettings").Enabled);
+                Assert.False(Get<Button>(f, "btnOpen").Enabled);
+                Click(f, "offlineButton_Click");
+                Assert.Equal("No COM Port Open", Get<TextBox>(f, "tbComStatus").Text);
+                Assert.False(Get<GroupBox>(f, "gbMode").Enabled);
+                Assert.True(Get<Button>(f, "btnOpen").Enabled);
             }
         }
 
@@ -449,10 +440,10 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug_ChemInj debug = window<frmDebug_ChemInj>();
                 Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V3 LITE BCO", debug.debugterminal.Text);
-                TextBox command = get<TextBox>(debug, "commandbox");
+                TextBox command = Get<TextBox>(debug, "commandbox");
                 command.Text = "cic 0 BODVOL 2.5";
                 Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
                 StandIn.WaitFor(() => debug.debugterminal.Text.Contains("BODVOL = 2.5"));
@@ -468,11 +459,11 @@ namespace SyreMex.Tests
                 using (new StandIn("bco"))
                 {
                     frmChemInjV3LiteBCO f = open();
-                    Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.True(Get<ToolStripItem>(f, "updateAvailable").Visible);
                     StandIn.StartNodeLoad();
-                    click(f, "updateAvailable_Click");
+                    Click(f, "updateAvailable_Click");
                     Assert.Equal("1.60.1", config(f, 1));
-                    Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.False(Get<ToolStripItem>(f, "updateAvailable").Visible);
                 }
             }
             finally

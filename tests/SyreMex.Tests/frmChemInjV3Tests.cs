@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -10,29 +11,19 @@ namespace SyreMex.Tests
     {
         const string Product = "Chemical Injection Controller V3";
 
-        static T get<T>(object form, string name)
-        {
-            return Reflect.Get<T>(form, name);
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
         static string status(frmChemInjV3 f)
         {
-            return get<ToolStripStatusLabel>(f, "statuslabel").Text;
+            return Get<ToolStripStatusLabel>(f, "statuslabel").Text;
         }
 
         static string config(frmChemInjV3 f, int row)
         {
-            return get<ListView>(f, "lvConfigList").Items[row].SubItems[1].Text;
+            return Get<ListView>(f, "lvConfigList").Items[row].SubItems[1].Text;
         }
 
         static string register(frmChemInjV3 f, int row)
         {
-            return get<ListView>(f, "lvRegisterList").Items[row].SubItems[2].Text;
+            return Get<ListView>(f, "lvRegisterList").Items[row].SubItems[2].Text;
         }
 
         // opens the form from the main window and presses Refresh Info, which reads all settings
@@ -40,7 +31,7 @@ namespace SyreMex.Tests
         {
             frmChemInjV3 f = StandIn.OpenFromMain<frmChemInjV3>(product);
             f.Show();
-            click(f, "btnRefreshInfo_Click");
+            Click(f, "btnRefreshInfo_Click");
             Assert.True(f.cic_data.isSynced);
             return f;
         }
@@ -54,14 +45,14 @@ namespace SyreMex.Tests
                 Assert.Equal("COM9 Open", status(f) == "Success" ? "COM9 Open" : status(f));
                 Assert.Equal(Product, config(f, 0));
                 Assert.Equal("1.27", config(f, 1));
-                Assert.Equal("1", get<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("9600", get<ComboBox>(f, "baudbox").Text);
-                Assert.Equal("1 minute", get<ComboBox>(f, "checkinbox").Text);
-                Assert.Equal("TIMED", get<ComboBox>(f, "mode_o").Text);
-                Assert.Equal("5", get<TextBox>(f, "POT_o").Text);
-                Assert.Equal("60", get<TextBox>(f, "POI_o").Text);
-                Assert.Equal("Standard (5 dBm)", get<ComboBox>(f, "radiorangebox").Text);
-                click(f, "btnUpdateRegisters_Click");
+                Assert.Equal("1", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("9600", Get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("1 minute", Get<ComboBox>(f, "checkinbox").Text);
+                Assert.Equal("TIMED", Get<ComboBox>(f, "mode_o").Text);
+                Assert.Equal("5", Get<TextBox>(f, "POT_o").Text);
+                Assert.Equal("60", Get<TextBox>(f, "POI_o").Text);
+                Assert.Equal("Standard (5 dBm)", Get<ComboBox>(f, "radiorangebox").Text);
+                Click(f, "btnUpdateRegisters_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("12.5", register(f, 16));
                 Assert.Equal("3650", register(f, 22));
@@ -74,29 +65,29 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                get<TextBox>(f, "nodenamebox").Text = "pump_3";
-                get<TextBox>(f, "modbusidbox").Text = "12";
-                get<ComboBox>(f, "checkinbox").SelectedIndex = 3;
-                get<ComboBox>(f, "baudbox").Text = "19200";
-                get<TextBox>(f, "POT_o").Text = "7.5";
-                get<TextBox>(f, "POI_o").Text = "90";
-                get<ComboBox>(f, "mode_o").SelectedIndex = (int)Chem_Inj_Data_V3.CIC_OP_MODE.AUTO_VOL;
-                get<TextBox>(f, "tbDosingAmount").Text = "1.25";
-                get<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
-                click(f, "btnApplyAllSettings_Click");
+                Get<TextBox>(f, "nodenamebox").Text = "pump_3";
+                Get<TextBox>(f, "modbusidbox").Text = "12";
+                Get<ComboBox>(f, "checkinbox").SelectedIndex = 3;
+                Get<ComboBox>(f, "baudbox").Text = "19200";
+                Get<TextBox>(f, "POT_o").Text = "7.5";
+                Get<TextBox>(f, "POI_o").Text = "90";
+                Get<ComboBox>(f, "mode_o").SelectedIndex = (int)Chem_Inj_Data_V3.CIC_OP_MODE.AUTO_VOL;
+                Get<TextBox>(f, "tbDosingAmount").Text = "1.25";
+                Get<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
+                Click(f, "btnApplyAllSettings_Click");
                 Assert.Equal("Success", status(f));
 
-                get<TextBox>(f, "nodenamebox").Text = get<TextBox>(f, "POT_o").Text = "";
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("pump_3", get<TextBox>(f, "nodenamebox").Text);
-                Assert.Equal("12", get<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("10 minutes", get<ComboBox>(f, "checkinbox").Text);
-                Assert.Equal("19200", get<ComboBox>(f, "baudbox").Text);
-                Assert.Equal("7.5", get<TextBox>(f, "POT_o").Text);
-                Assert.Equal("90", get<TextBox>(f, "POI_o").Text);
-                Assert.Equal("AUTO VOLUME", get<ComboBox>(f, "mode_o").Text);
-                Assert.Equal("1.25", get<TextBox>(f, "tbDosingAmount").Text);
-                Assert.Equal("Extended (-20 dBm)", get<ComboBox>(f, "radiorangebox").Text);
+                Get<TextBox>(f, "nodenamebox").Text = Get<TextBox>(f, "POT_o").Text = "";
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("pump_3", Get<TextBox>(f, "nodenamebox").Text);
+                Assert.Equal("12", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("10 minutes", Get<ComboBox>(f, "checkinbox").Text);
+                Assert.Equal("19200", Get<ComboBox>(f, "baudbox").Text);
+                Assert.Equal("7.5", Get<TextBox>(f, "POT_o").Text);
+                Assert.Equal("90", Get<TextBox>(f, "POI_o").Text);
+                Assert.Equal("AUTO VOLUME", Get<ComboBox>(f, "mode_o").Text);
+                Assert.Equal("1.25", Get<TextBox>(f, "tbDosingAmount").Text);
+                Assert.Equal("Extended (-20 dBm)", Get<ComboBox>(f, "radiorangebox").Text);
             }
         }
 
@@ -108,15 +99,15 @@ namespace SyreMex.Tests
                 frmChemInjV3 f = open();
                 // a name with a space, typed at the terminal: the form cannot read it back, the user cancels the wait
                 f.SendString("program devname two words");
-                StandIn.WaitFor(() => get<frmDebug_ChemInj>(f, "debug").debugterminal.Text.Contains("DEVICE NAME set to two words"));
-                get<TextBox>(f, "modbusidbox").Text = "12";
-                StandIn.WhenShown<frmBusyWait>(wait => click(wait, "btnCancel_Click"));
-                click(f, "btnApplyAllSettings_Click");
-                StandIn.WhenShown<frmBusyWait>(wait => click(wait, "btnCancel_Click"));
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("1", get<TextBox>(f, "modbusidbox").Text);
-                Assert.True(get<Button>(f, "btnRefreshInfo").Enabled);
-                Assert.True(get<GroupBox>(f, "gbDeviceSettings").Enabled);
+                StandIn.WaitFor(() => Get<frmDebug_ChemInj>(f, "debug").debugterminal.Text.Contains("DEVICE NAME set to two words"));
+                Get<TextBox>(f, "modbusidbox").Text = "12";
+                StandIn.WhenShown<frmBusyWait>(wait => Click(wait, "btnCancel_Click"));
+                Click(f, "btnApplyAllSettings_Click");
+                StandIn.WhenShown<frmBusyWait>(wait => Click(wait, "btnCancel_Click"));
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("1", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.True(Get<Button>(f, "btnRefreshInfo").Enabled);
+                Assert.True(Get<GroupBox>(f, "gbDeviceSettings").Enabled);
             }
         }
 
@@ -136,14 +127,14 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                click(f, "forceCal_Click");
+                Click(f, "forceCal_Click");
                 Assert.Equal("Success", status(f));
-                Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
-                Assert.Equal("IDLE", get<TextBox>(f, "pumpCalStatus").Text);
+                Assert.Equal("2.400000", Get<Label>(f, "PUMPCONST_o").Text);
+                Assert.Equal("IDLE", Get<TextBox>(f, "pumpCalStatus").Text);
 
                 f.SendCommand(SerialCommand.CIC_0_CALSTART, "cic 0 cal", 5);
                 Assert.True(f.cic_data.calActive);
-                click(f, "stopCalibration_Click");
+                Click(f, "stopCalibration_Click");
                 Assert.Equal("Success", status(f));
                 Assert.False(f.cic_data.calActive);
             }
@@ -158,9 +149,9 @@ namespace SyreMex.Tests
                 Assert.Equal("Chemical Injection Controller V3 Lite", config(f, 0));
                 // fill the column (OK), save the result (Yes), valve open again (OK)
                 StandIn.Answer(null, DialogResult.OK, DialogResult.Yes, DialogResult.OK);
-                click(f, "forceCal_Click");
+                Click(f, "forceCal_Click");
                 Assert.Equal("Success", status(f));
-                Assert.Equal("2.400000", get<Label>(f, "PUMPCONST_o").Text);
+                Assert.Equal("2.400000", Get<Label>(f, "PUMPCONST_o").Text);
             }
         }
 
@@ -170,15 +161,15 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                click(f, "pumpOn_Click");
-                Assert.Equal("ON", get<TextBox>(f, "pumpStatus").Text);
-                click(f, "valveClose_Click");
-                Assert.Equal("CLOSED", get<TextBox>(f, "valveStatus").Text);
-                click(f, "pumpOff_Click");
-                click(f, "valveOpen_Click");
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("OFF", get<TextBox>(f, "pumpStatus").Text);
-                Assert.Equal("OPEN", get<TextBox>(f, "valveStatus").Text);
+                Click(f, "pumpOn_Click");
+                Assert.Equal("ON", Get<TextBox>(f, "pumpStatus").Text);
+                Click(f, "valveClose_Click");
+                Assert.Equal("CLOSED", Get<TextBox>(f, "valveStatus").Text);
+                Click(f, "pumpOff_Click");
+                Click(f, "valveOpen_Click");
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("OFF", Get<TextBox>(f, "pumpStatus").Text);
+                Assert.Equal("OPEN", Get<TextBox>(f, "valveStatus").Text);
             }
         }
 
@@ -188,15 +179,15 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                click(f, "zeroTotalVolumeToolStripMenuItem_Click");
+                Click(f, "zeroTotalVolumeToolStripMenuItem_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("0", register(f, 16));
-                click(f, "clearInjectionErrorsToolStripMenuItem_Click");
+                Click(f, "clearInjectionErrorsToolStripMenuItem_Click");
                 Assert.Equal("Success", status(f));
 
-                click(f, "hourlyVolumeLogToolStripMenuItem_Click");
+                Click(f, "hourlyVolumeLogToolStripMenuItem_Click");
                 frmChemInjV2_hourly hourly = Application.OpenForms.OfType<frmChemInjV2_hourly>().Single();
-                click(hourly, "refreshLog_Click");
+                Click(hourly, "refreshLog_Click");
                 Assert.Equal(3, hourly.volumeLog.Items.Count);
                 Assert.Equal("0.500000", hourly.volumeLog.Items[1].SubItems[1].Text);
             }
@@ -208,28 +199,28 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                click(f, "pressureSensorZeroToolStripMenuItem_Click");
+                Click(f, "pressureSensorZeroToolStripMenuItem_Click");
                 frmChemInjV3_zero zero = Application.OpenForms.OfType<frmChemInjV3_zero>().Single();
                 StandIn.Answer(null, DialogResult.Yes);
-                click(zero, "btnZero_Click");
-                Assert.Equal("1", get<TextBox>(zero, "tbZeroOffset").Text);
+                Click(zero, "btnZero_Click");
+                Assert.Equal("1", Get<TextBox>(zero, "tbZeroOffset").Text);
 
-                click(f, "setSpecificGravityToolStripMenuItem_Click");
+                Click(f, "setSpecificGravityToolStripMenuItem_Click");
                 frmChemInjV3_specGrav sg = Application.OpenForms.OfType<frmChemInjV3_specGrav>().Single();
-                get<TextBox>(sg, "tbSpecGrav").Text = "1.2";
-                click(sg, "btnSetSpecGrav_Click");
-                Assert.Equal("Success", get<Label>(sg, "lblStatus").Text);
+                Get<TextBox>(sg, "tbSpecGrav").Text = "1.2";
+                Click(sg, "btnSetSpecGrav_Click");
+                Assert.Equal("Success", Get<Label>(sg, "lblStatus").Text);
 
-                click(f, "modbusSettingsToolStripMenuItem_Click");
+                Click(f, "modbusSettingsToolStripMenuItem_Click");
                 frmChemInjV3_modbus mb = Application.OpenForms.OfType<frmChemInjV3_modbus>().Single();
                 Assert.Equal("192", mb.tbOctet1_IP.Text);
                 mb.tbOctet4_IP.Text = "77";
-                click(mb, "btnApply_Click");
+                Click(mb, "btnApply_Click");
                 mb.tbOctet4_IP.Text = "";
                 mb.getModbusSettings();
                 Assert.Equal("77", mb.tbOctet4_IP.Text);
 
-                click(f, "btnRefreshInfo_Click");
+                Click(f, "btnRefreshInfo_Click");
                 Assert.Equal(1.2f, f.cic_data.specificGravity);
             }
         }
@@ -242,40 +233,40 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                get<TextBox>(f, "modbusidbox").Text = "12";
-                get<TextBox>(f, "POT_o").Text = "8";
-                click(f, "btnApplyAllSettings_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "12";
+                Get<TextBox>(f, "POT_o").Text = "8";
+                Click(f, "btnApplyAllSettings_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<POT>8</POT>", File.ReadAllText(file));
 
-                click(f, "systemSettingsToolStripMenuItem_Click");
+                Click(f, "systemSettingsToolStripMenuItem_Click");
                 frmChemInjV3Settings settings = Application.OpenForms.OfType<frmChemInjV3Settings>().Single();
                 settings.MINLEVEL.Text = "20";
-                click(settings, "applyButton_Click");
+                Click(settings, "applyButton_Click");
                 Assert.Equal(20, f.cic_data.MinTankLevel);
-                get<TextBox>(f, "modbusidbox").Text = "30";
-                get<TextBox>(f, "POT_o").Text = "2";
-                click(f, "btnApplyAllSettings_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "30";
+                Get<TextBox>(f, "POT_o").Text = "2";
+                Click(f, "btnApplyAllSettings_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                get<TextBox>(f, "modbusidbox").Text = get<TextBox>(f, "POT_o").Text = "";
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("12", get<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("8", get<TextBox>(f, "POT_o").Text);
+                Get<TextBox>(f, "modbusidbox").Text = Get<TextBox>(f, "POT_o").Text = "";
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("12", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("8", Get<TextBox>(f, "POT_o").Text);
                 Assert.Equal(10, f.cic_data.MinTankLevel);
             }
 
             // offline: no device; Offline unlocks the form, the file is loaded into the boxes, edited and saved
             frmChemInjV3 offline = StandIn.OpenFromMain<frmChemInjV3>(Product);
             offline.Show();
-            Assert.False(get<Button>(offline, "btnApplyAllSettings").Enabled);
-            click(offline, "offlineButton_Click");
+            Assert.False(Get<Button>(offline, "btnApplyAllSettings").Enabled);
+            Click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", status(offline));
             // a system setting in the file that is not a number: the controller settings fail to load
             File.WriteAllText(chemInj, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(chemInj), "<MinLevel>.*</MinLevel>", "<MinLevel>x</MinLevel>"));
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file, "Failed loading Chemical Injection Controller Settings");
-            Assert.Equal("12", get<TextBox>(offline, "modbusidbox").Text);
-            get<TextBox>(offline, "modbusidbox").Text = "44";
+            Assert.Equal("12", Get<TextBox>(offline, "modbusidbox").Text);
+            Get<TextBox>(offline, "modbusidbox").Text = "44";
             StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
@@ -289,7 +280,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
                 Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V3", debug.debugterminal.Text);
                 StandIn.Type(debug, "program devname typed", "DEVICE NAME set to typed");
@@ -305,11 +296,11 @@ namespace SyreMex.Tests
                 using (new StandIn("cheminjv3"))
                 {
                     frmChemInjV3 f = open();
-                    Assert.True(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.True(Get<ToolStripItem>(f, "updateAvailable").Visible);
                     StandIn.StartNodeLoad();
-                    click(f, "updateAvailable_Click");
+                    Click(f, "updateAvailable_Click");
                     Assert.Equal("1.30", config(f, 1));
-                    Assert.False(get<ToolStripItem>(f, "updateAvailable").Visible);
+                    Assert.False(Get<ToolStripItem>(f, "updateAvailable").Visible);
                 }
             }
             finally

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -16,11 +17,6 @@ namespace SyreMex.Tests
         static string reported(frmCounter f, int row)
         {
             return Reflect.Get<ListView>(f, "reportlist").Items[row].SubItems[2].Text;
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
         }
 
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
@@ -54,19 +50,19 @@ namespace SyreMex.Tests
             using (new StandIn("counter"))
             {
                 frmCounter f = open();
-                click(f, "d2forcecheckin_Click");
+                Click(f, "d2forcecheckin_Click");
                 Assert.True(int.Parse(reported(f, 1)) > 0);
                 Assert.True(int.Parse(reported(f, 5)) > 0);
-                click(f, "zeroCounter1ToolStripMenuItem_Click");
+                Click(f, "zeroCounter1ToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 1));
                 Assert.NotEqual("0", reported(f, 5));
-                click(f, "zeroBothCountersToolStripMenuItem_Click");
+                Click(f, "zeroBothCountersToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 5));
                 Assert.Equal("Success", Reflect.Get<ToolStripStatusLabel>(f, "d2statuslabel").Text);
 
                 // a second click while a report runs cancels it
                 f.curCommand = frmCounter.D2Command.CHECKIN;
-                click(f, "d2forcecheckin_Click");
+                Click(f, "d2forcecheckin_Click");
                 Assert.Equal(frmCounter.D2Command.ABORT, f.curCommand);
                 Assert.Equal("Cancelled running report", Reflect.Get<ToolStripStatusLabel>(f, "d2statuslabel").Text);
             }
@@ -79,28 +75,28 @@ namespace SyreMex.Tests
             {
                 frmCounter f = open();
                 Reflect.Get<TextBox>(f, "modbusidbox").Text = "7";
-                click(f, "setmodbusidBtn_Click");
+                Click(f, "setmodbusidBtn_Click");
                 Reflect.Get<TextBox>(f, "nodenamebox").Text = "pump 1";
-                click(f, "setnodename_Click");
+                Click(f, "setnodename_Click");
                 Reflect.Get<ComboBox>(f, "checkinbox").Text = "5 seconds";
-                click(f, "setcheckin_Click");
+                Click(f, "setcheckin_Click");
                 Reflect.Get<ComboBox>(f, "radionetworkbox").Text = "3";
-                click(f, "setradionetwork_Click");
+                Click(f, "setradionetwork_Click");
                 Reflect.Get<ComboBox>(f, "radiogroupbox").Text = "5";
-                click(f, "setradiogroup_Click");
+                Click(f, "setradiogroup_Click");
                 Reflect.Get<ComboBox>(f, "radiorangebox").Text = "Short Range";
-                click(f, "setradiorange_Click");
+                Click(f, "setradiorange_Click");
                 Reflect.Get<ComboBox>(f, "statechangebox").Text = "On";
-                click(f, "setstatechange_Click");
+                Click(f, "setstatechange_Click");
                 Reflect.Get<ComboBox>(f, "failsafetimer").Text = "30";
-                click(f, "setfailsafetimer_Click");
+                Click(f, "setfailsafetimer_Click");
                 Reflect.Get<ComboBox>(f, "failsafetimer2").Text = "60";
-                click(f, "setfailsafetimer2_Click");
+                Click(f, "setfailsafetimer2_Click");
                 Reflect.Get<ComboBox>(f, "relay1mode").Text = "Input";
-                click(f, "relay1setmode_Click");
-                click(f, "btnrelay2high_Click");
+                Click(f, "relay1setmode_Click");
+                Click(f, "btnrelay2high_Click");
 
-                click(f, "d2connect_Click");
+                Click(f, "d2connect_Click");
                 Assert.Equal("7", config(f, 1));
                 Assert.Equal("pump_1", config(f, 2));
                 Assert.Equal("3", config(f, 8));
@@ -122,15 +118,15 @@ namespace SyreMex.Tests
             {
                 frmCounter f = open();
                 Reflect.Get<TextBox>(f, "cryptoKey").Text = "123";
-                click(f, "cryptoSet_Click");
-                click(f, "d2connect_Click");
+                Click(f, "cryptoSet_Click");
+                Click(f, "d2connect_Click");
                 Assert.Equal("123", config(f, 7));
 
                 Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
                 Reflect.Get<TextBox>(f, "cryptoKey").Text = "secret12";
-                click(f, "cryptoSet_Click");
+                Click(f, "cryptoSet_Click");
                 Reflect.Get<TextBox>(f, "cryptoKey").Text = "";
-                click(f, "d2connect_Click");
+                Click(f, "d2connect_Click");
                 Assert.Equal("<Encrypted>", config(f, 7));
                 Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
             }
@@ -147,10 +143,10 @@ namespace SyreMex.Tests
                 rules[0, 2].Value = "5";
                 rules[1, 2].Value = "Counter Stick";
                 rules[2, 2].Value = "1006-Digital In 2";
-                click(f, "btnWriteRemoteSwitch_Click");
-                click(f, "clearRSDtables_Click");
+                Click(f, "btnWriteRemoteSwitch_Click");
+                Click(f, "clearRSDtables_Click");
                 Assert.Equal("None", rules[1, 2].Value);
-                click(f, "btnReadRemoteSwitch_Click");
+                Click(f, "btnReadRemoteSwitch_Click");
                 Assert.Equal("5", rules[0, 2].Value);
                 Assert.Equal("Counter Stick", rules[1, 2].Value);
                 Assert.Equal("1006-Digital In 2", rules[2, 2].Value);
@@ -158,7 +154,7 @@ namespace SyreMex.Tests
 
                 string rsw = Path.GetTempFileName();
                 Assert.True(f.exportRemoteSwitchSettings(rsw, true));
-                click(f, "clearRSDtables_Click");
+                Click(f, "clearRSDtables_Click");
                 Assert.True(f.importRemoteSwitchSettings(rsw, true));
                 File.Delete(rsw);
                 Assert.Equal("5", rules[0, 2].Value);
@@ -174,21 +170,21 @@ namespace SyreMex.Tests
             {
                 frmCounter f = open();
                 Reflect.Get<TextBox>(f, "modbusidbox").Text = "12";
-                click(f, "setmodbusidBtn_Click");
+                Click(f, "setmodbusidBtn_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
 
                 Reflect.Get<TextBox>(f, "modbusidbox").Text = "30";
-                click(f, "setmodbusidBtn_Click");
+                Click(f, "setmodbusidBtn_Click");
                 StandIn.SettingsDialog(f, "loadSettingsToolStripMenuItem_Click", file);
-                click(f, "d2connect_Click");
+                Click(f, "d2connect_Click");
                 Assert.Equal("12", config(f, 1));
             }
 
             // offline: no device, the boxes are edited, saved and loaded
             frmCounter offline = new frmCounter(null, frmCounter.CounterType.COUNTER, 0);
             offline.Show();
-            click(offline, "offlineButton_Click");
+            Click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "d2comStatus").Text);
             Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
             StandIn.SettingsDialog(offline, "loadSettingsToolStripMenuItem_Click", file);
@@ -206,23 +202,23 @@ namespace SyreMex.Tests
             using (new StandIn("counter"))
             {
                 frmCounter f = open();
-                click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                Click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
                 frmCounter_statelatch latch = Application.OpenForms.OfType<frmCounter_statelatch>().Single();
                 Reflect.Get<CheckBox>(latch, "latch2").Checked = true;
                 Reflect.Get<TextBox>(latch, "x2").Text = "3";
                 Reflect.Get<TextBox>(latch, "y2").Text = "40";
-                click(latch, "setLatch_Click");
+                Click(latch, "setLatch_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
                 Reflect.Get<CheckBox>(latch, "latch2").Checked = false;
-                click(f, "d2connect_Click");
+                Click(f, "d2connect_Click");
                 Assert.True(Reflect.Get<CheckBox>(latch, "latch2").Checked);
                 Assert.Equal("40", Reflect.Get<TextBox>(latch, "y2").Text);
 
-                click(f, "relayToggleTimeSettingToolStripMenuItem_Click");
+                Click(f, "relayToggleTimeSettingToolStripMenuItem_Click");
                 frmCounter_relaytoggle toggle = Application.OpenForms.OfType<frmCounter_relaytoggle>().Single();
                 StandIn.WaitFor(() => Reflect.Get<Label>(toggle, "status").Text == "Success");
                 toggle.relaytogglebox.Text = "12";
-                click(toggle, "setToggle_Click");
+                Click(toggle, "setToggle_Click");
                 toggle.relaytogglebox.Text = "";
                 Assert.True(f.d2command(frmCounter.D2Command.RELAYTOGGLE, "program relaytoggle", 5));
                 Assert.Equal("12", toggle.relaytogglebox.Text);
@@ -235,7 +231,7 @@ namespace SyreMex.Tests
             using (new StandIn("counter"))
             {
                 frmCounter f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
                 Assert.Contains("Radio Firmware: r2.60", debug.debugterminal.Text);
                 TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
@@ -266,11 +262,11 @@ namespace SyreMex.Tests
                     Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, "updateAvailable_Click");
+                    Click(f, "updateAvailable_Click");
                     Assert.Equal("0.80", config(f, 4));
                     Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                 }
@@ -312,7 +308,7 @@ namespace SyreMex.Tests
             using (new StandIn("counter"))
             {
                 frmCounter f = open();
-                click(f, "enabledToolStripMenuItem_Click");
+                Click(f, "enabledToolStripMenuItem_Click");
                 Assert.Equal("Remote Switch", f.Text);
                 Assert.Equal("REMOTE SW", config(f, 0));
                 Assert.True(Reflect.Get<ToolStripMenuItem>(f, "enabledToolStripMenuItem").Checked);
@@ -329,7 +325,7 @@ namespace SyreMex.Tests
                 Assert.Equal("not supported", config(f, 19));
                 Assert.Equal("not supported", config(f, 13));
                 Assert.False(Reflect.Get<CheckBox>(f, "cryptoOn").Enabled);
-                click(f, "relay1setmode_Click");
+                Click(f, "relay1setmode_Click");
                 Assert.StartsWith("Relay Mode is not supported", Reflect.Get<ToolStripStatusLabel>(f, "d2statuslabel").Text);
             }
         }

@@ -2,23 +2,19 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
     public class frmGW_HART_provisioningTests
     {
-        static string text(Form h, string name)
-        {
-            return Reflect.Get<Control>(h, name).Text;
-        }
-
         // fills the boxes (name, text pairs) and clicks the button whose handler is named; the status it ends with
         static string apply(Form h, string handler, params string[] boxes)
         {
             for (int i = 0; i < boxes.Length; i += 2)
                 Reflect.Get<Control>(h, boxes[i]).Text = boxes[i + 1];
             Reflect.Call(h, handler, h, EventArgs.Empty);
-            return text(h, "hartStatus");
+            return Text(h, "hartStatus");
         }
 
         // reads the sensor at the polling address given again, as the Refresh button does, and checks the boxes (name, text pairs)
@@ -27,7 +23,7 @@ namespace SyreMex.Tests
             Reflect.Get<ComboBox>(h, "pollingAddressBox").SelectedIndex = address;
             Assert.Equal("Success", apply(h, "refreshValues_Click"));
             for (int i = 0; i < boxes.Length; i += 2)
-                Assert.Equal(boxes[i] + "=" + boxes[i + 1], boxes[i] + "=" + text(h, boxes[i]).Trim());
+                Assert.Equal(boxes[i] + "=" + boxes[i + 1], boxes[i] + "=" + Text(h, boxes[i]).Trim());
         }
 
         // node checker -> the HART node's configuration -> its HART sensor configuration menu; reads the sensor at the address given
@@ -113,7 +109,7 @@ namespace SyreMex.Tests
             using (new StandIn("nodechecker"))
             {
                 frmGW_HART_provisioning h = open(2);
-                Assert.Equal("Silo", text(h, "application"));
+                Assert.Equal("Silo", Text(h, "application"));
                 Assert.Equal("Success", apply(h, "setVegaProbe_Click", "vegaprobeLength", "3.2"));
                 Assert.Equal("Success", apply(h, "Setapplicationparameters_Click", "typeofmedium", "Liquids", "application", "Liquid heavy, even", "gaslayerpresent", "Yes", "dielectricconstant", "2.5"));
                 Assert.Equal("Success", apply(h, "Execute_false_signal_Click", "soundeddistance", "0.8"));

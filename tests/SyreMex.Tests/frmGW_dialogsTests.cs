@@ -3,17 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
     // the gateway's sub-dialogs, each opened from the gateway window's menu as the user opens it
     public class frmGW_dialogsTests
     {
-        internal static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
         static string status(Form f)
         {
             return Reflect.Get<Label>(f, "lblStatus").Text;
@@ -22,7 +18,7 @@ namespace SyreMex.Tests
         // the window that the gateway window's menu item or button opens
         static T show<T>(frmGW gw, string handler) where T : Form
         {
-            click(gw, handler);
+            Click(gw, handler);
             return Application.OpenForms.OfType<T>().Last();
         }
 
@@ -30,7 +26,7 @@ namespace SyreMex.Tests
         internal static frmGW open(string version = "8.31")
         {
             frmGW gw = StandIn.OpenFromMain<frmGW>("Gateway");
-            click(gw, "gwopenButton_Click");
+            Click(gw, "gwopenButton_Click");
             StandIn.WaitFor(() => gw.curCommand == frmGW.GWCommand.NONE && Reflect.Get<ListView>(gw, "gwconfiglist").Items[3].SubItems[1].Text == version);
             return gw;
         }
@@ -52,11 +48,11 @@ namespace SyreMex.Tests
                 grid[5, 5].Value = "1";
                 grid[6, 5].Value = "2";
                 Reflect.Get<CheckBox>(rsd, "chkLatch").Checked = true;
-                click(rsd, "btnWrite_Click");
+                Click(rsd, "btnWrite_Click");
                 Assert.Equal("Settings written", status(rsd));
                 grid.Rows.Clear();
                 Reflect.Get<CheckBox>(rsd, "chkLatch").Checked = false;
-                click(rsd, "btnRead_Click");
+                Click(rsd, "btnRead_Click");
                 Assert.Equal(new object[] { "5", "3", "1", "LT", "500", "1", "2" }, grid.Rows[5].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
                 Assert.True(Reflect.Get<CheckBox>(rsd, "chkLatch").Checked);
 
@@ -81,16 +77,16 @@ namespace SyreMex.Tests
                 grid[2, 12].Value = "3";
                 grid[4, 12].Value = "100";
                 grid[5, 12].Value = "900";
-                click(output, "btnWrite_Click");
+                Click(output, "btnWrite_Click");
                 Assert.Equal("Settings written", status(output));
                 grid.Rows.Clear();
-                click(output, "btnRead_Click");
+                Click(output, "btnRead_Click");
                 Assert.Equal(new object[] { "12", "Relay", "3", "0", "100", "900", "0" }, grid.Rows[12].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
                 Reflect.Get<NumericUpDown>(output, "numOverrideOutput").Value = 12;
                 Reflect.Get<TextBox>(output, "tbOverrideValue").Text = "1";
-                click(output, "btnOverride_Click");
+                Click(output, "btnOverride_Click");
                 Assert.Equal("Output 12 overridden", status(output));
-                click(output, "btnRelease_Click");
+                Click(output, "btnRelease_Click");
                 Assert.Equal("Overridden outputs released", status(output));
             }
         }
@@ -106,16 +102,16 @@ namespace SyreMex.Tests
                 Assert.Equal("Outputs read", status(dout));
                 outputs[1].Checked = true;
                 outputs[17].Checked = true;
-                click(dout, "btnSet_Click");
+                Click(dout, "btnSet_Click");
                 Assert.Equal("Outputs written", status(dout));
                 outputs[1].Checked = false;
                 outputs[17].Checked = false;
                 outputs[9].Checked = true;
-                click(dout, "btnOverride_Click");
-                click(dout, "btnGet_Click");
+                Click(dout, "btnOverride_Click");
+                Click(dout, "btnGet_Click");
                 Assert.False(outputs[1].Checked);
                 Assert.True(outputs[9].Checked);
-                click(dout, "btnRelease_Click");
+                Click(dout, "btnRelease_Click");
                 Assert.True(outputs[1].Checked);
                 Assert.True(outputs[17].Checked);
                 Assert.False(outputs[9].Checked);
@@ -137,12 +133,12 @@ namespace SyreMex.Tests
                 Reflect.Get<CheckBox>(remap, "chkUseFloats").Checked = true;
                 remap.ExtModbusID.Checked = true;
                 remap.ExtModbusIDBox.Text = "1000";
-                click(remap, "btnWrite_Click");
+                Click(remap, "btnWrite_Click");
                 Assert.Equal("Settings written", status(remap));
                 Reflect.Get<ComboBox>(remap, "cbFailMode").SelectedIndex = 0;
                 Reflect.Get<CheckBox>(remap, "chkUseFloats").Checked = false;
                 remap.ExtModbusIDBox.Text = "";
-                click(remap, "btnRead_Click");
+                Click(remap, "btnRead_Click");
                 Assert.Equal(new[] { "40001", "40002" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
                 Assert.Equal(1, Reflect.Get<ComboBox>(remap, "cbFailMode").SelectedIndex);
                 Assert.True(Reflect.Get<CheckBox>(remap, "chkUseFloats").Checked);
@@ -207,7 +203,7 @@ namespace SyreMex.Tests
             {
                 frmGW gw = open();
                 frmGW_ethernet eth = show<frmGW_ethernet>(gw, "detectEthernetGatewaysToolStripMenuItem_Click");
-                click(eth, "btnDetect_Click");
+                Click(eth, "btnDetect_Click");
                 Assert.Equal("1 Ethernet gateway(s) found", status(eth));
                 Assert.Equal("127.0.0.1", Reflect.Get<ListBox>(eth, "gatewayList").SelectedItem);
 
@@ -215,9 +211,9 @@ namespace SyreMex.Tests
                 Assert.Equal("192.168.1.50", Reflect.Get<TextBox>(ip, "tbIPAddress").Text);
                 Reflect.Get<TextBox>(ip, "tbIPAddress").Text = "10.0.0.7";
                 Reflect.Get<TextBox>(ip, "tbDefaultGateway").Text = "10.0.0.1";
-                click(ip, "btnWrite_Click");
+                Click(ip, "btnWrite_Click");
                 ip = show<frmGW_ethernet_ip>(gw, "readEthernetGatewayIPAddressToolStripMenuItem_Click");
-                click(ip, "btnRead_Click");
+                Click(ip, "btnRead_Click");
                 Assert.Equal("10.0.0.7", Reflect.Get<TextBox>(ip, "tbIPAddress").Text);
                 Assert.Equal("10.0.0.1", Reflect.Get<TextBox>(ip, "tbDefaultGateway").Text);
             }

@@ -3,17 +3,13 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
     // the gateway's firmware and files, from the gateway window's firmware menus, with firmware files made here
     public class frmGW_firmwareTests
     {
-        static void click(object form, string handler)
-        {
-            frmGW_dialogsTests.click(form, handler);
-        }
-
         static string info(frmGW gw, int row)
         {
             return Reflect.Get<ListView>(gw, "gwconfiglist").Items[row].SubItems[1].Text;
@@ -39,11 +35,11 @@ namespace SyreMex.Tests
         {
             StandIn.WhenShown<T>(loader =>
             {
-                click(loader, "btnstartNodeLoad_Click");
+                Click(loader, "btnstartNodeLoad_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(loader, "nodeloadstatus").Text);
                 loader.Close();
             });
-            click(gw, menu);
+            Click(gw, menu);
         }
 
         static void removeImages()
@@ -87,31 +83,31 @@ namespace SyreMex.Tests
                     StandIn.WhenShown<frmGW_file>(fm =>
                     {
                         answer(DialogResult.OK, fwi);
-                        click(fm, "btnBrowse_Click");
-                        click(fm, "btnUpload_Click");
+                        Click(fm, "btnBrowse_Click");
+                        Click(fm, "btnUpload_Click");
                         Assert.Equal("sensor2_r0.95.fwi uploaded", Reflect.Get<Label>(fm, "statuslabel").Text);
                         Assert.Contains(Reflect.Get<ListView>(fm, "fileList").Items.Cast<ListViewItem>(), i => i.Text == "sensor2_r0.95.fwi");
                         fm.Close();
                     });
-                    click(gw, "updateFirmwareToolStripMenuItem_Click");
+                    Click(gw, "updateFirmwareToolStripMenuItem_Click");
                     Assert.Equal("8.31", info(gw, 3));
 
                     // the node firmware manager's menu item stays hidden (unlockedFenleTecDev); its window, which the gateway
                     // keeps, works through its own buttons
                     Assert.False(Reflect.Get<ToolStripMenuItem>(gw, "nodeFirmwareManagerToolStripMenuItem").Available);
                     frmGW_ota_file ota = Reflect.Get<frmGW_ota_file>(gw, "otaFileMgr");
-                    click(ota, "btnRefresh_Click");
+                    Click(ota, "btnRefresh_Click");
                     Assert.StartsWith("sensor2_r0.95.fwi", Reflect.Get<ComboBox>(ota, "gwFirmware").Text);
-                    click(ota, "btnPause_Click");
+                    Click(ota, "btnPause_Click");
                     Assert.Equal("Wireless firmware updates paused", Reflect.Get<Label>(ota, "lblStatus").Text);
                     DataGridViewRow a2 = ota.firmwareNodes.Rows.Cast<DataGridViewRow>().Single(r => "20002".Equals(r.Cells["node"].Value));
                     a2.Cells["select"].Value = true;
-                    click(ota, "btnAdd_Click");
+                    Click(ota, "btnAdd_Click");
                     Assert.StartsWith("0.95 Queued 0/", a2.Cells["fwstatus"].Value.ToString());
-                    click(ota, "btnRun_Click");
+                    Click(ota, "btnRun_Click");
                     Assert.Equal("Wireless firmware updates running", Reflect.Get<Label>(ota, "lblStatus").Text);
-                    StandIn.WaitFor(() => { click(ota, "btnShow_Click"); return a2.Cells["fwstatus"].Value.ToString().StartsWith("0.95 Done"); });
-                    click(ota, "btnReport_Click");
+                    StandIn.WaitFor(() => { Click(ota, "btnShow_Click"); return a2.Cells["fwstatus"].Value.ToString().StartsWith("0.95 Done"); });
+                    Click(ota, "btnReport_Click");
                     Assert.Contains("node=20002 name=Tank_A2 file=sensor2_r0.95.fwi ver=0.95 result=Done", Reflect.Get<TextBox>(ota, "report").Text);
                 }
             }
@@ -137,11 +133,11 @@ namespace SyreMex.Tests
                     StandIn.WhenShown<frmGW_file>(fm =>
                     {
                         Assert.Equal(version + ": what is new", Reflect.Get<TextBox>(fm, "releaseNotes").Text);
-                        click(fm, "btnUpload_Click");
+                        Click(fm, "btnUpload_Click");
                         Assert.Equal(result, Reflect.Get<Label>(fm, "statuslabel").Text);
                         fm.Close();
                     });
-                    click(gw, button + "_Click");
+                    Click(gw, button + "_Click");
                     Assert.Equal(version, info(gw, row));
                     Assert.False(Reflect.Get<ToolStripItem>(gw, button).Visible);
                     Assert.Empty(Application.OpenForms.OfType<frmRebootWarning>());
@@ -172,7 +168,7 @@ namespace SyreMex.Tests
                         Assert.Equal("Gateway bootloader upgraded", Reflect.Get<Label>(fm, "statuslabel").Text);
                         fm.Close();
                     });
-                    click(gw, "bootloaderUpdateAvailable_Click");
+                    Click(gw, "bootloaderUpdateAvailable_Click");
                     Assert.Equal("3.10", info(gw, 2));
                     Assert.False(Reflect.Get<ToolStripItem>(gw, "bootloaderUpdateAvailable").Visible);
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -9,11 +10,6 @@ namespace SyreMex.Tests
     // version: these are the rules its reading and writing rest on, through the gateway's own opener and parser
     public class frmGW_ota_configTests
     {
-        static T box<T>(object f, string name)
-        {
-            return Reflect.Get<T>(f, name);
-        }
-
         // the gateway's last branch of RemoteConfig_launch, as for a device type no other window takes
         static frmGW_ota_config launch(frmGW gw, int deviceType)
         {
@@ -37,19 +33,19 @@ namespace SyreMex.Tests
             f.getAllParameters();
             f.ParseConfigResponse("OTA RSP " + new ota_frame(f.seqnum, 0x11, 0xFF, new byte[] { checkin, 0x3C, 0x00, modbusId, 7 }));
 
-            ListView rows = box<ListView>(f, "ncconfiglist");
+            ListView rows = Get<ListView>(f, "ncconfiglist");
             Assert.Equal("1 minute", rows.Items[5].SubItems[1].Text);
             Assert.Equal("7", rows.Items[6].SubItems[1].Text);
             Assert.Equal("pump", rows.Items[7].SubItems[1].Text);
             // a 7-bit two-stop UART is shown and written back as such
-            Assert.Equal("7N2", box<ComboBox>(f, "uartbox").Text);
+            Assert.Equal("7N2", Get<ComboBox>(f, "uartbox").Text);
             Assert.Equal(24, Reflect.Call(f, "fetch_uartbox"));
 
             // a step whose register address is left blank is refused, not written as address 0
-            DataGridView steps = box<DataGridView>(f, "dgvProgramSteps");
+            DataGridView steps = Get<DataGridView>(f, "dgvProgramSteps");
             steps[(int)MBSTEP.COLUMN.REG_COUNT, 1].Value = "2";
             Reflect.Call(f, "btnWrite_Click", f, EventArgs.Empty);
-            Assert.Equal("Invalid program step 2", box<ToolStripStatusLabel>(f, "ncconfiglabel").Text);
+            Assert.Equal("Invalid program step 2", Get<ToolStripStatusLabel>(f, "ncconfiglabel").Text);
             f.Dispose();
             gw.Dispose();
         }
@@ -59,10 +55,10 @@ namespace SyreMex.Tests
         {
             frmGW gw = new frmGW(null, false);
             frmGW_ota_config f = launch(gw, 50);
-            box<ComboBox>(f, "checkinbox").SelectedIndex = 0;
-            Assert.EndsWith("years", box<Label>(f, "lblBattLifeBox").Text);
-            box<ComboBox>(f, "radiomodebox").SelectedIndex = 0;
-            Assert.Equal("Use Solar or DC power with Repeater radio.", box<Label>(f, "lblBattLifeBox").Text);
+            Get<ComboBox>(f, "checkinbox").SelectedIndex = 0;
+            Assert.EndsWith("years", Get<Label>(f, "lblBattLifeBox").Text);
+            Get<ComboBox>(f, "radiomodebox").SelectedIndex = 0;
+            Assert.Equal("Use Solar or DC power with Repeater radio.", Get<Label>(f, "lblBattLifeBox").Text);
             f.Dispose();
             gw.Dispose();
         }

@@ -2,25 +2,21 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
     public class frmGW_remoteTests
     {
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
         // opens the gateway from the main window, connects, ticks the device's Configure box and presses Start Config
         static frmGW startConfig(string name)
         {
             frmGW gw = StandIn.OpenFromMain<frmGW>("Gateway");
-            click(gw, "gwopenButton_Click");
+            Click(gw, "gwopenButton_Click");
             DataGridView list = Reflect.Get<DataGridView>(gw, "deviceList");
             StandIn.WaitFor(() => list.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[2].Value == name));
             list.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[2].Value == name).Cells["Configure"].Value = true.ToString();
-            click(gw, "btnStartConfig_Click");
+            Click(gw, "btnStartConfig_Click");
             return gw;
         }
 
@@ -28,7 +24,7 @@ namespace SyreMex.Tests
         static frmChemInjV3 configure(frmGW gw)
         {
             StandIn.WaitFor(() => gw.curState == frmGW.RemoteState.REMOTE_CONNECTED);
-            click(gw, "btnConfigure_Click");
+            Click(gw, "btnConfigure_Click");
             StandIn.WaitFor(() => Application.OpenForms.OfType<frmChemInjV3>().Any(f => f.Visible && f.cic_data.isSynced));
             return Application.OpenForms.OfType<frmChemInjV3>().Single();
         }
@@ -48,25 +44,25 @@ namespace SyreMex.Tests
 
                 // a setting changed, applied over the air, and read back
                 name.Text = "Pump_7";
-                click(f, "btnApplyAllSettings_Click");
+                Click(f, "btnApplyAllSettings_Click");
                 name.Text = "";
-                click(f, "btnRefreshInfo_Click");
+                Click(f, "btnRefreshInfo_Click");
                 Assert.Equal("Pump_7", name.Text);
 
                 // a forced calibration runs on the node
-                click(f, "forceCal_Click");
+                Click(f, "forceCal_Click");
                 Assert.Equal("ACTIVE", Reflect.Get<TextBox>(f, "pumpCalStatus").Text);
-                click(f, "btnRefreshInfo_Click");
+                Click(f, "btnRefreshInfo_Click");
                 Assert.True(f.cic_data.lastCalTime > DateTime.Now.AddMinutes(-1));
 
                 // Cancel asks to confirm the change log: No keeps the session, Yes puts the node to sleep
                 Assert.Contains("Set Node Name to Pump_7", f.changeLog.Cast<string>());
                 StandIn.Answer(null, DialogResult.No);
-                click(gw, "btnCancel_Click");
+                Click(gw, "btnCancel_Click");
                 Assert.True(f.Visible);
                 Assert.Equal(frmGW.RemoteState.REMOTE_CONNECTED, gw.curState);
                 StandIn.Answer(null, DialogResult.Yes);
-                click(gw, "btnCancel_Click");
+                Click(gw, "btnCancel_Click");
                 Assert.Equal("Session Ended", Reflect.Get<Label>(gw, "configStatus").Text);
                 Assert.Equal(frmGW.RemoteState.REMOTE_DISCONNECTED, gw.curState);
                 StandIn.WaitFor(() => gw.debug.debugterminal.Text.Contains("SLEEP NOTIFICATION:20001"));
@@ -85,9 +81,9 @@ namespace SyreMex.Tests
                 Assert.False(f.IsDisposed);
 
                 // the same window again; a forced calibration in manual mode still starts its end-of-calibration timer
-                click(gw, "btnConfigure_Click");
+                Click(gw, "btnConfigure_Click");
                 StandIn.WaitFor(() => f.Visible);
-                click(f, "forceCal_Click");
+                Click(f, "forceCal_Click");
                 Assert.Equal("Success", Reflect.Get<ToolStripStatusLabel>(f, "statuslabel").Text);
                 Assert.True(Reflect.Get<System.Timers.Timer>(f, "calFinished").Enabled);
             }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -17,21 +18,6 @@ namespace SyreMex.Tests
         static string reported(frmLinkScout f, string field)
         {
             return Reflect.Get<ListView>(f, "registerlist").Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == field).SubItems[2].Text;
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
-        static void text(object form, string box, string value)
-        {
-            Reflect.Get<Control>(form, box).Text = value;
-        }
-
-        static string box(object form, string name)
-        {
-            return Reflect.Get<Control>(form, name).Text;
         }
 
         static CheckBox hart(frmLinkScout f, int i)
@@ -54,11 +40,11 @@ namespace SyreMex.Tests
             {
                 frmLinkScout f = open();
                 Assert.Equal("Link Scout", f.Text);
-                Assert.Equal("COM9 Open", box(f, "comStatus"));
+                Assert.Equal("COM9 Open", Text(f, "comStatus"));
                 Assert.Equal(new[] { "Link Scout", "0.03", "2.60", "0x00A1B2C5" }, Enumerable.Range(0, 4).Select(i => config(f, i)));
-                Assert.Equal("1", box(f, "modbusidbox"));
-                Assert.Equal("1 minute", box(f, "checkinbox"));
-                Assert.Equal("0", box(f, "cbRadioNetwork"));
+                Assert.Equal("1", Text(f, "modbusidbox"));
+                Assert.Equal("1 minute", Text(f, "checkinbox"));
+                Assert.Equal("0", Text(f, "cbRadioNetwork"));
                 Assert.True(hart(f, 0).Checked);
                 Assert.False(hart(f, 1).Checked);
                 Assert.Equal("123456", reported(f, "HART0 Device ID"));
@@ -72,34 +58,34 @@ namespace SyreMex.Tests
             using (new StandIn("linkscout"))
             {
                 frmLinkScout f = open();
-                text(f, "cbRadioNetwork", "3");
-                text(f, "cbRadioGroup", "5");
-                text(f, "cryptoKey", "123");
-                text(f, "checkinbox", "5 minutes");
-                text(f, "modbusidbox", "7");
-                text(f, "nodenamebox", "loop2");
+                SetText(f, "cbRadioNetwork", "3");
+                SetText(f, "cbRadioGroup", "5");
+                SetText(f, "cryptoKey", "123");
+                SetText(f, "checkinbox", "5 minutes");
+                SetText(f, "modbusidbox", "7");
+                SetText(f, "nodenamebox", "loop2");
                 hart(f, 2).Checked = true;
-                click(f, "btnApplyAllSettings_Click");
+                Click(f, "btnApplyAllSettings_Click");
                 Assert.Equal("333333", reported(f, "HART2 Device ID"));
 
-                text(f, "modbusidbox", "");
+                SetText(f, "modbusidbox", "");
                 hart(f, 2).Checked = false;
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("3", box(f, "cbRadioNetwork"));
-                Assert.Equal("5", box(f, "cbRadioGroup"));
-                Assert.Equal("123", box(f, "cryptoKey"));
-                Assert.Equal("5 minutes", box(f, "checkinbox"));
-                Assert.Equal("7", box(f, "modbusidbox"));
-                Assert.Equal("loop2", box(f, "nodenamebox"));
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("3", Text(f, "cbRadioNetwork"));
+                Assert.Equal("5", Text(f, "cbRadioGroup"));
+                Assert.Equal("123", Text(f, "cryptoKey"));
+                Assert.Equal("5 minutes", Text(f, "checkinbox"));
+                Assert.Equal("7", Text(f, "modbusidbox"));
+                Assert.Equal("loop2", Text(f, "nodenamebox"));
                 Assert.True(hart(f, 2).Checked);
 
                 // an encryption key instead of the corporate ID
                 Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
-                text(f, "cryptoKey", "secret12");
-                click(f, "btnApplyAllSettings_Click");
-                text(f, "cryptoKey", "");
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("secret12", box(f, "cryptoKey"));
+                SetText(f, "cryptoKey", "secret12");
+                Click(f, "btnApplyAllSettings_Click");
+                SetText(f, "cryptoKey", "");
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("secret12", Text(f, "cryptoKey"));
             }
         }
 
@@ -111,16 +97,16 @@ namespace SyreMex.Tests
                 frmLinkScout f = open();
                 hart(f, 1).Checked = true;
                 hart(f, 2).Checked = true;
-                click(f, "btnApplyAllSettings_Click");
-                click(f, "btnForceCheckin_Click");
+                Click(f, "btnApplyAllSettings_Click");
+                Click(f, "btnForceCheckin_Click");
                 Assert.Equal("222222", reported(f, "HART1 Device ID"));
                 Assert.Equal("333333", reported(f, "HART2 Device ID"));
                 Assert.Equal("12 (kPa)", reported(f, "HART1 PV Units"));
                 Assert.Equal("21.5", reported(f, "HART2 SV Value"));
                 Assert.Equal("OK", reported(f, "HART2 Field Device Status"));
-                Assert.Equal("Update Reported HART Values", box(f, "btnUpdateRegisters"));
+                Assert.Equal("Update Reported HART Values", Text(f, "btnUpdateRegisters"));
 
-                click(f, "hARTSensorDetailsToolStripMenuItem_Click");
+                Click(f, "hARTSensorDetailsToolStripMenuItem_Click");
                 frmHARTDetails details = Application.OpenForms.OfType<frmHARTDetails>().Single();
                 Assert.True(details.Visible);
                 Assert.Equal(new uint[] { 123456, 222222, 333333 }, details.hartSink.Select(d => d.DeviceID));
@@ -135,35 +121,35 @@ namespace SyreMex.Tests
             using (new StandIn("linkscout"))
             {
                 frmLinkScout f = open();
-                text(f, "modbusidbox", "12");
+                SetText(f, "modbusidbox", "12");
                 hart(f, 1).Checked = true;
-                click(f, "btnApplyAllSettings_Click");
+                Click(f, "btnApplyAllSettings_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<devices>3</devices>", File.ReadAllText(file));
 
-                text(f, "modbusidbox", "30");
+                SetText(f, "modbusidbox", "30");
                 hart(f, 1).Checked = false;
-                click(f, "btnApplyAllSettings_Click");
+                Click(f, "btnApplyAllSettings_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                text(f, "modbusidbox", "");
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("12", box(f, "modbusidbox"));
+                SetText(f, "modbusidbox", "");
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("12", Text(f, "modbusidbox"));
                 Assert.True(hart(f, 1).Checked);
             }
 
             // offline: no device, the boxes are edited, saved and loaded
             frmLinkScout offline = new frmLinkScout((string)null);
             offline.Show();
-            click(offline, "offlineButton_Click");
-            Assert.Equal("Offline Mode", box(offline, "comStatus"));
+            Click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", Text(offline, "comStatus"));
             Assert.True(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
-            Assert.Equal("12", box(offline, "modbusidbox"));
-            text(offline, "modbusidbox", "44");
+            Assert.Equal("12", Text(offline, "modbusidbox"));
+            SetText(offline, "modbusidbox", "44");
             StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
-            click(offline, "offlineButton_Click");
+            Click(offline, "offlineButton_Click");
             Assert.False(Reflect.Get<TextBox>(offline, "modbusidbox").Enabled);
             offline.Close();
             File.Delete(file);
@@ -175,7 +161,7 @@ namespace SyreMex.Tests
             using (new StandIn("linkscout"))
             {
                 frmLinkScout f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 Assert.Contains("Device Name: SENTINEL LINK", Application.OpenForms.OfType<frmDebug>().Single().debugterminal.Text);
             }
         }
@@ -204,8 +190,8 @@ namespace SyreMex.Tests
             {
                 frmNodeChecker nc = StandIn.OpenFromMain<frmNodeChecker>("Node Checker");
                 StandIn.WaitFor(() => Reflect.Get<Button>(nc, "btnConfigure").Enabled);
-                text(nc, "nodeidbox", "4");
-                click(nc, "btnConfigure_Click");
+                SetText(nc, "nodeidbox", "4");
+                Click(nc, "btnConfigure_Click");
                 frmLinkScout f = Application.OpenForms.OfType<frmLinkScout>().Single();
                 Assert.True(f.exportSettings(file, 12, new ProgressBar(), false));
                 Assert.DoesNotContain("info", nc.debug.debugterminal.Lines);

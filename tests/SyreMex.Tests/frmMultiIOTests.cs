@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -18,26 +19,16 @@ namespace SyreMex.Tests
             return Reflect.Get<ListView>(f, list).Items[row].SubItems[2].Text;
         }
 
-        static T get<T>(object f, string name)
-        {
-            return Reflect.Get<T>(f, name);
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
         static string status(frmMultiIO f)
         {
-            return get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
+            return Get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
         }
 
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmMultiIO open()
         {
             frmMultiIO f = StandIn.OpenFromMain<frmMultiIO>("Multi I/O Stick");
-            StandIn.WaitFor(() => config(f, 3) != "Unknown" && get<Button>(f, "mbconnect").Enabled);
+            StandIn.WaitFor(() => config(f, 3) != "Unknown" && Get<Button>(f, "mbconnect").Enabled);
             return f;
         }
 
@@ -48,7 +39,7 @@ namespace SyreMex.Tests
             {
                 frmMultiIO f = open();
                 Assert.Equal("Multi I/O Stick", f.Text);
-                Assert.Equal("COM9 Open", get<TextBox>(f, "mbcomStatus").Text);
+                Assert.Equal("COM9 Open", Get<TextBox>(f, "mbcomStatus").Text);
                 Assert.Equal("MULTI-IO", config(f, 0));
                 Assert.Equal("1", config(f, 1));
                 Assert.Equal("not set", config(f, 2));
@@ -57,21 +48,21 @@ namespace SyreMex.Tests
                 Assert.Equal("1234", config(f, 7));
                 Assert.Equal("Long Range", config(f, 11));
                 Assert.Equal("1 minute", config(f, 12));
-                Assert.Equal("15", get<ComboBox>(f, "commfailsafetimer").Text);
-                Assert.Equal("Disabled", get<ComboBox>(f, "modfailsafetimer").Text);
+                Assert.Equal("15", Get<ComboBox>(f, "commfailsafetimer").Text);
+                Assert.Equal("Disabled", Get<ComboBox>(f, "modfailsafetimer").Text);
                 // the first module's settings
-                Assert.Equal("100", get<TextBox>(f, "scaleHigh0").Text);
-                Assert.True(get<CheckBox>(f, "ai_alarm0").Checked);
-                Assert.Equal("3000", get<TextBox>(f, "ai_alarm_thresh0").Text);
-                Assert.True(get<RadioButton>(f, "di_alarm1").Checked);
-                Assert.True(get<CheckBox>(f, "failsafe0").Checked && get<CheckBox>(f, "latch0").Checked);
-                Assert.False(get<CheckBox>(f, "failsafe1").Checked);
-                Assert.Equal("AI1", get<ComboBox>(f, "relayAlarm1").Text);
+                Assert.Equal("100", Get<TextBox>(f, "scaleHigh0").Text);
+                Assert.True(Get<CheckBox>(f, "ai_alarm0").Checked);
+                Assert.Equal("3000", Get<TextBox>(f, "ai_alarm_thresh0").Text);
+                Assert.True(Get<RadioButton>(f, "di_alarm1").Checked);
+                Assert.True(Get<CheckBox>(f, "failsafe0").Checked && Get<CheckBox>(f, "latch0").Checked);
+                Assert.False(Get<CheckBox>(f, "failsafe1").Checked);
+                Assert.Equal("AI1", Get<ComboBox>(f, "relayAlarm1").Text);
                 Assert.Equal("10", Reflect.Get<frmMultiIO_debounce>(f, "debounce").debounce_Values[5].Text);
 
                 // selecting another module reads that module's settings
-                get<RadioButton>(f, "module2").Checked = true;
-                Assert.Equal("300", get<TextBox>(f, "scaleHigh0").Text);
+                Get<RadioButton>(f, "module2").Checked = true;
+                Assert.Equal("300", Get<TextBox>(f, "scaleHigh0").Text);
                 Assert.Equal("1318", Reflect.Get<ListView>(f, "reportlist3").Items[0].Text);
             }
         }
@@ -82,33 +73,33 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                get<TextBox>(f, "nodenamebox").Text = "tank 4";
-                click(f, "setnodename_Click");
-                get<TextBox>(f, "modbusidbox").Text = "17";
-                click(f, "setmodbusidBtn_Click");
-                get<ComboBox>(f, "radionetworkbox").Text = "3";
-                click(f, "setradionetwork_Click");
-                get<ComboBox>(f, "radiogroupbox").Text = "12";
-                click(f, "setradiogroup_Click");
-                get<ComboBox>(f, "radiorangebox").Text = "Short Range";
-                click(f, "setradiorange_Click");
-                get<ComboBox>(f, "checkinbox").Text = "15 seconds";
-                click(f, "setcheckin_Click");
-                get<ComboBox>(f, "mesgfailsafetimer").Text = "60";
-                click(f, "setmesgfailsafetimer_Click");
-                get<ComboBox>(f, "modfailsafetimer").Text = "30";
-                click(f, "setmodfailsafetimer_Click");
+                Get<TextBox>(f, "nodenamebox").Text = "tank 4";
+                Click(f, "setnodename_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "17";
+                Click(f, "setmodbusidBtn_Click");
+                Get<ComboBox>(f, "radionetworkbox").Text = "3";
+                Click(f, "setradionetwork_Click");
+                Get<ComboBox>(f, "radiogroupbox").Text = "12";
+                Click(f, "setradiogroup_Click");
+                Get<ComboBox>(f, "radiorangebox").Text = "Short Range";
+                Click(f, "setradiorange_Click");
+                Get<ComboBox>(f, "checkinbox").Text = "15 seconds";
+                Click(f, "setcheckin_Click");
+                Get<ComboBox>(f, "mesgfailsafetimer").Text = "60";
+                Click(f, "setmesgfailsafetimer_Click");
+                Get<ComboBox>(f, "modfailsafetimer").Text = "30";
+                Click(f, "setmodfailsafetimer_Click");
                 Assert.Equal("Success", status(f));
 
-                click(f, "mbconnect_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("17", config(f, 1));
                 Assert.Equal("tank_4", config(f, 2));
                 Assert.Equal("3", config(f, 8));
                 Assert.Equal("12", config(f, 9));
                 Assert.Equal("Short Range", config(f, 11));
                 Assert.Equal("15 seconds", config(f, 12));
-                Assert.Equal("60", get<ComboBox>(f, "mesgfailsafetimer").Text);
-                Assert.Equal("30", get<ComboBox>(f, "modfailsafetimer").Text);
+                Assert.Equal("60", Get<ComboBox>(f, "mesgfailsafetimer").Text);
+                Assert.Equal("30", Get<ComboBox>(f, "modfailsafetimer").Text);
             }
         }
 
@@ -118,36 +109,36 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                get<RadioButton>(f, "module1").Checked = true;
-                get<TextBox>(f, "scaleLow3").Text = "-50";
-                get<TextBox>(f, "scaleHigh3").Text = "250";
-                click(f, "setScale_Click");
-                get<CheckBox>(f, "ai_alarm5").Checked = true;
-                get<TextBox>(f, "ai_alarm_thresh5").Text = "4200";
-                click(f, "set_ai_alarms_Click");
-                get<RadioButton>(f, "di_alarm4").Checked = true;
-                click(f, "set_di_alarms_Click");
-                get<CheckBox>(f, "failsafe2").Checked = true;
-                get<ComboBox>(f, "relayAlarm4").Text = "AI6";
-                click(f, "set_failsafe_Click");
+                Get<RadioButton>(f, "module1").Checked = true;
+                Get<TextBox>(f, "scaleLow3").Text = "-50";
+                Get<TextBox>(f, "scaleHigh3").Text = "250";
+                Click(f, "setScale_Click");
+                Get<CheckBox>(f, "ai_alarm5").Checked = true;
+                Get<TextBox>(f, "ai_alarm_thresh5").Text = "4200";
+                Click(f, "set_ai_alarms_Click");
+                Get<RadioButton>(f, "di_alarm4").Checked = true;
+                Click(f, "set_di_alarms_Click");
+                Get<CheckBox>(f, "failsafe2").Checked = true;
+                Get<ComboBox>(f, "relayAlarm4").Text = "AI6";
+                Click(f, "set_failsafe_Click");
                 Assert.Equal("Success", status(f));
 
-                get<TextBox>(f, "scaleHigh3").Text = "";
-                get<CheckBox>(f, "ai_alarm5").Checked = false;
-                click(f, "refresh_Click");
-                Assert.Equal("-50", get<TextBox>(f, "scaleLow3").Text);
-                Assert.Equal("250", get<TextBox>(f, "scaleHigh3").Text);
-                Assert.True(get<CheckBox>(f, "ai_alarm5").Checked);
-                Assert.Equal("4200", get<TextBox>(f, "ai_alarm_thresh5").Text);
-                Assert.True(get<RadioButton>(f, "di_alarm4").Checked);
-                Assert.True(get<CheckBox>(f, "failsafe2").Checked);
-                Assert.False(get<CheckBox>(f, "latch2").Checked);
-                Assert.Equal("AI6", get<ComboBox>(f, "relayAlarm4").Text);
+                Get<TextBox>(f, "scaleHigh3").Text = "";
+                Get<CheckBox>(f, "ai_alarm5").Checked = false;
+                Click(f, "refresh_Click");
+                Assert.Equal("-50", Get<TextBox>(f, "scaleLow3").Text);
+                Assert.Equal("250", Get<TextBox>(f, "scaleHigh3").Text);
+                Assert.True(Get<CheckBox>(f, "ai_alarm5").Checked);
+                Assert.Equal("4200", Get<TextBox>(f, "ai_alarm_thresh5").Text);
+                Assert.True(Get<RadioButton>(f, "di_alarm4").Checked);
+                Assert.True(Get<CheckBox>(f, "failsafe2").Checked);
+                Assert.False(Get<CheckBox>(f, "latch2").Checked);
+                Assert.Equal("AI6", Get<ComboBox>(f, "relayAlarm4").Text);
 
                 // the first module kept its own settings
-                get<RadioButton>(f, "module0").Checked = true;
-                Assert.Equal("", get<TextBox>(f, "scaleLow3").Text);
-                Assert.False(get<CheckBox>(f, "ai_alarm5").Checked);
+                Get<RadioButton>(f, "module0").Checked = true;
+                Assert.Equal("", Get<TextBox>(f, "scaleLow3").Text);
+                Assert.False(Get<CheckBox>(f, "ai_alarm5").Checked);
             }
         }
 
@@ -157,13 +148,13 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                get<TextBox>(f, "cryptoKey").Text = "2345";
-                click(f, "cryptoSet_Click");
+                Get<TextBox>(f, "cryptoKey").Text = "2345";
+                Click(f, "cryptoSet_Click");
                 Assert.Equal("Success", status(f));
-                get<TextBox>(f, "cryptoKey").Text = "";
-                click(f, "mbconnect_Click");
+                Get<TextBox>(f, "cryptoKey").Text = "";
+                Click(f, "mbconnect_Click");
                 Assert.Equal("2345", config(f, 7));
-                Assert.Equal("2345", get<TextBox>(f, "cryptoKey").Text);
+                Assert.Equal("2345", Get<TextBox>(f, "cryptoKey").Text);
             }
         }
 
@@ -173,8 +164,8 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                get<RadioButton>(f, "module1").Checked = true;
-                click(f, "forceCheckin_Click");
+                Get<RadioButton>(f, "module1").Checked = true;
+                Click(f, "forceCheckin_Click");
                 Assert.Equal("2 (Multi-IO)", reported(f, "reportlist", 0));
                 Assert.Equal("3600", reported(f, "reportlist", 12));
                 Assert.Equal("1500 mV", reported(f, "reportlist2", 1));
@@ -182,17 +173,17 @@ namespace SyreMex.Tests
                 Assert.Equal("0", reported(f, "reportlist2", 15));
                 Assert.Equal("2002", reported(f, "reportlist3", 10));
 
-                click(f, "btnrelay2high_Click");
-                click(f, "zeroCounter3ToolStripMenuItem_Click");
-                click(f, "relay2ToolStripMenuItem_Click");
+                Click(f, "btnrelay2high_Click");
+                Click(f, "zeroCounter3ToolStripMenuItem_Click");
+                Click(f, "relay2ToolStripMenuItem_Click");
                 Assert.Equal("Success", status(f));
-                click(f, "forceCheckin_Click");
+                Click(f, "forceCheckin_Click");
                 Assert.Equal("1", reported(f, "reportlist2", 15));
                 Assert.Equal("0", reported(f, "reportlist3", 10));
                 Assert.Equal("2001", reported(f, "reportlist3", 9));
-                click(f, "btnrelay2low_Click");
-                click(f, "zeroAllCountersToolStripMenuItem_Click");
-                click(f, "forceCheckin_Click");
+                Click(f, "btnrelay2low_Click");
+                Click(f, "zeroAllCountersToolStripMenuItem_Click");
+                Click(f, "forceCheckin_Click");
                 Assert.Equal("0", reported(f, "reportlist2", 15));
                 Assert.Equal("0", reported(f, "reportlist3", 9));
             }
@@ -204,15 +195,15 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                click(f, "digitalInputDebounceToolStripMenuItem_Click");
+                Click(f, "digitalInputDebounceToolStripMenuItem_Click");
                 frmMultiIO_debounce debounce = Application.OpenForms.OfType<frmMultiIO_debounce>().Single();
                 debounce.debounce_Values[2].Text = "250";
                 debounce.debounce_Values[3].Text = "5000";
-                click(debounce, "setDebounce_Click");
+                Click(debounce, "setDebounce_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(debounce, "status").Text);
                 Assert.Equal("1000", debounce.debounce_Values[3].Text);
                 debounce.debounce_Values[2].Text = "";
-                click(f, "refresh_Click");
+                Click(f, "refresh_Click");
                 Assert.Equal("250", debounce.debounce_Values[2].Text);
                 Assert.Equal("1000", debounce.debounce_Values[3].Text);
             }
@@ -230,27 +221,27 @@ namespace SyreMex.Tests
                 Assert.Contains("<modbusid>1</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<scalehigh0>800</scalehigh0>", File.ReadAllText(modules));
 
-                get<TextBox>(f, "modbusidbox").Text = "30";
-                click(f, "setmodbusidBtn_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "30";
+                Click(f, "setmodbusidBtn_Click");
                 File.WriteAllText(modules, File.ReadAllText(modules).Replace("<scalehigh0>800</scalehigh0>", "<scalehigh0>900</scalehigh0>"));
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                get<RadioButton>(f, "module7").Checked = true;
-                Assert.Equal("900", get<TextBox>(f, "scaleHigh0").Text);
-                click(f, "mbconnect_Click");
+                Get<RadioButton>(f, "module7").Checked = true;
+                Assert.Equal("900", Get<TextBox>(f, "scaleHigh0").Text);
+                Click(f, "mbconnect_Click");
                 Assert.Equal("1", config(f, 1));
             }
 
             // offline: no device, the boxes are edited, saved and loaded
             frmMultiIO offline = new frmMultiIO(new frmMain(), null);
             offline.Show();
-            click(offline, "offlineButton_Click");
-            Assert.Equal("Offline Mode", get<TextBox>(offline, "mbcomStatus").Text);
-            Assert.True(get<TextBox>(offline, "modbusidbox").Enabled);
+            Click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", Get<TextBox>(offline, "mbcomStatus").Text);
+            Assert.True(Get<TextBox>(offline, "modbusidbox").Enabled);
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
-            Assert.Equal("1", get<TextBox>(offline, "modbusidbox").Text);
-            Assert.Equal("100", get<TextBox>(offline, "scaleHigh0").Text);
-            get<TextBox>(offline, "modbusidbox").Text = "44";
-            get<TextBox>(offline, "scaleHigh0").Text = "77";
+            Assert.Equal("1", Get<TextBox>(offline, "modbusidbox").Text);
+            Assert.Equal("100", Get<TextBox>(offline, "scaleHigh0").Text);
+            Get<TextBox>(offline, "modbusidbox").Text = "44";
+            Get<TextBox>(offline, "scaleHigh0").Text = "77";
             StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             Assert.Contains("<scalehigh0>77</scalehigh0>", File.ReadAllText(modules));
@@ -278,11 +269,11 @@ namespace SyreMex.Tests
         {
             StandIn.WhenShown<frmNodeLoad>(dialog =>
             {
-                click(dialog, "btnstartNodeLoad_Click");
+                Click(dialog, "btnstartNodeLoad_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(dialog, "nodeloadstatus").Text);
                 dialog.Close();
             });
-            click(f, handler);
+            Click(f, handler);
         }
 
         [Fact]
@@ -324,7 +315,7 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
                 Assert.Contains("Device Name: MULTI_IO_STICK", debug.debugterminal.Text);
             }
@@ -336,13 +327,13 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                get<ComboBox>(f, "commfailsafetimer").Text = "Disabled";
-                click(f, "setcommfailsafetimer_Click");
-                get<RadioButton>(f, "module5").Checked = true;
-                Assert.False(get<CheckBox>(f, "failsafe0").Checked);
-                click(f, "mbconnect_Click");
-                Assert.Equal("Disabled", get<ComboBox>(f, "commfailsafetimer").Text);
-                Assert.False(get<CheckBox>(f, "failsafe0").Checked);
+                Get<ComboBox>(f, "commfailsafetimer").Text = "Disabled";
+                Click(f, "setcommfailsafetimer_Click");
+                Get<RadioButton>(f, "module5").Checked = true;
+                Assert.False(Get<CheckBox>(f, "failsafe0").Checked);
+                Click(f, "mbconnect_Click");
+                Assert.Equal("Disabled", Get<ComboBox>(f, "commfailsafetimer").Text);
+                Assert.False(Get<CheckBox>(f, "failsafe0").Checked);
             }
         }
 
@@ -350,7 +341,7 @@ namespace SyreMex.Tests
         public void CheckinLinesMarkModulesAndAtMostFourAnalogAlarms()
         {
             frmMultiIO f = new frmMultiIO(new frmMain(), null);
-            RadioButton[] modules = Enumerable.Range(0, 8).Select(i => get<RadioButton>(f, "module" + i)).ToArray();
+            RadioButton[] modules = Enumerable.Range(0, 8).Select(i => Get<RadioButton>(f, "module" + i)).ToArray();
             Reflect.Call(f, "StringParser", "Module 2 Not Connected\r\n");
             Assert.Equal(System.Drawing.Color.Red, modules[1].BackColor);
             // a module number 0 names no module
@@ -359,12 +350,12 @@ namespace SyreMex.Tests
             Assert.Equal(System.Drawing.Color.Red, modules[1].BackColor);
             Assert.Equal(1, modules.Count(m => m.BackColor == System.Drawing.Color.Red));
 
-            click(f, "offlineButton_Click");
+            Click(f, "offlineButton_Click");
             for (int i = 0; i < 5; i++)
-                get<CheckBox>(f, "ai_alarm" + i).Checked = true;
-            Assert.False(get<CheckBox>(f, "ai_alarm4").Checked);
-            Assert.False(get<TextBox>(f, "ai_alarm_thresh4").Enabled);
-            Assert.True(get<TextBox>(f, "ai_alarm_thresh3").Enabled);
+                Get<CheckBox>(f, "ai_alarm" + i).Checked = true;
+            Assert.False(Get<CheckBox>(f, "ai_alarm4").Checked);
+            Assert.False(Get<TextBox>(f, "ai_alarm_thresh4").Enabled);
+            Assert.True(Get<TextBox>(f, "ai_alarm_thresh3").Enabled);
             f.Dispose();
         }
     }

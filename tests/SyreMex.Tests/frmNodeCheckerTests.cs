@@ -3,16 +3,12 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
     public class frmNodeCheckerTests
     {
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
         static ListView list(object form, string name)
         {
             return Reflect.Get<ListView>(form, name);
@@ -60,7 +56,7 @@ namespace SyreMex.Tests
                 StandIn.WaitFor(() => Reflect.Get<Button>(nc, "btnConfigure").Enabled);
             }
             Reflect.Get<TextBox>(nc, "nodeidbox").Text = id.ToString();
-            click(nc, "btnConfigure_Click");
+            Click(nc, "btnConfigure_Click");
             return Application.OpenForms.OfType<T>().Last();
         }
 
@@ -73,7 +69,7 @@ namespace SyreMex.Tests
             Form d = Reflect.Get<Form>(f, dialog);
             for (int i = 0; i < boxes.Length; i += 2)
                 Reflect.Get<Control>(d, boxes[i]).Text = boxes[i + 1];
-            click(d, button);
+            Click(d, button);
             return Reflect.Get<Label>(d, "status").Text;
         }
 
@@ -85,7 +81,7 @@ namespace SyreMex.Tests
                 frmNodeChecker_config f = reach<frmNodeChecker_config>(1);
                 Assert.Equal("1.70", f.theParent.radiolist.Items[0].SubItems[1].Text);
                 Assert.Equal("16", config(f, 4));
-                click(f, "refreshbtn_Click");
+                Click(f, "refreshbtn_Click");
                 Assert.Equal("Success", label(f));
                 Assert.Equal("1", config(f, 7));
                 Assert.Equal("9600", Reflect.Get<ComboBox>(f, "baudbox").Text);
@@ -114,23 +110,23 @@ namespace SyreMex.Tests
             using (new StandIn("nodechecker"))
             {
                 frmNodeChecker_config f = reach<frmNodeChecker_config>(1);
-                click(f, "readcurrentsteps_Click");
+                Click(f, "readcurrentsteps_Click");
                 ListView steps = list(f, "modbussteps");
                 steps.Items[0].Checked = true;
-                click(f, "movedown_Click");
+                Click(f, "movedown_Click");
                 Assert.Equal("3 40001 2 Not Saved", step(f, "modbussteps", 1));
-                click(f, "incrAddr_Click");
-                click(f, "incrAddr_Click");
-                click(f, "decrAddr_Click");
+                Click(f, "incrAddr_Click");
+                Click(f, "incrAddr_Click");
+                Click(f, "decrAddr_Click");
                 steps.Items[1].Checked = false;
                 steps.Items[0].Checked = true;
-                click(f, "deletechecked_Click");
+                Click(f, "deletechecked_Click");
                 Assert.Equal("3 40002 2 Not Saved", step(f, "modbussteps", 0));
                 Reflect.Get<TextBox>(f, "changedevicebox").Text = "7";
                 Reflect.Get<ComboBox>(f, "baudbox").Text = "19200";
-                click(f, "writenewsteps_Click");
+                Click(f, "writenewsteps_Click");
                 Assert.Equal("Success", label(f));
-                click(f, "readcurrentsteps_Click");
+                Click(f, "readcurrentsteps_Click");
                 Assert.Equal("3 40002 2 Saved", step(f, "modbussteps", 0));
                 Assert.Equal("", step(f, "modbussteps", 1));
                 Assert.Equal("7", Reflect.Get<TextBox>(f, "changedevicebox").Text);
@@ -151,21 +147,21 @@ namespace SyreMex.Tests
                 for (int i = 0; i < 4; i++)
                     Reflect.Get<ComboBox>(f, boxes[i]).Text = chosen[i];
                 file(Reflect.Get<SaveFileDialog>(f, "saveConfigDialog"), path);
-                click(f, "savetoFile_Click");
-                click(f, "readcurrentsteps_Click");
+                Click(f, "savetoFile_Click");
+                Click(f, "readcurrentsteps_Click");
                 Assert.Equal("9600", Reflect.Get<ComboBox>(f, "baudbox2").Text);
                 file(Reflect.Get<OpenFileDialog>(f, "openConfigDialog"), path);
-                click(f, "loadfromFile_Click");
+                Click(f, "loadfromFile_Click");
                 Assert.Equal(chosen, boxes.Select(b => Reflect.Get<ComboBox>(f, b).Text));
                 Assert.Equal("Not Saved", step(f, "modbussteps2", 0));    // the file holds no step: the device's goes on the next write
 
-                click(f, "readcurrentsteps_Click");
+                Click(f, "readcurrentsteps_Click");
                 file(Reflect.Get<SaveFileDialog>(f, "saveConfigDialog"), path2);
-                click(f, "savetoFile_Click");
+                Click(f, "savetoFile_Click");
                 list(f, "modbussteps2").Items[0].Checked = true;
-                click(f, "deletechecked_Click");
+                Click(f, "deletechecked_Click");
                 file(Reflect.Get<OpenFileDialog>(f, "openConfigDialog"), path2);
-                click(f, "loadfromFile_Click");
+                Click(f, "loadfromFile_Click");
                 Assert.Equal("Success", label(f));
                 Assert.Equal("7 3 40001 2 Not Saved", step(f, "modbussteps2", 0));
                 Assert.Equal("7 4 30010 1 Not Saved", step(f, "modbussteps2", 1));
@@ -180,7 +176,7 @@ namespace SyreMex.Tests
             using (new StandIn("nodechecker"))
             {
                 frmNodeChecker_config f = reach<frmNodeChecker_config>(1);
-                click(f, "forceCheckin_Click");
+                Click(f, "forceCheckin_Click");
                 Assert.Equal("Success", label(f));
             }
         }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -21,16 +22,6 @@ namespace SyreMex.Tests
         static string status(frmSentinel f)
         {
             return Reflect.Get<ToolStripStatusLabel>(f, "a2statuslabel").Text;
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
-        static void text(object form, string box, string value)
-        {
-            Reflect.Get<Control>(form, box).Text = value;
         }
 
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
@@ -83,7 +74,7 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel analog"))
             {
                 frmSentinel f = open("Sentinel Analog");
-                click(f, "a2forcecheckin_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("3600", reported(f, "a2reportlist", 9));
                 int current = int.Parse(reported(f, "a2reportlist", 1));
@@ -91,7 +82,7 @@ namespace SyreMex.Tests
                 Assert.Equal("Update Reported Sensor Values", Reflect.Get<Button>(f, "a2forcecheckin").Text);
 
                 f.curCommand = SerialCommand.CHECKIN;
-                click(f, "a2forcecheckin_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.Equal(SerialCommand.ABORT, f.curCommand);
                 Assert.Equal("Cancelled running report", status(f));
             }
@@ -103,29 +94,29 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel analog"))
             {
                 frmSentinel f = open("Sentinel Analog");
-                text(f, "modbusidbox", "7");
-                click(f, "setmodbusidBtn_Click");
-                text(f, "nodenamebox", "tank 1");
-                click(f, "setnodename_Click");
-                text(f, "radionetworkbox", "3");
-                text(f, "radiogroupbox", "5");
-                click(f, "setradio_Click");
-                text(f, "radiomodebox", "Repeater");
-                click(f, "setradiomode_Click");
-                text(f, "sensoronbox", "3.5");
-                click(f, "setsensorontime_Click");
-                text(f, "scaletypeboxA", "4-20mA");
-                text(f, "scalelowboxA", "0");
-                text(f, "scalehighboxA", "100");
-                click(f, "setscalevaluesA_Click");
-                text(f, "checkinbox", "5 seconds");
-                click(f, "setcheckin_Click");
+                SetText(f, "modbusidbox", "7");
+                Click(f, "setmodbusidBtn_Click");
+                SetText(f, "nodenamebox", "tank 1");
+                Click(f, "setnodename_Click");
+                SetText(f, "radionetworkbox", "3");
+                SetText(f, "radiogroupbox", "5");
+                Click(f, "setradio_Click");
+                SetText(f, "radiomodebox", "Repeater");
+                Click(f, "setradiomode_Click");
+                SetText(f, "sensoronbox", "3.5");
+                Click(f, "setsensorontime_Click");
+                SetText(f, "scaletypeboxA", "4-20mA");
+                SetText(f, "scalelowboxA", "0");
+                SetText(f, "scalehighboxA", "100");
+                Click(f, "setscalevaluesA_Click");
+                SetText(f, "checkinbox", "5 seconds");
+                Click(f, "setcheckin_Click");
                 Reflect.Get<CheckBox>(f, "chkbxAlarmHi").Checked = true;
-                text(f, "alarmHiVal", "18000");
-                click(f, "btnSetAlarmThresholds_Click");
+                SetText(f, "alarmHiVal", "18000");
+                Click(f, "btnSetAlarmThresholds_Click");
                 Assert.Equal("Success", status(f));
 
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("7", config(f, 1));
                 Assert.Equal("tank_1", config(f, 2));
                 Assert.Equal("Repeater", config(f, 8));
@@ -141,10 +132,10 @@ namespace SyreMex.Tests
 
                 // the sensor always on, and an invalid value that is never sent
                 Reflect.Get<CheckBox>(f, "alwaysonsensor").Checked = true;
-                click(f, "setsensorontime_Click");
+                Click(f, "setsensorontime_Click");
                 Assert.Equal("Always On", config(f, 14));
-                text(f, "modbusidbox", "241");
-                click(f, "setmodbusidBtn_Click");
+                SetText(f, "modbusidbox", "241");
+                Click(f, "setmodbusidBtn_Click");
                 Assert.Equal("Invalid Modbus ID: Valid IDs are 1 to 240", status(f));
             }
         }
@@ -155,15 +146,15 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel analog"))
             {
                 frmSentinel f = open("Sentinel Analog");
-                click(f, "configureForNAMURToolStripMenuItem_Click");
-                click(f, "a2connect_Click");
+                Click(f, "configureForNAMURToolStripMenuItem_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("LOW", config(f, 15));
                 Assert.Equal("1", config(f, 14));
                 Assert.Equal("1400", config(f, 19));
                 Assert.True(Reflect.Get<ToolStripMenuItem>(f, "setSensorPowerModeHighToolStripMenuItem").Available);
 
-                click(f, "configureFor420MAToolStripMenuItem_Click");
-                click(f, "a2connect_Click");
+                Click(f, "configureFor420MAToolStripMenuItem_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("HIGH", config(f, 15));
                 Assert.True(Reflect.Get<ToolStripMenuItem>(f, "configureForNAMURToolStripMenuItem").Available);
             }
@@ -178,18 +169,18 @@ namespace SyreMex.Tests
                 Assert.Equal("HART", config(f, 0));
                 Assert.Equal(24, Reflect.Get<ListView>(f, "a2configlist").Items.Count);
                 Reflect.Get<CheckBox>(f, "chkbxAlarmHi2").Checked = true;
-                text(f, "alarmHiVal2", "35.5");
-                text(f, "cbHartSource", "SV");
-                text(f, "cbAlarmInterval", "15 seconds");
-                click(f, "btnSetHartAlarmSettings_Click");
+                SetText(f, "alarmHiVal2", "35.5");
+                SetText(f, "cbHartSource", "SV");
+                SetText(f, "cbAlarmInterval", "15 seconds");
+                Click(f, "btnSetHartAlarmSettings_Click");
                 Assert.Equal("Success", status(f));
 
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("35.5", config(f, 19));
                 Assert.Equal("15 seconds", config(f, 22));
                 Assert.Equal("SV", config(f, 23));
 
-                click(f, "a2forcecheckin_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("123456", reported(f, "hartreportlist", 2));
                 Assert.Equal("21.5", reported(f, "hartreportlist", 8));
@@ -203,35 +194,35 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel digital"))
             {
                 frmSentinel f = open("Sentinel Digital");
-                text(f, "statechangebox", "On");
-                click(f, "setstatechange_Click");
+                SetText(f, "statechangebox", "On");
+                Click(f, "setstatechange_Click");
 
-                click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                Click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
                 frmSentinel_statelatch latch = dialog<frmSentinel_statelatch>();
                 latch.latch2.Text = "High";
                 latch.duration2.Text = "30";
-                click(latch, "setLatch_Click");
+                Click(latch, "setLatch_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
 
-                click(f, "digitalInputDebounceToolStripMenuItem_Click");
+                Click(f, "digitalInputDebounceToolStripMenuItem_Click");
                 frmSentinel_debounce debounce = dialog<frmSentinel_debounce>();
                 debounce.debounce_Values[1].Text = "250";
-                click(debounce, "setDebounce_Click");
+                Click(debounce, "setDebounce_Click");
 
                 latch.latch2.Text = "Off";
                 debounce.debounce_Values[1].Text = "";
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("On", config(f, 13));
                 Assert.Equal("High", latch.latch2.Text);
                 Assert.Equal("30", latch.duration2.Text);
                 Assert.Equal("250", debounce.debounce_Values[1].Text);
 
-                click(f, "a2forcecheckin_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.True(int.Parse(reported(f, "d2reportlist", 0)) > 0);
-                click(f, "zeroCounter1ToolStripMenuItem_Click");
+                Click(f, "zeroCounter1ToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, "d2reportlist", 0));
                 Assert.NotEqual("0", reported(f, "d2reportlist", 5));
-                click(f, "zeroBothCountersToolStripMenuItem_Click");
+                Click(f, "zeroBothCountersToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, "d2reportlist", 5));
                 Assert.Equal("Success", status(f));
             }
@@ -243,13 +234,13 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel turbine"))
             {
                 frmSentinel f = open("Sentinel Turbine");
-                text(f, "kfactor", "2.5");
-                click(f, "setkfactor_Click");
-                text(f, "kfactor", "");
-                click(f, "a2connect_Click");
+                SetText(f, "kfactor", "2.5");
+                Click(f, "setkfactor_Click");
+                SetText(f, "kfactor", "");
+                Click(f, "a2connect_Click");
                 Assert.Equal("2.500", Reflect.Get<TextBox>(f, "kfactor").Text);
 
-                click(f, "a2forcecheckin_Click");
+                Click(f, "a2forcecheckin_Click");
                 Assert.Equal("2.5", reported(f, "turbinereportlist", 3));
                 Assert.NotEqual("0", reported(f, "turbinereportlist", 0));
                 // the confirmation box is answered Yes
@@ -264,7 +255,7 @@ namespace SyreMex.Tests
                     }
                 };
                 yes.Start();
-                click(f, "zeroVolumeToolStripMenuItem_Click");
+                Click(f, "zeroVolumeToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, "turbinereportlist", 0));
                 Assert.Equal("Success", status(f));
             }
@@ -276,16 +267,16 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel analog"))
             {
                 frmSentinel f = open("Sentinel Analog");
-                text(f, "cryptoKey", "123");
-                click(f, "cryptoSet_Click");
-                click(f, "a2connect_Click");
+                SetText(f, "cryptoKey", "123");
+                Click(f, "cryptoSet_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("123", config(f, 7));
 
                 Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
-                text(f, "cryptoKey", "secret12");
-                click(f, "cryptoSet_Click");
-                text(f, "cryptoKey", "");
-                click(f, "a2connect_Click");
+                SetText(f, "cryptoKey", "secret12");
+                Click(f, "cryptoSet_Click");
+                SetText(f, "cryptoKey", "");
+                Click(f, "a2connect_Click");
                 Assert.Equal("<Encrypted>", config(f, 7));
                 Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
             }
@@ -297,45 +288,45 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel analog"))
             {
                 frmSentinel f = open("Sentinel Analog");
-                click(f, "analogSensorCalibrationToolStripMenuItem_Click");
+                Click(f, "analogSensorCalibrationToolStripMenuItem_Click");
                 frmSentinel_analog_cal cal = dialog<frmSentinel_analog_cal>();
-                click(cal, "sensorpower_Click");
+                Click(cal, "sensorpower_Click");
                 Assert.Equal("Turn OFF", cal.sensorpower.Text);
-                click(cal, "calLow_Click");
+                Click(cal, "calLow_Click");
                 System.Threading.Thread.Sleep(50);
-                click(cal, "calHigh_Click");
+                Click(cal, "calHigh_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(cal, "status").Text);
                 Assert.NotEqual("", Reflect.Get<Label>(cal, "calLowValue").Text);
                 Assert.Contains(" / ", Reflect.Get<Label>(cal, "calScaleOffset").Text);
 
-                click(f, "analogSensorZeroToolStripMenuItem_Click");
+                Click(f, "analogSensorZeroToolStripMenuItem_Click");
                 frmSentinel_analog_zero zero = dialog<frmSentinel_analog_zero>();
                 Assert.Equal("0", Reflect.Get<Label>(zero, "zeroValue").Text);
-                click(zero, "zeroSensor_Click");
+                Click(zero, "zeroSensor_Click");
                 Assert.NotEqual("0", Reflect.Get<Label>(zero, "zeroValue").Text);
-                text(zero, "deadband", "4");
-                click(zero, "setDeadband_Click");
-                text(zero, "deadband", "");
+                SetText(zero, "deadband", "4");
+                Click(zero, "setDeadband_Click");
+                SetText(zero, "deadband", "");
                 zero.updateForm();
                 Assert.Equal("4", Reflect.Get<TextBox>(zero, "deadband").Text);
 
-                click(f, "specificGravityToolStripMenuItem_Click");
+                Click(f, "specificGravityToolStripMenuItem_Click");
                 frmSentinel_specGravity gravity = dialog<frmSentinel_specGravity>();
                 gravity.specGravbox.Text = "0.85";
-                click(gravity, "setSpecGrav_Click");
+                Click(gravity, "setSpecGrav_Click");
                 gravity.specGravbox.Text = "3";
                 Assert.False(gravity.setSpecificGravity());
 
-                click(f, "editAdaptiveReportingSettingsToolStripMenuItem_Click");
+                Click(f, "editAdaptiveReportingSettingsToolStripMenuItem_Click");
                 frmSentinel_fastpoll fastpoll = dialog<frmSentinel_fastpoll>();
                 fastpoll.setMode("Threshold");
                 fastpoll.setCheckedIndex(2);
                 fastpoll.changethreshold.Text = "1.5";
                 fastpoll.fpollduration.Text = "60";
-                click(fastpoll, "setTrigger_Click");
+                Click(fastpoll, "setTrigger_Click");
 
                 fastpoll.setMode("Off");
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("Enabled", config(f, 21));
                 Assert.Equal("Threshold", fastpoll.getMode());
                 Assert.Equal(2, fastpoll.getCheckedIndex());
@@ -351,12 +342,12 @@ namespace SyreMex.Tests
                 frmSentinel f = open("Sentinel Analog");
                 StandIn.WhenShown<frmSensorPower>(power =>
                 {
-                    click(power, "sensorpower_Click");
+                    Click(power, "sensorpower_Click");
                     Assert.Equal("Sensor power is ON", Reflect.Get<Label>(power, "lblState").Text);
                     power.Close();
                 });
-                click(f, "manualSensorPowerControlToolStripMenuItem_Click");
-                click(f, "a2connect_Click");
+                Click(f, "manualSensorPowerControlToolStripMenuItem_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("Success", status(f));
             }
         }
@@ -382,11 +373,11 @@ namespace SyreMex.Tests
             {
                 Reflect.Get<TextBox>(d, "fileBox").Text = file;
                 d.SetAllItemsChecked(true);
-                click(d, "okButton_Click");
+                Click(d, "okButton_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(d, "statusLabel").Text);
                 d.Close();
             });
-            click(f, menuHandler);
+            Click(f, menuHandler);
         }
 
         [Fact]
@@ -396,27 +387,27 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel analog"))
             {
                 frmSentinel f = open("Sentinel Analog");
-                text(f, "modbusidbox", "12");
-                click(f, "setmodbusidBtn_Click");
+                SetText(f, "modbusidbox", "12");
+                Click(f, "setmodbusidBtn_Click");
                 settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("type=\"SENTINEL_ANALOG\"", File.ReadAllText(file));
 
-                text(f, "modbusidbox", "30");
-                click(f, "setmodbusidBtn_Click");
+                SetText(f, "modbusidbox", "30");
+                Click(f, "setmodbusidBtn_Click");
                 settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                click(f, "a2connect_Click");
+                Click(f, "a2connect_Click");
                 Assert.Equal("12", config(f, 1));
             }
 
             // offline: no device, the boxes are edited, saved and loaded; another type's file is refused
             frmSentinel offline = new frmSentinel(null, frmSentinel.SentinelType.ANALOG_4_20mA);
             offline.Show();
-            click(offline, "offlineButton_Click");
+            Click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "a2comStatus").Text);
             settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
-            text(offline, "modbusidbox", "44");
+            SetText(offline, "modbusidbox", "44");
             settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
@@ -433,7 +424,7 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel digital"))
             {
                 frmSentinel f = open("Sentinel Digital");
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 Assert.Contains("Device Name: SENTINEL DIGITAL", dialog<frmDebug>().debugterminal.Text);
             }
         }
@@ -458,11 +449,11 @@ namespace SyreMex.Tests
                     Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, "updateAvailable_Click");
+                    Click(f, "updateAvailable_Click");
                     Assert.Equal("0.80", config(f, 4));
                     Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                 }
@@ -486,11 +477,11 @@ namespace SyreMex.Tests
                     frmSentinel f = open("Sentinel HART");
                     StandIn.WhenShown<frmNodeFileManager>(nfm =>
                     {
-                        click(nfm, "btnUpload_Click");
+                        Click(nfm, "btnUpload_Click");
                         Assert.Equal("Bootloader upgraded", Reflect.Get<Label>(nfm, "statuslabel").Text);
                         nfm.Close();
                     });
-                    click(f, "blUpdateAvailable_Click");
+                    Click(f, "blUpdateAvailable_Click");
                     Assert.Equal(3, Reflect.Get<int>(f, "bootloader_version"));
                     Assert.Equal("Success", status(f));
                 }

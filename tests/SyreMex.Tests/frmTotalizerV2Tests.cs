@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -21,11 +22,6 @@ namespace SyreMex.Tests
         static string status(frmTotalizerV2 f)
         {
             return Reflect.Get<ToolStripStatusLabel>(f, "statuslabel").Text;
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
         }
 
         // answers the next message box (Mono shows it as a form of its own)
@@ -80,7 +76,7 @@ namespace SyreMex.Tests
             using (new StandIn("totalizer"))
             {
                 frmTotalizerV2 f = open();
-                click(f, "forcecheckin_Click");
+                Click(f, "forcecheckin_Click");
                 Assert.Equal("Success", status(f));
                 Assert.True(float.Parse(reported(f, 3)) >= 5000);
                 Assert.Equal("3650", reported(f, 12));
@@ -88,7 +84,7 @@ namespace SyreMex.Tests
                 Assert.NotEqual("Unknown", reported(f, 10));
 
                 f.curCommand = SerialCommand.CHECKIN;
-                click(f, "forcecheckin_Click");
+                Click(f, "forcecheckin_Click");
                 Assert.Equal(SerialCommand.ABORT, f.curCommand);
                 Assert.Equal("Cancelled running report", status(f));
             }
@@ -102,13 +98,13 @@ namespace SyreMex.Tests
                 frmTotalizerV2 f = open();
                 DateTimePicker clock = Reflect.Get<DateTimePicker>(f, "clockselect");
                 clock.Value = new DateTime(2025, 6, 1, 10, 0, 0);
-                click(f, "setClock_Click");
+                Click(f, "setClock_Click");
                 clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
+                Click(f, "readClock_Click");
                 Assert.InRange(clock.Value, new DateTime(2025, 6, 1, 10, 0, 0), new DateTime(2025, 6, 1, 10, 0, 5));
-                click(f, "syncClockwithPC_Click");
+                Click(f, "syncClockwithPC_Click");
                 clock.Value = new DateTime(2020, 1, 1);
-                click(f, "readClock_Click");
+                Click(f, "readClock_Click");
                 Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-5), DateTime.Now.AddSeconds(1));
             }
         }
@@ -120,36 +116,36 @@ namespace SyreMex.Tests
             {
                 frmTotalizerV2 f = open();
                 Reflect.Get<TextBox>(f, "modbusidbox").Text = "7";
-                click(f, "setmodbusidBtn_Click");
+                Click(f, "setmodbusidBtn_Click");
                 Reflect.Get<TextBox>(f, "nodenamebox").Text = "tank1";
-                click(f, "setnodename_Click");
+                Click(f, "setnodename_Click");
                 Reflect.Get<ComboBox>(f, "radionetworkbox").SelectedIndex = 3;
                 Reflect.Get<ComboBox>(f, "radiogroupbox").Text = "5";
-                click(f, "setradio_Click");
+                Click(f, "setradio_Click");
                 Reflect.Get<ComboBox>(f, "checkinbox").SelectedIndex = 6;
-                click(f, "setcheckin_Click");
+                Click(f, "setcheckin_Click");
                 Reflect.Get<ComboBox>(f, "cbKfactorUnits").SelectedIndex = 5;
-                click(f, "setKfactorUnits_Click");
+                Click(f, "setKfactorUnits_Click");
                 Reflect.Get<TextBox>(f, "kfactor").Text = "2.5";
-                click(f, "btnSetKfactor_Click");
+                Click(f, "btnSetKfactor_Click");
                 Reflect.Get<DateTimePicker>(f, "contractHour").Value = new DateTime(2014, 1, 1, 6, 30, 0);
-                click(f, "setContrHr_Click");
+                Click(f, "setContrHr_Click");
                 Reflect.Get<DateTimePicker>(f, "contractDayofMonth").Value = new DateTime(2014, 1, 15);
-                click(f, "btnSetDayofMonth_Click");
-                click(f, "LCDAlwaysOnToolStripMenuItem_Click");
+                Click(f, "btnSetDayofMonth_Click");
+                Click(f, "LCDAlwaysOnToolStripMenuItem_Click");
                 Assert.Equal("0.8 years", Reflect.Get<Label>(f, "lblbattlife").Text);
-                click(f, "LogViaModbusToolStripMenuItem_Click");
+                Click(f, "LogViaModbusToolStripMenuItem_Click");
                 Reflect.Get<TextBox>(f, "cryptoKey").Text = "123";
-                click(f, "cryptoSet_Click");
+                Click(f, "cryptoSet_Click");
                 Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
                 Reflect.Get<TextBox>(f, "cryptoKey").Text = "secret1";
-                click(f, "cryptoSet_Click");
+                Click(f, "cryptoSet_Click");
                 Reflect.Get<ComboBox>(f, "cbTimebaseUnits").SelectedIndex = 1;
-                click(f, "setTimebaseUnits_Click");
+                Click(f, "setTimebaseUnits_Click");
                 Reflect.Get<ComboBox>(f, "cbVolumeUnits").SelectedIndex = 2;
-                click(f, "setVolumeUnits_Click");
+                Click(f, "setVolumeUnits_Click");
                 Reflect.Get<TextBox>(f, "tbLowFlowCutoff").Text = "0.75";
-                click(f, "btnSetLowFlowCutoff_Click");
+                Click(f, "btnSetLowFlowCutoff_Click");
                 Assert.Equal("Success", status(f));
 
                 Assert.Equal("7", config(f, 1));
@@ -171,8 +167,8 @@ namespace SyreMex.Tests
                 // setting the corporate ID erases the key, and the corporate ID shows again
                 Reflect.Get<CheckBox>(f, "cryptoOn").Checked = false;
                 Reflect.Get<TextBox>(f, "cryptoKey").Text = "123";
-                click(f, "cryptoSet_Click");
-                click(f, "btnConnectUpdate_Click");
+                Click(f, "cryptoSet_Click");
+                Click(f, "btnConnectUpdate_Click");
                 Assert.Equal("123", config(f, 7));
             }
         }
@@ -183,28 +179,28 @@ namespace SyreMex.Tests
             using (new StandIn("totalizer"))
             {
                 frmTotalizerV2 f = open();
-                click(f, "forcecheckin_Click");
+                Click(f, "forcecheckin_Click");
                 answer(DialogResult.No);
-                click(f, "zeroAllFlowTotalsToolStripMenuItem_Click");
+                Click(f, "zeroAllFlowTotalsToolStripMenuItem_Click");
                 Assert.NotEqual("0", reported(f, 3));
                 answer(DialogResult.Yes);
-                click(f, "zeroTodaysFlowTotalToolStripMenuItem_Click");
+                Click(f, "zeroTodaysFlowTotalToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 5));
                 Assert.NotEqual("0", reported(f, 4));
                 answer(DialogResult.Yes);
-                click(f, "zeroYesterdaysFlowTotalToolStripMenuItem_Click");
+                Click(f, "zeroYesterdaysFlowTotalToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 4));
                 answer(DialogResult.Yes);
-                click(f, "zeroCurrentMonthsFlowTotalToolStripMenuItem_Click");
+                Click(f, "zeroCurrentMonthsFlowTotalToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 10));
                 answer(DialogResult.Yes);
-                click(f, "zeroResettableFlowTotalToolStripMenuItem_Click");
+                Click(f, "zeroResettableFlowTotalToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 9));
                 Assert.NotEqual("0", reported(f, 3));
                 answer(DialogResult.Yes);
-                click(f, "zeroAllFlowTotalsToolStripMenuItem_Click");
+                Click(f, "zeroAllFlowTotalsToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 3));
-                click(f, "forcecheckin_Click");
+                Click(f, "forcecheckin_Click");
                 Assert.True(float.Parse(reported(f, 3)) < 1000);
             }
         }
@@ -215,7 +211,7 @@ namespace SyreMex.Tests
             using (new StandIn("totalizer"))
             {
                 frmTotalizerV2 f = open();
-                click(f, "dailyLogToolStripMenuItem_Click");
+                Click(f, "dailyLogToolStripMenuItem_Click");
                 frmTotalizerV2_daily daily = Application.OpenForms.OfType<frmTotalizerV2_daily>().Single();
                 Assert.Equal(3, daily.volumeLog.Items.Count);
                 Assert.Equal("gallons", daily.volumeLog.Items[0].SubItems[2].Text);
@@ -228,7 +224,7 @@ namespace SyreMex.Tests
                 options.cbZeroTotal.Checked = true;
                 options.resettableMode.SelectedIndex = 1;
                 options.resettablePeriod.Text = "4";
-                click(options, "setButton_Click");
+                Click(options, "setButton_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(options, "status").Text);
                 // batch mode renames two screens and keeps their ticks
                 Assert.Equal(reported, display.fetchDisplayConfig());
@@ -236,10 +232,10 @@ namespace SyreMex.Tests
                 options.resettablePeriod.Text = "";
 
                 display.fillDisplayConfig(0x0009);
-                click(display, "setButton_Click");
+                Click(display, "setButton_Click");
                 display.fillDisplayConfig(0);
 
-                click(f, "btnConnectUpdate_Click");
+                Click(f, "btnConnectUpdate_Click");
                 Assert.False(options.rbDaily.Checked);
                 Assert.True(options.cbZeroTotal.Checked);
                 Assert.False(options.cbZeroBatch.Checked);
@@ -254,9 +250,9 @@ namespace SyreMex.Tests
                     StandIn.WaitFor(() => stats.tbRadioStatsInterval.Text == "12");
                     stats.chkRadioStatsEnable.Checked = true;
                     stats.tbRadioStatsInterval.Text = "6";
-                    click(stats, "btnApply_Click");
+                    Click(stats, "btnApply_Click");
                 });
-                click(f, "radioStatsToolStripMenuItem_Click");
+                Click(f, "radioStatsToolStripMenuItem_Click");
                 Assert.True(f.SendCommand(SerialCommand.RADIO_STATS, "radio stats", 5));
                 Assert.Equal("6", Reflect.Get<frmRadioStatsConfig>(f, "radioStatsConfig").tbRadioStatsInterval.Text);
             }
@@ -270,19 +266,19 @@ namespace SyreMex.Tests
             {
                 frmTotalizerV2 f = open();
                 Reflect.Get<TextBox>(f, "kfactor").Text = "3.25";
-                click(f, "btnSetKfactor_Click");
+                Click(f, "btnSetKfactor_Click");
                 frmTotalizerV2_zeroBtnOptions options = Reflect.Get<frmTotalizerV2_zeroBtnOptions>(f, "zeroBtnOptions");
                 options.cbZeroBatch.Checked = true;
-                click(options, "setButton_Click");
+                Click(options, "setButton_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<kfactor>3.250</kfactor>", File.ReadAllText(file));
                 Assert.Contains("<ZeroTotalEnable>False</ZeroTotalEnable>", File.ReadAllText(file));
                 Assert.Contains("<ZeroBatchEnable>True</ZeroBatchEnable>", File.ReadAllText(file));
 
                 Reflect.Get<TextBox>(f, "kfactor").Text = "9";
-                click(f, "btnSetKfactor_Click");
+                Click(f, "btnSetKfactor_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                click(f, "btnConnectUpdate_Click");
+                Click(f, "btnConnectUpdate_Click");
                 Assert.Equal("3.250", Reflect.Get<TextBox>(f, "kfactor").Text);
                 Assert.True(options.cbZeroBatch.Checked);
             }
@@ -290,7 +286,7 @@ namespace SyreMex.Tests
             // offline: no device, the boxes are loaded, edited and saved
             frmTotalizerV2 offline = new frmTotalizerV2(null);
             offline.Show();
-            click(offline, "offlineButton_Click");
+            Click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "comStatus").Text);
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("3.250", Reflect.Get<TextBox>(offline, "kfactor").Text);
@@ -323,11 +319,11 @@ namespace SyreMex.Tests
                     Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, "updateAvailable_Click");
+                    Click(f, "updateAvailable_Click");
                     Assert.Equal("1.15", config(f, 4));
                     Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                 }
@@ -344,7 +340,7 @@ namespace SyreMex.Tests
             using (new StandIn("totalizer"))
             {
                 frmTotalizerV2 f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
                 Assert.Contains("Device Name: FLOW TOTALIZER V2", debug.debugterminal.Text);
                 TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
@@ -367,7 +363,7 @@ namespace SyreMex.Tests
 
                 // in minutes the 5 minute check-in that setCheckin sends reads back as "5 minutes"
                 Reflect.Get<ComboBox>(f, "checkinbox").SelectedIndex = 2;
-                click(f, "setcheckin_Click");
+                Click(f, "setcheckin_Click");
                 Assert.Equal("5 minutes", config(f, 12));
                 Assert.Equal(2, Reflect.Get<ComboBox>(f, "checkinbox").SelectedIndex);
             }

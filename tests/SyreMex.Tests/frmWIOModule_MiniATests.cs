@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -22,16 +23,6 @@ namespace SyreMex.Tests
         static string status(frmWIOModule_MiniA f)
         {
             return Reflect.Get<Label>(f, "mbstatuslabel").Text;
-        }
-
-        static T box<T>(object f, string name)
-        {
-            return Reflect.Get<T>(f, name);
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
         }
 
         // opens the form from the main window and waits for the read of all settings and the checkin that its Shown event starts
@@ -53,13 +44,13 @@ namespace SyreMex.Tests
                 Assert.Equal("2.60", config(f, 1));
                 Assert.Equal("0x00C4D5E7", config(f, 2));
                 Assert.Equal("Connected -58dBm", config(f, 3));
-                Assert.Equal("1", box<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("1 minute", box<ComboBox>(f, "cbCheckin").Text);
-                Assert.Equal("OFF", box<ComboBox>(f, "cbStateChange").Text);
-                Assert.Equal("Disabled", box<ComboBox>(f, "cbCommFailSafeTime").Text);
-                Assert.Equal("Sleeping", box<ComboBox>(f, "cbRadioMode").Text);
-                Assert.Equal("Long Range", box<ComboBox>(f, "cbRadioRange").Text);
-                Assert.Equal("0", box<TextBox>(f, "tbPassphrase").Text);
+                Assert.Equal("1", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("1 minute", Get<ComboBox>(f, "cbCheckin").Text);
+                Assert.Equal("OFF", Get<ComboBox>(f, "cbStateChange").Text);
+                Assert.Equal("Disabled", Get<ComboBox>(f, "cbCommFailSafeTime").Text);
+                Assert.Equal("Sleeping", Get<ComboBox>(f, "cbRadioMode").Text);
+                Assert.Equal("Long Range", Get<ComboBox>(f, "cbRadioRange").Text);
+                Assert.Equal("0", Get<TextBox>(f, "tbPassphrase").Text);
                 Assert.Equal("3000", reported(f, 0));
                 Assert.Equal("Success", status(f));
             }
@@ -71,53 +62,53 @@ namespace SyreMex.Tests
             using (new StandIn("wiomini"))
             {
                 frmWIOModule_MiniA f = open();
-                box<TextBox>(f, "modbusidbox").Text = "7";
-                box<TextBox>(f, "tbNodeName").Text = "pump1";
-                box<ComboBox>(f, "cbCheckin").SelectedIndex = 7;
-                box<ComboBox>(f, "cbStateChange").Text = "ON";
-                box<ComboBox>(f, "cbCommFailSafeTime").Text = "30";
-                box<ComboBox>(f, "cbMsgFailSafeTime").Text = "60";
-                box<CheckBox>(f, "chkFailsafe2").Checked = true;
-                box<TextBox>(f, "tbScaleLow").Text = "0";
-                box<TextBox>(f, "tbScaleHigh").Text = "100";
-                box<TextBox>(f, "tbScaleAdj").Text = "0.5";
-                box<ComboBox>(f, "cbRadioNetwork").SelectedIndex = 3;
-                box<ComboBox>(f, "cbRadioGroup").Text = "500";
-                box<ComboBox>(f, "cbRadioMode").Text = "Node";
-                box<ComboBox>(f, "cbRadioRange").Text = "Short Range";
-                box<CheckBox>(f, "chkCryptoOn").Checked = true;
-                box<TextBox>(f, "tbPassphrase").Text = "secret12";
-                click(f, "btnApplyAllSettings_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "7";
+                Get<TextBox>(f, "tbNodeName").Text = "pump1";
+                Get<ComboBox>(f, "cbCheckin").SelectedIndex = 7;
+                Get<ComboBox>(f, "cbStateChange").Text = "ON";
+                Get<ComboBox>(f, "cbCommFailSafeTime").Text = "30";
+                Get<ComboBox>(f, "cbMsgFailSafeTime").Text = "60";
+                Get<CheckBox>(f, "chkFailsafe2").Checked = true;
+                Get<TextBox>(f, "tbScaleLow").Text = "0";
+                Get<TextBox>(f, "tbScaleHigh").Text = "100";
+                Get<TextBox>(f, "tbScaleAdj").Text = "0.5";
+                Get<ComboBox>(f, "cbRadioNetwork").SelectedIndex = 3;
+                Get<ComboBox>(f, "cbRadioGroup").Text = "500";
+                Get<ComboBox>(f, "cbRadioMode").Text = "Node";
+                Get<ComboBox>(f, "cbRadioRange").Text = "Short Range";
+                Get<CheckBox>(f, "chkCryptoOn").Checked = true;
+                Get<TextBox>(f, "tbPassphrase").Text = "secret12";
+                Click(f, "btnApplyAllSettings_Click");
                 Assert.Equal("Success", status(f));
 
-                box<TextBox>(f, "modbusidbox").Text = box<TextBox>(f, "tbNodeName").Text = box<TextBox>(f, "tbScaleHigh").Text = box<TextBox>(f, "tbPassphrase").Text = "";
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("7", box<TextBox>(f, "modbusidbox").Text);
-                Assert.Equal("pump1", box<TextBox>(f, "tbNodeName").Text);
-                Assert.Equal("5 seconds", box<ComboBox>(f, "cbCheckin").Text);
-                Assert.Equal("ON", box<ComboBox>(f, "cbStateChange").Text);
-                Assert.Equal("30", box<ComboBox>(f, "cbCommFailSafeTime").Text);
-                Assert.Equal("60", box<ComboBox>(f, "cbMsgFailSafeTime").Text);
-                Assert.True(box<CheckBox>(f, "chkFailsafe2").Checked);
-                Assert.False(box<CheckBox>(f, "chkFailsafe1").Checked);
-                Assert.Equal("100", box<TextBox>(f, "tbScaleHigh").Text);
-                Assert.Equal("0.5", box<TextBox>(f, "tbScaleAdj").Text);
-                Assert.Equal("3", box<ComboBox>(f, "cbRadioNetwork").Text);
-                Assert.Equal("500", box<ComboBox>(f, "cbRadioGroup").Text);
-                Assert.Equal("Node", box<ComboBox>(f, "cbRadioMode").Text);
-                Assert.Equal("Short Range", box<ComboBox>(f, "cbRadioRange").Text);
-                Assert.True(box<CheckBox>(f, "chkCryptoOn").Checked);
-                Assert.Equal("secret12", box<TextBox>(f, "tbPassphrase").Text);
+                Get<TextBox>(f, "modbusidbox").Text = Get<TextBox>(f, "tbNodeName").Text = Get<TextBox>(f, "tbScaleHigh").Text = Get<TextBox>(f, "tbPassphrase").Text = "";
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("7", Get<TextBox>(f, "modbusidbox").Text);
+                Assert.Equal("pump1", Get<TextBox>(f, "tbNodeName").Text);
+                Assert.Equal("5 seconds", Get<ComboBox>(f, "cbCheckin").Text);
+                Assert.Equal("ON", Get<ComboBox>(f, "cbStateChange").Text);
+                Assert.Equal("30", Get<ComboBox>(f, "cbCommFailSafeTime").Text);
+                Assert.Equal("60", Get<ComboBox>(f, "cbMsgFailSafeTime").Text);
+                Assert.True(Get<CheckBox>(f, "chkFailsafe2").Checked);
+                Assert.False(Get<CheckBox>(f, "chkFailsafe1").Checked);
+                Assert.Equal("100", Get<TextBox>(f, "tbScaleHigh").Text);
+                Assert.Equal("0.5", Get<TextBox>(f, "tbScaleAdj").Text);
+                Assert.Equal("3", Get<ComboBox>(f, "cbRadioNetwork").Text);
+                Assert.Equal("500", Get<ComboBox>(f, "cbRadioGroup").Text);
+                Assert.Equal("Node", Get<ComboBox>(f, "cbRadioMode").Text);
+                Assert.Equal("Short Range", Get<ComboBox>(f, "cbRadioRange").Text);
+                Assert.True(Get<CheckBox>(f, "chkCryptoOn").Checked);
+                Assert.Equal("secret12", Get<TextBox>(f, "tbPassphrase").Text);
 
                 // text that is no number is refused, not sent as 0
-                box<TextBox>(f, "modbusidbox").Text = "abc";
-                click(f, "btnApplyAllSettings_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "abc";
+                Click(f, "btnApplyAllSettings_Click");
                 Assert.Equal("Invalid Modbus ID: Valid IDs are 1 to 240", status(f));
-                box<TextBox>(f, "modbusidbox").Text = "7";
-                box<ComboBox>(f, "cbRadioGroup").Text = "abc";
-                click(f, "btnApplyAllSettings_Click");
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("500", box<ComboBox>(f, "cbRadioGroup").Text);
+                Get<TextBox>(f, "modbusidbox").Text = "7";
+                Get<ComboBox>(f, "cbRadioGroup").Text = "abc";
+                Click(f, "btnApplyAllSettings_Click");
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("500", Get<ComboBox>(f, "cbRadioGroup").Text);
             }
         }
 
@@ -127,15 +118,15 @@ namespace SyreMex.Tests
             using (new StandIn("wiomini"))
             {
                 frmWIOModule_MiniA f = open();
-                click(f, "BtnRelay1_Click");
+                Click(f, "BtnRelay1_Click");
                 Assert.Equal("1", reported(f, 3));
-                Assert.Equal("De-energize Relay 1", box<Button>(f, "btnRelay1").Text);
-                click(f, "BtnRelay2_Click");
-                click(f, "BtnRelay1_Click");
-                click(f, "btnForceCheckin_Click");
+                Assert.Equal("De-energize Relay 1", Get<Button>(f, "btnRelay1").Text);
+                Click(f, "BtnRelay2_Click");
+                Click(f, "BtnRelay1_Click");
+                Click(f, "btnForceCheckin_Click");
                 Assert.Equal("0", reported(f, 3));
                 Assert.Equal("1", reported(f, 4));
-                Assert.Equal("De-energize Relay 2", box<Button>(f, "btnRelay2").Text);
+                Assert.Equal("De-energize Relay 2", Get<Button>(f, "btnRelay2").Text);
             }
         }
 
@@ -145,14 +136,14 @@ namespace SyreMex.Tests
             using (new StandIn("wiomini"))
             {
                 frmWIOModule_MiniA f = open();
-                click(f, "clearCounter1ToolStripMenuItem_Click");
+                Click(f, "clearCounter1ToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 6));
                 Assert.NotEqual("0", reported(f, 7));
-                click(f, "clearAllCountersToolStripMenuItem_Click");
+                Click(f, "clearAllCountersToolStripMenuItem_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("0", reported(f, 7));
                 // one clear a counter, no third
-                Assert.Equal(3, Regex.Matches(box<frmDebug>(f, "debug").debugterminal.Text, "Cleared to").Count);
+                Assert.Equal(3, Regex.Matches(Get<frmDebug>(f, "debug").debugterminal.Text, "Cleared to").Count);
             }
         }
 
@@ -165,36 +156,36 @@ namespace SyreMex.Tests
                 StandIn.WhenShown<frmWIOModule_MiniA_debounce>(d =>
                 {
                     d.debounce_Values[1].Text = "250";
-                    click(d, "setDebounce_Click");
-                    Assert.Equal("Success", box<Label>(d, "status").Text);
+                    Click(d, "setDebounce_Click");
+                    Assert.Equal("Success", Get<Label>(d, "status").Text);
                     d.Close();
                 });
-                click(f, "digitalInputDebounceToolStripMenuItem_Click");
+                Click(f, "digitalInputDebounceToolStripMenuItem_Click");
                 StandIn.WhenShown<frmWIOModule_MiniA_statelatch>(d =>
                 {
                     d.latch2.SelectedIndex = 2;
                     d.duration2.Text = "40";
-                    click(d, "setLatch_Click");
-                    Assert.Equal("Success", box<Label>(d, "status").Text);
+                    Click(d, "setLatch_Click");
+                    Assert.Equal("Success", Get<Label>(d, "status").Text);
                     d.Close();
                 });
-                click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
-                frmWIOModule_MiniA_analog_zero zero = box<frmWIOModule_MiniA_analog_zero>(f, "zerofrm");
+                Click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                frmWIOModule_MiniA_analog_zero zero = Get<frmWIOModule_MiniA_analog_zero>(f, "zerofrm");
                 StandIn.WhenShown<frmWIOModule_MiniA_analog_zero>(d =>
                 {
                     d.zeroval.Text = "2";
-                    click(d, "zero_Click");
+                    Click(d, "zero_Click");
                     d.Close();
                 });
-                click(f, "analogSensorZeroToolStripMenuItem_Click");
+                Click(f, "analogSensorZeroToolStripMenuItem_Click");
                 Assert.Equal("Zero Offset: 2 ", zero.lbloffset.Text);
-                click(f, "btnForceCheckin_Click");
+                Click(f, "btnForceCheckin_Click");
                 Assert.Equal("2998", reported(f, 5));
 
-                frmWIOModule_MiniA_statelatch latch = box<frmWIOModule_MiniA_statelatch>(f, "stateLatchfrm");
+                frmWIOModule_MiniA_statelatch latch = Get<frmWIOModule_MiniA_statelatch>(f, "stateLatchfrm");
                 latch.duration2.Text = "";
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("250", box<frmWIOModule_MiniA_debounce>(f, "debouncefrm").debounce_Values[1].Text);
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("250", Get<frmWIOModule_MiniA_debounce>(f, "debouncefrm").debounce_Values[1].Text);
                 Assert.Equal("High", latch.latch2.Text);
                 Assert.Equal("40", latch.duration2.Text);
             }
@@ -207,29 +198,29 @@ namespace SyreMex.Tests
             using (new StandIn("wiomini"))
             {
                 frmWIOModule_MiniA f = open();
-                box<TextBox>(f, "tbNodeName").Text = "tank3";
-                click(f, "btnApplyAllSettings_Click");
+                Get<TextBox>(f, "tbNodeName").Text = "tank3";
+                Click(f, "btnApplyAllSettings_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<name>tank3</name>", File.ReadAllText(file));
                 Assert.Contains("<settings type=\"WIRELESS_RSD_MODULE\">", File.ReadAllText(file));
 
-                box<TextBox>(f, "tbNodeName").Text = "other";
-                click(f, "btnApplyAllSettings_Click");
+                Get<TextBox>(f, "tbNodeName").Text = "other";
+                Click(f, "btnApplyAllSettings_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                box<TextBox>(f, "tbNodeName").Text = "";
-                click(f, "btnRefreshInfo_Click");
-                Assert.Equal("tank3", box<TextBox>(f, "tbNodeName").Text);
+                Get<TextBox>(f, "tbNodeName").Text = "";
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("tank3", Get<TextBox>(f, "tbNodeName").Text);
             }
 
             // offline: no device, the boxes are edited, saved and loaded
             frmWIOModule_MiniA offline = new frmWIOModule_MiniA((string)null);
             offline.Show();
-            click(offline, "offlineButton_Click");
-            Assert.True(box<GroupBox>(offline, "gbSettings").Enabled);
+            Click(offline, "offlineButton_Click");
+            Assert.True(Get<GroupBox>(offline, "gbSettings").Enabled);
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
-            Assert.Equal("tank3", box<TextBox>(offline, "tbNodeName").Text);
-            Assert.Equal("Long Range", box<ComboBox>(offline, "cbRadioRange").Text);
-            box<TextBox>(offline, "modbusidbox").Text = "44";
+            Assert.Equal("tank3", Get<TextBox>(offline, "tbNodeName").Text);
+            Assert.Equal("Long Range", Get<ComboBox>(offline, "cbRadioRange").Text);
+            Get<TextBox>(offline, "modbusidbox").Text = "44";
             StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
@@ -242,7 +233,7 @@ namespace SyreMex.Tests
             using (new StandIn("wiomini"))
             {
                 frmWIOModule_MiniA f = open();
-                click(f, "debugTerminalToolStripMenuItem_Click");
+                Click(f, "debugTerminalToolStripMenuItem_Click");
                 frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
                 Assert.Contains("AP Firmware: r0.75", debug.debugterminal.Text);
             }
@@ -256,8 +247,8 @@ namespace SyreMex.Tests
             ota_frame frame = new ota_frame(1, 0x11, 0xFF, new byte[] { (byte)sfConfig.NCConfigTag.MODBUS_ID, 0, (byte)sfConfig.NCConfigTag.CHECKIN_SENT, 0x2C, 0x01 });
             Assert.Equal(2, f.parseTag(frame, 0));
             Assert.Equal(3, f.parseTag(frame, 2));
-            Assert.Equal((uint)300, box<uint>(f, "curCheckinIntSeconds"));
-            Assert.Equal((byte)255, box<byte>(f, "curModbusId"));
+            Assert.Equal((uint)300, Get<uint>(f, "curCheckinIntSeconds"));
+            Assert.Equal((byte)255, Get<byte>(f, "curModbusId"));
             f.Dispose();
         }
 
@@ -288,20 +279,20 @@ namespace SyreMex.Tests
                     Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, "updateAvailable_Click");
+                    Click(f, "updateAvailable_Click");
                     Assert.Equal("0.80.3", config(f, 0));
                     Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
 
                     StandIn.WhenShown<frmRadioLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         load.Close();
                     });
-                    click(f, "upgradeRadioFirmwareToolStripMenuItem_Click");
+                    Click(f, "upgradeRadioFirmwareToolStripMenuItem_Click");
                     Assert.Equal("2.70", config(f, 1));
                 }
             }

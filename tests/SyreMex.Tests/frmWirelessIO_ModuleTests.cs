@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
+using static SyreMex.Tests.Reflect;
 
 namespace SyreMex.Tests
 {
@@ -23,19 +24,9 @@ namespace SyreMex.Tests
             return Reflect.Get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
         }
 
-        static T box<T>(object f, string name) where T : Control
-        {
-            return Reflect.Get<T>(f, name);
-        }
-
-        static void click(object form, string handler)
-        {
-            Reflect.Call(form, handler, form, EventArgs.Empty);
-        }
-
         static T dialog<T>(frmWirelessIO_Module f, string menuHandler) where T : Form
         {
-            click(f, menuHandler);
+            Click(f, menuHandler);
             return Application.OpenForms.OfType<T>().Single();
         }
 
@@ -43,7 +34,7 @@ namespace SyreMex.Tests
         static frmWirelessIO_Module open()
         {
             frmWirelessIO_Module f = StandIn.OpenFromMain<frmWirelessIO_Module>("Wireless I/O Module");
-            StandIn.WaitFor(() => config(f, 3) != "Unknown" && box<Button>(f, "mbconnect").Enabled);
+            StandIn.WaitFor(() => config(f, 3) != "Unknown" && Get<Button>(f, "mbconnect").Enabled);
             return f;
         }
 
@@ -54,7 +45,7 @@ namespace SyreMex.Tests
             {
                 frmWirelessIO_Module f = open();
                 Assert.Equal("Wireless I/O Module", f.Text);
-                Assert.Equal("COM9 Open", box<TextBox>(f, "mbcomStatus").Text);
+                Assert.Equal("COM9 Open", Get<TextBox>(f, "mbcomStatus").Text);
                 Assert.Equal("WIRELESS-IO", config(f, 0));
                 Assert.Equal("1", config(f, 1));
                 Assert.Equal("Connected -58dBm", config(f, 3));
@@ -64,9 +55,9 @@ namespace SyreMex.Tests
                 Assert.Equal("Node", config(f, 8));
                 Assert.Equal("1 minute", config(f, 13));
                 Assert.Equal("Off", config(f, 14));
-                Assert.Equal("Disabled", box<ComboBox>(f, "commfailsafetimer").Text);
-                Assert.False(box<CheckBox>(f, "failSel0").Checked);
-                Assert.True(box<Button>(f, "setcommfailsafetimer").Enabled);
+                Assert.Equal("Disabled", Get<ComboBox>(f, "commfailsafetimer").Text);
+                Assert.False(Get<CheckBox>(f, "failSel0").Checked);
+                Assert.True(Get<Button>(f, "setcommfailsafetimer").Enabled);
                 Assert.Equal("Success", status(f));
             }
         }
@@ -77,22 +68,22 @@ namespace SyreMex.Tests
             using (new StandIn("wiom"))
             {
                 frmWirelessIO_Module f = open();
-                box<TextBox>(f, "modbusidbox").Text = "7";
-                click(f, "setmodbusidBtn_Click");
-                box<TextBox>(f, "nodenamebox").Text = "tank3";
-                click(f, "setnodename_Click");
-                box<ComboBox>(f, "radionetworkbox").SelectedIndex = 3;
-                click(f, "setradionetwork_Click");
-                box<ComboBox>(f, "radiogroupbox").Text = "1200";
-                click(f, "setradiogroup_Click");
-                box<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
-                click(f, "setradiorange_Click");
-                box<ComboBox>(f, "checkinbox").SelectedIndex = 7;
-                click(f, "setcheckininterval_Click");
-                box<ComboBox>(f, "statechangebox").SelectedIndex = 1;
-                click(f, "setstatechange_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "7";
+                Click(f, "setmodbusidBtn_Click");
+                Get<TextBox>(f, "nodenamebox").Text = "tank3";
+                Click(f, "setnodename_Click");
+                Get<ComboBox>(f, "radionetworkbox").SelectedIndex = 3;
+                Click(f, "setradionetwork_Click");
+                Get<ComboBox>(f, "radiogroupbox").Text = "1200";
+                Click(f, "setradiogroup_Click");
+                Get<ComboBox>(f, "radiorangebox").SelectedIndex = 1;
+                Click(f, "setradiorange_Click");
+                Get<ComboBox>(f, "checkinbox").SelectedIndex = 7;
+                Click(f, "setcheckininterval_Click");
+                Get<ComboBox>(f, "statechangebox").SelectedIndex = 1;
+                Click(f, "setstatechange_Click");
 
-                click(f, "mbconnect_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("Success", status(f));
                 Assert.Equal("7", config(f, 1));
                 Assert.Equal("tank3", config(f, 2));
@@ -103,19 +94,19 @@ namespace SyreMex.Tests
                 Assert.Equal("On", config(f, 14));
 
                 // a typed checkin in seconds (typing leaves no item selected), and the limits the form checks before it sends
-                box<ComboBox>(f, "checkinbox").SelectedIndex = -1;
-                box<ComboBox>(f, "checkinbox").Text = "450";
-                click(f, "setcheckininterval_Click");
-                click(f, "mbconnect_Click");
+                Get<ComboBox>(f, "checkinbox").SelectedIndex = -1;
+                Get<ComboBox>(f, "checkinbox").Text = "450";
+                Click(f, "setcheckininterval_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("450 seconds", config(f, 13));
-                box<TextBox>(f, "modbusidbox").Text = "241";
-                click(f, "setmodbusidBtn_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "241";
+                Click(f, "setmodbusidBtn_Click");
                 Assert.Equal("Invalid Modbus ID: Valid IDs are 1 to 240", status(f));
-                box<TextBox>(f, "nodenamebox").Text = "two words";
-                click(f, "setnodename_Click");
+                Get<TextBox>(f, "nodenamebox").Text = "two words";
+                Click(f, "setnodename_Click");
                 Assert.StartsWith("Invalid Node Name", status(f));
-                box<ComboBox>(f, "radiogroupbox").Text = "8190";
-                click(f, "setradiogroup_Click");
+                Get<ComboBox>(f, "radiogroupbox").Text = "8190";
+                Click(f, "setradiogroup_Click");
                 Assert.Equal("Invalid radio group: Groups are numbered 0 to 8189", status(f));
             }
         }
@@ -126,18 +117,18 @@ namespace SyreMex.Tests
             using (new StandIn("wiom"))
             {
                 frmWirelessIO_Module f = open();
-                box<TextBox>(f, "cryptoKey").Text = "123";
-                click(f, "cryptoSet_Click");
-                click(f, "mbconnect_Click");
+                Get<TextBox>(f, "cryptoKey").Text = "123";
+                Click(f, "cryptoSet_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("123", config(f, 7));
 
-                box<CheckBox>(f, "cryptoOn").Checked = true;
-                box<TextBox>(f, "cryptoKey").Text = "secret12";
-                click(f, "cryptoSet_Click");
-                box<TextBox>(f, "cryptoKey").Text = "";
-                click(f, "mbconnect_Click");
+                Get<CheckBox>(f, "cryptoOn").Checked = true;
+                Get<TextBox>(f, "cryptoKey").Text = "secret12";
+                Click(f, "cryptoSet_Click");
+                Get<TextBox>(f, "cryptoKey").Text = "";
+                Click(f, "mbconnect_Click");
                 Assert.Equal("<Encrypted>", config(f, 7));
-                Assert.Equal("secret12", box<TextBox>(f, "cryptoKey").Text);
+                Assert.Equal("secret12", Get<TextBox>(f, "cryptoKey").Text);
             }
         }
 
@@ -147,27 +138,27 @@ namespace SyreMex.Tests
             using (new StandIn("wiom"))
             {
                 frmWirelessIO_Module f = open();
-                box<TextBox>(f, "scaleLow1").Text = "0";
-                box<TextBox>(f, "scaleHigh1").Text = "100";
-                box<TextBox>(f, "scaleAdj1").Text = "0.5";
-                click(f, "setScale_Click");
-                box<TextBox>(f, "ao2").Text = "8000";
-                click(f, "setao2_Click");
+                Get<TextBox>(f, "scaleLow1").Text = "0";
+                Get<TextBox>(f, "scaleHigh1").Text = "100";
+                Get<TextBox>(f, "scaleAdj1").Text = "0.5";
+                Click(f, "setScale_Click");
+                Get<TextBox>(f, "ao2").Text = "8000";
+                Click(f, "setao2_Click");
                 Assert.Equal("8000", reported(f, "reportlist_16bit", 10));
-                box<CheckBox>(f, "failSel3").Checked = true;
-                box<TextBox>(f, "failVal3").Text = "12000";
-                click(f, "set_fail_output_Click");
+                Get<CheckBox>(f, "failSel3").Checked = true;
+                Get<TextBox>(f, "failVal3").Text = "12000";
+                Click(f, "set_fail_output_Click");
 
-                click(f, "mbconnect_Click");
-                Assert.Equal("100", box<TextBox>(f, "scaleHigh1").Text);
-                Assert.Equal("0.5", box<TextBox>(f, "scaleAdj1").Text);
-                Assert.Equal("", box<TextBox>(f, "scaleHigh0").Text);
-                Assert.True(box<CheckBox>(f, "failSel3").Checked);
-                Assert.Equal("12000", box<TextBox>(f, "failVal3").Text);
-                Assert.False(box<CheckBox>(f, "failSel2").Checked);
+                Click(f, "mbconnect_Click");
+                Assert.Equal("100", Get<TextBox>(f, "scaleHigh1").Text);
+                Assert.Equal("0.5", Get<TextBox>(f, "scaleAdj1").Text);
+                Assert.Equal("", Get<TextBox>(f, "scaleHigh0").Text);
+                Assert.True(Get<CheckBox>(f, "failSel3").Checked);
+                Assert.Equal("12000", Get<TextBox>(f, "failVal3").Text);
+                Assert.False(Get<CheckBox>(f, "failSel2").Checked);
 
                 // live values: input 2 reads 8 mA, a quarter of its 0-100 scale, plus the adjustment
-                click(f, "updateButton_Click");
+                Click(f, "updateButton_Click");
                 Assert.Equal("8000", reported(f, "reportlist_16bit", 1));
                 Assert.Equal("25.5", reported(f, "reportlist_32bit", 1));
                 Assert.Equal("8000", reported(f, "reportlist_16bit", 10));
@@ -181,31 +172,31 @@ namespace SyreMex.Tests
             using (new StandIn("wiom"))
             {
                 frmWirelessIO_Module f = open();
-                box<ComboBox>(f, "commfailsafetimer").Text = "30";
-                click(f, "setcommfailsafetimer_Click");
-                box<ComboBox>(f, "mesgfailsafetimer").Text = "60";
-                click(f, "setmesgfailsafetimer_Click");
-                box<CheckBox>(f, "failsafe1").Checked = true;
-                click(f, "set_failsafe_Click");
-                click(f, "btnrelay2high_Click");
+                Get<ComboBox>(f, "commfailsafetimer").Text = "30";
+                Click(f, "setcommfailsafetimer_Click");
+                Get<ComboBox>(f, "mesgfailsafetimer").Text = "60";
+                Click(f, "setmesgfailsafetimer_Click");
+                Get<CheckBox>(f, "failsafe1").Checked = true;
+                Click(f, "set_failsafe_Click");
+                Click(f, "btnrelay2high_Click");
                 Assert.Equal("1", reported(f, "reportlist_16bit", 15));
 
-                click(f, "mbconnect_Click");
-                Assert.Equal("30", box<ComboBox>(f, "commfailsafetimer").Text);
-                Assert.Equal("60", box<ComboBox>(f, "mesgfailsafetimer").Text);
-                Assert.True(box<CheckBox>(f, "failsafe1").Checked);
-                Assert.False(box<CheckBox>(f, "failsafe0").Checked);
-                click(f, "btnrelay2low_Click");
+                Click(f, "mbconnect_Click");
+                Assert.Equal("30", Get<ComboBox>(f, "commfailsafetimer").Text);
+                Assert.Equal("60", Get<ComboBox>(f, "mesgfailsafetimer").Text);
+                Assert.True(Get<CheckBox>(f, "failsafe1").Checked);
+                Assert.False(Get<CheckBox>(f, "failsafe0").Checked);
+                Click(f, "btnrelay2low_Click");
                 Assert.Equal("0", reported(f, "reportlist_16bit", 15));
 
                 // both timers off: the relay failsafes are cleared on the device too
-                box<ComboBox>(f, "commfailsafetimer").Text = "Disabled";
-                click(f, "setcommfailsafetimer_Click");
-                box<ComboBox>(f, "mesgfailsafetimer").Text = "Disabled";
-                click(f, "setmesgfailsafetimer_Click");
-                click(f, "mbconnect_Click");
-                Assert.False(box<CheckBox>(f, "failsafe1").Checked);
-                Assert.False(box<GroupBox>(f, "relayBox").Enabled);
+                Get<ComboBox>(f, "commfailsafetimer").Text = "Disabled";
+                Click(f, "setcommfailsafetimer_Click");
+                Get<ComboBox>(f, "mesgfailsafetimer").Text = "Disabled";
+                Click(f, "setmesgfailsafetimer_Click");
+                Click(f, "mbconnect_Click");
+                Assert.False(Get<CheckBox>(f, "failsafe1").Checked);
+                Assert.False(Get<GroupBox>(f, "relayBox").Enabled);
             }
         }
 
@@ -215,13 +206,13 @@ namespace SyreMex.Tests
             using (new StandIn("wiom"))
             {
                 frmWirelessIO_Module f = open();
-                click(f, "updateButton_Click");
+                Click(f, "updateButton_Click");
                 Assert.True(uint.Parse(reported(f, "reportlist_32bit", 4)) >= 500);
                 Assert.Equal("40", reported(f, "reportlist_16bit", 16));
-                click(f, "clearCounter1ToolStripMenuItem_Click");
+                Click(f, "clearCounter1ToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, "reportlist_32bit", 4));
                 Assert.NotEqual("0", reported(f, "reportlist_32bit", 5));
-                click(f, "clearAllCountersToolStripMenuItem_Click");
+                Click(f, "clearAllCountersToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, "reportlist_32bit", 5));
                 Assert.Equal("Success", status(f));
             }
@@ -236,27 +227,27 @@ namespace SyreMex.Tests
                 frmWirelessIO_Module_debounce debounce = dialog<frmWirelessIO_Module_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click");
                 Assert.Equal("10", debounce.debounce_Values[1].Text);
                 debounce.debounce_Values[1].Text = "250";
-                click(debounce, "setDebounce_Click");
+                Click(debounce, "setDebounce_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(debounce, "status").Text);
 
                 frmWirelessIO_Module_statelatch latch = dialog<frmWirelessIO_Module_statelatch>(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
                 latch.latch2.Text = "High";
                 latch.duration2.Text = "40";
-                click(latch, "setLatch_Click");
+                Click(latch, "setLatch_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
 
                 frmWirelessIO_Module_analog_zero zero = dialog<frmWirelessIO_Module_analog_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
                 Reflect.Get<ComboBox>(zero, "channel").SelectedIndex = 2;
                 zero.zeroval.Text = "2";
-                click(zero, "zeroButton_Click");
+                Click(zero, "zeroButton_Click");
                 Assert.Equal("Zero Offset: 2 units", zero.lbloffset.Text);
-                click(f, "updateButton_Click");
+                Click(f, "updateButton_Click");
                 Assert.Equal("10", reported(f, "reportlist_32bit", 2));
-                click(zero, "resetButton_Click");
+                Click(zero, "resetButton_Click");
                 Assert.Equal("Zero Offset: 0 units", zero.lbloffset.Text);
 
                 debounce.debounce_Values[1].Text = latch.latch2.Text = latch.duration2.Text = "";
-                click(f, "mbconnect_Click");
+                Click(f, "mbconnect_Click");
                 Assert.Equal("250", debounce.debounce_Values[1].Text);
                 Assert.Equal("High", latch.latch2.Text);
                 Assert.Equal("40", latch.duration2.Text);
@@ -272,37 +263,37 @@ namespace SyreMex.Tests
             using (new StandIn("wiom"))
             {
                 frmWirelessIO_Module f = open();
-                box<TextBox>(f, "modbusidbox").Text = "12";
-                click(f, "setmodbusidBtn_Click");
-                box<TextBox>(f, "scaleHigh0").Text = "50";
-                box<TextBox>(f, "scaleLow0").Text = "10";
-                click(f, "setScale_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "12";
+                Click(f, "setmodbusidBtn_Click");
+                Get<TextBox>(f, "scaleHigh0").Text = "50";
+                Get<TextBox>(f, "scaleLow0").Text = "10";
+                Click(f, "setScale_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<scalehigh0>50</scalehigh0>", File.ReadAllText(module));
 
-                box<TextBox>(f, "modbusidbox").Text = "30";
-                click(f, "setmodbusidBtn_Click");
-                box<TextBox>(f, "scaleHigh0").Text = "90";
-                click(f, "setScale_Click");
+                Get<TextBox>(f, "modbusidbox").Text = "30";
+                Click(f, "setmodbusidBtn_Click");
+                Get<TextBox>(f, "scaleHigh0").Text = "90";
+                Click(f, "setScale_Click");
                 StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
-                box<TextBox>(f, "scaleHigh0").Text = "";
-                click(f, "mbconnect_Click");
+                Get<TextBox>(f, "scaleHigh0").Text = "";
+                Click(f, "mbconnect_Click");
                 Assert.Equal("12", config(f, 1));
-                Assert.Equal("50", box<TextBox>(f, "scaleHigh0").Text);
+                Assert.Equal("50", Get<TextBox>(f, "scaleHigh0").Text);
             }
 
             // offline: no device, the boxes are edited, saved and loaded
             frmWirelessIO_Module offline = new frmWirelessIO_Module(null);
             offline.Show();
-            click(offline, "offlineButton_Click");
-            Assert.Equal("Offline Mode", box<TextBox>(offline, "mbcomStatus").Text);
-            Assert.True(box<TextBox>(offline, "modbusidbox").Enabled);
+            Click(offline, "offlineButton_Click");
+            Assert.Equal("Offline Mode", Get<TextBox>(offline, "mbcomStatus").Text);
+            Assert.True(Get<TextBox>(offline, "modbusidbox").Enabled);
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
-            Assert.Equal("12", box<TextBox>(offline, "modbusidbox").Text);
-            Assert.Equal("Long Range", box<ComboBox>(offline, "radiorangebox").Text);
-            Assert.Equal("50", box<TextBox>(offline, "scaleHigh0").Text);
-            box<TextBox>(offline, "modbusidbox").Text = "44";
+            Assert.Equal("12", Get<TextBox>(offline, "modbusidbox").Text);
+            Assert.Equal("Long Range", Get<ComboBox>(offline, "radiorangebox").Text);
+            Assert.Equal("50", Get<TextBox>(offline, "scaleHigh0").Text);
+            Get<TextBox>(offline, "modbusidbox").Text = "44";
             StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
@@ -339,11 +330,11 @@ namespace SyreMex.Tests
                     frmWirelessIO_Module f = open();
                     StandIn.WhenShown<frmNodeLoad>(load =>
                     {
-                        click(load, "btnstartNodeLoad_Click");
+                        Click(load, "btnstartNodeLoad_Click");
                         Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                         load.Close();
                     });
-                    click(f, menuHandler);
+                    Click(f, menuHandler);
                     check(f);
                 }
             }
@@ -373,19 +364,19 @@ namespace SyreMex.Tests
             using (new StandIn("wiom --ap 0.05"))
             {
                 frmWirelessIO_Module f = open();
-                Assert.True(box<GroupBox>(f, "analogoutBox").Enabled);
-                Assert.False(box<TextBox>(f, "scaleAdj0").Enabled);
-                Assert.Equal(ComboBoxStyle.DropDownList, box<ComboBox>(f, "radiogroupbox").DropDownStyle);
+                Assert.True(Get<GroupBox>(f, "analogoutBox").Enabled);
+                Assert.False(Get<TextBox>(f, "scaleAdj0").Enabled);
+                Assert.Equal(ComboBoxStyle.DropDownList, Get<ComboBox>(f, "radiogroupbox").DropDownStyle);
                 // no float scaling before 0.06: whole numbers only
-                box<TextBox>(f, "scaleLow0").Text = "1.5";
-                box<TextBox>(f, "scaleHigh0").Text = "20";
-                click(f, "setScale_Click");
-                Assert.Equal("", box<TextBox>(f, "scaleHigh0").Text);
+                Get<TextBox>(f, "scaleLow0").Text = "1.5";
+                Get<TextBox>(f, "scaleHigh0").Text = "20";
+                Click(f, "setScale_Click");
+                Assert.Equal("", Get<TextBox>(f, "scaleHigh0").Text);
             }
             using (new StandIn("wiom --ap 0.02"))
             {
                 frmWirelessIO_Module f = open();
-                Assert.False(box<GroupBox>(f, "analogoutBox").Enabled);
+                Assert.False(Get<GroupBox>(f, "analogoutBox").Enabled);
                 Assert.False(Reflect.Get<ToolStripMenuItem>(f, "digitalInputDebounceToolStripMenuItem").Enabled);
                 Assert.False(Reflect.Get<ToolStripMenuItem>(f, "stateChangeLatchSettingsToolStripMenuItem").Enabled);
             }

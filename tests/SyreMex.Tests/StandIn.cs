@@ -77,14 +77,24 @@ namespace SyreMex.Tests
             Assert.True(condition());
         }
 
-        // opens the product's form on the stand-in's port from the main window, as the user does
-        public static T OpenFromMain<T>(string product) where T : Form
+        // opens the product's form on the stand-in's port from the main window, as the user does; waits until it is ready
+        public static T OpenFromMain<T>(string product, Func<T, bool> ready = null) where T : Form
         {
             frmMain main = new frmMain();
             Reflect.Get<ComboBox>(main, "portList").SelectedItem = Port;
             Reflect.Get<ComboBox>(main, "productList").SelectedItem = product;
-            Reflect.Call(main, "openButton_Click", main, EventArgs.Empty);
-            return Application.OpenForms.OfType<T>().Last();
+            Reflect.Click(main, "openButton_Click");
+            T form = Application.OpenForms.OfType<T>().Last();
+            if (ready != null)
+                WaitFor(() => ready(form));
+            return form;
+        }
+
+        // clicks the form's handler and returns the window of type T that it opened (the only one open)
+        public static T Window<T>(object form, string handler) where T : Form
+        {
+            Reflect.Click(form, handler);
+            return Application.OpenForms.OfType<T>().Single();
         }
 
         // runs the action on the first window of type T that a modal ShowDialog opens
@@ -124,29 +134,72 @@ namespace SyreMex.Tests
             timer.Start();
         }
 
-        // sets the form's clock picker, reads the device's clock back, then syncs it with the PC (Set, Read, Sync with PC)
-        public static void Clock(Form f)
+        // sets the form's clock picker, reads the device's clock back, then syncs it with the PC (Set, Read, Sync with PC);
+        // each read within the seconds given of what was set
+        public static void Clock(Form f, int seconds = 10)
         {
             DateTimePicker clock = Reflect.Get<DateTimePicker>(f, "clockselect");
             clock.Value = new DateTime(2025, 3, 4, 5, 6, 7);
-            Reflect.Call(f, "setClock_Click", f, EventArgs.Empty);
+            Reflect.Click(f, "setClock_Click");
             clock.Value = new DateTime(2020, 1, 1);
-            Reflect.Call(f, "readClock_Click", f, EventArgs.Empty);
-            Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 17));
+            Reflect.Click(f, "readClock_Click");
+            Assert.InRange(clock.Value, new DateTime(2025, 3, 4, 5, 6, 7), new DateTime(2025, 3, 4, 5, 6, 7 + seconds));
 
-            Reflect.Call(f, "syncClockwithPC_Click", f, EventArgs.Empty);
+            Reflect.Click(f, "syncClockwithPC_Click");
             clock.Value = new DateTime(2020, 1, 1);
-            Reflect.Call(f, "readClock_Click", f, EventArgs.Empty);
-            Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-10), DateTime.Now.AddSeconds(1));
+            Reflect.Click(f, "readClock_Click");
+            Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-seconds), DateTime.Now.AddSeconds(1));
         }
 
-        // types a command into the controller's debug terminal and waits for the device's reply there
-        public static void Type(frmDebug_ChemInj debug, string text, string reply)
+        // sets a corporate ID, then an encryption key, through the form's crypto boxes; after each the reread handler reads
+        // the device again, and shown() gives what the form shows of it
+        public static void CorporateIdOrKey(Form f, string reread, Func<string> shown, string id = "123")
+        {
+            Reflect.SetText(f, "cryptoKey", id);
+            Reflect.Click(f, "cryptoSet_Click");
+            Reflect.Click(f, reread);
+            Assert.Equal(id, shown());
+
+            Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
+            Reflect.SetText(f, "cryptoKey", "secret12");
+            Reflect.Click(f, "cryptoSet_Click");
+            Reflect.SetText(f, "cryptoKey", "");
+            Reflect.Click(f, reread);
+            Assert.Equal("<Encrypted>", shown());
+            Assert.Equal("secret12", Reflect.Text(f, "cryptoKey"));
+        }
+
+        // opens the form's debug terminal (a window of type T) from its menu; it shows the traffic so far
+        public static T DebugTerminal<T>(Form f, string shows) where T : Form
+        {
+            T debug = Window<T>(f, "debugTerminalToolStripMenuItem_Click");
+            Assert.Contains(shows, Reflect.Text(debug, "debugterminal"));
+            return debug;
+        }
+
+        // types a command into a debug terminal and waits for the device's reply there
+        public static void Type(Form debug, string text, string reply)
         {
             TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
             command.Text = text;
             Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-            WaitFor(() => debug.debugterminal.Text.Contains(reply));
+            WaitFor(() => Reflect.Text(debug, "debugterminal").Contains(reply));
+        }
+
+        // answers Mono's file dialog with the path, as the user types it and presses Open or Save
+        public static void FileDialog(FileDialog dialog, string path)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (sender, e) =>
+            {
+                if (Reflect.Get<Form>(dialog, "form").Visible)
+                {
+                    timer.Dispose();
+                    Reflect.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                    Reflect.Get<Button>(dialog, "openSaveButton").PerformClick();
+                }
+            };
+            timer.Start();
         }
 
         // saves or loads through the settings dialog that the form's menu opens: all its groups, or only the one named;
@@ -159,11 +212,11 @@ namespace SyreMex.Tests
                 CheckedListBox groups = Reflect.Get<CheckedListBox>(dialog, "settingsList");
                 for (int i = 0; i < groups.Items.Count; i++)
                     groups.SetItemChecked(i, only == null || (string)groups.Items[i] == only);
-                Reflect.Call(dialog, "okButton_Click", dialog, EventArgs.Empty);
+                Reflect.Click(dialog, "okButton_Click");
                 Assert.Equal(expected, Reflect.Get<Label>(dialog, "statusLabel").Text);
                 dialog.Close();
             });
-            Reflect.Call(form, menuHandler, form, EventArgs.Empty);
+            Reflect.Click(form, menuHandler);
         }
 
         // writes a node firmware image of that name into the Firmware folder, with the banner the device takes its version from
@@ -181,21 +234,23 @@ namespace SyreMex.Tests
             return path;
         }
 
-        // starts the upload in the node loader window that opens next, and closes it when it has succeeded
-        public static void StartNodeLoad()
+        // clicks the form's handler, starts the upload in the node loader window (of type L) that it opens, and closes
+        // the loader when it has succeeded
+        public static void NodeLoad<L>(object form, string handler) where L : frmNodeLoad
         {
-            WhenShown<frmNodeLoad>(load =>
+            WhenShown<L>(load =>
             {
-                Reflect.Call(load, "btnstartNodeLoad_Click", load, EventArgs.Empty);
+                Reflect.Click(load, "btnstartNodeLoad_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
                 load.Close();
             });
+            Reflect.Click(form, handler);
         }
 
-        // updates the mainboard of the form that open() opens on the stand-in of the kind, through its "update available"
-        // button and the serial loader, from an image in the Firmware folder whose banner names its version as the loaded
-        // firmware prints it; then checks what the form shows
-        public static void UpdatesThroughNodeLoad<T>(string kind, Func<T> open, string image, string banner, Action<T> check) where T : Form
+        // updates the mainboard (or what the offer names) of the form that open() opens on the stand-in of the kind,
+        // through its "update available" button and the serial loader, from an image in the Firmware folder whose banner
+        // names its version as the loaded firmware prints it; then checks what the form shows
+        public static void UpdatesThroughNodeLoad<T>(string kind, Func<T> open, string image, string banner, Action<T> check, string offer = "updateAvailable") where T : Form
         {
             string fwi = FirmwareImage(image, banner);
             try
@@ -203,11 +258,10 @@ namespace SyreMex.Tests
                 using (new StandIn(kind))
                 {
                     T form = open();
-                    Assert.True(Reflect.Get<ToolStripItem>(form, "updateAvailable").Visible);
-                    StartNodeLoad();
-                    Reflect.Call(form, "updateAvailable_Click", form, EventArgs.Empty);
+                    Assert.True(Reflect.Get<ToolStripItem>(form, offer).Visible);
+                    NodeLoad<frmNodeLoad>(form, offer + "_Click");
                     check(form);
-                    Assert.False(Reflect.Get<ToolStripItem>(form, "updateAvailable").Visible);
+                    Assert.False(Reflect.Get<ToolStripItem>(form, offer).Visible);
                 }
             }
             finally

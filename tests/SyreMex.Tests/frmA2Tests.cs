@@ -27,9 +27,7 @@ namespace SyreMex.Tests
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmA2 open(string product = "A2 Analog")
         {
-            frmA2 f = StandIn.OpenFromMain<frmA2>(product);
-            StandIn.WaitFor(() => config(f, 5) != "Unknown" && Reflect.Get<Button>(f, "a2connect").Enabled);
-            return f;
+            return StandIn.OpenFromMain<frmA2>(product, f => config(f, 5) != "Unknown" && Reflect.Get<Button>(f, "a2connect").Enabled);
         }
 
         [Fact]
@@ -201,18 +199,7 @@ namespace SyreMex.Tests
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
-                SetText(f, "cryptoKey", "321");
-                Click(f, "cryptoSet_Click");
-                Click(f, "a2connect_Click");
-                Assert.Equal("321", config(f, 7));
-
-                Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
-                SetText(f, "cryptoKey", "secret12");
-                Click(f, "cryptoSet_Click");
-                SetText(f, "cryptoKey", "");
-                Click(f, "a2connect_Click");
-                Assert.Equal("<Encrypted>", config(f, 7));
-                Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
+                StandIn.CorporateIdOrKey(f, "a2connect_Click", () => config(f, 7), "321");
             }
         }
 
@@ -222,8 +209,7 @@ namespace SyreMex.Tests
             using (new StandIn("a2"))
             {
                 frmA2 f = open();
-                Click(f, "analogSensorCalibrationToolStripMenuItem_Click");
-                frmA2_analog_cal cal = Application.OpenForms.OfType<frmA2_analog_cal>().Single();
+                frmA2_analog_cal cal = StandIn.Window<frmA2_analog_cal>(f, "analogSensorCalibrationToolStripMenuItem_Click");
                 Click(cal, "sensorpower_Click");
                 Assert.Equal("Turn OFF", cal.sensorpower.Text);
                 SetText(cal, "lowvalue", "4");
@@ -237,23 +223,20 @@ namespace SyreMex.Tests
                 Click(cal, "sensorpower_Click");
                 Assert.Equal("Turn ON", cal.sensorpower.Text);
 
-                Click(f, "analogSensorZeroToolStripMenuItem_Click");
-                frmA2_analog_zero zero = Application.OpenForms.OfType<frmA2_analog_zero>().Single();
+                frmA2_analog_zero zero = StandIn.Window<frmA2_analog_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
                 Click(zero, "zero_Click");
                 Assert.Equal("Offset: 12", Reflect.Get<Label>(zero, "lbloffset").Text);
                 Click(zero, "reset_Click");
                 Assert.Equal("Offset: 0", Reflect.Get<Label>(zero, "lbloffset").Text);
 
-                Click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
-                frmA2_statelatch latch = Application.OpenForms.OfType<frmA2_statelatch>().Single();
+                frmA2_statelatch latch = StandIn.Window<frmA2_statelatch>(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
                 Reflect.Get<CheckBox>(latch, "latch1").Checked = true;
                 SetText(latch, "time1", "30");
                 SetText(latch, "delay1", "2");
                 Click(latch, "setLatch_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
 
-                Click(f, "digitalInputDebounceToolStripMenuItem_Click");
-                frmA2_debounce debounce = Application.OpenForms.OfType<frmA2_debounce>().Single();
+                frmA2_debounce debounce = StandIn.Window<frmA2_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click");
                 debounce.debounce_Values[0].Text = "25";
                 Click(debounce, "setDebounce_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(debounce, "status").Text);
@@ -342,10 +325,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("a2"))
             {
-                frmA2 f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
-                Assert.Contains("Device Name: SENSOR2", debug.debugterminal.Text);
+                StandIn.DebugTerminal<frmDebug>(open(), "Device Name: SENSOR2");
             }
         }
 
@@ -353,9 +333,9 @@ namespace SyreMex.Tests
         public void MainboardRadioAndBootloaderFirmwareUpdate()
         {
             // images whose banner names their version, as the loaded firmware prints it
-            string main = image("sensor2_r0.95.fwi", "Fenletec A2 module r0.95");
-            string radio = image("spiNode_sleep_300mw_r2.70.fwi", "Fenletec Radio module r2.70");
-            string boot = image("node_bootloader_r3.0.fwi", "Fenletec Bootloader module r3.0");
+            string main = StandIn.FirmwareImage("sensor2_r0.95.fwi", "Fenletec A2 module r0.95");
+            string radio = StandIn.FirmwareImage("spiNode_sleep_300mw_r2.70.fwi", "Fenletec Radio module r2.70");
+            string boot = StandIn.FirmwareImage("node_bootloader_r3.0.fwi", "Fenletec Bootloader module r3.0");
             try
             {
                 using (new StandIn("a2"))
@@ -363,13 +343,7 @@ namespace SyreMex.Tests
                     frmA2 f = open();
                     Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                     Assert.True(Reflect.Get<ToolStripItem>(f, "radioupdateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, "updateAvailable_Click");
+                    StandIn.NodeLoad<frmNodeLoad>(f, "updateAvailable_Click");
                     Assert.Equal("0.95", config(f, 4));
                     Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
 
@@ -398,20 +372,6 @@ namespace SyreMex.Tests
                 File.Delete(radio);
                 File.Delete(boot);
             }
-        }
-
-        static string image(string name, string bannerText)
-        {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes(bannerText + "\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, name);
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
-            return fwi;
         }
     }
 }

@@ -119,8 +119,7 @@ namespace SyreMex.Tests
             using (new StandIn("hydra"))
             {
                 frmChemInjHydra f = open();
-                Click(f, "systemSettingsToolStripMenuItem_Click");
-                frmChemInjHydraSettings s = Application.OpenForms.OfType<frmChemInjHydraSettings>().Single();
+                frmChemInjHydraSettings s = StandIn.Window<frmChemInjHydraSettings>(f, "systemSettingsToolStripMenuItem_Click");
                 s.SCALE_high.Text = "30";
                 s.SG.Text = "1.2";
                 s.MINLEVEL.Text = "12.5";
@@ -206,33 +205,8 @@ namespace SyreMex.Tests
         {
             using (new StandIn("hydra"))
             {
-                frmChemInjHydra f = open();
-                DateTimePicker clock = Get<DateTimePicker>(f, "clockselect");
-                DateTime set = new DateTime(2025, 5, 6, 10, 11, 12);
-                clock.Value = set;
-                Click(f, "setClock_Click");
-                clock.Value = DateTime.Now;
-                Click(f, "readClock_Click");
-                Assert.InRange(clock.Value, set, set.AddSeconds(5));
-
-                Click(f, "syncClockwithPC_Click");
-                Click(f, "readClock_Click");
-                Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-5), DateTime.Now.AddSeconds(1));
+                StandIn.Clock(open(), 5);
             }
-        }
-
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmChemInjHydra f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(dialog =>
-            {
-                Get<TextBox>(dialog, "fileBox").Text = file;
-                dialog.SetAllItemsChecked(true);
-                Click(dialog, "okButton_Click");
-                Assert.Equal("Success", Get<Label>(dialog, "statusLabel").Text);
-                dialog.Close();
-            });
-            Click(f, menuHandler);
         }
 
         [Fact]
@@ -243,7 +217,7 @@ namespace SyreMex.Tests
             using (new StandIn("hydra"))
             {
                 frmChemInjHydra f = open();
-                settingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>1</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<MinLevel>10</MinLevel>", File.ReadAllText(chem));
 
@@ -251,7 +225,7 @@ namespace SyreMex.Tests
                 Click(f, "setmodbusid_Click");
                 Get<ComboBox>(f, "mode").SelectedIndex = 1;
                 Click(f, "setMode_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 Click(f, "mbconnect_Click");
                 Assert.Equal("1", config(f, 1));
                 Assert.Equal("AUTO TRACKING", Get<ComboBox>(f, "mode").Text);
@@ -264,11 +238,11 @@ namespace SyreMex.Tests
             Click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Get<TextBox>(offline, "mbcomStatus").Text);
             Assert.True(Get<TextBox>(offline, "modbusidbox").Enabled);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("1", Get<TextBox>(offline, "modbusidbox").Text);
             Assert.Equal("12.500", Get<frmChemInjHydraSettings>(offline, "settings").MINLEVEL.Text);
             Get<TextBox>(offline, "modbusidbox").Text = "44";
-            settingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             Assert.Contains("<MinLevel>12.5</MinLevel>", File.ReadAllText(chem));
             offline.Close();
@@ -279,36 +253,7 @@ namespace SyreMex.Tests
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection Hydra module r0.80\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_Hydra_r0.80.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
-            try
-            {
-                using (new StandIn("hydra"))
-                {
-                    frmChemInjHydra f = open();
-                    Assert.True(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, "updateAvailable_Click");
-                    Assert.Equal("0.80", config(f, 4));
-                    Assert.False(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("hydra", open, "Chemical_Injection_Hydra_r0.80.fwi", "Fenletec Chemical Injection Hydra module r0.80", f => Assert.Equal("0.80", config(f, 4)));
         }
 
         [Fact]
@@ -316,27 +261,20 @@ namespace SyreMex.Tests
         {
             using (new StandIn("hydra"))
             {
-                frmChemInjHydra f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
-                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER HYDRA", debug.debugterminal.Text);
-                TextBox command = Get<TextBox>(debug, "commandbox");
-                command.Text = "program devname typed";
-                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+                StandIn.Type(StandIn.DebugTerminal<frmDebug_ChemInj>(open(), "Device Name: CHEMICAL INJECTION CONTROLLER HYDRA"), "program devname typed", "DEVICE NAME set to typed");
             }
         }
 
         [Fact]
         public void ConnectsOverTcp()
         {
-            using (TcpStandIn tcp = new TcpStandIn("hydra"))
+            using (new StandIn("hydra", 47215))
             {
                 frmChemInjHydra f = StandIn.OpenFromMain<frmChemInjHydra>(Product);
                 Get<CheckBox>(f, "TCPbox").Checked = true;
-                Get<ComboBox>(f, "mbcomList").Text = "127.0.0.1:" + TcpStandIn.Port;
+                Get<ComboBox>(f, "mbcomList").Text = "127.0.0.1:47215";
                 Click(f, "mbopenButton_Click");
-                Assert.Equal("Connected to 127.0.0.1:" + TcpStandIn.Port, Get<TextBox>(f, "mbcomStatus").Text);
+                Assert.Equal("Connected to 127.0.0.1:47215", Get<TextBox>(f, "mbcomStatus").Text);
                 Assert.Equal("Success", status(f));
                 Assert.Equal("CIC Hydra", config(f, 0));
                 Get<TextBox>(f, "modbusidbox").Text = "9";
@@ -351,45 +289,13 @@ namespace SyreMex.Tests
             using (new StandIn("counter"))
             {
                 frmChemInjHydra f = StandIn.OpenFromMain<frmChemInjHydra>(Product);
-                Timer timer = new Timer { Interval = 50 };
-                timer.Tick += (sender, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.Text == "Device Type Conflict");
-                    if (box != null)
-                    {
-                        timer.Dispose();
-                        box.Close();
-                    }
-                };
-                timer.Start();
+                string shown = null;
+                StandIn.Answer(caption => shown = caption, DialogResult.OK);
                 Click(f, "mbopenButton_Click");
+                Assert.Equal("Device Type Conflict", shown);
                 Assert.Equal("Process was aborted", status(f));
                 Assert.Equal("Unknown", config(f, 0));
             }
-        }
-    }
-
-    // the device stand-in served on this machine's loopback, as the TCP mode of the forms reaches a device
-    sealed class TcpStandIn : IDisposable
-    {
-        public const int Port = 47215;
-        private System.Diagnostics.Process socat;
-
-        public TcpStandIn(string kind)
-        {
-            string exe = StandIn.Exe;
-            socat = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("socat",
-                "TCP-LISTEN:" + Port + ",bind=127.0.0.1,reuseaddr EXEC:\"mono " + exe + " " + kind + "\"") { UseShellExecute = false });
-            StandIn.WaitFor(() => File.ReadAllText("/proc/net/tcp").Contains(":" + Port.ToString("X4") + " 00000000:0000 0A"));
-        }
-
-        public void Dispose()
-        {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
-                form.Dispose();
-            if (!socat.HasExited)
-                socat.Kill();
-            socat.WaitForExit();
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -255,63 +254,20 @@ namespace SyreMex.Tests
         {
             using (new StandIn("cheminjsp"))
             {
-                frmChemInjSP f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
-                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER SP", debug.debugterminal.Text);
-                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
-                command.Text = "program devname typed";
-                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+                StandIn.Type(StandIn.DebugTerminal<frmDebug_ChemInj>(open(), "Device Name: CHEMICAL INJECTION CONTROLLER SP"), "program devname typed", "DEVICE NAME set to typed");
             }
-        }
-
-        // a firmware image whose banner names its version, as the loaded firmware prints it
-        static string firmware(string name, string banner)
-        {
-            byte[] text = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, name);
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - text.Length]);
-                w.Write(text);
-            }
-            return fwi;
         }
 
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            string fwi = firmware("Chemical_Injection_SP_r0.80.fwi", "Fenletec Chemical Injection SP module r0.80");
-            try
-            {
-                using (new StandIn("cheminjsp"))
-                {
-                    frmChemInjSP f = open();
-                    Assert.True(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, "updateAvailable_Click");
-                    Assert.Equal("0.80", config(f, 4));
-                    Assert.False(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("cheminjsp", open, "Chemical_Injection_SP_r0.80.fwi", "Fenletec Chemical Injection SP module r0.80", f => Assert.Equal("0.80", config(f, 4)));
         }
 
         [Fact]
         public void BootloaderUpdatesThroughTheNodeFileManager()
         {
-            string fwi = firmware("cic2_bootloader_r3.0.fwi", "Fenletec Bootloader module r3.0");
+            string fwi = StandIn.FirmwareImage("cic2_bootloader_r3.0.fwi", "Fenletec Bootloader module r3.0");
             try
             {
                 using (new StandIn("cheminjsp"))
@@ -389,16 +345,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("cheminjsp"))
             {
-                frmChemInjSP f = open();
-                DateTimePicker clock = Get<DateTimePicker>(f, "clockselect");
-                clock.Value = new DateTime(2025, 6, 1, 13, 45, 0);
-                Click(f, "setClock_Click");
-                clock.Value = new DateTime(2000, 1, 1);
-                Click(f, "readClock_Click");
-                Assert.Equal(new DateTime(2025, 6, 1, 13, 45, 0), clock.Value.AddSeconds(-clock.Value.Second));
-                Click(f, "syncClockwithPC_Click");
-                Click(f, "readClock_Click");
-                Assert.True(Math.Abs((clock.Value - DateTime.Now).TotalSeconds) < 5);
+                StandIn.Clock(open(), 5);
             }
         }
 
@@ -407,20 +354,12 @@ namespace SyreMex.Tests
         {
             using (new StandIn("counter"))
             {
-                Timer timer = new Timer { Interval = 50 };
-                timer.Tick += (sender, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.Text == "Device Type Conflict");
-                    if (box != null)
-                    {
-                        timer.Dispose();
-                        box.Close();
-                    }
-                };
-                timer.Start();
+                string shown = null;
+                StandIn.Answer(caption => shown = caption, DialogResult.OK);
                 frmChemInjSP f = StandIn.OpenFromMain<frmChemInjSP>(Product);
                 Click(f, "mbopenButton_Click");
                 StandIn.WaitFor(() => Get<Button>(f, "mbconnect").Enabled);
+                Assert.Equal("Device Type Conflict", shown);
                 Assert.Equal("Process was aborted", status(f));
                 Assert.Equal("Unknown", config(f, 1));
             }
@@ -429,11 +368,8 @@ namespace SyreMex.Tests
         [Fact]
         public void ConnectsOverTcp()
         {
-            string exe = StandIn.Exe;
-            Process socat = Process.Start(new ProcessStartInfo("socat", "TCP-LISTEN:10402,bind=127.0.0.1,reuseaddr EXEC:\"mono " + exe + " cheminjsp\"") { UseShellExecute = false });
-            try
+            using (new StandIn("cheminjsp", 10402))
             {
-                System.Threading.Thread.Sleep(500);
                 frmChemInjSP f = new frmChemInjSP(null);
                 f.Show();
                 Get<CheckBox>(f, "TCPbox").Checked = true;
@@ -455,12 +391,6 @@ namespace SyreMex.Tests
                 Click(f, "TCPbox_CheckStateChanged");
                 Assert.Equal("COM Port:", Get<Label>(f, "mbcomSelect").Text);
                 f.Close();
-            }
-            finally
-            {
-                if (!socat.HasExited)
-                    socat.Kill();
-                socat.WaitForExit();
             }
         }
     }

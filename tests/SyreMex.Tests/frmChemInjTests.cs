@@ -29,9 +29,7 @@ namespace SyreMex.Tests
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmChemInj open()
         {
-            frmChemInj f = StandIn.OpenFromMain<frmChemInj>(Product);
-            StandIn.WaitFor(() => config(f, 3) != "Unknown" && Reflect.Get<Button>(f, "mbconnect").Enabled);
-            return f;
+            return StandIn.OpenFromMain<frmChemInj>(Product, f => config(f, 3) != "Unknown" && Reflect.Get<Button>(f, "mbconnect").Enabled);
         }
 
         [Fact]
@@ -67,18 +65,7 @@ namespace SyreMex.Tests
             using (new StandIn("counter"))
             {
                 string shown = null;
-                Timer answer = new Timer { Interval = 50 };
-                answer.Tick += (sender, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "MessageBoxForm");
-                    if (box != null)
-                    {
-                        answer.Dispose();
-                        shown = box.Text;
-                        box.Close();
-                    }
-                };
-                answer.Start();
+                StandIn.Answer(caption => shown = caption, DialogResult.OK);
                 frmChemInj f = StandIn.OpenFromMain<frmChemInj>(Product);
                 StandIn.WaitFor(() => status(f) == "Process was aborted");
                 Assert.Equal("Device Type Conflict", shown);
@@ -341,37 +328,7 @@ namespace SyreMex.Tests
         [InlineData("spiNode_300mw_r2.70.fwi", "Fenletec Radio module r2.70", "radioupdateAvailable", 5, "2.70")]
         public void FirmwareUpdatesThroughNodeLoad(string file, string imageBanner, string offer, int row, string version)
         {
-            // an image whose banner names its version, as the loaded firmware prints it
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes(imageBanner + "\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, file);
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
-            try
-            {
-                using (new StandIn("cheminj"))
-                {
-                    frmChemInj f = open();
-                    Assert.True(Reflect.Get<ToolStripItem>(f, offer).Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, offer + "_Click");
-                    Assert.Equal(version, config(f, row));
-                    Assert.False(Reflect.Get<ToolStripItem>(f, offer).Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("cheminj", open, file, imageBanner, f => Assert.Equal(version, config(f, row)), offer);
         }
     }
 }

@@ -200,8 +200,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                Click(f, "systemSettingsToolStripMenuItem_Click");
-                frmChemInjV2Settings settings = Application.OpenForms.OfType<frmChemInjV2Settings>().Single();
+                frmChemInjV2Settings settings = StandIn.Window<frmChemInjV2Settings>(f, "systemSettingsToolStripMenuItem_Click");
                 settings.SCALE_high.Text = "50";
                 settings.SG.Text = "1.1";
                 settings.KFACTOR.Text = "2.5";
@@ -310,8 +309,7 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv2"))
             {
                 frmChemInjV2 f = open();
-                Click(f, "hourlyVolumeLogToolStripMenuItem_Click");
-                frmChemInjV2_hourly hourly = Application.OpenForms.OfType<frmChemInjV2_hourly>().Single();
+                frmChemInjV2_hourly hourly = StandIn.Window<frmChemInjV2_hourly>(f, "hourlyVolumeLogToolStripMenuItem_Click");
                 Click(hourly, "refreshLog_Click");
                 Assert.Equal(3, hourly.volumeLog.Items.Count);
                 ListViewItem second = hourly.volumeLog.Items[1];
@@ -321,17 +319,7 @@ namespace SyreMex.Tests
                 Assert.Equal("", hourly.volumeLog.Items[2].SubItems[4].Text);
 
                 // the confirmation is answered Yes
-                Timer yes = new Timer { Interval = 50 };
-                yes.Tick += (sender, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.GetType().Name.Contains("MessageBox"));
-                    if (box != null)
-                    {
-                        yes.Dispose();
-                        box.DialogResult = DialogResult.Yes;
-                    }
-                };
-                yes.Start();
+                StandIn.Answer(null, DialogResult.Yes);
                 Click(hourly, "eraseLog_Click");
                 Click(hourly, "refreshLog_Click");
                 Assert.Empty(hourly.volumeLog.Items);
@@ -435,47 +423,14 @@ namespace SyreMex.Tests
         {
             using (new StandIn("cheminjv2"))
             {
-                frmChemInjV2 f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
-                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V2", debug.debugterminal.Text);
-                StandIn.Type(debug, "program devname typed", "DEVICE NAME set to typed");
+                StandIn.Type(StandIn.DebugTerminal<frmDebug_ChemInj>(open(), "Device Name: CHEMICAL INJECTION CONTROLLER V2"), "program devname typed", "DEVICE NAME set to typed");
             }
         }
 
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Chemical Injection module r1.30\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "Chemical_Injection_V2_r1.30.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
-            try
-            {
-                using (new StandIn("cheminjv2"))
-                {
-                    frmChemInjV2 f = open();
-                    Assert.True(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, "updateAvailable_Click");
-                    Assert.Equal("1.30", config(f, 4));
-                    Assert.False(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("cheminjv2", open, "Chemical_Injection_V2_r1.30.fwi", "Fenletec Chemical Injection module r1.30", f => Assert.Equal("1.30", config(f, 4)));
         }
     }
 }

@@ -26,33 +26,12 @@ namespace SyreMex.Tests
             return Get<ToolStripStatusLabel>(f, "statuslabel").Text;
         }
 
-        static T window<T>() where T : Form
-        {
-            return Application.OpenForms.OfType<T>().Single();
-        }
-
         // opens the form from the main window on the stand-in's port and presses its Open button, which reads all settings
         static frmChemInjV3LiteBCO open()
         {
             frmChemInjV3LiteBCO f = StandIn.OpenFromMain<frmChemInjV3LiteBCO>(Product);
             Click(f, "mbopenButton_Click");
             return f;
-        }
-
-        // answers Mono's save-file dialog with the path, as the user types it and presses Save
-        static void saveAs(FileDialog dialog, string path)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                if (Get<Form>(dialog, "form").Visible)
-                {
-                    timer.Dispose();
-                    Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                    Reflect.Call(dialog, "OnClickOpenSaveButton", dialog, EventArgs.Empty);
-                }
-            };
-            timer.Start();
         }
 
         [Fact]
@@ -270,8 +249,7 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                Click(f, "systemSettingsToolStripMenuItem_Click");
-                frmChemInjV3LiteBCO_settings s = window<frmChemInjV3LiteBCO_settings>();
+                frmChemInjV3LiteBCO_settings s = StandIn.Window<frmChemInjV3LiteBCO_settings>(f, "systemSettingsToolStripMenuItem_Click");
                 ComboBox diameter = Get<ComboBox>(s, "TDIAM");
                 TextBox syncFlush = Get<TextBox>(s, "tbSyncFlush");
                 Assert.Equal("30.000", s.PRESSURE_high.Text);
@@ -291,8 +269,7 @@ namespace SyreMex.Tests
                 Assert.Equal(1, diameter.SelectedIndex);
                 Assert.Equal("Days", Get<ComboBox>(s, "cbTimebase").Text);
 
-                Click(s, "btnCalculator_Click");
-                frmChemInjV3_gainCalculator calculator = window<frmChemInjV3_gainCalculator>();
+                frmChemInjV3_gainCalculator calculator = StandIn.Window<frmChemInjV3_gainCalculator>(s, "btnCalculator_Click");
                 Get<TextBox>(calculator, "tbPumpConstAtCal").Text = "2";
                 Get<TextBox>(calculator, "tbPumpConstNow").Text = "2.5";
                 Click(calculator, "btnCalculate_Click");
@@ -308,14 +285,13 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                Click(f, "batchHistoryLogToolStripMenuItem_Click");
-                frmChemInjV3LiteBCO_log log = window<frmChemInjV3LiteBCO_log>();
+                frmChemInjV3LiteBCO_log log = StandIn.Window<frmChemInjV3LiteBCO_log>(f, "batchHistoryLogToolStripMenuItem_Click");
                 ListView rows = Get<ListView>(log, "logData");
                 StandIn.WaitFor(() => rows.Items.Count == 3);
                 Assert.Equal("0.50", rows.Items[1].SubItems[1].Text);
                 Assert.Equal("2.0", rows.Items[1].SubItems[2].Text);
 
-                saveAs(Get<SaveFileDialog>(log, "saveLogCSV"), csv);
+                StandIn.FileDialog(Get<SaveFileDialog>(log, "saveLogCSV"), csv);
                 Click(log, "exportToCSV_Click");
                 string[] lines = File.ReadAllLines(csv);
                 Assert.Equal("Timestamp, Accum Master Volume (qt), Target Chemical Volume (qt),", lines[0]);
@@ -335,8 +311,7 @@ namespace SyreMex.Tests
             using (new StandIn("bco"))
             {
                 frmChemInjV3LiteBCO f = open();
-                Click(f, "pressureSensorZeroToolStripMenuItem_Click");
-                frmChemInjV3_zero zero = window<frmChemInjV3_zero>();
+                frmChemInjV3_zero zero = StandIn.Window<frmChemInjV3_zero>(f, "pressureSensorZeroToolStripMenuItem_Click");
                 StandIn.Answer(null, DialogResult.Yes);
                 Click(zero, "btnZero_Click");
                 Assert.Equal("1", Get<TextBox>(zero, "tbZeroOffset").Text);
@@ -345,8 +320,7 @@ namespace SyreMex.Tests
                 Click(zero, "btnErase_Click");
                 Assert.Equal("0", Get<TextBox>(zero, "tbZeroOffset").Text);
 
-                Click(f, "setSpecificGravityToolStripMenuItem_Click");
-                frmChemInjV3_specGrav sg = window<frmChemInjV3_specGrav>();
+                frmChemInjV3_specGrav sg = StandIn.Window<frmChemInjV3_specGrav>(f, "setSpecificGravityToolStripMenuItem_Click");
                 Get<TextBox>(sg, "tbSpecGrav").Text = "1.2";
                 Click(sg, "btnSetSpecGrav_Click");
                 Assert.Equal(1.2f, f.cic_data.specificGravity);
@@ -354,8 +328,7 @@ namespace SyreMex.Tests
                 Click(sg, "btnSetMeasDepth_Click");
                 Assert.Equal("1.25", Get<TextBox>(sg, "tbSpecGrav").Text);
 
-                Click(f, "modbusSettingsToolStripMenuItem_Click");
-                frmChemInjV3_modbus mb = window<frmChemInjV3_modbus>();
+                frmChemInjV3_modbus mb = StandIn.Window<frmChemInjV3_modbus>(f, "modbusSettingsToolStripMenuItem_Click");
                 Assert.Equal("50", Get<TextBox>(mb, "tbOctet4_IP").Text);
                 Get<TextBox>(mb, "tbOctet4_IP").Text = "77";
                 Get<CheckBox>(mb, "useDHCP").Checked = true;
@@ -439,37 +412,14 @@ namespace SyreMex.Tests
         {
             using (new StandIn("bco"))
             {
-                frmChemInjV3LiteBCO f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug_ChemInj debug = window<frmDebug_ChemInj>();
-                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V3 LITE BCO", debug.debugterminal.Text);
-                TextBox command = Get<TextBox>(debug, "commandbox");
-                command.Text = "cic 0 BODVOL 2.5";
-                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("BODVOL = 2.5"));
+                StandIn.Type(StandIn.DebugTerminal<frmDebug_ChemInj>(open(), "Device Name: CHEMICAL INJECTION CONTROLLER V3 LITE BCO"), "cic 0 BODVOL 2.5", "BODVOL = 2.5");
             }
         }
 
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            string fwi = StandIn.FirmwareImage("Chemical_Injection_V3_Lite_BCO_r1.60.fwi", "Fenletec Chemical Injection module r1.60");
-            try
-            {
-                using (new StandIn("bco"))
-                {
-                    frmChemInjV3LiteBCO f = open();
-                    Assert.True(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.StartNodeLoad();
-                    Click(f, "updateAvailable_Click");
-                    Assert.Equal("1.60.1", config(f, 1));
-                    Assert.False(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("bco", open, "Chemical_Injection_V3_Lite_BCO_r1.60.fwi", "Fenletec Chemical Injection module r1.60", f => Assert.Equal("1.60.1", config(f, 1)));
         }
     }
 }

@@ -185,8 +185,7 @@ namespace SyreMex.Tests
                 Click(f, "clearInjectionErrorsToolStripMenuItem_Click");
                 Assert.Equal("Success", status(f));
 
-                Click(f, "hourlyVolumeLogToolStripMenuItem_Click");
-                frmChemInjV2_hourly hourly = Application.OpenForms.OfType<frmChemInjV2_hourly>().Single();
+                frmChemInjV2_hourly hourly = StandIn.Window<frmChemInjV2_hourly>(f, "hourlyVolumeLogToolStripMenuItem_Click");
                 Click(hourly, "refreshLog_Click");
                 Assert.Equal(3, hourly.volumeLog.Items.Count);
                 Assert.Equal("0.500000", hourly.volumeLog.Items[1].SubItems[1].Text);
@@ -199,20 +198,17 @@ namespace SyreMex.Tests
             using (new StandIn("cheminjv3"))
             {
                 frmChemInjV3 f = open();
-                Click(f, "pressureSensorZeroToolStripMenuItem_Click");
-                frmChemInjV3_zero zero = Application.OpenForms.OfType<frmChemInjV3_zero>().Single();
+                frmChemInjV3_zero zero = StandIn.Window<frmChemInjV3_zero>(f, "pressureSensorZeroToolStripMenuItem_Click");
                 StandIn.Answer(null, DialogResult.Yes);
                 Click(zero, "btnZero_Click");
                 Assert.Equal("1", Get<TextBox>(zero, "tbZeroOffset").Text);
 
-                Click(f, "setSpecificGravityToolStripMenuItem_Click");
-                frmChemInjV3_specGrav sg = Application.OpenForms.OfType<frmChemInjV3_specGrav>().Single();
+                frmChemInjV3_specGrav sg = StandIn.Window<frmChemInjV3_specGrav>(f, "setSpecificGravityToolStripMenuItem_Click");
                 Get<TextBox>(sg, "tbSpecGrav").Text = "1.2";
                 Click(sg, "btnSetSpecGrav_Click");
                 Assert.Equal("Success", Get<Label>(sg, "lblStatus").Text);
 
-                Click(f, "modbusSettingsToolStripMenuItem_Click");
-                frmChemInjV3_modbus mb = Application.OpenForms.OfType<frmChemInjV3_modbus>().Single();
+                frmChemInjV3_modbus mb = StandIn.Window<frmChemInjV3_modbus>(f, "modbusSettingsToolStripMenuItem_Click");
                 Assert.Equal("192", mb.tbOctet1_IP.Text);
                 mb.tbOctet4_IP.Text = "77";
                 Click(mb, "btnApply_Click");
@@ -240,8 +236,7 @@ namespace SyreMex.Tests
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("<POT>8</POT>", File.ReadAllText(file));
 
-                Click(f, "systemSettingsToolStripMenuItem_Click");
-                frmChemInjV3Settings settings = Application.OpenForms.OfType<frmChemInjV3Settings>().Single();
+                frmChemInjV3Settings settings = StandIn.Window<frmChemInjV3Settings>(f, "systemSettingsToolStripMenuItem_Click");
                 settings.MINLEVEL.Text = "20";
                 Click(settings, "applyButton_Click");
                 Assert.Equal(20, f.cic_data.MinTankLevel);
@@ -279,34 +274,14 @@ namespace SyreMex.Tests
         {
             using (new StandIn("cheminjv3"))
             {
-                frmChemInjV3 f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug_ChemInj debug = Application.OpenForms.OfType<frmDebug_ChemInj>().Single();
-                Assert.Contains("Device Name: CHEMICAL INJECTION CONTROLLER V3", debug.debugterminal.Text);
-                StandIn.Type(debug, "program devname typed", "DEVICE NAME set to typed");
+                StandIn.Type(StandIn.DebugTerminal<frmDebug_ChemInj>(open(), "Device Name: CHEMICAL INJECTION CONTROLLER V3"), "program devname typed", "DEVICE NAME set to typed");
             }
         }
 
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            string fwi = StandIn.FirmwareImage("Chemical_Injection_V3_r1.30.fwi", "Fenletec Chemical Injection module r1.30");
-            try
-            {
-                using (new StandIn("cheminjv3"))
-                {
-                    frmChemInjV3 f = open();
-                    Assert.True(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.StartNodeLoad();
-                    Click(f, "updateAvailable_Click");
-                    Assert.Equal("1.30", config(f, 1));
-                    Assert.False(Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("cheminjv3", () => open(), "Chemical_Injection_V3_r1.30.fwi", "Fenletec Chemical Injection module r1.30", f => Assert.Equal("1.30", config(f, 1)));
         }
     }
 }

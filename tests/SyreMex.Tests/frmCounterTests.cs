@@ -22,9 +22,7 @@ namespace SyreMex.Tests
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmCounter open(string product = "Counter Stick")
         {
-            frmCounter f = StandIn.OpenFromMain<frmCounter>(product);
-            StandIn.WaitFor(() => config(f, 3) != "Unknown" && Reflect.Get<Button>(f, "d2connect").Enabled);
-            return f;
+            return StandIn.OpenFromMain<frmCounter>(product, f => config(f, 3) != "Unknown" && Reflect.Get<Button>(f, "d2connect").Enabled);
         }
 
         [Fact]
@@ -117,18 +115,7 @@ namespace SyreMex.Tests
             using (new StandIn("counter"))
             {
                 frmCounter f = open();
-                Reflect.Get<TextBox>(f, "cryptoKey").Text = "123";
-                Click(f, "cryptoSet_Click");
-                Click(f, "d2connect_Click");
-                Assert.Equal("123", config(f, 7));
-
-                Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
-                Reflect.Get<TextBox>(f, "cryptoKey").Text = "secret12";
-                Click(f, "cryptoSet_Click");
-                Reflect.Get<TextBox>(f, "cryptoKey").Text = "";
-                Click(f, "d2connect_Click");
-                Assert.Equal("<Encrypted>", config(f, 7));
-                Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
+                StandIn.CorporateIdOrKey(f, "d2connect_Click", () => config(f, 7));
             }
         }
 
@@ -202,8 +189,7 @@ namespace SyreMex.Tests
             using (new StandIn("counter"))
             {
                 frmCounter f = open();
-                Click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
-                frmCounter_statelatch latch = Application.OpenForms.OfType<frmCounter_statelatch>().Single();
+                frmCounter_statelatch latch = StandIn.Window<frmCounter_statelatch>(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
                 Reflect.Get<CheckBox>(latch, "latch2").Checked = true;
                 Reflect.Get<TextBox>(latch, "x2").Text = "3";
                 Reflect.Get<TextBox>(latch, "y2").Text = "40";
@@ -214,8 +200,7 @@ namespace SyreMex.Tests
                 Assert.True(Reflect.Get<CheckBox>(latch, "latch2").Checked);
                 Assert.Equal("40", Reflect.Get<TextBox>(latch, "y2").Text);
 
-                Click(f, "relayToggleTimeSettingToolStripMenuItem_Click");
-                frmCounter_relaytoggle toggle = Application.OpenForms.OfType<frmCounter_relaytoggle>().Single();
+                frmCounter_relaytoggle toggle = StandIn.Window<frmCounter_relaytoggle>(f, "relayToggleTimeSettingToolStripMenuItem_Click");
                 StandIn.WaitFor(() => Reflect.Get<Label>(toggle, "status").Text == "Success");
                 toggle.relaytogglebox.Text = "12";
                 Click(toggle, "setToggle_Click");
@@ -230,51 +215,14 @@ namespace SyreMex.Tests
         {
             using (new StandIn("counter"))
             {
-                frmCounter f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
-                Assert.Contains("Radio Firmware: r2.60", debug.debugterminal.Text);
-                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
-                command.Text = "program devname typed";
-                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+                StandIn.Type(StandIn.DebugTerminal<frmDebug>(open(), "Radio Firmware: r2.60"), "program devname typed", "DEVICE NAME set to typed");
             }
         }
 
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            // an image whose banner names its version, as the loaded firmware prints it
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Counter module r0.80\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "counter_stick_r0.80.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
-            try
-            {
-                using (new StandIn("counter"))
-                {
-                    frmCounter f = open();
-                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, "updateAvailable_Click");
-                    Assert.Equal("0.80", config(f, 4));
-                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("counter", () => open(), "counter_stick_r0.80.fwi", "Fenletec Counter module r0.80", f => Assert.Equal("0.80", config(f, 4)));
         }
 
         [Fact]

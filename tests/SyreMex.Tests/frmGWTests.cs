@@ -15,14 +15,6 @@ namespace SyreMex.Tests
             return Reflect.Get<ListView>(f, "gwconfiglist").Items[row].SubItems[1].Text;
         }
 
-        // opens the gateway's window from the main window on the stand-in's port and presses Open, which reads everything
-        static frmGW connect()
-        {
-            frmGW f = StandIn.OpenFromMain<frmGW>("Gateway");
-            Click(f, "gwopenButton_Click");
-            return f;
-        }
-
         static DataGridView devices(frmGW f)
         {
             return Get<DataGridView>(f, "deviceList");
@@ -33,7 +25,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("gateway"))
             {
-                frmGW f = connect();
+                frmGW f = frmGW_dialogsTests.open();
                 Assert.Equal("COM9 Open", Get<TextBox>(f, "gwcomStatus").Text);
                 Assert.Equal("GATEWAY(STICK)", info(f, 0));
                 Assert.Equal("12.05", info(f, 1));
@@ -96,7 +88,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("gateway"))
             {
-                frmGW f = connect();
+                frmGW f = frmGW_dialogsTests.open();
                 devices(f).Rows.Clear();
                 Get<CheckBox>(f, "autoRefresh").Checked = true;
                 StandIn.WaitFor(() => devices(f).Rows.Count == 3);
@@ -121,7 +113,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("gateway"))
             {
-                frmGW f = connect();
+                frmGW f = frmGW_dialogsTests.open();
                 frmGW_mbshow view = doubleClick(f, 2);
                 Assert.Equal("Sentinel_3", view.tbNodeName.Text);
                 Assert.Equal("20003", view.tbNodeAddr.Text);
@@ -154,7 +146,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("gateway"))
             {
-                frmGW f = connect();
+                frmGW f = frmGW_dialogsTests.open();
                 Get<ComboBox>(f, "radionetworkbox").SelectedIndex = 3;
                 Get<ComboBox>(f, "radiogroupbox").Text = "2";
                 Get<TextBox>(f, "cryptoKey").Text = "123";
@@ -189,7 +181,7 @@ namespace SyreMex.Tests
             string file = Path.GetTempFileName();
             using (new StandIn("gateway"))
             {
-                frmGW f = connect();
+                frmGW f = frmGW_dialogsTests.open();
                 Get<ComboBox>(f, "gwmodbus").Text = "12";
                 Click(f, "btnApplyAllSettings_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file, only: "Primary Settings");
@@ -224,14 +216,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("gateway"))
             {
-                frmGW f = connect();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug_GW debug = Application.OpenForms.OfType<frmDebug_GW>().Single();
-                Assert.Contains("MODBUS GATEWAY", debug.debugterminal.Text);
-                TextBox command = Get<TextBox>(debug, "commandbox");
-                command.Text = "radio set group 9";
-                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("-Radio netgroup set to 9."));
+                StandIn.Type(StandIn.DebugTerminal<frmDebug_GW>(frmGW_dialogsTests.open(), "MODBUS GATEWAY"), "radio set group 9", "-Radio netgroup set to 9.");
             }
         }
 
@@ -240,9 +225,8 @@ namespace SyreMex.Tests
         {
             using (new StandIn("gateway"))
             {
-                frmGW f = connect();
-                Click(f, "btnRS485Details_Click");
-                frmGW485 details = Application.OpenForms.OfType<frmGW485>().Single();
+                frmGW f = frmGW_dialogsTests.open();
+                frmGW485 details = StandIn.Window<frmGW485>(f, "btnRS485Details_Click");
                 StandIn.WaitFor(() => details.rs485detail.Text.Contains("SUCCEEDED"));
                 Assert.Contains("Read Request from RTU: ModbusID=247 Opcode=0x03 Addr=65530 Count=2", details.rs485detail.Text);
                 Assert.Contains("Response Sent to RTU:  ModbusID=247 Opcode=0x03", details.rs485detail.Text);
@@ -257,7 +241,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("gateway"))
             {
-                frmGW f = connect();
+                frmGW f = frmGW_dialogsTests.open();
                 System.IO.Ports.SerialPort port = Get<System.IO.Ports.SerialPort>(f, "serialPort");
                 Click(f, "gwcloseButton_Click");
                 Assert.False(port.IsOpen);
@@ -279,7 +263,7 @@ namespace SyreMex.Tests
             {
                 bool asked = false;
                 StandIn.WhenShown<frmDialog>(d => { asked = d.Text == "Radio Not Detected"; d.Close(); });
-                frmGW f = connect();
+                frmGW f = frmGW_dialogsTests.open("7.60");
                 Assert.True(asked);
                 Assert.Equal("7.60", info(f, 3));
                 Assert.Equal("n/a", info(f, 5));

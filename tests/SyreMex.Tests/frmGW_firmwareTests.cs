@@ -15,56 +15,24 @@ namespace SyreMex.Tests
             return Reflect.Get<ListView>(gw, "gwconfiglist").Items[row].SubItems[1].Text;
         }
 
-        // an image in the firmware folder whose banner names its version, as the loaded firmware prints it
-        static string image(string name, string banner)
-        {
-            byte[] text = System.Text.Encoding.ASCII.GetBytes("Fenletec " + banner + "\0");
-            string file = Path.Combine(frmMain.FirmwareDir, name);
-            using (BinaryWriter w = new BinaryWriter(File.Create(file)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - text.Length]);
-                w.Write(text);
-            }
-            return file;
-        }
-
-        // loads the newest image through the serial loader that the menu item opens
-        static void load<T>(frmGW gw, string menu) where T : frmNodeLoad
-        {
-            StandIn.WhenShown<T>(loader =>
-            {
-                Click(loader, "btnstartNodeLoad_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(loader, "nodeloadstatus").Text);
-                loader.Close();
-            });
-            Click(gw, menu);
-        }
-
         static void removeImages()
         {
             foreach (string file in Directory.GetFiles(frmMain.FirmwareDir))
                 File.Delete(file);
         }
 
-        // answers the next dialog that Mono shows as a form of its own: a message box, or a file dialog choosing the file
-        static void answer(DialogResult result, string file = null)
+        // answers the next file dialog (Mono shows it as a form of its own) with the file
+        static void choose(string file)
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm") && f.Visible);
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
                 if (box == null)
                     return;
                 timer.Dispose();
-                if (file == null)
-                    box.DialogResult = result;
-                else
-                {
-                    box.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;     // the file name, above the file type
-                    box.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
-                }
+                box.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;     // the file name, above the file type
+                box.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
             };
             timer.Start();
         }
@@ -72,8 +40,8 @@ namespace SyreMex.Tests
         [Fact]
         public void UploadedNodeFirmwareIsListedQueuedRunPausedAndReported()
         {
-            image("modbusGW_r8.32.sim", "armGateway module r8.32");
-            string fwi = image("sensor2_r0.95.fwi", "Sensor2 module r0.95");
+            StandIn.FirmwareImage("modbusGW_r8.32.sim", "Fenletec armGateway module r8.32");
+            string fwi = StandIn.FirmwareImage("sensor2_r0.95.fwi", "Fenletec Sensor2 module r0.95");
             try
             {
                 using (new StandIn("gateway"))
@@ -82,7 +50,7 @@ namespace SyreMex.Tests
                     // the file manager as a user without the unlock reaches it: the gateway firmware update's window
                     StandIn.WhenShown<frmGW_file>(fm =>
                     {
-                        answer(DialogResult.OK, fwi);
+                        choose(fwi);
                         Click(fm, "btnBrowse_Click");
                         Click(fm, "btnUpload_Click");
                         Assert.Equal("sensor2_r0.95.fwi uploaded", Reflect.Get<Label>(fm, "statuslabel").Text);
@@ -118,11 +86,11 @@ namespace SyreMex.Tests
         }
 
         [Theory]
-        [InlineData("modbusGW_r8.32.sim", "armGateway module r8.32", "updateAvailable", "Gateway application upgraded", 3, "8.32")]
-        [InlineData("spiNode_300mw_r2.70.fwi", "spiNode module r2.70", "radioupdateAvailable", "Radio upgraded: Radio firmware 2.70", 5, "2.70")]
+        [InlineData("modbusGW_r8.32.sim", "Fenletec armGateway module r8.32", "updateAvailable", "Gateway application upgraded", 3, "8.32")]
+        [InlineData("spiNode_300mw_r2.70.fwi", "Fenletec spiNode module r2.70", "radioupdateAvailable", "Radio upgraded: Radio firmware 2.70", 5, "2.70")]
         public void GatewayApplicationAndRadioUpdateThroughItsFileSystem(string name, string banner, string button, string result, int row, string version)
         {
-            image(name, banner);
+            StandIn.FirmwareImage(name, banner);
             File.WriteAllText(Path.Combine(frmMain.FirmwareDir, Path.ChangeExtension(name, ".txt")), version + ": what is new");
             try
             {
@@ -152,17 +120,17 @@ namespace SyreMex.Tests
         [Fact]
         public void BootloaderUpdatesFromItsButton()
         {
-            image("mbLoader_r3.0.sim", "mbLoader module r3.0");
+            StandIn.FirmwareImage("mbLoader_r3.0.sim", "Fenletec mbLoader module r3.0");
             try
             {
                 using (new StandIn("gateway"))
                 {
                     // the first refresh offers the update: not now
-                    answer(DialogResult.No);
+                    StandIn.Answer(null, DialogResult.No);
                     frmGW gw = frmGW_dialogsTests.open();
                     Assert.Equal("2.10", info(gw, 2));
                     Assert.True(Reflect.Get<ToolStripItem>(gw, "bootloaderUpdateAvailable").Visible);
-                    answer(DialogResult.Yes);
+                    StandIn.Answer(null, DialogResult.Yes);
                     StandIn.WhenShown<frmGW_file>(fm =>
                     {
                         Assert.Equal("Gateway bootloader upgraded", Reflect.Get<Label>(fm, "statuslabel").Text);
@@ -182,17 +150,17 @@ namespace SyreMex.Tests
         [Fact]
         public void GatewayWithoutFileSystemLoadsApplicationAndRadioOverItsSerialPort()
         {
-            image("modbusGW_r8.40.fwi", "armGateway module r8.40");
-            image("spiNode_300mw_r2.70.fwi", "spiNode module r2.70");
+            StandIn.FirmwareImage("modbusGW_r8.40.fwi", "Fenletec armGateway module r8.40");
+            StandIn.FirmwareImage("spiNode_300mw_r2.70.fwi", "Fenletec spiNode module r2.70");
             try
             {
                 using (new StandIn("gateway --ap 7.50"))
                 {
                     frmGW gw = frmGW_dialogsTests.open("7.50");
                     // the radio first: the new application has the file system
-                    load<frmGWRadioLoad>(gw, "updateRadioFirmwareToolStripMenuItem_Click");
+                    StandIn.NodeLoad<frmGWRadioLoad>(gw, "updateRadioFirmwareToolStripMenuItem_Click");
                     Assert.Equal("2.70", info(gw, 5));
-                    load<frmGWLoad>(gw, "updateFirmwareToolStripMenuItem_Click");
+                    StandIn.NodeLoad<frmGWLoad>(gw, "updateFirmwareToolStripMenuItem_Click");
                     Assert.Equal("8.40", info(gw, 3));
                 }
             }

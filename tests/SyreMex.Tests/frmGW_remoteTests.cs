@@ -11,8 +11,7 @@ namespace SyreMex.Tests
         // opens the gateway from the main window, connects, ticks the device's Configure box and presses Start Config
         static frmGW startConfig(string name)
         {
-            frmGW gw = StandIn.OpenFromMain<frmGW>("Gateway");
-            Click(gw, "gwopenButton_Click");
+            frmGW gw = frmGW_dialogsTests.open();
             DataGridView list = Reflect.Get<DataGridView>(gw, "deviceList");
             StandIn.WaitFor(() => list.Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells[2].Value == name));
             list.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[2].Value == name).Cells["Configure"].Value = true.ToString();

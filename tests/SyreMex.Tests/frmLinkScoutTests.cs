@@ -28,9 +28,7 @@ namespace SyreMex.Tests
         // opens the form from the main window and waits for the read of all settings and the check-in that its Shown event starts
         static frmLinkScout open()
         {
-            frmLinkScout f = StandIn.OpenFromMain<frmLinkScout>("Link Scout");
-            StandIn.WaitFor(() => config(f, 3) != "Unknown" && reported(f, "HART0 Status Register") == "1" && f.curCommand == SerialCommand.NONE);
-            return f;
+            return StandIn.OpenFromMain<frmLinkScout>("Link Scout", f => config(f, 3) != "Unknown" && reported(f, "HART0 Status Register") == "1" && f.curCommand == SerialCommand.NONE);
         }
 
         [Fact]
@@ -106,8 +104,7 @@ namespace SyreMex.Tests
                 Assert.Equal("OK", reported(f, "HART2 Field Device Status"));
                 Assert.Equal("Update Reported HART Values", Text(f, "btnUpdateRegisters"));
 
-                Click(f, "hARTSensorDetailsToolStripMenuItem_Click");
-                frmHARTDetails details = Application.OpenForms.OfType<frmHARTDetails>().Single();
+                frmHARTDetails details = StandIn.Window<frmHARTDetails>(f, "hARTSensorDetailsToolStripMenuItem_Click");
                 Assert.True(details.Visible);
                 Assert.Equal(new uint[] { 123456, 222222, 333333 }, details.hartSink.Select(d => d.DeviceID));
                 Assert.Equal(3, Reflect.Get<DataGridView>(details, "hartGrid").Rows.Count);
@@ -160,9 +157,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("linkscout"))
             {
-                frmLinkScout f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                Assert.Contains("Device Name: SENTINEL LINK", Application.OpenForms.OfType<frmDebug>().Single().debugterminal.Text);
+                StandIn.DebugTerminal<frmDebug>(open(), "Device Name: SENTINEL LINK");
             }
         }
 
@@ -191,8 +186,7 @@ namespace SyreMex.Tests
                 frmNodeChecker nc = StandIn.OpenFromMain<frmNodeChecker>("Node Checker");
                 StandIn.WaitFor(() => Reflect.Get<Button>(nc, "btnConfigure").Enabled);
                 SetText(nc, "nodeidbox", "4");
-                Click(nc, "btnConfigure_Click");
-                frmLinkScout f = Application.OpenForms.OfType<frmLinkScout>().Single();
+                frmLinkScout f = StandIn.Window<frmLinkScout>(nc, "btnConfigure_Click");
                 Assert.True(f.exportSettings(file, 12, new ProgressBar(), false));
                 Assert.DoesNotContain("info", nc.debug.debugterminal.Lines);
                 Assert.Contains("type=\"LINK_SCOUT\"", File.ReadAllText(file));

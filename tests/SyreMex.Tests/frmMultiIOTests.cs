@@ -27,9 +27,7 @@ namespace SyreMex.Tests
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmMultiIO open()
         {
-            frmMultiIO f = StandIn.OpenFromMain<frmMultiIO>("Multi I/O Stick");
-            StandIn.WaitFor(() => config(f, 3) != "Unknown" && Get<Button>(f, "mbconnect").Enabled);
-            return f;
+            return StandIn.OpenFromMain<frmMultiIO>("Multi I/O Stick", f => config(f, 3) != "Unknown" && Get<Button>(f, "mbconnect").Enabled);
         }
 
         [Fact]
@@ -195,8 +193,7 @@ namespace SyreMex.Tests
             using (new StandIn("multiio"))
             {
                 frmMultiIO f = open();
-                Click(f, "digitalInputDebounceToolStripMenuItem_Click");
-                frmMultiIO_debounce debounce = Application.OpenForms.OfType<frmMultiIO_debounce>().Single();
+                frmMultiIO_debounce debounce = StandIn.Window<frmMultiIO_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click");
                 debounce.debounce_Values[2].Text = "250";
                 debounce.debounce_Values[3].Text = "5000";
                 Click(debounce, "setDebounce_Click");
@@ -250,36 +247,11 @@ namespace SyreMex.Tests
             File.Delete(modules);
         }
 
-        // a firmware image whose banner names its version, as the loaded firmware prints it
-        static string image(string name, string banner)
-        {
-            byte[] text = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, name + ".fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - text.Length]);
-                w.Write(text);
-            }
-            return fwi;
-        }
-
-        static void load(frmMultiIO f, string handler)
-        {
-            StandIn.WhenShown<frmNodeLoad>(dialog =>
-            {
-                Click(dialog, "btnstartNodeLoad_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(dialog, "nodeloadstatus").Text);
-                dialog.Close();
-            });
-            Click(f, handler);
-        }
-
         [Fact]
         public void MainboardRadioAndModbusFirmwareUpdates()
         {
-            string[] files = { image("multi_io_stick_r0.95", "Fenletec Multi-IO Stick module r0.95"), image("spiNode_300mw_r2.70", "Fenletec Radio module r2.70"), image("modbus_stick_r1.00", "Fenletec Modbus Stick module r1.00") };
+            string[] files = { StandIn.FirmwareImage("multi_io_stick_r0.95.fwi", "Fenletec Multi-IO Stick module r0.95"), StandIn.FirmwareImage("spiNode_300mw_r2.70.fwi", "Fenletec Radio module r2.70"),
+                StandIn.FirmwareImage("modbus_stick_r1.00.fwi", "Fenletec Modbus Stick module r1.00") };
             try
             {
                 using (new StandIn("multiio"))
@@ -287,14 +259,14 @@ namespace SyreMex.Tests
                     frmMultiIO f = open();
                     Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
                     Assert.True(Reflect.Get<ToolStripItem>(f, "radioupdateAvailable").Visible);
-                    load(f, "updateAvailable_Click");
+                    StandIn.NodeLoad<frmNodeLoad>(f, "updateAvailable_Click");
                     Assert.Equal("0.95", config(f, 4));
                     Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    load(f, "radioupdateAvailable_Click");
+                    StandIn.NodeLoad<frmNodeLoad>(f, "radioupdateAvailable_Click");
                     Assert.Equal("2.70", config(f, 5));
 
                     // the stick now answers as the Modbus stick: the form closes and the Modbus module's form reads it
-                    load(f, "changeToModbusStickFirmwareToolStripMenuItem_Click");
+                    StandIn.NodeLoad<frmNodeLoad>(f, "changeToModbusStickFirmwareToolStripMenuItem_Click");
                     Assert.True(f.IsDisposed);
                     frmMultiIO_Module module = Application.OpenForms.OfType<frmMultiIO_Module>().Single();
                     StandIn.WaitFor(() => Reflect.Get<ListView>(module, "reportlist3").Items[13].SubItems[2].Text != "Unknown" && Reflect.Get<Button>(module, "mbconnect").Enabled);
@@ -314,10 +286,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("multiio"))
             {
-                frmMultiIO f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
-                Assert.Contains("Device Name: MULTI_IO_STICK", debug.debugterminal.Text);
+                StandIn.DebugTerminal<frmDebug>(open(), "Device Name: MULTI_IO_STICK");
             }
         }
 

@@ -25,12 +25,6 @@ namespace SyreMex.Tests
             return Reflect.Get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
         }
 
-        static T dialog<T>(frmMultiIO_Module f, string menuHandler) where T : Form
-        {
-            Click(f, menuHandler);
-            return Application.OpenForms.OfType<T>().Single();
-        }
-
         // waits for the read of all settings that the form's Shown event starts
         static frmMultiIO_Module connected(frmMultiIO_Module f)
         {
@@ -158,13 +152,13 @@ namespace SyreMex.Tests
             using (new StandIn("miom"))
             {
                 frmMultiIO_Module f = open();
-                frmMultiIO_Module_debounce debounce = dialog<frmMultiIO_Module_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click_1");
+                frmMultiIO_Module_debounce debounce = StandIn.Window<frmMultiIO_Module_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click_1");
                 Assert.Equal("10", debounce.debounce_Values[5].Text);
                 debounce.debounce_Values[5].Text = "250";
                 Click(debounce, "setDebounce_Click");
                 Assert.Equal("Success", Get<Label>(debounce, "status").Text);
 
-                frmMultiIO_Module_RSD rsd = dialog<frmMultiIO_Module_RSD>(f, "remoteShutdownSettingsToolStripMenuItem_Click");
+                frmMultiIO_Module_RSD rsd = StandIn.Window<frmMultiIO_Module_RSD>(f, "remoteShutdownSettingsToolStripMenuItem_Click");
                 DataGridView links = Get<DataGridView>(rsd, "links");
                 links.Rows.Add("2", "5", "40001", "100");
                 Click(rsd, "writeButton_Click");
@@ -173,7 +167,7 @@ namespace SyreMex.Tests
                 Click(rsd, "readButton_Click");
                 Assert.Equal(new[] { "2", "5", "40001", "100" }, links.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value));
 
-                frmMultiIO_Module_analog_zero zero = dialog<frmMultiIO_Module_analog_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
+                frmMultiIO_Module_analog_zero zero = StandIn.Window<frmMultiIO_Module_analog_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
                 Get<ComboBox>(zero, "channel").SelectedIndex = 2;
                 zero.zeroval.Text = "2";
                 Click(zero, "zeroButton_Click");
@@ -192,9 +186,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("miom"))
             {
-                frmMultiIO_Module f = open();
-                frmDebug debug = dialog<frmDebug>(f, "debugTerminalToolStripMenuItem_Click");
-                Assert.Contains("Device Name: MODBUS MULTI-IO CONTROL MODULE", debug.debugterminal.Text);
+                StandIn.DebugTerminal<frmDebug>(open(), "Device Name: MODBUS MULTI-IO CONTROL MODULE");
             }
         }
 
@@ -246,15 +238,7 @@ namespace SyreMex.Tests
         [Fact]
         public void FirmwareUpgradeToTheMultiIOStickVariant()
         {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec MULTI-IO CONTROL MODULE module r0.13\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "Multi_IO_Control_Module_r0.13.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
+            string fwi = StandIn.FirmwareImage("Multi_IO_Control_Module_r0.13.fwi", "Fenletec MULTI-IO CONTROL MODULE module r0.13");
             try
             {
                 using (new StandIn("miom"))
@@ -313,7 +297,7 @@ namespace SyreMex.Tests
                 Click(f, "setScale_Click");
                 Assert.Equal("", Get<TextBox>(f, "scaleHigh0").Text);
                 // remote shutdown settings came with 0.06
-                frmMultiIO_Module_RSD rsd = dialog<frmMultiIO_Module_RSD>(f, "remoteShutdownSettingsToolStripMenuItem_Click");
+                frmMultiIO_Module_RSD rsd = StandIn.Window<frmMultiIO_Module_RSD>(f, "remoteShutdownSettingsToolStripMenuItem_Click");
                 Click(rsd, "readButton_Click");
                 Assert.StartsWith("Not supported", Get<Label>(rsd, "status").Text);
             }

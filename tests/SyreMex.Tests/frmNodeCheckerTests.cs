@@ -31,22 +31,6 @@ namespace SyreMex.Tests
             return Reflect.Get<ToolStripStatusLabel>(f, "ncconfiglabel").Text;
         }
 
-        // answers the file dialog that a handler opens with the file given, as the user types it (Mono's dialog)
-        static void file(FileDialog dialog, string path)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                if (Application.OpenForms.Cast<Form>().Any(x => x.Visible && x.GetType().Name == "DialogForm"))
-                {
-                    timer.Dispose();
-                    Reflect.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                    Reflect.Get<Button>(dialog, "openSaveButton").PerformClick();
-                }
-            };
-            timer.Start();
-        }
-
         // opens the node checker from the main window (or takes the one open) and reaches the node with the Modbus ID given
         public static T reach<T>(int id, frmNodeChecker nc = null) where T : Form
         {
@@ -146,21 +130,21 @@ namespace SyreMex.Tests
                 string[] chosen = { "19200", "8E1", "2000", "500" };
                 for (int i = 0; i < 4; i++)
                     Reflect.Get<ComboBox>(f, boxes[i]).Text = chosen[i];
-                file(Reflect.Get<SaveFileDialog>(f, "saveConfigDialog"), path);
+                StandIn.FileDialog(Reflect.Get<SaveFileDialog>(f, "saveConfigDialog"), path);
                 Click(f, "savetoFile_Click");
                 Click(f, "readcurrentsteps_Click");
                 Assert.Equal("9600", Reflect.Get<ComboBox>(f, "baudbox2").Text);
-                file(Reflect.Get<OpenFileDialog>(f, "openConfigDialog"), path);
+                StandIn.FileDialog(Reflect.Get<OpenFileDialog>(f, "openConfigDialog"), path);
                 Click(f, "loadfromFile_Click");
                 Assert.Equal(chosen, boxes.Select(b => Reflect.Get<ComboBox>(f, b).Text));
                 Assert.Equal("Not Saved", step(f, "modbussteps2", 0));    // the file holds no step: the device's goes on the next write
 
                 Click(f, "readcurrentsteps_Click");
-                file(Reflect.Get<SaveFileDialog>(f, "saveConfigDialog"), path2);
+                StandIn.FileDialog(Reflect.Get<SaveFileDialog>(f, "saveConfigDialog"), path2);
                 Click(f, "savetoFile_Click");
                 list(f, "modbussteps2").Items[0].Checked = true;
                 Click(f, "deletechecked_Click");
-                file(Reflect.Get<OpenFileDialog>(f, "openConfigDialog"), path2);
+                StandIn.FileDialog(Reflect.Get<OpenFileDialog>(f, "openConfigDialog"), path2);
                 Click(f, "loadfromFile_Click");
                 Assert.Equal("Success", label(f));
                 Assert.Equal("7 3 40001 2 Not Saved", step(f, "modbussteps2", 0));

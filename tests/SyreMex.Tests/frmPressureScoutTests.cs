@@ -27,14 +27,7 @@ namespace SyreMex.Tests
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmPressureScout open()
         {
-            frmPressureScout f = StandIn.OpenFromMain<frmPressureScout>("Pressure Scout");
-            StandIn.WaitFor(() => config(f, 3) != "Unknown" && Text(f, "alarmLoVal") == "Disabled" && f.curCommand == SerialCommand.NONE);
-            return f;
-        }
-
-        static T dialog<T>() where T : Form
-        {
-            return Application.OpenForms.OfType<T>().Single();
+            return StandIn.OpenFromMain<frmPressureScout>("Pressure Scout", f => config(f, 3) != "Unknown" && Text(f, "alarmLoVal") == "Disabled" && f.curCommand == SerialCommand.NONE);
         }
 
         [Fact]
@@ -128,8 +121,7 @@ namespace SyreMex.Tests
             using (new StandIn("pressurescout"))
             {
                 frmPressureScout f = open();
-                Click(f, "analogSensorZeroToolStripMenuItem_Click");
-                frmPressureScout_zero zero = dialog<frmPressureScout_zero>();
+                frmPressureScout_zero zero = StandIn.Window<frmPressureScout_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
                 Assert.Equal("0", Text(zero, "zeroValue"));
                 Click(zero, "zeroSensor_Click");
                 Assert.Equal("Success", Text(zero, "status"));
@@ -142,8 +134,7 @@ namespace SyreMex.Tests
                 Click(zero, "zeroReset_Click");
                 Assert.Equal("0", Text(zero, "zeroValue"));
 
-                Click(f, "sensorCalibrationToolStripMenuItem_Click");
-                frmPressureScout_cal cal = dialog<frmPressureScout_cal>();
+                frmPressureScout_cal cal = StandIn.Window<frmPressureScout_cal>(f, "sensorCalibrationToolStripMenuItem_Click");
                 Click(cal, "calLow_Click");
                 System.Threading.Thread.Sleep(1000);
                 Click(cal, "calHigh_Click");
@@ -151,8 +142,7 @@ namespace SyreMex.Tests
                 Assert.NotEqual("", Text(cal, "calLowValue"));
                 Assert.Contains(" / ", Text(cal, "calScaleOffset"));
 
-                Click(f, "specificGravityToolStripMenuItem_Click");
-                frmPressureScout_specGravity gravity = dialog<frmPressureScout_specGravity>();
+                frmPressureScout_specGravity gravity = StandIn.Window<frmPressureScout_specGravity>(f, "specificGravityToolStripMenuItem_Click");
                 Assert.Equal("1.000", gravity.specGravbox.Text);
                 gravity.specGravbox.Text = "0.85";
                 Click(gravity, "setSpecGrav_Click");
@@ -207,9 +197,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("pressurescout"))
             {
-                frmPressureScout f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                Assert.Contains("Device Name: SENTINEL MINI", dialog<frmDebug>().debugterminal.Text);
+                StandIn.DebugTerminal<frmDebug>(open(), "Device Name: SENTINEL MINI");
             }
         }
 

@@ -27,14 +27,7 @@ namespace SyreMex.Tests
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmSentinel open(string product)
         {
-            frmSentinel f = StandIn.OpenFromMain<frmSentinel>(product);
-            StandIn.WaitFor(() => config(f, 9) != "Unknown" && Reflect.Get<Button>(f, "a2connect").Enabled);
-            return f;
-        }
-
-        static T dialog<T>() where T : Form
-        {
-            return Application.OpenForms.OfType<T>().Single();
+            return StandIn.OpenFromMain<frmSentinel>(product, f => config(f, 9) != "Unknown" && Reflect.Get<Button>(f, "a2connect").Enabled);
         }
 
         [Fact]
@@ -197,15 +190,13 @@ namespace SyreMex.Tests
                 SetText(f, "statechangebox", "On");
                 Click(f, "setstatechange_Click");
 
-                Click(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
-                frmSentinel_statelatch latch = dialog<frmSentinel_statelatch>();
+                frmSentinel_statelatch latch = StandIn.Window<frmSentinel_statelatch>(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
                 latch.latch2.Text = "High";
                 latch.duration2.Text = "30";
                 Click(latch, "setLatch_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
 
-                Click(f, "digitalInputDebounceToolStripMenuItem_Click");
-                frmSentinel_debounce debounce = dialog<frmSentinel_debounce>();
+                frmSentinel_debounce debounce = StandIn.Window<frmSentinel_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click");
                 debounce.debounce_Values[1].Text = "250";
                 Click(debounce, "setDebounce_Click");
 
@@ -244,17 +235,7 @@ namespace SyreMex.Tests
                 Assert.Equal("2.5", reported(f, "turbinereportlist", 3));
                 Assert.NotEqual("0", reported(f, "turbinereportlist", 0));
                 // the confirmation box is answered Yes
-                Timer yes = new Timer { Interval = 50 };
-                yes.Tick += (sender, e) =>
-                {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(b => b.GetType().Name == "MessageBoxForm");
-                    if (box != null)
-                    {
-                        yes.Dispose();
-                        box.DialogResult = DialogResult.Yes;
-                    }
-                };
-                yes.Start();
+                StandIn.Answer(null, DialogResult.Yes);
                 Click(f, "zeroVolumeToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, "turbinereportlist", 0));
                 Assert.Equal("Success", status(f));
@@ -267,18 +248,7 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel analog"))
             {
                 frmSentinel f = open("Sentinel Analog");
-                SetText(f, "cryptoKey", "123");
-                Click(f, "cryptoSet_Click");
-                Click(f, "a2connect_Click");
-                Assert.Equal("123", config(f, 7));
-
-                Reflect.Get<CheckBox>(f, "cryptoOn").Checked = true;
-                SetText(f, "cryptoKey", "secret12");
-                Click(f, "cryptoSet_Click");
-                SetText(f, "cryptoKey", "");
-                Click(f, "a2connect_Click");
-                Assert.Equal("<Encrypted>", config(f, 7));
-                Assert.Equal("secret12", Reflect.Get<TextBox>(f, "cryptoKey").Text);
+                StandIn.CorporateIdOrKey(f, "a2connect_Click", () => config(f, 7));
             }
         }
 
@@ -288,8 +258,7 @@ namespace SyreMex.Tests
             using (new StandIn("sentinel analog"))
             {
                 frmSentinel f = open("Sentinel Analog");
-                Click(f, "analogSensorCalibrationToolStripMenuItem_Click");
-                frmSentinel_analog_cal cal = dialog<frmSentinel_analog_cal>();
+                frmSentinel_analog_cal cal = StandIn.Window<frmSentinel_analog_cal>(f, "analogSensorCalibrationToolStripMenuItem_Click");
                 Click(cal, "sensorpower_Click");
                 Assert.Equal("Turn OFF", cal.sensorpower.Text);
                 Click(cal, "calLow_Click");
@@ -299,8 +268,7 @@ namespace SyreMex.Tests
                 Assert.NotEqual("", Reflect.Get<Label>(cal, "calLowValue").Text);
                 Assert.Contains(" / ", Reflect.Get<Label>(cal, "calScaleOffset").Text);
 
-                Click(f, "analogSensorZeroToolStripMenuItem_Click");
-                frmSentinel_analog_zero zero = dialog<frmSentinel_analog_zero>();
+                frmSentinel_analog_zero zero = StandIn.Window<frmSentinel_analog_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
                 Assert.Equal("0", Reflect.Get<Label>(zero, "zeroValue").Text);
                 Click(zero, "zeroSensor_Click");
                 Assert.NotEqual("0", Reflect.Get<Label>(zero, "zeroValue").Text);
@@ -310,15 +278,13 @@ namespace SyreMex.Tests
                 zero.updateForm();
                 Assert.Equal("4", Reflect.Get<TextBox>(zero, "deadband").Text);
 
-                Click(f, "specificGravityToolStripMenuItem_Click");
-                frmSentinel_specGravity gravity = dialog<frmSentinel_specGravity>();
+                frmSentinel_specGravity gravity = StandIn.Window<frmSentinel_specGravity>(f, "specificGravityToolStripMenuItem_Click");
                 gravity.specGravbox.Text = "0.85";
                 Click(gravity, "setSpecGrav_Click");
                 gravity.specGravbox.Text = "3";
                 Assert.False(gravity.setSpecificGravity());
 
-                Click(f, "editAdaptiveReportingSettingsToolStripMenuItem_Click");
-                frmSentinel_fastpoll fastpoll = dialog<frmSentinel_fastpoll>();
+                frmSentinel_fastpoll fastpoll = StandIn.Window<frmSentinel_fastpoll>(f, "editAdaptiveReportingSettingsToolStripMenuItem_Click");
                 fastpoll.setMode("Threshold");
                 fastpoll.setCheckedIndex(2);
                 fastpoll.changethreshold.Text = "1.5";
@@ -366,20 +332,6 @@ namespace SyreMex.Tests
             f.Dispose();
         }
 
-        // saves or loads through the settings dialog that the form's menu opens
-        static void settingsDialog(frmSentinel f, string menuHandler, string file)
-        {
-            StandIn.WhenShown<frmSettingsSave>(d =>
-            {
-                Reflect.Get<TextBox>(d, "fileBox").Text = file;
-                d.SetAllItemsChecked(true);
-                Click(d, "okButton_Click");
-                Assert.Equal("Success", Reflect.Get<Label>(d, "statusLabel").Text);
-                d.Close();
-            });
-            Click(f, menuHandler);
-        }
-
         [Fact]
         public void SavesAndLoadsSettingsAsXmlAlsoOffline()
         {
@@ -389,13 +341,13 @@ namespace SyreMex.Tests
                 frmSentinel f = open("Sentinel Analog");
                 SetText(f, "modbusidbox", "12");
                 Click(f, "setmodbusidBtn_Click");
-                settingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));
                 Assert.Contains("type=\"SENTINEL_ANALOG\"", File.ReadAllText(file));
 
                 SetText(f, "modbusidbox", "30");
                 Click(f, "setmodbusidBtn_Click");
-                settingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
+                StandIn.SettingsDialog(f, "loadSettingsFromFileToolStripMenuItem_Click", file);
                 Click(f, "a2connect_Click");
                 Assert.Equal("12", config(f, 1));
             }
@@ -405,10 +357,10 @@ namespace SyreMex.Tests
             offline.Show();
             Click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", Reflect.Get<TextBox>(offline, "a2comStatus").Text);
-            settingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("12", Reflect.Get<TextBox>(offline, "modbusidbox").Text);
             SetText(offline, "modbusidbox", "44");
-            settingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
+            StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
             offline.Close();
 
@@ -423,45 +375,14 @@ namespace SyreMex.Tests
         {
             using (new StandIn("sentinel digital"))
             {
-                frmSentinel f = open("Sentinel Digital");
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                Assert.Contains("Device Name: SENTINEL DIGITAL", dialog<frmDebug>().debugterminal.Text);
+                StandIn.DebugTerminal<frmDebug>(open("Sentinel Digital"), "Device Name: SENTINEL DIGITAL");
             }
         }
 
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Sentinel module r0.80\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "sentinel_digital_r0.80.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
-            try
-            {
-                using (new StandIn("sentinel digital"))
-                {
-                    frmSentinel f = open("Sentinel Digital");
-                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, "updateAvailable_Click");
-                    Assert.Equal("0.80", config(f, 4));
-                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("sentinel digital", () => open("Sentinel Digital"), "sentinel_digital_r0.80.fwi", "Fenletec Sentinel module r0.80", f => Assert.Equal("0.80", config(f, 4)));
         }
 
         [Fact]

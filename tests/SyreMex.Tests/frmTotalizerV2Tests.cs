@@ -24,28 +24,10 @@ namespace SyreMex.Tests
             return Reflect.Get<ToolStripStatusLabel>(f, "statuslabel").Text;
         }
 
-        // answers the next message box (Mono shows it as a form of its own)
-        static void answer(DialogResult result)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-                if (box != null)
-                {
-                    timer.Dispose();
-                    box.DialogResult = result;
-                }
-            };
-            timer.Start();
-        }
-
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmTotalizerV2 open()
         {
-            frmTotalizerV2 f = StandIn.OpenFromMain<frmTotalizerV2>("Flow Totalizer V2");
-            StandIn.WaitFor(() => config(f, 12) != "Unknown" && Reflect.Get<Button>(f, "btnConnectUpdate").Enabled);
-            return f;
+            return StandIn.OpenFromMain<frmTotalizerV2>("Flow Totalizer V2", f => config(f, 12) != "Unknown" && Reflect.Get<Button>(f, "btnConnectUpdate").Enabled);
         }
 
         [Fact]
@@ -95,17 +77,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("totalizer"))
             {
-                frmTotalizerV2 f = open();
-                DateTimePicker clock = Reflect.Get<DateTimePicker>(f, "clockselect");
-                clock.Value = new DateTime(2025, 6, 1, 10, 0, 0);
-                Click(f, "setClock_Click");
-                clock.Value = new DateTime(2020, 1, 1);
-                Click(f, "readClock_Click");
-                Assert.InRange(clock.Value, new DateTime(2025, 6, 1, 10, 0, 0), new DateTime(2025, 6, 1, 10, 0, 5));
-                Click(f, "syncClockwithPC_Click");
-                clock.Value = new DateTime(2020, 1, 1);
-                Click(f, "readClock_Click");
-                Assert.InRange(clock.Value, DateTime.Now.AddSeconds(-5), DateTime.Now.AddSeconds(1));
+                StandIn.Clock(open(), 5);
             }
         }
 
@@ -180,24 +152,24 @@ namespace SyreMex.Tests
             {
                 frmTotalizerV2 f = open();
                 Click(f, "forcecheckin_Click");
-                answer(DialogResult.No);
+                StandIn.Answer(null, DialogResult.No);
                 Click(f, "zeroAllFlowTotalsToolStripMenuItem_Click");
                 Assert.NotEqual("0", reported(f, 3));
-                answer(DialogResult.Yes);
+                StandIn.Answer(null, DialogResult.Yes);
                 Click(f, "zeroTodaysFlowTotalToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 5));
                 Assert.NotEqual("0", reported(f, 4));
-                answer(DialogResult.Yes);
+                StandIn.Answer(null, DialogResult.Yes);
                 Click(f, "zeroYesterdaysFlowTotalToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 4));
-                answer(DialogResult.Yes);
+                StandIn.Answer(null, DialogResult.Yes);
                 Click(f, "zeroCurrentMonthsFlowTotalToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 10));
-                answer(DialogResult.Yes);
+                StandIn.Answer(null, DialogResult.Yes);
                 Click(f, "zeroResettableFlowTotalToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 9));
                 Assert.NotEqual("0", reported(f, 3));
-                answer(DialogResult.Yes);
+                StandIn.Answer(null, DialogResult.Yes);
                 Click(f, "zeroAllFlowTotalsToolStripMenuItem_Click");
                 Assert.Equal("0", reported(f, 3));
                 Click(f, "forcecheckin_Click");
@@ -211,8 +183,7 @@ namespace SyreMex.Tests
             using (new StandIn("totalizer"))
             {
                 frmTotalizerV2 f = open();
-                Click(f, "dailyLogToolStripMenuItem_Click");
-                frmTotalizerV2_daily daily = Application.OpenForms.OfType<frmTotalizerV2_daily>().Single();
+                frmTotalizerV2_daily daily = StandIn.Window<frmTotalizerV2_daily>(f, "dailyLogToolStripMenuItem_Click");
                 Assert.Equal(3, daily.volumeLog.Items.Count);
                 Assert.Equal("gallons", daily.volumeLog.Items[0].SubItems[2].Text);
                 Assert.Equal("Previous Month Flow Total: 900", daily.lbPreviousMonthFlowTotal.Text);
@@ -302,36 +273,7 @@ namespace SyreMex.Tests
         [Fact]
         public void MainboardFirmwareUpdatesThroughNodeLoad()
         {
-            byte[] banner = System.Text.Encoding.ASCII.GetBytes("Fenletec Flow Totalizer module r1.15\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, "FlowTotalizerV2_r1.15.fwi");
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - banner.Length]);
-                w.Write(banner);
-            }
-            try
-            {
-                using (new StandIn("totalizer"))
-                {
-                    frmTotalizerV2 f = open();
-                    Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, "updateAvailable_Click");
-                    Assert.Equal("1.15", config(f, 4));
-                    Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                }
-            }
-            finally
-            {
-                File.Delete(fwi);
-            }
+            StandIn.UpdatesThroughNodeLoad("totalizer", open, "FlowTotalizerV2_r1.15.fwi", "Fenletec Flow Totalizer module r1.15", f => Assert.Equal("1.15", config(f, 4)));
         }
 
         [Fact]
@@ -339,14 +281,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("totalizer"))
             {
-                frmTotalizerV2 f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
-                Assert.Contains("Device Name: FLOW TOTALIZER V2", debug.debugterminal.Text);
-                TextBox command = Reflect.Get<TextBox>(debug, "commandbox");
-                command.Text = "program devname typed";
-                Reflect.Call(debug, "commandbox_KeyDown", command, new KeyEventArgs(Keys.Enter));
-                StandIn.WaitFor(() => debug.debugterminal.Text.Contains("DEVICE NAME set to typed"));
+                StandIn.Type(StandIn.DebugTerminal<frmDebug>(open(), "Device Name: FLOW TOTALIZER V2"), "program devname typed", "DEVICE NAME set to typed");
             }
         }
 

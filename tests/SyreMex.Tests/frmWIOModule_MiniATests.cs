@@ -28,9 +28,7 @@ namespace SyreMex.Tests
         // opens the form from the main window and waits for the read of all settings and the checkin that its Shown event starts
         static frmWIOModule_MiniA open()
         {
-            frmWIOModule_MiniA f = StandIn.OpenFromMain<frmWIOModule_MiniA>("Wireless I/O Module Mini-A");
-            StandIn.WaitFor(() => reported(f, 14) == "3600" && config(f, 3) != "Unknown");
-            return f;
+            return StandIn.OpenFromMain<frmWIOModule_MiniA>("Wireless I/O Module Mini-A", f => reported(f, 14) == "3600" && config(f, 3) != "Unknown");
         }
 
         [Fact]
@@ -232,10 +230,7 @@ namespace SyreMex.Tests
         {
             using (new StandIn("wiomini"))
             {
-                frmWIOModule_MiniA f = open();
-                Click(f, "debugTerminalToolStripMenuItem_Click");
-                frmDebug debug = Application.OpenForms.OfType<frmDebug>().Single();
-                Assert.Contains("AP Firmware: r0.75", debug.debugterminal.Text);
+                StandIn.DebugTerminal<frmDebug>(open(), "AP Firmware: r0.75");
             }
         }
 
@@ -252,38 +247,18 @@ namespace SyreMex.Tests
             f.Dispose();
         }
 
-        static string image(string name, string banner)
-        {
-            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, name);
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - bytes.Length]);
-                w.Write(bytes);
-            }
-            return fwi;
-        }
-
         [Fact]
         public void MainboardAndRadioFirmwareUpdate()
         {
-            string main = image("WIOModule_Mini_A_r0.80.fwi", "Fenletec Wireless RSD module r0.80");
-            string radio = image("spiNode_300mw_r2.70.fwi", "Fenletec Radio module r2.70");
+            string main = StandIn.FirmwareImage("WIOModule_Mini_A_r0.80.fwi", "Fenletec Wireless RSD module r0.80");
+            string radio = StandIn.FirmwareImage("spiNode_300mw_r2.70.fwi", "Fenletec Radio module r2.70");
             try
             {
                 using (new StandIn("wiomini"))
                 {
                     frmWIOModule_MiniA f = open();
                     Assert.True(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, "updateAvailable_Click");
+                    StandIn.NodeLoad<frmNodeLoad>(f, "updateAvailable_Click");
                     Assert.Equal("0.80.3", config(f, 0));
                     Assert.False(Reflect.Get<ToolStripItem>(f, "updateAvailable").Visible);
 

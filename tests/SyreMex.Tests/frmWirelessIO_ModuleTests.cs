@@ -24,18 +24,10 @@ namespace SyreMex.Tests
             return Reflect.Get<ToolStripStatusLabel>(f, "mbstatuslabel").Text;
         }
 
-        static T dialog<T>(frmWirelessIO_Module f, string menuHandler) where T : Form
-        {
-            Click(f, menuHandler);
-            return Application.OpenForms.OfType<T>().Single();
-        }
-
         // opens the form from the main window and waits for the read of all settings that its Shown event starts
         static frmWirelessIO_Module open()
         {
-            frmWirelessIO_Module f = StandIn.OpenFromMain<frmWirelessIO_Module>("Wireless I/O Module");
-            StandIn.WaitFor(() => config(f, 3) != "Unknown" && Get<Button>(f, "mbconnect").Enabled);
-            return f;
+            return StandIn.OpenFromMain<frmWirelessIO_Module>("Wireless I/O Module", f => config(f, 3) != "Unknown" && Get<Button>(f, "mbconnect").Enabled);
         }
 
         [Fact]
@@ -117,18 +109,7 @@ namespace SyreMex.Tests
             using (new StandIn("wiom"))
             {
                 frmWirelessIO_Module f = open();
-                Get<TextBox>(f, "cryptoKey").Text = "123";
-                Click(f, "cryptoSet_Click");
-                Click(f, "mbconnect_Click");
-                Assert.Equal("123", config(f, 7));
-
-                Get<CheckBox>(f, "cryptoOn").Checked = true;
-                Get<TextBox>(f, "cryptoKey").Text = "secret12";
-                Click(f, "cryptoSet_Click");
-                Get<TextBox>(f, "cryptoKey").Text = "";
-                Click(f, "mbconnect_Click");
-                Assert.Equal("<Encrypted>", config(f, 7));
-                Assert.Equal("secret12", Get<TextBox>(f, "cryptoKey").Text);
+                StandIn.CorporateIdOrKey(f, "mbconnect_Click", () => config(f, 7));
             }
         }
 
@@ -224,19 +205,19 @@ namespace SyreMex.Tests
             using (new StandIn("wiom"))
             {
                 frmWirelessIO_Module f = open();
-                frmWirelessIO_Module_debounce debounce = dialog<frmWirelessIO_Module_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click");
+                frmWirelessIO_Module_debounce debounce = StandIn.Window<frmWirelessIO_Module_debounce>(f, "digitalInputDebounceToolStripMenuItem_Click");
                 Assert.Equal("10", debounce.debounce_Values[1].Text);
                 debounce.debounce_Values[1].Text = "250";
                 Click(debounce, "setDebounce_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(debounce, "status").Text);
 
-                frmWirelessIO_Module_statelatch latch = dialog<frmWirelessIO_Module_statelatch>(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
+                frmWirelessIO_Module_statelatch latch = StandIn.Window<frmWirelessIO_Module_statelatch>(f, "stateChangeLatchSettingsToolStripMenuItem_Click");
                 latch.latch2.Text = "High";
                 latch.duration2.Text = "40";
                 Click(latch, "setLatch_Click");
                 Assert.Equal("Success", Reflect.Get<Label>(latch, "status").Text);
 
-                frmWirelessIO_Module_analog_zero zero = dialog<frmWirelessIO_Module_analog_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
+                frmWirelessIO_Module_analog_zero zero = StandIn.Window<frmWirelessIO_Module_analog_zero>(f, "analogSensorZeroToolStripMenuItem_Click");
                 Reflect.Get<ComboBox>(zero, "channel").SelectedIndex = 2;
                 zero.zeroval.Text = "2";
                 Click(zero, "zeroButton_Click");
@@ -306,35 +287,19 @@ namespace SyreMex.Tests
         {
             using (new StandIn("wiom"))
             {
-                frmWirelessIO_Module f = open();
-                frmDebug debug = dialog<frmDebug>(f, "debugTerminalToolStripMenuItem_Click");
-                Assert.Contains("Device Name: WIRELESS-IO CONTROL MODULE", debug.debugterminal.Text);
+                StandIn.DebugTerminal<frmDebug>(open(), "Device Name: WIRELESS-IO CONTROL MODULE");
             }
         }
 
         static void firmware(string name, string banner, Action<frmWirelessIO_Module> check, string menuHandler, string standIn = "wiom")
         {
-            byte[] bytes = System.Text.Encoding.ASCII.GetBytes(banner + "\0");
-            string fwi = Path.Combine(frmMain.FirmwareDir, name);
-            using (BinaryWriter w = new BinaryWriter(File.Create(fwi)))
-            {
-                w.Write((uint)1024);
-                w.Write((ushort)200);
-                w.Write(new byte[200 - bytes.Length]);
-                w.Write(bytes);
-            }
+            string fwi = StandIn.FirmwareImage(name, banner);
             try
             {
                 using (new StandIn(standIn))
                 {
                     frmWirelessIO_Module f = open();
-                    StandIn.WhenShown<frmNodeLoad>(load =>
-                    {
-                        Click(load, "btnstartNodeLoad_Click");
-                        Assert.Equal("Success", Reflect.Get<Label>(load, "nodeloadstatus").Text);
-                        load.Close();
-                    });
-                    Click(f, menuHandler);
+                    StandIn.NodeLoad<frmNodeLoad>(f, menuHandler);
                     check(f);
                 }
             }

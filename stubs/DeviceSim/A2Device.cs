@@ -15,7 +15,6 @@ namespace DeviceSim
 
         private readonly string name;
         private int modbusId = 1;
-        private string devname = "";
         private string checkin = "1";
         private bool checkinSeconds;
         private int wait = 40;                                // sensor on time in 50 ms ticks; 65535 = always on
@@ -33,12 +32,6 @@ namespace DeviceSim
         private readonly float[,] alarm = new float[2, 2];    // [channel, 0 high / 1 low]; 0 = disabled
         private readonly decimal[] calLow = new decimal[2], calLowRaw = new decimal[2], calHigh = new decimal[2], calHighRaw = new decimal[2];
         private readonly decimal[] gain = { 1, 1 }, offset = new decimal[2], zero = new decimal[2];
-        private short radioPower;
-        private int radioNetwork = 16;
-        private int radioGroup;
-        private int corporateId;
-        private string key = "";
-        private bool keyReadable;
 
         private readonly int[] loopuA = { 12000, 8000 };
         private double counter = 500;
@@ -48,6 +41,7 @@ namespace DeviceSim
         {
             this.name = name;
             ApVersion = "0.90";
+            NodeAddress = "0x00A1B2C4";
         }
 
         protected override string Banner(bool radio)
@@ -120,13 +114,7 @@ namespace DeviceSim
                     WriteLine("Modbus ID set to " + n);
                     return true;
                 case "devname":
-                    // "program devname" reads; "program devname <name>" sets; "program devname  " clears
-                    if (t.Length > 3 || (value != null && t[2].Length > 10))
-                        return false;
-                    if (value != null || text.EndsWith(" "))
-                        devname = value != null ? t[2] : "";
-                    WriteLine(("DEVICE NAME set to " + devname).Trim());
-                    return true;
+                    return DevnameCommand(text);
                 case "checkin":
                     if (value != null)
                     {
@@ -303,69 +291,6 @@ namespace DeviceSim
                 zero[ch] = loopuA[ch] / 1000m;
             WriteLine("ZERO: " + "AB"[ch] + " OFFS=" + zero[ch]);
             return true;
-        }
-
-        private bool RadioCommand(string[] t)
-        {
-            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
-            string value = t.Length > 2 ? t[2] : null;
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return true;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = " + (ushort)radioPower);
-                    WriteLine("node_address = 0x00A1B2C4");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return true;
-                case "power":
-                    short power;
-                    if (value == null || !short.TryParse(value, out power))
-                        return false;
-                    radioPower = power;
-                    WriteLine("----power = " + radioPower + "----");
-                    return true;
-                case "network":
-                case "group":
-                    if (value == null || !int.TryParse(value, out n) || (what == "network" ? n < 16 || n > 255 : n < 0 || n > 8189))
-                        return false;
-                    if (what == "network")
-                        radioNetwork = n;
-                    else
-                        radioGroup = n;
-                    WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                    return true;
-                case "corpid":
-                    if (value != null && (!int.TryParse(value, out n) || n < 0 || n > 4095))
-                        return false;
-                    if (value != null)
-                        corporateId = int.Parse(value);
-                    WriteLine("----corporate ID = " + corporateId + "----");
-                    return true;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
-                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
-                    {
-                        key = value.Substring(1);
-                        keyReadable = value[0] == 'r';
-                    }
-                    else if (value == "e")
-                        key = "";
-                    else if (value != null)
-                        return false;
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return true;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return true;
-            }
-            return false;
         }
 
         // the scaled value of a loop: its reading over the scale's span, less the zero offset

@@ -310,11 +310,6 @@ namespace DeviceSim
             return f.ToString("0.000", Inv);
         }
 
-        private static string Hex(float f)
-        {
-            return BitConverter.ToUInt32(BitConverter.GetBytes(f), 0).ToString("X8");
-        }
-
         private void Show(int n)
         {
             Controller c = cic[n];
@@ -370,11 +365,11 @@ namespace DeviceSim
                 WriteLine("LastCalHrs" + n + "=" + (c.PumpConst == 0 ? 0 : (int)(DateTime.Now + clockOffset - c.LastCal).TotalHours));
                 WriteLine("Temp" + n + "=" + 25);
                 WriteLine("ai" + n + "=" + mV.ToString("X4") + "mV");
-                WriteLine("depth" + n + "=" + Hex(depth));
-                WriteLine("scaled" + n + "=" + Hex(scaled));
-                WriteLine("volume" + n + "=" + Hex(depth * c.TDiam * c.TDiam * 0.0034f));
-                WriteLine("volumeThis" + n + "=" + Hex(pumped));
-                WriteLine("volumeLast" + n + "=" + Hex(0));
+                WriteLine("depth" + n + "=" + Bits(depth));
+                WriteLine("scaled" + n + "=" + Bits(scaled));
+                WriteLine("volume" + n + "=" + Bits(depth * c.TDiam * c.TDiam * 0.0034f));
+                WriteLine("volumeThis" + n + "=" + Bits(pumped));
+                WriteLine("volumeLast" + n + "=" + Bits(0));
             }
             WriteLine("Supply battery voltage (12000mV)");
         }

@@ -19,12 +19,6 @@ namespace DeviceSim
         private int checkin = 60;
         private int baud = 9600;
         private int uart;
-        private short radioPower = 5;
-        private int radioNetwork = 16;
-        private int radioGroup;
-        private int corporateId;
-        private string key = "";
-        private bool keyReadable;
         private TimeSpan clockOffset;
 
         // "cic 0 show" lines in their order, each "NAME0 = value"; ERRORS0 comes last
@@ -49,6 +43,8 @@ namespace DeviceSim
 
         public ChemInjSPDevice(Stream output) : base(output)
         {
+            RadioPower = 5;
+            GroupMax = 7;
         }
 
         protected override string Banner(bool radio)
@@ -70,7 +66,10 @@ namespace DeviceSim
                     ProgramCommand(text, t);
                     return;
                 case "radio":
-                    RadioCommand(t);
+                    if (!RadioCommand(t))
+                    {
+                        WriteLine(InvalidOperand);
+                    }
                     return;
                 case "clock":
                     ClockCommand(t);
@@ -146,82 +145,6 @@ namespace DeviceSim
                         return;
                     }
                     break;
-            }
-            WriteLine(InvalidOperand);
-        }
-
-        private void RadioCommand(string[] t)
-        {
-            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
-            string value = t.Length > 2 ? t[2] : null;
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = " + (ushort)radioPower);
-                    WriteLine("node_address = 0x00A1B2C3");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return;
-                case "power":
-                    short power;
-                    if (value != null && short.TryParse(value, out power))
-                    {
-                        radioPower = power;
-                        WriteLine("----power = " + radioPower + "----");
-                        return;
-                    }
-                    break;
-                case "network":
-                    if (value != null && int.TryParse(value, out n) && n >= 16 && n <= 255)
-                    {
-                        radioNetwork = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "group":
-                    if (value != null && int.TryParse(value, out n) && n >= 0 && n <= 7)
-                    {
-                        radioGroup = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "corpid":
-                    if (value != null && int.TryParse(value, out n) && n >= 0)
-                    {
-                        corporateId = n;
-                        WriteLine("----corporate ID = " + corporateId + "----");
-                        return;
-                    }
-                    break;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
-                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
-                    {
-                        key = value.Substring(1);
-                        keyReadable = value[0] == 'r';
-                    }
-                    else if (value == "e")
-                    {
-                        key = "";
-                    }
-                    else if (value != null)
-                    {
-                        break;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return;
             }
             WriteLine(InvalidOperand);
         }
@@ -302,11 +225,6 @@ namespace DeviceSim
             counted = now;
         }
 
-        private static string FloatHex(double value)
-        {
-            return BitConverter.ToUInt32(BitConverter.GetBytes((float)value), 0).ToString("X8");
-        }
-
         // the reported registers, as the device's check-in prints them
         private void Checkin()
         {
@@ -317,9 +235,9 @@ namespace DeviceSim
             WriteLine("Errors0=" + cic["ERRORS"]);
             WriteLine("state0=" + (cic["VALVE"] == "OPEN" ? "2" : "0"));
             WriteLine("counter0=" + ((uint)counts).ToString("X8"));
-            WriteLine("Da0=" + FloatHex(double.Parse(cic["AUTOVOL"], CultureInfo.InvariantCulture)));
-            WriteLine("volumeThis0=" + FloatHex(volumeThis));
-            WriteLine("volumeLast0=" + FloatHex(12.75));
+            WriteLine("Da0=" + Bits(float.Parse(cic["AUTOVOL"], CultureInfo.InvariantCulture)));
+            WriteLine("volumeThis0=" + Bits((float)volumeThis));
+            WriteLine("volumeLast0=" + Bits(12.75f));
             WriteLine("Supply battery voltage (12250mV)");
         }
     }

@@ -14,9 +14,9 @@ namespace DeviceSim
     internal class ChemInjV2Device : Device
     {
         private const string InvalidOperand = "* invalid operand";
-        private const float PumpRate = 2.4f;            // qt/hr: what a calibration run measures
+        protected const float PumpRate = 2.4f;            // qt/hr: what a calibration run measures
 
-        private class LogEntry
+        protected class LogEntry
         {
             public DateTime Time;
             public float Volume;
@@ -30,40 +30,37 @@ namespace DeviceSim
         private int uart;
         private string devname = "";
         private int checkin = 60;
-        private TimeSpan clockOffset;
+        protected TimeSpan clockOffset;
         private uint counter = 345;
+        protected bool TypeListed = true;       // "program list" names the controller and pump type
 
-        // radio
-        private short radioPower = 5;
-        private int radioNetwork = 16;
-        private int radioGroup;
-        private int corporateId;
-        private string key = "";
-        private bool keyReadable;
 
         // controller 0
-        private readonly Dictionary<string, string> cic = new Dictionary<string, string>
+        protected readonly Dictionary<string, string> cic = new Dictionary<string, string>
         {
             { "MODE", "2" }, { "CONTRHR", "8:0" }, { "PRESS.SENSOR", "1" }, { "SCALE", "0 - 30" }, { "SG", "1" }, { "OFFS", "0" },
             { "MINLEVEL", "10" }, { "TEMP.SENSOR", "1" }, { "HIGHTEMP", "150" }, { "KFACTOR", "1" }, { "PR", "100" }, { "DR", "50" },
             { "UNITS", "0" }, { "AUTOVOL", "0.5" }, { "POT", "50" }, { "POI", "600" }, { "CALTIME", "3" }, { "AUTOCALINT", "24" },
             { "TDIAM", "0.305" }, { "FLC.INTERVAL", "60" }, { "FLC.MINCHANGE", "0.5" }, { "FLC.FAILCOUNT", "3" },
         };
-        private float pumpConstant;
-        private DateTime lastCal = new DateTime(2014, 1, 1);
-        private bool pumpOn;
-        private bool valveClosed;
-        private int errors;
-        private float volumeThis = 12.5f;
-        private float volumeLast = 30.25f;
-        private bool calActive;
-        private Timer calibration;
+        protected float pumpConstant;
+        protected DateTime lastCal = new DateTime(2014, 1, 1);
+        protected bool pumpOn;
+        protected bool valveClosed;
+        protected int errors;
+        protected float volumeThis = 12.5f;
+        protected float volumeLast = 30.25f;
+        protected bool calActive;
+        protected Timer calibration;
         private int logType;
-        private readonly List<LogEntry> log = new List<LogEntry>();
+        protected readonly List<LogEntry> log = new List<LogEntry>();
 
         public ChemInjV2Device(Stream output) : base(output)
         {
             ApVersion = "1.27";
+            NodeAddress = "0x00A1B2C4";
+            RadioPower = 5;
+            GroupMax = 7;
             DateTime hour = DateTime.Now.Date.AddHours(DateTime.Now.Hour);
             log.Add(new LogEntry { Time = hour.AddHours(-3), Volume = 0.25f, Temperature = 2250 });
             log.Add(new LogEntry { Time = hour.AddHours(-2), Volume = 0.5f, Temperature = 2300 });
@@ -83,9 +80,7 @@ namespace DeviceSim
                 switch (t[0].ToLowerInvariant())
                 {
                     case "info":
-                        WriteLine("Device Name: CHEMICAL INJECTION CONTROLLER V2");
-                        WriteLine("AP Firmware: r" + ApVersion);
-                        WriteLine("Radio Firmware: r" + RadioVersion);
+                        Info();
                         return;
                     case "program":
                         if (ProgramCommand(text, t))
@@ -129,6 +124,13 @@ namespace DeviceSim
             }
         }
 
+        protected virtual void Info()
+        {
+            WriteLine("Device Name: CHEMICAL INJECTION CONTROLLER V2");
+            WriteLine("AP Firmware: r" + ApVersion);
+            WriteLine("Radio Firmware: r" + RadioVersion);
+        }
+
         private bool ProgramCommand(string text, string[] t)
         {
             string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
@@ -137,8 +139,11 @@ namespace DeviceSim
             switch (what)
             {
                 case "list":
-                    WriteLine("Controller Type: " + type);
-                    WriteLine("Pump Type: 0");
+                    if (TypeListed)
+                    {
+                        WriteLine("Controller Type: " + type);
+                        WriteLine("Pump Type: 0");
+                    }
                     WriteLine("MODBUS Slave ID: " + modbusId);
                     WriteLine("RS485 Baud Rate: " + baud);
                     WriteLine("RS485 UART Mode: " + uart.ToString("X2"));
@@ -209,82 +214,8 @@ namespace DeviceSim
             return false;
         }
 
-        private bool RadioCommand(string[] t)
-        {
-            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
-            string value = t.Length > 2 ? t[2] : null;
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return true;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = " + radioPower);
-                    WriteLine("node_address = 0x00A1B2C4");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return true;
-                case "power":
-                    if (value == null || !short.TryParse(value, out radioPower))
-                    {
-                        return false;
-                    }
-                    WriteLine("----power = " + radioPower + "----");
-                    return true;
-                case "network":
-                case "group":
-                    if (value == null || !int.TryParse(value, out n) || (what == "network" ? n < 16 || n > 255 : n < 0 || n > 7))
-                    {
-                        return false;
-                    }
-                    if (what == "network")
-                    {
-                        radioNetwork = n;
-                    }
-                    else
-                    {
-                        radioGroup = n;
-                    }
-                    WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                    return true;
-                case "corpid":
-                    if (value == null || !int.TryParse(value, out n) || n < 0)
-                    {
-                        return false;
-                    }
-                    corporateId = n;
-                    WriteLine("----corporate ID = " + corporateId + "----");
-                    return true;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
-                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
-                    {
-                        key = value.Substring(1);
-                        keyReadable = value[0] == 'r';
-                    }
-                    else if (value == "e")
-                    {
-                        key = "";
-                    }
-                    else if (value != null)
-                    {
-                        return false;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return true;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return true;
-            }
-            return false;
-        }
-
         /// <summary>"cic 0 ..."; false on a bad operand.</summary>
-        private bool CicCommand(string[] t)
+        protected virtual bool CicCommand(string[] t)
         {
             string what = t[2].ToUpperInvariant();
             string value = t.Length > 3 ? t[3] : null;
@@ -369,8 +300,14 @@ namespace DeviceSim
                 }
                 cic[what] = value;
             }
-            WriteLine(what + "0 = " + cic[what]);
+            WriteLine(Echo(what));
             return true;
+        }
+
+        /// <summary>The line that answers a setting written or read alone.</summary>
+        protected virtual string Echo(string what)
+        {
+            return what + "0 = " + cic[what];
         }
 
         private bool LogCommand(string[] t)
@@ -393,8 +330,7 @@ namespace DeviceSim
                 case "show":
                     foreach (LogEntry entry in log)
                     {
-                        WriteLine("LOG," + (uint)(entry.Time - new DateTime(2000, 1, 1)).TotalSeconds + "," + Number(logType == 1 ? pumpConstant : entry.Volume)
-                            + "," + (ushort)(entry.Volume * 10000) + "," + entry.Temperature);
+                        WriteLine(LogLine(entry));
                     }
                     WriteLine("!");
                     return true;
@@ -406,7 +342,13 @@ namespace DeviceSim
             return false;
         }
 
-        private void CalibrationDone(object state)
+        protected virtual string LogLine(LogEntry entry)
+        {
+            return "LOG," + (uint)(entry.Time - new DateTime(2000, 1, 1)).TotalSeconds + "," + Number(logType == 1 ? pumpConstant : entry.Volume)
+                + "," + (ushort)(entry.Volume * 10000) + "," + entry.Temperature;
+        }
+
+        protected virtual void CalibrationDone(object state)
         {
             lock (this)
             {
@@ -422,7 +364,7 @@ namespace DeviceSim
             }
         }
 
-        private float Value(string name)
+        protected float Value(string name)
         {
             return float.Parse(cic[name], CultureInfo.InvariantCulture);
         }
@@ -433,7 +375,7 @@ namespace DeviceSim
             return Value("POI") == 0 ? 0 : Value("POT") / Value("POI") * 24 * pumpConstant;
         }
 
-        private void Show()
+        protected virtual void Show()
         {
             foreach (string name in new[] { "MODE", "MINLEVEL", "SCALE" })
             {
@@ -473,7 +415,7 @@ namespace DeviceSim
             WriteLine("ERRORS0 = " + errors);
         }
 
-        private void Checkin()
+        protected virtual void Checkin()
         {
             WriteLine("mode0=" + cic["MODE"]);
             WriteLine("Units0=" + cic["UNITS"]);
@@ -502,26 +444,26 @@ namespace DeviceSim
         }
 
         // the pressure sensor's input: 1000 mV, a quarter of its range
-        private static int Reading()
+        protected static int Reading()
         {
             return 1000;
         }
 
-        private float Scaled()
+        protected float Scaled()
         {
             string[] range = cic["SCALE"].Split(new[] { " - " }, StringSplitOptions.None);
             float low = float.Parse(range[0], CultureInfo.InvariantCulture), high = float.Parse(range[1], CultureInfo.InvariantCulture);
             return low + (high - low) / 4 + Value("OFFS");
         }
 
-        private static string Bits(float value)
-        {
-            return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0).ToString("X8");
-        }
-
-        private static string Number(float value)
+        protected static string Number(float value)
         {
             return value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        protected override string PowerShown(short power)
+        {
+            return power.ToString();
         }
     }
 }

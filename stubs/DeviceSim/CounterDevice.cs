@@ -23,15 +23,8 @@ namespace DeviceSim
         }
 
         private int modbusId = 1;
-        private string devname = "";
         private int checkin = 1;
         private bool checkinSeconds;
-        private short radioPower;
-        private int radioNetwork = 16;
-        private int radioGroup;
-        private int corporateId;
-        private string key = "";
-        private bool keyReadable;
         private bool stateChange;
         private readonly bool[] latchOn = new bool[2];
         private readonly int[] latchX = new int[2];
@@ -52,6 +45,7 @@ namespace DeviceSim
         public CounterDevice(Stream output, bool remoteSwitch) : base(output)
         {
             rsdEnabled = remoteSwitch;
+            GroupMax = 7;
         }
 
         protected override string Banner(bool radio)
@@ -74,7 +68,10 @@ namespace DeviceSim
                     ProgramCommand(text, t);
                     break;
                 case "radio":
-                    RadioCommand(t);
+                    if (!RadioCommand(t))
+                    {
+                        WriteLine(InvalidOperand);
+                    }
                     break;
                 case "rsd":
                     RsdCommand(t);
@@ -120,17 +117,11 @@ namespace DeviceSim
                     }
                     break;
                 case "devname":
-                    // "program devname" reads; "program devname <name>" sets; "program devname  " clears
-                    if (t.Length > 3 || (value != null && t[2].Length > 10))
+                    if (DevnameCommand(text))
                     {
-                        break;
+                        return;
                     }
-                    if (value != null || text.EndsWith(" "))
-                    {
-                        devname = value != null ? t[2] : "";
-                    }
-                    WriteLine(("DEVICE NAME set to " + devname).Trim());
-                    return;
+                    break;
                 case "checkin":
                     if (value != null)
                     {
@@ -276,85 +267,6 @@ namespace DeviceSim
             latchX[ch - 1] = x;
             latchY[ch - 1] = y;
             return true;
-        }
-
-        private void RadioCommand(string[] t)
-        {
-            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
-            string value = t.Length > 2 ? t[2] : null;
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = " + (ushort)radioPower);
-                    WriteLine("node_address = 0x00A1B2C3");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return;
-                case "power":
-                    short power;
-                    if (value != null && short.TryParse(value, out power))
-                    {
-                        radioPower = power;
-                        WriteLine("----power = " + radioPower + "----");
-                        return;
-                    }
-                    break;
-                case "network":
-                    if (value != null && int.TryParse(value, out n) && n >= 16 && n <= 255)
-                    {
-                        radioNetwork = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "group":
-                    if (value != null && int.TryParse(value, out n) && n >= 0 && n <= 7)
-                    {
-                        radioGroup = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "corpid":
-                    if (value != null)
-                    {
-                        if (!int.TryParse(value, out n) || n < 0)
-                        {
-                            break;
-                        }
-                        corporateId = n;
-                    }
-                    WriteLine("----corporate ID = " + corporateId + "----");
-                    return;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
-                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
-                    {
-                        key = value.Substring(1);
-                        keyReadable = value[0] == 'r';
-                    }
-                    else if (value == "e")
-                    {
-                        key = "";
-                    }
-                    else if (value != null)
-                    {
-                        break;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return;
-            }
-            WriteLine(InvalidOperand);
         }
 
         private void RsdCommand(string[] t)

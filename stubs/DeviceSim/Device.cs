@@ -22,6 +22,19 @@ namespace DeviceSim
         /// <summary>The banner of the mainboard image last loaded, or null.</summary>
         protected string MainboardBanner;
 
+        // the node's radio, as "radio ..." reads and sets it (RadioCommand); a device kind sets its own address, signal and bounds
+        protected string NodeAddress = "0x00A1B2C3";
+        protected int Rssi = -62;
+        protected int? RadioMode;               // "radio show" names it where the node has one
+        protected short RadioPower;
+        protected int RadioNetwork = 16, NetworkMax = 255;
+        protected int RadioGroup, GroupMax = 8189;
+        protected int CorporateId;
+        protected string Key = "";
+        protected bool KeyReadable;
+        protected string StatsSettings;         // how "radio stats" begins its answer, where the node keeps radio statistics
+        protected int StatsEnabled, StatsInterval = 6;
+
         private readonly Stream output;
         private readonly StringBuilder line = new StringBuilder();
         private bool lastWasCR;
@@ -32,6 +45,7 @@ namespace DeviceSim
         private byte[] dataFile;        // "sffs write": the file the raw bytes go to
         private int dataOffset;
         private int dataLeft;
+        private string devname = "";            // "program devname"
 
         protected Device(Stream output)
         {
@@ -207,6 +221,143 @@ namespace DeviceSim
                     break;
             }
             WriteLine("FAILED");
+        }
+
+        /// <summary>"program devname" reads; "program devname <name>" sets (10 characters at most); "program devname  " clears.
+        /// False on a bad operand.</summary>
+        protected bool DevnameCommand(string text)
+        {
+            string[] t = text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (t.Length > 3 || (t.Length == 3 && t[2].Length > 10))
+            {
+                return false;
+            }
+            if (t.Length == 3 || text.EndsWith(" "))
+            {
+                devname = t.Length == 3 ? t[2] : "";
+            }
+            WriteLine(("DEVICE NAME set to " + devname).Trim());
+            return true;
+        }
+
+        /// <summary>"radio [show|power|network|group|corpid|key|cal|stats]": the node's radio; false on another or a bad operand.</summary>
+        protected bool RadioCommand(string[] t)
+        {
+            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
+            string value = t.Length > 2 ? t[2] : null;
+            int n;
+            switch (what)
+            {
+                case "":
+                    WriteLine("RSSI=" + Rssi);
+                    WriteLine("CONNECTED");
+                    return true;
+                case "show":
+                    WriteLine("Radio group select " + RadioGroup);
+                    WriteLine("radio_power = " + PowerShown(RadioPower));
+                    if (RadioMode != null)
+                    {
+                        WriteLine("radio_mode = " + RadioMode);
+                    }
+                    WriteLine("node_address = " + NodeAddress);
+                    WriteLine("corporate ID = " + CorporateId);
+                    WriteLine("network = " + RadioNetwork);
+                    WriteLine("uart1_baud = 9600");
+                    return true;
+                case "power":
+                    short power;
+                    if (value == null || !short.TryParse(value, out power))
+                    {
+                        return false;
+                    }
+                    RadioPower = power;
+                    WriteLine("----power = " + RadioPower + "----");
+                    return true;
+                case "network":
+                case "group":
+                    if (value == null || !int.TryParse(value, out n) || (what == "network" ? n < 16 || n > NetworkMax : n < 0 || n > GroupMax))
+                    {
+                        return false;
+                    }
+                    if (what == "network")
+                    {
+                        RadioNetwork = n;
+                    }
+                    else
+                    {
+                        RadioGroup = n;
+                    }
+                    WriteLine("----network group = " + RadioNetwork + " " + RadioGroup + "----");
+                    return true;
+                case "corpid":
+                    if (value != null)
+                    {
+                        if (!int.TryParse(value, out n) || n < 0 || n > 4095)
+                        {
+                            return false;
+                        }
+                        CorporateId = n;
+                    }
+                    WriteLine("----corporate ID = " + CorporateId + "----");
+                    return true;
+                case "key":
+                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
+                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
+                    {
+                        Key = value.Substring(1);
+                        KeyReadable = value[0] == 'r';
+                    }
+                    else if (value == "e")
+                    {
+                        Key = "";
+                    }
+                    else if (value != null)
+                    {
+                        return false;
+                    }
+                    WriteLine("Key: " + (Key == "" ? "Not Set" : KeyReadable ? Key : "Not Readable"));
+                    return true;
+                case "cal":
+                    WriteLine("key         = 0x2001");
+                    return true;
+                case "stats":
+                    // "radio stats" reads; "radio stats enable <0|1>", "radio stats interval <1-24 h>" set
+                    string stat = value == null ? "" : value.ToLowerInvariant();
+                    if (StatsSettings == null)
+                    {
+                        return false;
+                    }
+                    if (stat == "")
+                    {
+                        WriteLine(StatsSettings + StatsEnabled + " " + StatsInterval);
+                    }
+                    else if (stat == "enable" && t.Length == 4 && int.TryParse(t[3], out n) && (n == 0 || n == 1))
+                    {
+                        WriteLine("Radio Stats Enabled " + (StatsEnabled = n));
+                    }
+                    else if (stat == "interval" && t.Length == 4 && int.TryParse(t[3], out n) && n >= 1 && n <= 24)
+                    {
+                        WriteLine("Radio Stats Interval " + (StatsInterval = n));
+                    }
+                    else
+                    {
+                        return false;
+                    }
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>A float's bits in hex, as a check-in or show gives a float.</summary>
+        protected static string Bits(float value)
+        {
+            return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0).ToString("X8");
+        }
+
+        /// <summary>The radio power as "radio show" gives it.</summary>
+        protected virtual string PowerShown(short power)
+        {
+            return ((ushort)power).ToString();
         }
 
         /// <summary>Runs the image just loaded: takes its banner's version, or keeps the old one.</summary>

@@ -18,7 +18,7 @@ namespace DeviceSim
         private const int PageSize = 2;     // slaves (mb info) or registers (mb show) between two pager prompts
         private const int RegisterPool = 2000;
         private const int SlaveEntries = 240;
-        private const uint NodeAddress = 1000;
+        private new const uint NodeAddress = 1000;
 
         private class Slave
         {

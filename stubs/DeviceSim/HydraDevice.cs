@@ -17,14 +17,7 @@ namespace DeviceSim
         private int modbusId = 1;
         private int baud = 9600;
         private int uart;
-        private string devname = "";
         private int checkin = 60;
-        private short radioPower;
-        private int radioNetwork = 16;
-        private int radioGroup;
-        private int corporateId;
-        private string key = "";
-        private bool keyReadable;
         private TimeSpan clockOffset;
 
         private int mode = 3;
@@ -45,6 +38,7 @@ namespace DeviceSim
 
         public HydraDevice(Stream output) : base(output)
         {
+            GroupMax = 7;
         }
 
         protected override string Banner(bool radio)
@@ -67,7 +61,10 @@ namespace DeviceSim
                     ProgramCommand(text, t);
                     break;
                 case "radio":
-                    RadioCommand(t);
+                    if (!RadioCommand(t))
+                    {
+                        WriteLine(InvalidOperand);
+                    }
                     break;
                 case "clock":
                     ClockCommand(t);
@@ -121,17 +118,11 @@ namespace DeviceSim
                     }
                     break;
                 case "devname":
-                    // "program devname" reads; "program devname <name>" sets; "program devname  " clears
-                    if (t.Length > 3 || (value != null && value.Length > 10))
+                    if (DevnameCommand(text))
                     {
-                        break;
+                        return;
                     }
-                    if (value != null || text.EndsWith(" "))
-                    {
-                        devname = value ?? "";
-                    }
-                    WriteLine(("DEVICE NAME set to " + devname).Trim());
-                    return;
+                    break;
                 case "checkin":
                     if (value != null)
                     {
@@ -142,85 +133,6 @@ namespace DeviceSim
                         checkin = n;
                     }
                     WriteLine("Checkin Interval set to " + checkin + " seconds");
-                    return;
-            }
-            WriteLine(InvalidOperand);
-        }
-
-        private void RadioCommand(string[] t)
-        {
-            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
-            string value = t.Length > 2 ? t[2] : null;
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = " + (ushort)radioPower);
-                    WriteLine("node_address = 0x00A1B2C3");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return;
-                case "power":
-                    short power;
-                    if (value != null && short.TryParse(value, out power))
-                    {
-                        radioPower = power;
-                        WriteLine("----power = " + radioPower + "----");
-                        return;
-                    }
-                    break;
-                case "network":
-                    if (value != null && int.TryParse(value, out n) && n >= 16 && n <= 255)
-                    {
-                        radioNetwork = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "group":
-                    if (value != null && int.TryParse(value, out n) && n >= 0 && n <= 7)
-                    {
-                        radioGroup = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "corpid":
-                    if (value != null)
-                    {
-                        if (!int.TryParse(value, out n) || n < 0)
-                        {
-                            break;
-                        }
-                        corporateId = n;
-                    }
-                    WriteLine("----corporate ID = " + corporateId + "----");
-                    return;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
-                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
-                    {
-                        key = value.Substring(1);
-                        keyReadable = value[0] == 'r';
-                    }
-                    else if (value == "e")
-                    {
-                        key = "";
-                    }
-                    else if (value != null)
-                    {
-                        break;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return;
-                case "cal":
-                    WriteLine("key         = 0x2001");
                     return;
             }
             WriteLine(InvalidOperand);
@@ -418,8 +330,8 @@ namespace DeviceSim
             WriteLine("Temp0=235");
             WriteLine("ai0=0FA0uA");
             WriteLine("ai0=03E8mV");
-            WriteLine("scaled0=" + Hex(7.5f));
-            WriteLine("depth0=" + Hex(42.25f));
+            WriteLine("scaled0=" + Bits(7.5f));
+            WriteLine("depth0=" + Bits(42.25f));
             for (int n = 0; n < 6; n++)
             {
                 WriteLine("Pr" + n + "=" + pr[n]);
@@ -430,9 +342,9 @@ namespace DeviceSim
                 WriteLine("isense" + n + "=" + (valve[n] && pump ? 500 : 0).ToString("X4") + "mA");
                 float f;
                 Number(autovol[n], out f);
-                WriteLine("Da" + n + "=" + Hex(f));
-                WriteLine("volumeThis" + n + "=" + Hex(volumeThis[n]));
-                WriteLine("volumeLast" + n + "=" + Hex(volumeLast[n]));
+                WriteLine("Da" + n + "=" + Bits(f));
+                WriteLine("volumeThis" + n + "=" + Bits(volumeThis[n]));
+                WriteLine("volumeLast" + n + "=" + Bits(volumeLast[n]));
             }
             WriteLine("battery voltage = 0x2EE0 (12000mV)");
         }
@@ -446,11 +358,6 @@ namespace DeviceSim
         private static bool Number(string text, out float value)
         {
             return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
-        }
-
-        private static string Hex(float value)
-        {
-            return BitConverter.ToUInt32(BitConverter.GetBytes(value), 0).ToString("X8");
         }
     }
 }

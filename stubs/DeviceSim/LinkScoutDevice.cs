@@ -14,16 +14,15 @@ namespace DeviceSim
         private static readonly int[][] Loop = { new[] { 0, 38, 5, 123456, 32 }, new[] { 1, 151, 2, 222222, 12 }, new[] { 2, 26, 10, 333333, 57 } };
 
         private int modbusId = 1;
-        private string devname = "";
         private int checkin = 60;
         private int select = 0x0001;
-        private int radioNetwork = 16, radioGroup, radioMode = 3, corporateId;
-        private string key = "";
-        private bool keyReadable = true;
-        private int radioStatsEnabled, radioStatsInterval = 6;
 
         public LinkScoutDevice(Stream output) : base(output)
         {
+            NodeAddress = "0x00A1B2C5";
+            RadioMode = 3;
+            NetworkMax = 23;
+            StatsSettings = "Radio Stats Settings: ";
             ApVersion = "0.03";
         }
 
@@ -64,12 +63,9 @@ namespace DeviceSim
                             WriteLine("Modbus ID set to " + n);
                             return;
                         case "devname":
-                            if (t.Length > 3 || (value != null && value.Length > 10))
-                                break;
-                            if (value != null || text.EndsWith(" "))
-                                devname = value ?? "";
-                            WriteLine(("DEVICE NAME set to " + devname).Trim());
-                            return;
+                            if (DevnameCommand(text))
+                                return;
+                            break;
                         case "checkin":
                             if (value != null && (!int.TryParse(value, out n) || n < 5 || n > 7200))
                                 break;
@@ -99,7 +95,7 @@ namespace DeviceSim
                     }
                     break;
                 case "radio":
-                    if (Radio(t, what, value))
+                    if (RadioCommand(t))
                         return;
                     break;
                 case "checkin":
@@ -144,72 +140,6 @@ namespace DeviceSim
             }
             if (!any)
                 WriteLine("No HART devices found");
-        }
-
-        private bool Radio(string[] t, string what, string value)
-        {
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return true;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_mode = " + radioMode);
-                    WriteLine("node_address = 0x00A1B2C5");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return true;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return true;
-                case "network":
-                case "group":
-                    if (value == null || !int.TryParse(value, out n) || (what == "network" ? n < 16 || n > 23 : n < 0 || n > 8189))
-                        return false;
-                    if (what == "network")
-                        radioNetwork = n;
-                    else
-                        radioGroup = n;
-                    WriteLine("----network group = " + radioNetwork + " " + radioGroup);
-                    return true;
-                case "corpid":
-                    if (value == null || !int.TryParse(value, out n) || n < 0 || n > 4095)
-                        return false;
-                    corporateId = n;
-                    WriteLine("----corporate ID = " + n + "----");
-                    return true;
-                case "stats":
-                    string stat = value == null ? "" : value.ToLowerInvariant();
-                    if (stat == "")
-                        WriteLine("Radio Stats Settings: " + radioStatsEnabled + " " + radioStatsInterval);
-                    else if (stat == "enable" && t.Length == 4 && int.TryParse(t[3], out n) && (n == 0 || n == 1))
-                        WriteLine("Radio Stats Enabled " + (radioStatsEnabled = n));
-                    else if (stat == "interval" && t.Length == 4 && int.TryParse(t[3], out n) && n >= 1 && n <= 24)
-                        WriteLine("Radio Stats Interval " + (radioStatsInterval = n));
-                    else
-                        return false;
-                    return true;
-                case "key":
-                    if (value != null)
-                    {
-                        if (value == "e")
-                            key = "";
-                        else if ((value[0] == 'r' || value[0] == 'w') && value.Length >= 7 && value.Length <= 17)
-                        {
-                            key = value.Substring(1);
-                            keyReadable = value[0] == 'r';
-                        }
-                        else
-                            return false;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return true;
-            }
-            return false;
         }
     }
 }

@@ -308,7 +308,7 @@ namespace DeviceSim
             WriteLine("relay_mask=" + relays.ToString("X2"));
             for (int ch = 0; ch < 8; ch++)
             {
-                WriteLine("scaled" + ch + "=" + BitConverter.ToUInt32(BitConverter.GetBytes(Scaled(ch)), 0).ToString("X8"));
+                WriteLine("scaled" + ch + "=" + Bits(Scaled(ch)));
             }
             for (int ch = 0; ch < 6; ch++)
             {

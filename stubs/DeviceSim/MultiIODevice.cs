@@ -34,7 +34,6 @@ namespace DeviceSim
 
         private readonly Module[] modules = new Module[8];
         private int modbusId = 1;
-        private string devname = "";
         private string checkin = "1";
         private short radioPower = 5;
         private int radioNetwork = 16;
@@ -157,18 +156,7 @@ namespace DeviceSim
                     }
                     return false;
                 case "devname":
-                    // "program devname" reads; "program devname <name>" sets; "program devname  " clears
-                    string[] words = text.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                    if (words.Length > 3 || (words.Length == 3 && words[2].Length > 10))
-                    {
-                        return false;
-                    }
-                    if (words.Length == 3 || text.EndsWith(" "))
-                    {
-                        devname = words.Length == 3 ? words[2] : "";
-                    }
-                    WriteLine(("DEVICE NAME set to " + devname).Trim());
-                    return true;
+                    return DevnameCommand(text);
                 case "checkin":
                     if (t.Length == 3)
                     {
@@ -448,7 +436,7 @@ namespace DeviceSim
                 // 1-5V inputs: 1000 mV is the scale's low end, 5000 mV its high end
                 float scaled = mod.ScaleLow[i] == 0 && mod.ScaleHigh[i] == 0 ? mod.Ai[i]
                     : mod.ScaleLow[i] + (mod.ScaleHigh[i] - mod.ScaleLow[i]) * (mod.Ai[i] - 1000) / 4000f;
-                WriteLine("scaled" + i + "=" + BitConverter.ToUInt32(BitConverter.GetBytes(scaled), 0).ToString("X8"));
+                WriteLine("scaled" + i + "=" + Bits(scaled));
             }
             for (int i = 0; i < 6; i++)
             {

@@ -11,22 +11,21 @@ namespace DeviceSim
     {
         private const int Span = 100;                // the sensor's span, PSI
         private int modbusId = 1;
-        private string devname = "";
         private int checkin = 60, samples = 1;       // "program checkin" seconds, samples per checkin
         private bool scaled;
         private float scaleLow, scaleHigh, scaleOffset;
         private float alarmHigh, alarmLow;           // 0 = disabled
         private float specGravity = 1;
-        private int radioNetwork = 16, radioGroup, radioMode = 3, corporateId;
-        private string key = "";
-        private bool keyReadable = true;
-        private int radioStatsEnabled, radioStatsInterval = 6;
         private int calLow = 0, calHigh = 100;
         private double calScale = 1, calOffset, zeroOffset;
         private int deadband;
 
         public PressureScoutDevice(Stream output) : base(output)
         {
+            NodeAddress = "0x00A1B2C4";
+            RadioMode = 3;
+            NetworkMax = 23;
+            StatsSettings = "STATS: Radio Stats Settings: ";
             ApVersion = "0.90";
         }
 
@@ -70,13 +69,9 @@ namespace DeviceSim
                             WriteLine("Modbus ID set to " + n);
                             return;
                         case "devname":
-                            // "program devname" reads; "program devname <name>" sets; "program devname  " clears
-                            if (t.Length > 3 || (value != null && value.Length > 10))
-                                break;
-                            if (value != null || text.EndsWith(" "))
-                                devname = value ?? "";
-                            WriteLine(("DEVICE NAME set to " + devname).Trim());
-                            return;
+                            if (DevnameCommand(text))
+                                return;
+                            break;
                         case "samplecount":
                             if (value != null && (!int.TryParse(value, out n) || n < 1 || n > 720))
                                 break;
@@ -101,7 +96,7 @@ namespace DeviceSim
                     }
                     break;
                 case "radio":
-                    if (Radio(t, what, value))
+                    if (RadioCommand(t))
                         return;
                     break;
                 case "scale":
@@ -141,73 +136,6 @@ namespace DeviceSim
                     return;
             }
             WriteLine("* invalid operand");
-        }
-
-        private bool Radio(string[] t, string what, string value)
-        {
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return true;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_mode = " + radioMode);
-                    WriteLine("node_address = 0x00A1B2C4");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return true;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return true;
-                case "network":
-                case "group":
-                    if (value == null || !int.TryParse(value, out n) || (what == "network" ? n < 16 || n > 23 : n < 0 || n > 8189))
-                        return false;
-                    if (what == "network")
-                        radioNetwork = n;
-                    else
-                        radioGroup = n;
-                    WriteLine("----network group = " + radioNetwork + " " + radioGroup);
-                    return true;
-                case "corpid":
-                    if (value == null || !int.TryParse(value, out n) || n < 0 || n > 4095)
-                        return false;
-                    corporateId = n;
-                    WriteLine("----corporate ID = " + n + "----");
-                    return true;
-                case "stats":
-                    string stat = value == null ? "" : value.ToLowerInvariant();
-                    if (stat == "")
-                        WriteLine("STATS: Radio Stats Settings: " + radioStatsEnabled + " " + radioStatsInterval);
-                    else if (stat == "enable" && t.Length == 4 && int.TryParse(t[3], out n) && (n == 0 || n == 1))
-                        WriteLine("Radio Stats Enabled " + (radioStatsEnabled = n));
-                    else if (stat == "interval" && t.Length == 4 && int.TryParse(t[3], out n) && n >= 1 && n <= 24)
-                        WriteLine("Radio Stats Interval " + (radioStatsInterval = n));
-                    else
-                        return false;
-                    return true;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" sets it readable / write-only; "radio key e" erases
-                    if (value != null)
-                    {
-                        if (value == "e")
-                            key = "";
-                        else if ((value[0] == 'r' || value[0] == 'w') && value.Length >= 7 && value.Length <= 17)
-                        {
-                            key = value.Substring(1);
-                            keyReadable = value[0] == 'r';
-                        }
-                        else
-                            return false;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return true;
-            }
-            return false;
         }
 
         private bool Sensor(string what, string value)

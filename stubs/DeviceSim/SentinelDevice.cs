@@ -14,7 +14,6 @@ namespace DeviceSim
 
         private readonly string type;
         private int modbusId = 1;
-        private string devname = "";
         private int waitTime = 40;               // sensor on-time in 1/20 s; 65535 = always on
         private int checkin = 60;                // seconds
         private string sensorMode = "HIGH";
@@ -32,11 +31,7 @@ namespace DeviceSim
         private readonly int[] debounce = { 10, 10 };
         private float kFactor = 1;
         private float specGravity = 1;
-        private int radioNetwork = 16, radioGroup, radioMode = 3, corporateId;
-        private string key = "";
-        private bool keyReadable = true;
         private bool programMode, sensorOn;
-        private int radioStatsEnabled, radioStatsInterval = 6;
         private int calCountsLow, calCountsHigh;
         private double calScale = 1, calOffset;
         private double zeroOffset;
@@ -49,6 +44,10 @@ namespace DeviceSim
         public SentinelDevice(Stream output, string type) : base(output)
         {
             this.type = type;
+            RadioMode = 3;
+            RadioPower = 20;
+            StatsSettings = "Radio Stats Settings: ";
+            NetworkMax = 23;
         }
 
         public static bool IsType(string type)
@@ -96,7 +95,7 @@ namespace DeviceSim
                         return;
                     break;
                 case "radio":
-                    if (RadioCommand(t, what, value))
+                    if (RadioCommand(t) || RadioModeCommand(what, value))
                         return;
                     break;
                 case "sensor":
@@ -178,13 +177,7 @@ namespace DeviceSim
                     WriteLine("Modbus ID set to " + n);
                     return true;
                 case "devname":
-                    // "program devname" reads; "program devname <name>" sets; "program devname  " clears
-                    if (t.Length > 3 || (value != null && value.Length > 10))
-                        return false;
-                    if (value != null || text.EndsWith(" "))
-                        devname = value ?? "";
-                    WriteLine(("DEVICE NAME set to " + devname).Trim());
-                    return true;
+                    return DevnameCommand(text);
                 case "wait":
                     if (value == null || !int.TryParse(value, out n) || n < 0 || (n > 2400 && n != 65535))
                         return false;
@@ -267,73 +260,16 @@ namespace DeviceSim
             return false;
         }
 
-        private bool RadioCommand(string[] t, string what, string value)
+        private bool RadioModeCommand(string what, string value)
         {
             int n;
             switch (what)
             {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return true;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = 20");
-                    WriteLine("radio_mode = " + radioMode);
-                    WriteLine("node_address = 0x00A1B2C3");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return true;
-                case "network":
-                case "group":
-                    if (value == null || !int.TryParse(value, out n) || (what == "network" ? n < 16 || n > 23 : n < 0 || n > 8189))
-                        return false;
-                    if (what == "network")
-                        radioNetwork = n;
-                    else
-                        radioGroup = n;
-                    WriteLine("----network group = " + radioNetwork + " " + radioGroup);
-                    return true;
                 case "mode":
                     if (value == null || !int.TryParse(value, out n) || (n != 0 && n != 3))
                         return false;
-                    radioMode = n;
+                    RadioMode = n;
                     WriteLine("----mode = " + n);
-                    return true;
-                case "corpid":
-                    if (value == null || !int.TryParse(value, out n) || n < 0 || n > 4095)
-                        return false;
-                    corporateId = n;
-                    WriteLine("----corporate ID = " + n + "----");
-                    return true;
-                case "stats":
-                    // "radio stats" reads; "radio stats enable <0|1>", "radio stats interval <1-24 h>" set
-                    string stat = value == null ? "" : value.ToLowerInvariant();
-                    if (stat == "")
-                        WriteLine("Radio Stats Settings: " + radioStatsEnabled + " " + radioStatsInterval);
-                    else if (stat == "enable" && t.Length == 4 && int.TryParse(t[3], out n) && (n == 0 || n == 1))
-                        WriteLine("Radio Stats Enabled " + (radioStatsEnabled = n));
-                    else if (stat == "interval" && t.Length == 4 && int.TryParse(t[3], out n) && n >= 1 && n <= 24)
-                        WriteLine("Radio Stats Interval " + (radioStatsInterval = n));
-                    else
-                        return false;
-                    return true;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" sets it readable / write-only; "radio key e" erases
-                    if (value != null)
-                    {
-                        if (value == "e")
-                            key = "";
-                        else if ((value[0] == 'r' || value[0] == 'w') && value.Length >= 7 && value.Length <= 17)
-                        {
-                            key = value.Substring(1);
-                            keyReadable = value[0] == 'r';
-                        }
-                        else
-                            return false;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
                     return true;
             }
             return false;

@@ -14,18 +14,10 @@ namespace DeviceSim
         private const string InvalidOperand = "* invalid operand";
 
         private int modbusId = 1;
-        private string devname = "";
         private int checkin = 60;
         private int waitTicks = 40;
         private float kfactor = 1;
-        private int radioNetwork = 16;
-        private int radioGroup;
-        private int corporateId;
-        private string key = "";
-        private bool keyReadable;
         private bool programMode;
-        private bool statsEnabled;
-        private int statsInterval = 12;
         private DateTime clock = new DateTime(2026, 1, 1);
         private DateTime clockSet = DateTime.UtcNow;
 
@@ -52,6 +44,10 @@ namespace DeviceSim
         public TotalizerDevice(Stream output) : base(output)
         {
             ApVersion = "1.14.05";
+            NodeAddress = "0x00A1B2C4";
+            RadioMode = 1;
+            StatsSettings = "Radio Stats Settings ";
+            StatsInterval = 12;
         }
 
         protected override string Banner(bool radio)
@@ -76,7 +72,10 @@ namespace DeviceSim
                     ProgramCommand(text, t, what);
                     break;
                 case "radio":
-                    RadioCommand(t, what);
+                    if (!RadioCommand(t))
+                    {
+                        WriteLine(InvalidOperand);
+                    }
                     break;
                 case "ftv2":
                     Ftv2Command(t, what);
@@ -127,17 +126,11 @@ namespace DeviceSim
                     }
                     break;
                 case "devname":
-                    // "program devname" reads; "program devname <name>" sets; "program devname  " clears
-                    if (t.Length > 3 || (value != null && value.Length > 10))
+                    if (DevnameCommand(text))
                     {
-                        break;
+                        return;
                     }
-                    if (value != null || text.EndsWith(" "))
-                    {
-                        devname = value ?? "";
-                    }
-                    WriteLine(("DEVICE NAME set to " + devname).Trim());
-                    return;
+                    break;
                 case "checkin":
                     if (value != null && (!int.TryParse(value, out n) || n < 1 || (n > 7200 && n != 65535)))
                     {
@@ -169,100 +162,6 @@ namespace DeviceSim
                         programMode = value == "on";
                         WriteLine("PROGRAM MODE " + (programMode ? "ON" : "OFF"));
                         return;
-                    }
-                    break;
-            }
-            WriteLine(InvalidOperand);
-        }
-
-        private void RadioCommand(string[] t, string what)
-        {
-            string value = t.Length > 2 ? t[2] : null;
-            int n = 0;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-62");
-                    WriteLine("CONNECTED");
-                    return;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = 0");
-                    WriteLine("radio_mode = 1");
-                    WriteLine("node_address = 0x00A1B2C4");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return;
-                case "network":
-                    if (value != null && int.TryParse(value, out n) && n >= 16 && n <= 255)
-                    {
-                        radioNetwork = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "group":
-                    if (value != null && int.TryParse(value, out n) && n >= 0 && n <= 8189)
-                    {
-                        radioGroup = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "corpid":
-                    if (value != null && (!int.TryParse(value, out n) || n < 0 || n > 4095))
-                    {
-                        break;
-                    }
-                    if (value != null)
-                    {
-                        corporateId = n;
-                    }
-                    WriteLine("----corporate ID = " + corporateId + "----");
-                    return;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
-                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
-                    {
-                        key = value.Substring(1);
-                        keyReadable = value[0] == 'r';
-                    }
-                    else if (value == "e")
-                    {
-                        key = "";
-                    }
-                    else if (value != null)
-                    {
-                        break;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return;
-                case "stats":
-                    // "radio stats" reads; "radio stats enable <0|1>" and "radio stats interval <1-24>" set
-                    string setting = value != null ? value.ToLowerInvariant() : null;
-                    if (setting == null)
-                    {
-                        WriteLine("Radio Stats Settings " + (statsEnabled ? 1 : 0) + " " + statsInterval);
-                        return;
-                    }
-                    if (t.Length == 4 && int.TryParse(t[3], out n))
-                    {
-                        if (setting == "enable" && (n == 0 || n == 1))
-                        {
-                            statsEnabled = n == 1;
-                            WriteLine("Radio Stats Enabled " + n);
-                            return;
-                        }
-                        if (setting == "interval" && n >= 1 && n <= 24)
-                        {
-                            statsInterval = n;
-                            WriteLine("Radio Stats Interval " + n);
-                            return;
-                        }
                     }
                     break;
             }

@@ -11,22 +11,18 @@ namespace DeviceSim
 {
     internal class WiomDevice : Device
     {
-        private const string InvalidOperand = "* invalid operand";
-        private static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+        protected const string InvalidOperand = "* invalid operand";
+        protected static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
         private int modbusId = 1;
-        private string devname = "";
         private int checkin = 60;
-        private short radioPower;
-        private int radioNetwork = 16;
-        private int radioGroup;
-        private int corporateId;
-        private string key = "";
-        private bool keyReadable;
         private bool stateChange;
         private int commFail;
         private int mesgFail;
         private int failMask;
+        protected int FailMaskMax = 3;
+        protected string DebounceSeparator = ",";
+        protected string LatchNames = "xy";      // how "program statelatch" names a latch's state and duration
         private readonly int[] debounce = { 10, 10 };
         private readonly int[] aoFail = { 0xFFFF, 0xFFFF, 0xFFFF, 0xFFFF };
         private readonly int[] ao = new int[4];
@@ -37,15 +33,18 @@ namespace DeviceSim
         private readonly bool[] latchOn = new bool[2];
         private readonly int[] latchState = new int[2];
         private readonly int[] latchDuration = new int[2];
-        private readonly bool[] relayHigh = new bool[2];
+        protected readonly bool[] relayHigh = new bool[2];
 
         private readonly int[] analogIn = { 4000, 8000, 12000, 20000 };   // uA
-        private readonly double[] counter = { 500, 70 };
-        private readonly int[] rate = { 4, 1 };          // counts per second
+        protected readonly double[] counter = { 500, 70 };
+        protected readonly int[] rate = { 4, 1 };          // counts per second
         private DateTime counted = DateTime.UtcNow;
 
         public WiomDevice(Stream output) : base(output)
         {
+            NodeAddress = "0x00C4D5E6";
+            Rssi = -58;
+            RadioMode = 4;
         }
 
         protected override string Banner(bool radio)
@@ -68,7 +67,10 @@ namespace DeviceSim
                     ProgramCommand(text, t);
                     break;
                 case "radio":
-                    RadioCommand(t);
+                    if (!RadioCommand(t))
+                    {
+                        WriteLine(InvalidOperand);
+                    }
                     break;
                 case "scale":
                     ScaleCommand(t);
@@ -104,17 +106,11 @@ namespace DeviceSim
                     }
                     break;
                 case "devname":
-                    // "program devname" reads; "program devname <name>" sets; "program devname  " clears
-                    if (t.Length > 3 || (value != null && t[2].Length > 10))
+                    if (DevnameCommand(text))
                     {
-                        break;
+                        return;
                     }
-                    if (value != null || text.EndsWith(" "))
-                    {
-                        devname = value != null ? t[2] : "";
-                    }
-                    WriteLine(("DEVICE NAME set to " + devname).Trim());
-                    return;
+                    break;
                 case "checkin":
                     if (value != null)
                     {
@@ -154,7 +150,7 @@ namespace DeviceSim
                 case "failmask":
                     if (value != null)
                     {
-                        if (!int.TryParse(value, NumberStyles.HexNumber, Inv, out n) || n > 3)
+                        if (!int.TryParse(value, NumberStyles.HexNumber, Inv, out n) || n > FailMaskMax)
                         {
                             break;
                         }
@@ -172,7 +168,7 @@ namespace DeviceSim
                         debounce[0] = n;
                         debounce[1] = m;
                     }
-                    WriteLine("Debounce: " + debounce[0] + "," + debounce[1]);
+                    WriteLine("Debounce: " + debounce[0] + DebounceSeparator + debounce[1]);
                     return;
                 case "statelatch":
                     if (value != null && !StateLatch(t))
@@ -181,7 +177,7 @@ namespace DeviceSim
                     }
                     for (int ch = 0; ch < 2; ch++)
                     {
-                        WriteLine("State Change Latch " + (ch + 1) + ": " + (latchOn[ch] ? "x=" + latchState[ch] + " y=" + latchDuration[ch] : "OFF"));
+                        WriteLine("State Change Latch " + (ch + 1) + ": " + (latchOn[ch] ? LatchNames[0] + "=" + latchState[ch] + " " + LatchNames[1] + "=" + latchDuration[ch] : "OFF"));
                     }
                     return;
                 case "relay":
@@ -224,88 +220,8 @@ namespace DeviceSim
             return true;
         }
 
-        private void RadioCommand(string[] t)
-        {
-            string what = t.Length > 1 ? t[1].ToLowerInvariant() : "";
-            string value = t.Length > 2 ? t[2] : null;
-            int n;
-            switch (what)
-            {
-                case "":
-                    WriteLine("RSSI=-58");
-                    WriteLine("CONNECTED");
-                    return;
-                case "show":
-                    WriteLine("Radio group select " + radioGroup);
-                    WriteLine("radio_power = " + (ushort)radioPower);
-                    WriteLine("radio_mode = 4");
-                    WriteLine("node_address = 0x00C4D5E6");
-                    WriteLine("corporate ID = " + corporateId);
-                    WriteLine("network = " + radioNetwork);
-                    WriteLine("uart1_baud = 9600");
-                    return;
-                case "power":
-                    short power;
-                    if (value != null && short.TryParse(value, out power))
-                    {
-                        radioPower = power;
-                        WriteLine("----power = " + radioPower + "----");
-                        return;
-                    }
-                    break;
-                case "network":
-                    if (value != null && int.TryParse(value, out n) && n >= 16 && n <= 255)
-                    {
-                        radioNetwork = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "group":
-                    if (value != null && int.TryParse(value, out n) && n >= 0 && n <= 8189)
-                    {
-                        radioGroup = n;
-                        WriteLine("----network group = " + radioNetwork + " " + radioGroup + "----");
-                        return;
-                    }
-                    break;
-                case "corpid":
-                    if (value != null)
-                    {
-                        if (!int.TryParse(value, out n) || n < 0)
-                        {
-                            break;
-                        }
-                        corporateId = n;
-                    }
-                    WriteLine("----corporate ID = " + corporateId + "----");
-                    return;
-                case "key":
-                    // "radio key" reads; "radio key r<key>" / "w<key>" set a readable / write-only key; "radio key e" erases
-                    if (value != null && value.Length > 1 && (value[0] == 'r' || value[0] == 'w'))
-                    {
-                        key = value.Substring(1);
-                        keyReadable = value[0] == 'r';
-                    }
-                    else if (value == "e")
-                    {
-                        key = "";
-                    }
-                    else if (value != null)
-                    {
-                        break;
-                    }
-                    WriteLine("Key: " + (key == "" ? "Not Set" : keyReadable ? key : "Not Readable"));
-                    return;
-                case "cal":
-                    WriteLine("key         = 0x2001");
-                    return;
-            }
-            WriteLine(InvalidOperand);
-        }
-
         /// <summary>"scale [ch low high]", "scale adjust [ch value]", "scale zero ch [value|reset]".</summary>
-        private void ScaleCommand(string[] t)
+        protected virtual void ScaleCommand(string[] t)
         {
             int ch;
             float low, high;
@@ -408,7 +324,7 @@ namespace DeviceSim
             WriteLine(InvalidOperand);
         }
 
-        private void Checkin()
+        protected virtual void Checkin()
         {
             Count();
             WriteLine("ai_mode_mask=00");
@@ -427,7 +343,7 @@ namespace DeviceSim
             }
             for (int ch = 0; ch < 4; ch++)
             {
-                WriteLine("scaled" + ch + "=" + BitConverter.ToUInt32(BitConverter.GetBytes(Scaled(ch)), 0).ToString("X8"));
+                WriteLine("scaled" + ch + "=" + Bits(Scaled(ch)));
             }
             for (int ch = 0; ch < 2; ch++)
             {
@@ -453,7 +369,7 @@ namespace DeviceSim
         }
 
         /// <summary>Adds the counts since the last call.</summary>
-        private void Count()
+        protected void Count()
         {
             DateTime now = DateTime.UtcNow;
             for (int c = 0; c < 2; c++)
@@ -463,7 +379,7 @@ namespace DeviceSim
             counted = now;
         }
 
-        private static string Number(float value)
+        protected static string Number(float value)
         {
             return value.ToString(Inv);
         }

@@ -60,6 +60,10 @@ namespace SyreMex.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
                 form.Dispose();
+            // the forms' fonts are freed here, by Mono's finalizer thread while this one waits, not while the next test
+            // makes new ones: the test host died now and then of a double free under libgdiplus' GdipDeleteFont
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             socat.Kill();
             socat.WaitForExit();
             File.Delete(Port);

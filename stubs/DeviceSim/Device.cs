@@ -322,11 +322,11 @@ namespace DeviceSim
                     return true;
                 case "stats":
                     // "radio stats" reads; "radio stats enable <0|1>", "radio stats interval <1-24 h>" set
-                    string stat = value == null ? "" : value.ToLowerInvariant();
                     if (StatsSettings == null)
                     {
                         return false;
                     }
+                    string stat = value == null ? "" : value.ToLowerInvariant();
                     if (stat == "")
                     {
                         WriteLine(StatsSettings + StatsEnabled + " " + StatsInterval);

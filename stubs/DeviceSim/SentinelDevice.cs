@@ -260,19 +260,15 @@ namespace DeviceSim
             return false;
         }
 
+        // "radio mode 0|3" (RadioCommand answers the rest); false on another command or a bad operand
         private bool RadioModeCommand(string what, string value)
         {
             int n;
-            switch (what)
-            {
-                case "mode":
-                    if (value == null || !int.TryParse(value, out n) || (n != 0 && n != 3))
-                        return false;
-                    RadioMode = n;
-                    WriteLine("----mode = " + n);
-                    return true;
-            }
-            return false;
+            if (what != "mode" || value == null || !int.TryParse(value, out n) || (n != 0 && n != 3))
+                return false;
+            RadioMode = n;
+            WriteLine("----mode = " + n);
+            return true;
         }
 
         private bool SensorCommand(string[] t, string what, string value)

@@ -54,5 +54,21 @@ namespace SyreMex
             else
                 MessageBox.Show("Failed to set the radio stats.", "Radio Stats", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+
+        private void btnCancel_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        // closing the window only hides it; the parent form shows it again from its menu
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+            base.OnFormClosing(e);
+        }
     }
 }

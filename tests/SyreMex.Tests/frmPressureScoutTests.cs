@@ -154,6 +154,31 @@ namespace SyreMex.Tests
         }
 
         [Fact]
+        public void RadioStatsWindowOpensAgainAfterApplyAndCancel()
+        {
+            using (new StandIn("pressurescout"))
+            {
+                frmPressureScout f = open();
+                frmRadioStatsConfig stats = StandIn.Window<frmRadioStatsConfig>(f, "radioStatsToolStripMenuItem_Click");
+                StandIn.WaitFor(() => stats.tbRadioStatsInterval.Text == "6");
+                stats.chkRadioStatsEnable.Checked = true;
+                stats.tbRadioStatsInterval.Text = "12";
+                Click(stats, "btnApply_Click");
+                Assert.False(stats.Visible);
+
+                stats.chkRadioStatsEnable.Checked = false;
+                Click(f, "radioStatsToolStripMenuItem_Click");
+                StandIn.WaitFor(() => stats.chkRadioStatsEnable.Checked);
+                Assert.Equal("12", stats.tbRadioStatsInterval.Text);
+                Reflect.Get<Button>(stats, "btnCancel").PerformClick();
+                Assert.False(stats.Visible);
+                Click(f, "radioStatsToolStripMenuItem_Click");
+                stats.Close();
+                Assert.False(stats.IsDisposed || stats.Visible);
+            }
+        }
+
+        [Fact]
         public void SavesAndLoadsSettingsAsXmlAlsoOffline()
         {
             string file = Path.GetTempFileName();

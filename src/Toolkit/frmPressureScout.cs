@@ -58,6 +58,10 @@ namespace SyreMex
                     }
                     break;
                 case (SerialCommand.SENSOR):
+                    if (linestr.Contains("CHECKINS HAVE BEEN DISABLED"))
+                        calfrm.sensorpower.Text = "Turn OFF";
+                    else if (linestr.Contains("CHECKINS HAVE BEEN ENABLED"))
+                        calfrm.sensorpower.Text = "Turn ON";
                     curCommand = SerialCommand.NONE;
                     break;
                 case (SerialCommand.LIST):

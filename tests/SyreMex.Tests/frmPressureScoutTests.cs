@@ -135,12 +135,17 @@ namespace SyreMex.Tests
                 Assert.Equal("0", Text(zero, "zeroValue"));
 
                 frmPressureScout_cal cal = StandIn.Window<frmPressureScout_cal>(f, "sensorCalibrationToolStripMenuItem_Click");
+                Click(cal, "sensorpower_Click");
+                Assert.Equal("Turn OFF", cal.sensorpower.Text);
                 Click(cal, "calLow_Click");
                 System.Threading.Thread.Sleep(1000);
                 Click(cal, "calHigh_Click");
                 Assert.Equal("Success", Text(cal, "status"));
                 Assert.NotEqual("", Text(cal, "calLowValue"));
                 Assert.Contains(" / ", Text(cal, "calScaleOffset"));
+                Click(cal, "sensorpower_Click");
+                Assert.Equal("Turn ON", cal.sensorpower.Text);
+                Assert.EndsWith("CHECKINS HAVE BEEN ENABLED", Reflect.Get<frmDebug>(f, "debug").debugterminal.Text.TrimEnd());
 
                 frmPressureScout_specGravity gravity = StandIn.Window<frmPressureScout_specGravity>(f, "specificGravityToolStripMenuItem_Click");
                 Assert.Equal("1.000", gravity.specGravbox.Text);

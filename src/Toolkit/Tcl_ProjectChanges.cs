@@ -302,6 +302,7 @@ namespace SyreMex
                 xml.addElementwithChildText("latch1duration", stateLatchfrm.duration1.Text);
                 xml.addElementwithChildText("latch2state", stateLatchfrm.latch2.Text);
                 xml.addElementwithChildText("latch2duration", stateLatchfrm.duration2.Text);
+                readDebounceData();
                 xml.addElementwithChildText("debounce1time", curCheckinData.getDebounce(0).ToString());
                 xml.addElementwithChildText("debounce2time", curCheckinData.getDebounce(1).ToString());
 
@@ -350,6 +351,8 @@ namespace SyreMex
             loadSettings.StartPosition = FormStartPosition.CenterParent;
             loadSettings.ShowDialog();
             this.Focus();
+            if (!serialPort.IsOpen && !bRemoteConfig)
+                return;
             FILL_ScaleValues();
             FILL_ScaleAdjust();
             FILL_FailsafeRelays();

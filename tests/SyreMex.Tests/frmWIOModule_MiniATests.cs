@@ -197,6 +197,10 @@ namespace SyreMex.Tests
             {
                 frmWIOModule_MiniA f = open();
                 Get<TextBox>(f, "tbNodeName").Text = "tank3";
+                Get<TextBox>(f, "tbScaleLow").Text = "0";
+                Get<TextBox>(f, "tbScaleHigh").Text = "100";
+                Get<TextBox>(f, "tbScaleAdj").Text = "0.5";
+                Get<CheckBox>(f, "chkFailsafe2").Checked = true;
                 Click(f, "btnApplyAllSettings_Click");
                 StandIn.SettingsDialog(f, "saveSettingsToolStripMenuItem_Click", file);
                 Assert.Contains("<name>tank3</name>", File.ReadAllText(file));
@@ -218,9 +222,14 @@ namespace SyreMex.Tests
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
             Assert.Equal("tank3", Get<TextBox>(offline, "tbNodeName").Text);
             Assert.Equal("Long Range", Get<ComboBox>(offline, "cbRadioRange").Text);
+            Assert.Equal("100", Get<TextBox>(offline, "tbScaleHigh").Text);
+            Assert.True(Get<CheckBox>(offline, "chkFailsafe2").Checked);
+            Assert.Equal("10", Get<frmWIOModule_MiniA_debounce>(offline, "debouncefrm").debounce_Values[1].Text);
             Get<TextBox>(offline, "modbusidbox").Text = "44";
             StandIn.SettingsDialog(offline, "saveSettingsToolStripMenuItem_Click", file);
             Assert.Contains("<modbusid>44</modbusid>", File.ReadAllText(file));
+            Assert.Contains("<scaleadj>0.5</scaleadj>", File.ReadAllText(file));
+            Assert.Contains("<debounce2time>10</debounce2time>", File.ReadAllText(file));
             offline.Close();
             File.Delete(file);
         }

@@ -579,6 +579,7 @@ namespace SyreMex
             this.cbRadioGroup.Location = new System.Drawing.Point(120, 68);
             this.cbRadioGroup.Size = new System.Drawing.Size(170, 21);
             this.cbRadioGroup.SelectedIndexChanged += new System.EventHandler(this.radiogroupbox_SelectedIndexChanged);
+            this.cbRadioGroup.TextChanged += new System.EventHandler(this.radiogroupbox_SelectedIndexChanged);
             //
             // cbCryptoOn
             //

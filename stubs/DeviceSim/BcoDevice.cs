@@ -1,8 +1,9 @@
 // Device stand-in (stubs/): a stand-in for the hardware devices, for running the forms without one.
 // BcoDevice: the chemical injection controller V3 Lite BCO (Device Name CHEMICAL INJECTION CONTROLLER V3 LITE BCO)
 // with its batch modes, as frmChemInjV3LiteBCO talks to it ("cic 0 ..."). A ChemInjV3Device (the V3 Lite) with only
-// what differs: its settings, the batch and flush values, the unsigned radio power, "Engr. Revision", the manual
-// calibration run that ends a moment after it starts (or is cancelled), the batch buttons (a batch started, cancelled,
+// what differs: its settings, the batch and flush values, the radio groups 0-8189, the unsigned radio power,
+// "Engr. Revision", the manual calibration run that ends a moment after it starts (or is cancelled), the batch buttons
+// (a batch started, cancelled,
 // or reset with its accumulated master volume), the batch log, the specific gravity worked out from a measured depth,
 // no negative batch or flush quantity. The pump starts not calibrated (error 0x0200).
 
@@ -20,6 +21,7 @@ namespace DeviceSim
         public BcoDevice(Stream output) : base(output, true)
         {
             ApVersion = "1.58";
+            GroupMax = 8189;
             errors = 0x0200;
             foreach (string name in new[] { "QPV", "AUTOVOL", "POT", "POI", "PUMPRANGEMV", "CALTIMELIMIT" })
             {

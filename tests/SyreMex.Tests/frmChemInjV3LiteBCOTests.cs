@@ -113,6 +113,21 @@ namespace SyreMex.Tests
         }
 
         [Fact]
+        public void ATypedRadioGroupIsAChangeThatApplies()
+        {
+            using (new StandIn("bco"))
+            {
+                frmChemInjV3LiteBCO f = open();
+                ComboBox group = Get<ComboBox>(f, "cbRadioGroup");
+                group.Text = "44";
+                Assert.Equal(System.Drawing.Color.Yellow, group.BackColor);
+                Get<Button>(f, "btnApplyAllSettings").PerformClick();
+                Assert.Equal("Success", status(f));
+                Assert.Equal("44", group.Text);
+            }
+        }
+
+        [Fact]
         public void ForcedCheckinUpdatesTheReportedValues()
         {
             using (new StandIn("bco"))

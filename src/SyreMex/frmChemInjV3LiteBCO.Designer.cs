@@ -908,10 +908,11 @@ namespace SyreMex
             this.forceCal.Text = "Force Cal";
             this.forceCal.Click += new System.EventHandler(this.forceCal_Click);
             //
-            // stopCalibration
+            // stopCalibration (on the form over the Calibration group, which a calibration run locks)
             //
             this.stopCalibration.Name = "stopCalibration";
-            this.stopCalibration.Location = new System.Drawing.Point(214, 16);
+            this.stopCalibration.Location = new System.Drawing.Point(866, 72);
+            this.stopCalibration.Enabled = false;
             this.stopCalibration.Size = new System.Drawing.Size(100, 23);
             this.stopCalibration.Text = "Stop Cal";
             this.stopCalibration.Click += new System.EventHandler(this.stopCalibration_Click);
@@ -1227,10 +1228,10 @@ namespace SyreMex
             this.gbClock.Controls.Add(this.readClock);
             this.gbClock.Controls.Add(this.setClock);
             this.gbClock.Controls.Add(this.syncClockwithPC);
+            this.Controls.Add(this.stopCalibration);
             this.Controls.Add(this.gbCalibration);
             this.gbCalibration.Controls.Add(this.lblCalibration);
             this.gbCalibration.Controls.Add(this.forceCal);
-            this.gbCalibration.Controls.Add(this.stopCalibration);
             this.gbCalibration.Controls.Add(this.lblForceCal);
             this.gbCalibration.Controls.Add(this.lblLastCalTime);
             this.gbCalibration.Controls.Add(this.LASTCALTIME_o);

@@ -2,8 +2,8 @@
 // BcoDevice: the chemical injection controller V3 Lite BCO (Device Name CHEMICAL INJECTION CONTROLLER V3 LITE BCO)
 // with its batch modes, as frmChemInjV3LiteBCO talks to it ("cic 0 ..."). A ChemInjV3Device (the V3 Lite) with only
 // what differs: its settings, the batch and flush values, the radio groups 0-8189, the unsigned radio power,
-// "Engr. Revision", the manual calibration run that ends a moment after it starts (or is cancelled), the batch buttons
-// (a batch started, cancelled,
+// "Engr. Revision", the manual calibration run that ends 10 s after it starts, time for a user to stop it (or is
+// cancelled), the batch buttons (a batch started, cancelled,
 // or reset with its accumulated master volume), the batch log, the specific gravity worked out from a measured depth,
 // no negative batch or flush quantity. The pump starts not calibrated (error 0x0200).
 
@@ -64,7 +64,7 @@ namespace DeviceSim
                         return true;
                     }
                     calActive = true;
-                    calibration = new Timer(CalibrationDone, null, 1500, Timeout.Infinite);
+                    calibration = new Timer(CalibrationDone, null, 10000, Timeout.Infinite);
                     WriteLine("MANUAL CAL Started");
                     return true;
                 case "CALABORT":

@@ -169,7 +169,7 @@ namespace SyreMex.Tests
                 frmChemInjV3LiteBCO f = open();
                 TextBox calStatus = Get<TextBox>(f, "pumpCalStatus");
 
-                // the column is filled, then the run is stopped while the pump runs; the valve is opened again
+                // the column is filled, then the run is stopped with its Stop Cal button while the pump runs; the valve is opened again
                 StandIn.Answer(null, DialogResult.OK, DialogResult.Yes, DialogResult.OK);
                 Timer stop = new Timer { Interval = 50 };
                 stop.Tick += (sender, e) =>
@@ -177,7 +177,7 @@ namespace SyreMex.Tests
                     if (calStatus.Text == "ACTIVE")
                     {
                         stop.Dispose();
-                        Click(f, "stopCalibration_Click");
+                        Get<Button>(f, "stopCalibration").PerformClick();
                     }
                 };
                 stop.Start();

@@ -371,6 +371,21 @@ namespace SyreMex
             return RC_request(sfConfig.NCConfigCommand.SET_PARAM, new byte[] { (byte)sfConfig.NCConfigTag.CHEM_INJ_ERROR_BITS, 0, 0 }, "Clearing injection errors...", 5);
         }
 
+        // the Modbus TCP module's addresses, as the V3 Lite BCO asks for them: 0 reads; 1 and the twelve octets (IP address,
+        // gateway, netmask) write; the parser fills the Modbus TCP window from the reply
+        public bool RC_GET_modbusSettings()
+        {
+            return RC_request(sfConfig.NCConfigCommand.CMD_MB_TCP_SERVER, new byte[13], "Getting modbus settings...", 5);
+        }
+
+        public bool RC_SET_modbusSettings(byte[] octets)
+        {
+            byte[] data = new byte[13];
+            data[0] = 1;
+            octets.CopyTo(data, 1);
+            return RC_request(sfConfig.NCConfigCommand.CMD_MB_TCP_SERVER, data, "Setting modbus settings...", 5);
+        }
+
         // the system settings dialog's values, each tag with its value as getLengthfromTag gives its length
         public bool RC_SET_systemSettings(bool bUsingChildForm)
         {

@@ -6,6 +6,7 @@ namespace SyreMex
     // The controller's Modbus TCP module (xPico): IP address, gateway, netmask and DHCP. The owner's console
     // parser fills the boxes from the replies "IP: a.b.c.d", "GW: ...", "NET: ...", "DHCP: 0|1" (or
     // "xPico: Not Detected") to "cic mb get" and "cic mb set <ip> <gw> <net> <dhcp>", and calls deviceDetected.
+    // Over the air the V3 reads and writes them through its RC_GET/SET_modbusSettings (CMD_MB_TCP_SERVER).
     // The owner is reused: closing the window hides it.
     public partial class frmChemInjV3_modbus : Form
     {
@@ -17,10 +18,15 @@ namespace SyreMex
             this.owner = (IHaveSerialPort)owner;
         }
 
+        private frmChemInjV3 remoteV3
+        {
+            get { frmChemInjV3 v3 = owner as frmChemInjV3; return v3 != null && v3.bRemoteConfig ? v3 : null; }
+        }
+
         public void getModbusSettings()
         {
             lblStatus.Text = "";
-            if (!owner.SendCommand(SerialCommand.CIC_MB_GET, "cic mb get", 5))
+            if (!(remoteV3 != null ? remoteV3.RC_GET_modbusSettings() : owner.SendCommand(SerialCommand.CIC_MB_GET, "cic mb get", 5)))
                 lblStatus.Text = "Failed to read the Modbus TCP settings";
         }
 
@@ -54,7 +60,9 @@ namespace SyreMex
                 + " " + address(tbOctet1_Net, tbOctet2_Net, tbOctet3_Net, tbOctet4_Net)
                 + " " + (useDHCP.Checked ? "1" : "0");
             lblStatus.Text = "Writing Modbus TCP settings...";
-            lblStatus.Text = owner.SendCommand(SerialCommand.CIC_MB_SET, cmd, 5) ? "Success" : "Failed to write the Modbus TCP settings";
+            bool ok = remoteV3 != null ? remoteV3.RC_SET_modbusSettings(Array.ConvertAll(octets, tb => byte.Parse(tb.Text.Trim())))
+                : owner.SendCommand(SerialCommand.CIC_MB_SET, cmd, 5);
+            lblStatus.Text = ok ? "Success" : "Failed to write the Modbus TCP settings";
         }
 
         private void frmChemInjV3_modbus_FormClosing(object sender, FormClosingEventArgs e)

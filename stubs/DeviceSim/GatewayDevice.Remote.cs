@@ -7,9 +7,11 @@
 // connected node, which answers "OTA RSP <frame>" (the frame the third token, as the forms read it) with the same seqnum and command 0xFF (accepted) or
 // 0xFE (not accepted). The Mirador / Vista nodes (types 28 / 98) keep their configuration as tag + value pairs
 // (values little-endian, lengths as sfConfig.getLengthfromTag): get all parameters (packets of at most
-// 48 bytes, the packet index's high nibble the packet, low nibble the count), get / set parameters, check-in,
-// pump / valve relay, force calibration (the calibration runs 5 seconds, output status bit 2) and clear volume
-// (the node's Modbus register 1103, the master volume, goes to 0).
+// 48 bytes, the packet index's high nibble the packet, low nibble the count), get / set parameters (setting the clock
+// tag sets the node's clock, which runs on from there), check-in, pump / valve relay (answered with the relay and its
+// new state), force calibration (the calibration runs 5 seconds, output status bit 2), clear volume (the node's Modbus
+// register 1103, the master volume, goes to 0) and the Modbus TCP server (0: read, 1 and twelve octets: write the IP
+// address, gateway and netmask; answered with the request's first byte and the addresses).
 
 using System;
 using System.Collections.Generic;
@@ -34,12 +36,14 @@ namespace DeviceSim
         private const byte PUMPTYPE = 0xD5, PUMPRATE = 0xD6, CALTIMELIMIT = 0xD7, MIN_COLUMN_LEVEL = 0xD8, PUMPRANGE_MV = 0xD9, VOLTAGE_ADJUST = 0xDA, TIMEBASE_UNITS = 0xDB;
         // the commands (sfConfig.NCConfigCommand)
         private const byte GET_ALL_PARAMS = 0x00, GET_PARAM = 0x01, SET_PARAM = 0x02, CHECKIN = 0x04, RELAY_CTRL = 0x09;
-        private const byte FORCE_CAL = 0x0D, CLEAR_VOL = 0x0E, ABORT_CAL = 0x0F;
+        private const byte FORCE_CAL = 0x0D, CLEAR_VOL = 0x0E, ABORT_CAL = 0x0F, MB_TCP_SERVER = 0x10;
 
         private class OtaNode
         {
             public SortedDictionary<byte, byte[]> Tags = new SortedDictionary<byte, byte[]>();
             public DateTime CalEnd = DateTime.MinValue;
+            public TimeSpan Clock;          // the node's clock less the PC's
+            public byte[] MbTcp = { 192, 168, 0, 60, 192, 168, 0, 1, 255, 255, 255, 0 };
         }
 
         private readonly Dictionary<uint, OtaNode> otaNodes = new Dictionary<uint, OtaNode>();
@@ -211,7 +215,7 @@ namespace DeviceSim
                 return;
             }
             OtaNode n = Node(s);
-            n.Tags[CUR_TIME] = TimeBytes(DateTime.Now);
+            n.Tags[CUR_TIME] = TimeBytes(DateTime.Now + n.Clock);
             n.Tags[OUTPUT_STATUS][0] = (byte)((n.Tags[OUTPUT_STATUS][0] & 0x03) | (DateTime.Now < n.CalEnd ? 0x04 : 0));
             List<byte> data = new List<byte>();
             bool ok = true;
@@ -249,7 +253,7 @@ namespace DeviceSim
                     for (int i = 0; ok && i < req.Count; )
                     {
                         byte tag = req[i++];
-                        ok = n.Tags.ContainsKey(tag) && tag != CUR_TIME && tag != OUTPUT_STATUS && i + n.Tags[tag].Length <= req.Count;
+                        ok = n.Tags.ContainsKey(tag) && tag != OUTPUT_STATUS && i + n.Tags[tag].Length <= req.Count;
                         if (ok)
                         {
                             values[tag] = req.GetRange(i, n.Tags[tag].Length).ToArray();
@@ -262,6 +266,11 @@ namespace DeviceSim
                         {
                             n.Tags[v.Key] = v.Value;
                         }
+                        byte[] t;
+                        if (values.TryGetValue(CUR_TIME, out t))
+                        {
+                            n.Clock = new DateTime(2000 + t[2], t[0], t[1], t[4], t[5], t[6]) - DateTime.Now;
+                        }
                     }
                     break;
                 case CHECKIN:
@@ -272,6 +281,8 @@ namespace DeviceSim
                     {
                         byte bit = (byte)(1 << req[0]);
                         n.Tags[OUTPUT_STATUS][0] = (byte)(req[1] != 0 ? n.Tags[OUTPUT_STATUS][0] | bit : n.Tags[OUTPUT_STATUS][0] & ~bit);
+                        data.Add(req[0]);
+                        data.Add((byte)((n.Tags[OUTPUT_STATUS][0] & bit) != 0 ? 1 : 0));
                     }
                     break;
                 case FORCE_CAL:
@@ -285,6 +296,18 @@ namespace DeviceSim
                     break;
                 case CLEAR_VOL:
                     s.Registers[MasterVolumeRegister] = 0;
+                    break;
+                case MB_TCP_SERVER:
+                    ok = req.Count == 13 && req[0] <= 1;
+                    if (ok)
+                    {
+                        if (req[0] == 1)
+                        {
+                            n.MbTcp = req.GetRange(1, 12).ToArray();
+                        }
+                        data.Add(req[0]);
+                        data.AddRange(n.MbTcp);
+                    }
                     break;
                 default:
                     ok = false;

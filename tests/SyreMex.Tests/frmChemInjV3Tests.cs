@@ -257,6 +257,11 @@ namespace SyreMex.Tests
             Assert.False(Get<Button>(offline, "btnApplyAllSettings").Enabled);
             Click(offline, "offlineButton_Click");
             Assert.Equal("Offline Mode", status(offline));
+            // the system settings loaded are what System Settings shows and an offline save writes
+            StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file);
+            Assert.Equal("10", StandIn.Window<frmChemInjV3Settings>(offline, "systemSettingsToolStripMenuItem_Click").MINLEVEL.Text);
+            StandIn.SettingsDialog(offline, "saveSettingsToFileToolStripMenuItem_Click", file);
+            Assert.Contains("<MinLevel>10</MinLevel>", File.ReadAllText(chemInj));
             // a system setting in the file that is not a number: the controller settings fail to load
             File.WriteAllText(chemInj, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(chemInj), "<MinLevel>.*</MinLevel>", "<MinLevel>x</MinLevel>"));
             StandIn.SettingsDialog(offline, "loadSettingsFromFileToolStripMenuItem_Click", file, "Failed loading Chemical Injection Controller Settings");

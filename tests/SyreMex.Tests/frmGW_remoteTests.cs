@@ -89,6 +89,61 @@ namespace SyreMex.Tests
         }
 
         [Fact]
+        public void PumpAndValveAreSwitchedOverTheAir()
+        {
+            using (new StandIn("gateway"))
+            {
+                frmChemInjV3 f = configure(startConfig("Mirador"));
+                Click(f, "pumpOn_Click");
+                Assert.Equal("ON", Reflect.Get<TextBox>(f, "pumpStatus").Text);
+                Click(f, "valveClose_Click");
+                Assert.Equal("CLOSED", Reflect.Get<TextBox>(f, "valveStatus").Text);
+            }
+        }
+
+        [Fact]
+        public void ClockIsSetReadAndSyncedOverTheAir()
+        {
+            using (new StandIn("gateway"))
+            {
+                StandIn.Clock(configure(startConfig("Mirador")));
+            }
+        }
+
+        [Fact]
+        public void AForcedCalibrationEndsAndFreesPumpAndValve()
+        {
+            using (new StandIn("gateway"))
+            {
+                frmChemInjV3 f = configure(startConfig("Mirador"));
+                Click(f, "forceCal_Click");
+                Assert.False(Reflect.Get<Button>(f, "btnPumpOn").Enabled);
+                // the node calibrates for 5 seconds: Refresh Info reads its end from the output status
+                StandIn.WaitFor(() => { Click(f, "btnRefreshInfo_Click"); return Reflect.Get<TextBox>(f, "pumpCalStatus").Text == "IDLE"; });
+                Assert.True(Reflect.Get<Button>(f, "btnPumpOn").Enabled);
+                Assert.True(Reflect.Get<Button>(f, "valveClose").Enabled);
+                Assert.False(Reflect.Get<Button>(f, "stopCalibration").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ModbusTcpSettingsAreReadAndWrittenOverTheAir()
+        {
+            using (new StandIn("gateway"))
+            {
+                frmChemInjV3 f = configure(startConfig("Mirador"));
+                frmChemInjV3_modbus mb = StandIn.Window<frmChemInjV3_modbus>(f, "modbusSettingsToolStripMenuItem_Click");
+                Assert.Equal("60", mb.tbOctet4_IP.Text);
+                mb.tbOctet4_IP.Text = "77";
+                Click(mb, "btnApply_Click");
+                Assert.Equal("Success", Reflect.Get<Label>(mb, "lblStatus").Text);
+                mb.tbOctet4_IP.Text = "";
+                StandIn.Window<frmChemInjV3_modbus>(f, "modbusSettingsToolStripMenuItem_Click");
+                Assert.Equal("77", mb.tbOctet4_IP.Text);
+            }
+        }
+
+        [Fact]
         public void AModbusIdOutOfRangeIsSkippedAndTheNextTagStillRead()
         {
             using (new StandIn("gateway"))

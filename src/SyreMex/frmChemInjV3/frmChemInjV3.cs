@@ -139,7 +139,7 @@ namespace SyreMex
             this.Focus();
 
             // OK button to update settings and GUI with new loaded values if settings have been opened
-            if (settings != null)
+            if (settings != null && (serialPort.IsOpen || tcpSocketOpened || bRemoteConfig))
                 settings.FILL_systemSettings();
 
             FILL_modbusSettings();
@@ -159,7 +159,8 @@ namespace SyreMex
 
             settings.Show();
             settings.BringToFront();
-            settings.FILL_systemSettings();
+            if (serialPort.IsOpen || tcpSocketOpened || bRemoteConfig)
+                settings.FILL_systemSettings();
         }
 
         private void crypto_hidePWField(object sender, EventArgs e)

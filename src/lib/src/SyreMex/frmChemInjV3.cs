@@ -209,6 +209,7 @@ namespace SyreMex
         // Refresh info by bulk-downloading all params from the Modbus registers
         public bool RC_RefreshInfo()
         {
+            setVersionDependentFlags();
             this.cic_data.isSynced = false;
             bool bRefreshSucceeded = RC_GET_AllParameters(false);
             if (bRefreshSucceeded)

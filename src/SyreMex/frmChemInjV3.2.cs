@@ -391,5 +391,79 @@ namespace SyreMex
         {
             return RC_request(sfConfig.NCConfigCommand.SET_PARAM, settings.RC_systemSettingsPayload(), "Setting system settings...", 5);
         }
+
+        // Pump Rate Get/Set (a variable-speed pump in MANUAL mode), as the clock's: over the air the pump rate tag,
+        // locally "cic 0 pumprate [n]" (chosen), whose "CIC 0 PUMPRATE = n" the CIC_PUMPRATE parser reads
+        private void btnPumpRateGet_Click(object sender, EventArgs e)
+        {
+            bool success = false;
+
+            lockButtons();
+
+            statuslabel.Text = "Getting pump rate...";
+
+            if (bRemoteConfig)
+            {
+                success = RC_GET_pumprate();
+            }
+            else if (serialPort.IsOpen || tcpSocketOpened)
+            {
+                success = SendCommand(SerialCommand.CIC_PUMPRATE, "cic 0 pumprate", 5);
+            }
+
+            if (success)
+            {
+                FILL_pumpRateSetpoint();
+                statuslabel.Text = ("Success");
+            }
+            else
+            {
+                statuslabel.Text = ("Timed out getting pump rate");
+            }
+
+            unlockButtons();
+        }
+
+        private void btnPumpRateSet_Click(object sender, EventArgs e)
+        {
+            bool success = false;
+
+            lockButtons();
+
+            ushort rate;
+            if (ushort.TryParse(tbPumpRate.Text, out rate))
+            {
+                statuslabel.Text = "Setting pump rate...";
+
+                if (bRemoteConfig)
+                {
+                    success = RC_SET_pumprate(rate);
+                    if (success)
+                    {
+                        success = RC_GET_pumprate();
+                    }
+                }
+                else if (serialPort.IsOpen || tcpSocketOpened)
+                {
+                    success = SendCommand(SerialCommand.CIC_PUMPRATE, "cic 0 pumprate " + rate, 5);
+                }
+
+                if (success)
+                {
+                    FILL_pumpRateSetpoint();
+                    statuslabel.Text = ("Success");
+                }
+                else
+                {
+                    statuslabel.Text = ("Timed out setting pump rate");
+                }
+            }
+            else
+            {
+                statuslabel.Text = ("Invalid Pump Rate");
+            }
+
+            unlockButtons();
+        }
     }
 }

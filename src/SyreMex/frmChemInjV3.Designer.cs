@@ -109,7 +109,6 @@ namespace SyreMex
             this.valveClose = new System.Windows.Forms.Button();
             this.lblPumpRate = new System.Windows.Forms.Label();
             this.tbPumpRate = new System.Windows.Forms.TextBox();
-            // the fragments enable these two, but nothing handles them: created, not shown
             this.btnPumpRateGet = new System.Windows.Forms.Button();
             this.btnPumpRateSet = new System.Windows.Forms.Button();
             this.gbErrors = new System.Windows.Forms.GroupBox();
@@ -842,6 +841,22 @@ namespace SyreMex
             this.tbPumpRate.Location = new System.Drawing.Point(112, 258);
             this.tbPumpRate.Size = new System.Drawing.Size(60, 20);
             //
+            // btnPumpRateGet
+            //
+            this.btnPumpRateGet.Name = "btnPumpRateGet";
+            this.btnPumpRateGet.Location = new System.Drawing.Point(180, 256);
+            this.btnPumpRateGet.Size = new System.Drawing.Size(65, 23);
+            this.btnPumpRateGet.Text = "Get";
+            this.btnPumpRateGet.Click += new System.EventHandler(this.btnPumpRateGet_Click);
+            //
+            // btnPumpRateSet
+            //
+            this.btnPumpRateSet.Name = "btnPumpRateSet";
+            this.btnPumpRateSet.Location = new System.Drawing.Point(250, 256);
+            this.btnPumpRateSet.Size = new System.Drawing.Size(65, 23);
+            this.btnPumpRateSet.Text = "Set";
+            this.btnPumpRateSet.Click += new System.EventHandler(this.btnPumpRateSet_Click);
+            //
             // gbErrors
             //
             this.gbErrors.Name = "gbErrors";
@@ -1001,6 +1016,8 @@ namespace SyreMex
             this.gbCalibration.Controls.Add(this.valveClose);
             this.gbCalibration.Controls.Add(this.lblPumpRate);
             this.gbCalibration.Controls.Add(this.tbPumpRate);
+            this.gbCalibration.Controls.Add(this.btnPumpRateGet);
+            this.gbCalibration.Controls.Add(this.btnPumpRateSet);
             this.Controls.Add(this.gbErrors);
             this.gbErrors.Controls.Add(this.errorBits);
             this.gbErrors.Controls.Add(this.calerrorBits);

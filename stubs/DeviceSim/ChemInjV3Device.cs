@@ -1,6 +1,7 @@
 // Device stand-in (stubs/): a stand-in for the hardware devices, for running the forms without one.
 // ChemInjV3Device: the chemical injection controller V3 (Device Name CHEMICAL INJECTION CONTROLLER V3), or with
-// "lite" the V3 LITE that calibrates by hand, as frmChemInjV3 talks to it ("cic 0 ..."). A ChemInjV2Device with only
+// "lite" the V3 LITE that calibrates by hand, or with "vsp" a variable-speed pump (PUMPTYPE 1, no TIMED mode:
+// it starts in MANUAL), as frmChemInjV3 talks to it ("cic 0 ..."). A ChemInjV2Device with only
 // what differs: its settings, show and check-in, reading a setting alone, the zero offset, the Modbus TCP module's
 // addresses ("cic mb ..."), and the manual calibration's setup, run, save, redo and done steps. The hourly log holds
 // the last hours' volumes.
@@ -15,17 +16,18 @@ namespace DeviceSim
         private float zeroOffset;
         private string[] mbAddresses = { "192.168.0.50", "192.168.0.1", "255.255.255.0" };
         private bool dhcp;
-        private readonly bool lite;
+        private readonly bool lite, variableSpeed;
 
-        public ChemInjV3Device(Stream output, bool lite) : base(output)
+        public ChemInjV3Device(Stream output, bool lite, bool variableSpeed = false) : base(output)
         {
             this.lite = lite;
+            this.variableSpeed = variableSpeed;
             TypeListed = false;
             cic.Clear();
-            string[] settings = { "MODE", "2", "CONTRHR", "8:0", "SCALE", "0 - 30", "SG", "1", "MD", "10", "OFFS", "0", "MINLEVEL", "10",
+            string[] settings = { "MODE", variableSpeed ? "1" : "2", "CONTRHR", "8:0", "SCALE", "0 - 30", "SG", "1", "MD", "10", "OFFS", "0", "MINLEVEL", "10",
                 "MINCOLLEVEL", "4", "VOLTAGEADJUST", "0", "TEMP.SENSOR", "1", "HIGHTEMP", "150", "QPV", "1.5", "TB", "1", "AUTOVOL", "0.5",
                 "POT", "50", "POI", "600", "TDIAM", "0.453", "THEIGHT", "20", "TOFFSET", "1", "FLC.INTERVAL", "60", "FLC.MINCHANGE", "0.5",
-                "PUMPRANGEMV", "5000", "CALTIMELIMIT", "5" };
+                "PUMPRANGEMV", "5000", "CALTIMELIMIT", "5", "PUMPRATE", "50" };
             for (int i = 0; i < settings.Length; i += 2)
             {
                 cic[settings[i]] = settings[i + 1];
@@ -93,7 +95,7 @@ namespace DeviceSim
         /// <summary>The line that answers a setting written or read alone.</summary>
         protected override string Echo(string what)
         {
-            return what == "PUMPRANGEMV" || what == "CALTIMELIMIT" ? "CIC 0 " + what + " = " + cic[what] : what + "0 = " + cic[what];
+            return what == "PUMPRANGEMV" || what == "CALTIMELIMIT" || what == "PUMPRATE" ? "CIC 0 " + what + " = " + cic[what] : what + "0 = " + cic[what];
         }
 
         // "cic mb get" / "cic mb set <ip> <gw> <netmask> <dhcp>": the Modbus TCP module's addresses
@@ -150,7 +152,7 @@ namespace DeviceSim
             WriteLine("VALVE0 = " + (valveClosed ? "CLOSED" : "OPEN"));
             WriteLine("FLC.MINCHANGE0 = " + cic["FLC.MINCHANGE"]);
             WriteLine("FLC.INTERVAL0 = " + cic["FLC.INTERVAL"]);
-            WriteLine("PUMPTYPE = 0");
+            WriteLine("PUMPTYPE = " + (variableSpeed ? 1 : 0));
             WriteLine("CALTIMELIMIT = " + cic["CALTIMELIMIT"]);
             WriteLine("PUMPRANGEMV = " + cic["PUMPRANGEMV"]);
             WriteLine("TEMP0=72");

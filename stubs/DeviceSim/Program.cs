@@ -75,7 +75,8 @@ namespace DeviceSim
                         break;
                     case "cheminjv3":
                     case "cheminjv3lite":
-                        device = new ChemInjV3Device(Console.OpenStandardOutput(), args[0] == "cheminjv3lite");
+                    case "cheminjv3vsp":
+                        device = new ChemInjV3Device(Console.OpenStandardOutput(), args[0] == "cheminjv3lite", args[0] == "cheminjv3vsp");
                         break;
                     case "nodechecker":
                         device = new NodeCheckerDevice(Console.OpenStandardOutput());
@@ -84,7 +85,7 @@ namespace DeviceSim
             }
             if (device == null || (args.Length - first) % 2 != 0)
             {
-                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|wiomini|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|gateway|miom|pressurescout|linkscout|bco|cheminjv3|cheminjv3lite|nodechecker|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
+                Console.Error.WriteLine("usage: DeviceSim.exe counter|remoteswitch|wiom|wiomini|totalizer|hydra|cheminj|a2|a2pot|a2cathodic|multiio|cheminjv2|cheminjsp|gateway|miom|pressurescout|linkscout|bco|cheminjv3|cheminjv3lite|cheminjv3vsp|nodechecker|sentinel TYPE (TYPE: analog|analog15v|hart|digital|turbine) [--ap X.YY] [--radio X.YY]");
                 return 2;
             }
 

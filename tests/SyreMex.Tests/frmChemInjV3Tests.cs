@@ -174,6 +174,23 @@ namespace SyreMex.Tests
         }
 
         [Fact]
+        public void AVariableSpeedPumpsRateIsSetAndReadInManualMode()
+        {
+            using (new StandIn("cheminjv3vsp"))
+            {
+                frmChemInjV3 f = open();
+                Assert.Equal("MANUAL", Get<ComboBox>(f, "mode_o").Text);
+                Assert.True(Get<Button>(f, "btnPumpRateSet").Enabled);
+                Get<TextBox>(f, "tbPumpRate").Text = "75";
+                Click(f, "btnPumpRateSet_Click");
+                Get<TextBox>(f, "tbPumpRate").Text = "";
+                Click(f, "btnPumpRateGet_Click");
+                Assert.Equal("Success", status(f));
+                Assert.Equal("75", Get<TextBox>(f, "tbPumpRate").Text);
+            }
+        }
+
+        [Fact]
         public void TotalVolumeIsZeroedErrorsClearedAndTheHourlyLogRead()
         {
             using (new StandIn("cheminjv3"))

@@ -371,10 +371,99 @@ namespace SyreMex
             return RC_request(sfConfig.NCConfigCommand.SET_PARAM, new byte[] { (byte)sfConfig.NCConfigTag.CHEM_INJ_ERROR_BITS, 0, 0 }, "Clearing injection errors...", 5);
         }
 
+        // the Modbus TCP module's addresses, as the V3 Lite BCO asks for them: 0 reads; 1 and the twelve octets (IP address,
+        // gateway, netmask) write; the parser fills the Modbus TCP window from the reply
+        public bool RC_GET_modbusSettings()
+        {
+            return RC_request(sfConfig.NCConfigCommand.CMD_MB_TCP_SERVER, new byte[13], "Getting modbus settings...", 5);
+        }
+
+        public bool RC_SET_modbusSettings(byte[] octets)
+        {
+            byte[] data = new byte[13];
+            data[0] = 1;
+            octets.CopyTo(data, 1);
+            return RC_request(sfConfig.NCConfigCommand.CMD_MB_TCP_SERVER, data, "Setting modbus settings...", 5);
+        }
+
         // the system settings dialog's values, each tag with its value as getLengthfromTag gives its length
         public bool RC_SET_systemSettings(bool bUsingChildForm)
         {
             return RC_request(sfConfig.NCConfigCommand.SET_PARAM, settings.RC_systemSettingsPayload(), "Setting system settings...", 5);
+        }
+
+        // Pump Rate Get/Set (a variable-speed pump in MANUAL mode), as the clock's: over the air the pump rate tag,
+        // locally "cic 0 pumprate [n]" (chosen), whose "CIC 0 PUMPRATE = n" the CIC_PUMPRATE parser reads
+        private void btnPumpRateGet_Click(object sender, EventArgs e)
+        {
+            bool success = false;
+
+            lockButtons();
+
+            statuslabel.Text = "Getting pump rate...";
+
+            if (bRemoteConfig)
+            {
+                success = RC_GET_pumprate();
+            }
+            else if (serialPort.IsOpen || tcpSocketOpened)
+            {
+                success = SendCommand(SerialCommand.CIC_PUMPRATE, "cic 0 pumprate", 5);
+            }
+
+            if (success)
+            {
+                FILL_pumpRateSetpoint();
+                statuslabel.Text = ("Success");
+            }
+            else
+            {
+                statuslabel.Text = ("Timed out getting pump rate");
+            }
+
+            unlockButtons();
+        }
+
+        private void btnPumpRateSet_Click(object sender, EventArgs e)
+        {
+            bool success = false;
+
+            lockButtons();
+
+            ushort rate;
+            if (ushort.TryParse(tbPumpRate.Text, out rate))
+            {
+                statuslabel.Text = "Setting pump rate...";
+
+                if (bRemoteConfig)
+                {
+                    success = RC_SET_pumprate(rate);
+                    if (success)
+                    {
+                        success = RC_GET_pumprate();
+                    }
+                }
+                else if (serialPort.IsOpen || tcpSocketOpened)
+                {
+                    success = SendCommand(SerialCommand.CIC_PUMPRATE, "cic 0 pumprate " + rate, 5);
+                }
+
+                if (success)
+                {
+                    FILL_pumpRateSetpoint();
+                    statuslabel.Text = ("Success");
+                }
+                else
+                {
+                    statuslabel.Text = ("Timed out setting pump rate");
+                }
+            }
+            else
+            {
+                statuslabel.Text = ("Invalid Pump Rate");
+            }
+
+            unlockButtons();
         }
     }
 }

@@ -847,6 +847,7 @@ namespace SyreMex
             this.btnPumpRateGet.Location = new System.Drawing.Point(180, 256);
             this.btnPumpRateGet.Size = new System.Drawing.Size(65, 23);
             this.btnPumpRateGet.Text = "Get";
+            this.btnPumpRateGet.Click += new System.EventHandler(this.btnPumpRateGet_Click);
             //
             // btnPumpRateSet
             //
@@ -854,6 +855,7 @@ namespace SyreMex
             this.btnPumpRateSet.Location = new System.Drawing.Point(250, 256);
             this.btnPumpRateSet.Size = new System.Drawing.Size(65, 23);
             this.btnPumpRateSet.Text = "Set";
+            this.btnPumpRateSet.Click += new System.EventHandler(this.btnPumpRateSet_Click);
             //
             // gbErrors
             //

@@ -191,12 +191,36 @@ namespace SyreMex
                 {
                     int len = sfConfig.getLengthfromTag((sfConfig.NCConfigTag)tag);
                     if (len == 0) break;
+                    if (i + len <= p.Length) showSetting((sfConfig.NCConfigTag)tag, p, i);
                     i += len;
                 }
             }
             if (packet_mask != packet_mask_target) return false;
             ncconfiglabel.Text = "Success";
             return true;
+        }
+
+        // a setting that the dialogs show, read as the gateway's configuration window (frmGW_ota_config) reads it
+        private void showSetting(sfConfig.NCConfigTag tag, byte[] p, int i)
+        {
+            switch (tag)
+            {
+                case sfConfig.NCConfigTag.CHANNEL1_LATCH_STATE: stateLatch.setChannelLatch(1, p[i]); break;
+                case sfConfig.NCConfigTag.CHANNEL1_LATCH_DURATION: stateLatch.setChannelLatchDuration(1, p[i]); break;
+                case sfConfig.NCConfigTag.CHANNEL2_LATCH_STATE: stateLatch.setChannelLatch(2, p[i]); break;
+                case sfConfig.NCConfigTag.CHANNEL2_LATCH_DURATION: stateLatch.setChannelLatchDuration(2, p[i]); break;
+                case sfConfig.NCConfigTag.DEBOUNCE1: debounce.debounce_Values[0].Text = BitConverter.ToUInt16(p, i).ToString(); break;
+                case sfConfig.NCConfigTag.DEBOUNCE2: debounce.debounce_Values[1].Text = BitConverter.ToUInt16(p, i).ToString(); break;
+                case sfConfig.NCConfigTag.CHEM_INJ_SPEC_GRAV:
+                    float sg = BitConverter.ToSingle(p, i);
+                    if (sg >= 0.1f && sg <= 2.0f) specGravity.specgravity.Text = sg.ToString("0.000");
+                    break;
+                case sfConfig.NCConfigTag.MONITOR_DURATION: fastpoll.setDuration(p[i]); break;
+                case sfConfig.NCConfigTag.MONITOR_ADDRESS: fastpoll.setAddress(BitConverter.ToUInt16(p, i)); break;
+                case sfConfig.NCConfigTag.MONITOR_THRESHOLD: fastpoll.setThreshold(BitConverter.ToSingle(p, i)); break;
+                case sfConfig.NCConfigTag.SENSOR_CAL_LOW: floatScoutcal.callow.Text = BitConverter.ToSingle(p, i).ToString(); break;
+                case sfConfig.NCConfigTag.SENSOR_CAL_HIGH: floatScoutcal.calhigh.Text = BitConverter.ToSingle(p, i).ToString(); break;
+            }
         }
 
         // writes tags to the node (SET_PARAM), for the settings dialogs; logs the change

@@ -8,12 +8,14 @@ namespace SyreMex
     {
         private frmNodeChecker theParent;
         private frmNodeChecker_config config;
+        public TextBox[] debounce_Values;
 
         public frmNodeChecker_config_debounce(frmNodeChecker parent, frmNodeChecker_config owner)
         {
             InitializeComponent();
             theParent = parent;
             config = owner;
+            debounce_Values = new TextBox[] { debounce1, debounce2 };
         }
 
         private void setDebounce_Click(object sender, EventArgs e)

@@ -3,9 +3,9 @@ namespace SyreMex
     partial class frmNodeChecker_config_floatScout_cal
     {
         private System.Windows.Forms.Label lblcallow;
-        private System.Windows.Forms.TextBox callow;
+        public System.Windows.Forms.TextBox callow;
         private System.Windows.Forms.Label lblcalhigh;
-        private System.Windows.Forms.TextBox calhigh;
+        public System.Windows.Forms.TextBox calhigh;
         private System.Windows.Forms.Button setCal;
         private System.Windows.Forms.Label status;
 

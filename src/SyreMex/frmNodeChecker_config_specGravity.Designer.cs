@@ -3,7 +3,7 @@ namespace SyreMex
     partial class frmNodeChecker_config_specGravity
     {
         private System.Windows.Forms.Label lblspecgravity;
-        private System.Windows.Forms.TextBox specgravity;
+        public System.Windows.Forms.TextBox specgravity;
         private System.Windows.Forms.Button setSpecGravity;
         private System.Windows.Forms.Label status;
 

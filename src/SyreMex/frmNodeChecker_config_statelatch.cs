@@ -16,6 +16,17 @@ namespace SyreMex
             config = owner;
         }
 
+        // filled by the configuration window's parser
+        public void setChannelLatch(int ch, byte latch)
+        {
+            (ch == 1 ? latch1 : latch2).Checked = latch != 0;
+        }
+
+        public void setChannelLatchDuration(int ch, byte duration)
+        {
+            (ch == 1 ? latchtime1 : latchtime2).Text = duration.ToString();
+        }
+
         private void setLatch_Click(object sender, EventArgs e)
         {
             byte time1, time2;

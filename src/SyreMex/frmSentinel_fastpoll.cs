@@ -16,9 +16,10 @@ namespace SyreMex
             this.owner = owner;
         }
 
-        // the values the device can watch, by sensor type
+        // the values the device can watch, by sensor type (the one watched stays ticked)
         public void switchMap(frmSentinel.SentinelType type)
         {
+            int watched = getCheckedIndex();
             registers.Items.Clear();
             if (type == frmSentinel.SentinelType.HART)
                 registers.Items.AddRange(new object[] { "PV", "SV", "TV", "QV" });
@@ -26,6 +27,7 @@ namespace SyreMex
                 registers.Items.AddRange(new object[] { "Counter 1", "Counter 2" });
             else
                 registers.Items.AddRange(new object[] { "Sensor Counts", "Sensor Current/Voltage", "Sensor Scaled" });
+            setCheckedIndex(watched);
         }
 
         public string getMode() { return fpollmode.Text; }

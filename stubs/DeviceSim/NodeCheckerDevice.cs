@@ -11,7 +11,7 @@
 // Nodes (Modbus ID: kind): 1 Modbus RTU node (device type 45, step list 1), 2 MBRTU 3244MV node (110, step list 2),
 // 3 HART node (43) whose loop holds a Yokogawa EJA (polling address 0), a Rosemount GWR (1), a VEGAFLEX 81 (2) and a
 // Magnetrol 706 (3), 4 Link Scout (48; its check-in interval, Modbus ID and name), 5 4-20 mA Sentinel (42),
-// 6 Cortex (100), 7 FloatScout (52). Every value written is kept and read back.
+// 6 Cortex (100), 7 FloatScout (52); nodes 5-7 start with the settings of their dialogs. Every value written is kept and read back.
 
 using System;
 using System.Collections.Generic;
@@ -59,6 +59,20 @@ namespace DeviceSim
             nodes[5] = NewNode(42, "0.30", 5);
             nodes[6] = NewNode(100, "0.30", 6);
             nodes[7] = NewNode(52, "0.30", 7);
+            // the settings their dialogs show (little-endian): the Sentinel's specific gravity and adaptive reporting
+            // (watched value, duration, threshold), the Cortex's state change latch and debounce, the FloatScout's calibration
+            nodes[5].Tags[0x78] = BitConverter.GetBytes(1.1f);
+            nodes[5].Tags[0x51] = new byte[] { 1, 0 };
+            nodes[5].Tags[0x52] = new byte[] { 60 };
+            nodes[5].Tags[0x53] = BitConverter.GetBytes(0.5f);
+            nodes[6].Tags[0x40] = new byte[] { 1 };
+            nodes[6].Tags[0x41] = new byte[] { 10 };
+            nodes[6].Tags[0x42] = new byte[] { 0 };
+            nodes[6].Tags[0x43] = new byte[] { 0 };
+            nodes[6].Tags[0x44] = new byte[] { 20, 0 };
+            nodes[6].Tags[0x45] = new byte[] { 40, 0 };
+            nodes[7].Tags[0x4D] = BitConverter.GetBytes(0.25f);
+            nodes[7].Tags[0x4E] = BitConverter.GetBytes(10f);
         }
 
         private static Node NewNode(int type, string version, byte modbusId)

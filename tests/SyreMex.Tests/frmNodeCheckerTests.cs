@@ -187,5 +187,32 @@ namespace SyreMex.Tests
                 Assert.Equal("Success", set(f, "floatScoutCalibrationToolStripMenuItem", "floatScoutcal", "setCal_Click", "callow", "0.5", "calhigh", "12"));
             }
         }
+
+        // the boxes (name, text pairs) of a dialog after a Refresh
+        static void shows(frmNodeChecker_config f, string dialog, params string[] boxes)
+        {
+            Click(f, "refreshbtn_Click");
+            for (int i = 0; i < boxes.Length; i += 2)
+                Assert.Equal(boxes[i] + "=" + boxes[i + 1], boxes[i] + "=" + Text(Reflect.Get<Form>(f, dialog), boxes[i]));
+        }
+
+        // a Refresh reads the node's settings into the dialogs that set them
+        [Fact]
+        public void ShowsTheNodesSettingsInItsDialogs()
+        {
+            using (new StandIn("nodechecker"))
+            {
+                frmNodeChecker_config f = reach<frmNodeChecker_config>(6);
+                shows(f, "stateLatch", "latchtime1", "10", "latchtime2", "0");
+                Assert.True(Reflect.Get<CheckBox>(Reflect.Get<Form>(f, "stateLatch"), "latch1").Checked);
+                shows(f, "debounce", "debounce1", "20", "debounce2", "40");
+                f = reach<frmNodeChecker_config>(5, f.theParent);
+                shows(f, "specGravity", "specgravity", "1.100");
+                shows(f, "fastpoll", "fpollduration", "60", "changethreshold", "0.5");
+                Assert.Equal(1, Reflect.Get<frmSentinel_fastpoll>(f, "fastpoll").getCheckedIndex());
+                f = reach<frmNodeChecker_config>(7, f.theParent);
+                shows(f, "floatScoutcal", "callow", "0.25", "calhigh", "10");
+            }
+        }
     }
 }

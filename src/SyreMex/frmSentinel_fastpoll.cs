@@ -70,7 +70,7 @@ namespace SyreMex
             float threshold = 0;
             if (fpollmode.Text != "Off")
             {
-                if (!ushort.TryParse(fpollduration.Text, out duration) || getCheckedIndex() < 0 ||
+                if (!ushort.TryParse(fpollduration.Text, out duration) || (device == null && duration > byte.MaxValue) || getCheckedIndex() < 0 ||
                     (fpollmode.Text == "Threshold" && !float.TryParse(changethreshold.Text, out threshold)))
                 {
                     status.Text = "Invalid adaptive reporting settings";

@@ -214,5 +214,18 @@ namespace SyreMex.Tests
                 shows(f, "floatScoutcal", "callow", "0.25", "calhigh", "10");
             }
         }
+
+        // MONITOR_DURATION is one byte over the air: a longer duration is refused, the node keeps its own
+        [Fact]
+        public void RefusesAnAdaptiveReportingDurationTheTagCannotHold()
+        {
+            using (new StandIn("nodechecker"))
+            {
+                frmNodeChecker_config f = reach<frmNodeChecker_config>(5);
+                Reflect.Get<CheckedListBox>(Reflect.Get<Form>(f, "fastpoll"), "registers").SetItemChecked(2, true);
+                Assert.Equal("Invalid adaptive reporting settings", set(f, "editAdaptiveReportingSettingsToolStripMenuItem", "fastpoll", "setTrigger_Click", "fpollmode", "Threshold", "fpollduration", "300", "changethreshold", "0.5"));
+                shows(f, "fastpoll", "fpollduration", "60");
+            }
+        }
     }
 }

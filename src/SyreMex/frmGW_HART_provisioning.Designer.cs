@@ -599,7 +599,7 @@ namespace SyreMex
             this.mountingtype.Location = new System.Drawing.Point(140, 46);
             this.mountingtype.Size = new System.Drawing.Size(150, 21);
             this.mountingtype.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.mountingtype.Items.AddRange(new object[] { "Nozzle", "Bracket", "Pipe", "Chamber" });
+            this.mountingtype.Items.AddRange(new object[] { "Bracket", "Pipe", "Nozzle", "Chamber" });
             this.mountingtype.Name = "mountingtype";
             this.lbl_innerdiameter.Location = new System.Drawing.Point(8, 75);
             this.lbl_innerdiameter.Size = new System.Drawing.Size(130, 16);
@@ -989,6 +989,7 @@ namespace SyreMex
             this.lbl_tbLongTag.Text = "Long tag";
             this.tbLongTag.Location = new System.Drawing.Point(140, 124);
             this.tbLongTag.Size = new System.Drawing.Size(150, 21);
+            this.tbLongTag.MaxLength = 33;
             this.tbLongTag.Name = "tbLongTag";
             this.btnSetLongTag.Location = new System.Drawing.Point(8, 150);
             this.btnSetLongTag.Size = new System.Drawing.Size(290, 23);

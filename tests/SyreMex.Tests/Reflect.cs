@@ -40,5 +40,13 @@ namespace SyreMex.Tests
         {
             Get<System.Windows.Forms.Control>(form, name).Text = value;
         }
+
+        // text typed key by key (WM_CHAR) into the control, which keeps to its length limit as for the user
+        public static void TypeKeys(object form, string name, string text)
+        {
+            System.Windows.Forms.Control box = Get<System.Windows.Forms.Control>(form, name);
+            foreach (char c in text)
+                Call(box, "WndProc", System.Windows.Forms.Message.Create(box.Handle, 0x0102, (IntPtr)c, IntPtr.Zero));
+        }
     }
 }

@@ -102,6 +102,36 @@ namespace SyreMex.Tests
             }
         }
 
+        // the long tag box takes what the Magnetrol's frame holds (33 characters): a longer tag typed stops there
+        [Fact]
+        public void SetsALongTagTypedLongerThanItsFrame()
+        {
+            using (new StandIn("nodechecker"))
+            {
+                frmGW_HART_provisioning h = open(3);
+                SetText(h, "tbLongTag", "");
+                TypeKeys(h, "tbLongTag", new string('T', 40));
+                Assert.Equal(33, Text(h, "tbLongTag").Length);
+                Assert.Equal("Success", apply(h, "btnSetLongTag_Click"));
+            }
+        }
+
+        // the mounting type enables what it needs: the inner diameter of a pipe, also the height of a nozzle
+        [Fact]
+        public void EnablesTheRosemountBoxesOfTheMountingType()
+        {
+            using (new StandIn("nodechecker"))
+            {
+                frmGW_HART_provisioning h = open(1);
+                ComboBox mounting = Reflect.Get<ComboBox>(h, "mountingtype");
+                Control inner = Reflect.Get<Control>(h, "innerdiameter"), nozzle = Reflect.Get<Control>(h, "nozzleheight");
+                mounting.SelectedItem = "Pipe";
+                Assert.True(inner.Enabled && !nozzle.Enabled);
+                mounting.SelectedItem = "Nozzle";
+                Assert.True(inner.Enabled && nozzle.Enabled);
+            }
+        }
+
         // the application lists show and write the device's application codes (Silo 1, Liquid heavy even 9, uneven 0)
         [Fact]
         public void SetsTheVegaflex()

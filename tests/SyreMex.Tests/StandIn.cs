@@ -69,6 +69,12 @@ namespace SyreMex.Tests
             File.Delete(Port);
         }
 
+        // the program's user settings (SyreMex.Properties.Settings.Default)
+        public static System.Configuration.ApplicationSettingsBase Settings
+        {
+            get { return (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("SyreMex.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
+
         // pumps the window messages, as the forms do while they wait for the device, until the condition holds
         public static void WaitFor(Func<bool> condition, int seconds = 20)
         {

@@ -195,10 +195,11 @@ namespace SyreMex.Tests
         [Fact]
         public void EthernetGatewayIsDetectedOnThisMachineAndItsAddressRead()
         {
-            // the discovery query goes to this machine only
-            System.Configuration.ApplicationSettingsBase settings = (System.Configuration.ApplicationSettingsBase)typeof(frmGW).Assembly
-                .GetType("SyreMex.Properties.Settings").GetProperty("Default").GetValue(null);
-            settings["ethernetDiscoveryAddress"] = "127.0.0.1";
+            // from a fresh settings file (the test host's): the gateway window saves the settings, the discovery query still goes to this machine
+            foreach (string config in Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories))
+                if (config.Contains(AppDomain.CurrentDomain.FriendlyName + "_"))
+                    File.Delete(config);
+            StandIn.Settings.Reload();
             using (new StandIn("gateway"))
             {
                 frmGW gw = open();

@@ -13,6 +13,14 @@ namespace SyreMex.Properties
             get { return defaultInstance; }
         }
 
+        // Mono saves a setting still at its default as an empty value, which then reads back empty: each is set to what it reads first
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+                this[property.Name] = this[property.Name];
+            base.Save();
+        }
+
         [UserScopedSetting]
         [DefaultSettingValue("False")]
         public bool unlockedFenleTec

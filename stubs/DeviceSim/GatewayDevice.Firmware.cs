@@ -130,7 +130,7 @@ namespace DeviceSim
                 }
                 else if (cmd == "sffs bootupgrade")
                 {
-                    BootloaderVersion = int.Parse(banner.Groups[1].Value);
+                    bootloaderVersion = version;
                     WriteLine("OK");
                 }
                 else

@@ -1,6 +1,6 @@
 // Device stand-in (stubs/): a stand-in for the hardware devices, for running the forms without one.
 // GatewayDevice: the wireless Modbus gateway's console as frmGW talks to it (over the RS-485 port or TCP):
-// info, sffs info, flash bootinfo/appinfo, status, radio show/set/key/cal/ota unlock, cell show/set/save,
+// info, sffs info, flash bootinfo/appinfo, status, radio show/set/key/cal/ota unlock/survey, cell show/set/save,
 // mb info/info2 and mb show/show2 with their pager, route show; "dbgon" + "cell set debug 0x207F" turns on the
 // RS-485 debug lines of a Modbus master polling the gateway. It holds three wireless slave devices (one of
 // them reached through another); every setting written is kept and read back.
@@ -18,6 +18,7 @@ namespace DeviceSim
         private const int PageSize = 2;     // slaves (mb info) or registers (mb show) between two pager prompts
         private const int RegisterPool = 2000;
         private const int SlaveEntries = 240;
+        private const int SurveyChannels = 16;     // "radio survey": the channel of the gateway's network carries its slaves
         private new const uint NodeAddress = 1000;
 
         private class Slave
@@ -38,6 +39,7 @@ namespace DeviceSim
 
         private readonly List<Slave> slaves = new List<Slave>();
         private readonly DateTime start = DateTime.Now;
+        private string bootloaderVersion = "2.10";
 
         // radio
         private int network = 16;
@@ -138,7 +140,7 @@ namespace DeviceSim
             }
             else if (cmd == "flash bootinfo")
             {
-                FlashInfo("0x00178000", "mbLoader X" + BootloaderVersion + ".10");
+                FlashInfo("0x00178000", "mbLoader X" + bootloaderVersion);
             }
             else if (cmd == "flash appinfo")
             {
@@ -212,6 +214,20 @@ namespace DeviceSim
             else if (cmd == "radio cal")
             {
                 WriteLine("Key         : 0x2001");
+            }
+            else if (cmd == "radio survey")
+            {
+                // the channel of the gateway's network is heard at its strongest slave's signal, the others at the noise floor
+                int heard = -100;
+                foreach (Slave s in slaves)
+                {
+                    heard = Math.Max(heard, s.Rssi);
+                }
+                for (int c = 0; c < SurveyChannels; c++)
+                {
+                    WriteLine("Channel Scan: " + c + " " + (c == network % SurveyChannels ? heard : -100) + " dBm");
+                }
+                WriteLine("Radio Channel Survey Complete");
             }
             else if (cmd == "radio ota unlock")
             {

@@ -164,14 +164,49 @@ namespace SyreMex.Tests
                 Assert.Equal("7N2", Get<ComboBox>(f, "uartbox").Text);
                 Assert.Equal("5", Get<TextBox>(f, "rspdelaybox").Text);
 
-                // an encryption key in place of the corporate ID
+                // an encryption key in place of the corporate ID; the Modbus ID box takes only its list's choices
                 Get<CheckBox>(f, "cryptoOn").Checked = true;
+                Get<ComboBox>(f, "gwmodbus").Text = "abc";
                 Get<TextBox>(f, "cryptoKey").Text = "secret12";
                 Click(f, "btnApplyAllSettings_Click");
                 Get<TextBox>(f, "cryptoKey").Text = "";
                 Click(f, "btnRefreshInfo_Click");
                 Assert.True(Get<CheckBox>(f, "cryptoOn").Checked);
                 Assert.Equal("secret12", Get<TextBox>(f, "cryptoKey").Text);
+                Assert.Equal("200", Get<ComboBox>(f, "gwmodbus").Text);
+            }
+        }
+
+        [Fact]
+        public void PacketPerMinuteCalculatorOpensFromTheToolsMenu()
+        {
+            using (new StandIn("gateway"))
+            {
+                frmPktPerMinCalc calc = StandIn.Window<frmPktPerMinCalc>(frmGW_dialogsTests.open(), "packetMinuteCalculatorToolStripMenuItem_Click");
+                Assert.Equal("2", Reflect.Text(calc, "lblGatewayPPM"));
+            }
+        }
+
+        [Fact]
+        public void RadioChannelSurveyBehindTheSuperuserUnlockListsEachChannel()
+        {
+            StandIn.Settings["unlockedSuperuser"] = true;
+            try
+            {
+                using (new StandIn("gateway"))
+                {
+                    frmGW f = frmGW_dialogsTests.open();
+                    Assert.True(Get<ToolStripMenuItem>(f, "radioChannelSurveyToolStripMenuItem").Available);
+                    ListBox results = Get<ListBox>(StandIn.Window<frmGW_channel_scan>(f, "radioChannelSurveyToolStripMenuItem_Click"), "resultList");
+                    Assert.Equal(16, results.Items.Count);
+                    Assert.Equal("0 -62 dBm", results.Items[0]);
+                    Assert.Equal("1 -100 dBm", results.Items[1]);
+                }
+            }
+            finally
+            {
+                StandIn.Settings["unlockedSuperuser"] = false;
+                StandIn.Settings.Save();
             }
         }
 

@@ -120,7 +120,7 @@ namespace SyreMex.Tests
         [Fact]
         public void BootloaderUpdatesFromItsButton()
         {
-            StandIn.FirmwareImage("mbLoader_r3.0.sim", "Fenletec mbLoader module r3.0");
+            StandIn.FirmwareImage("mbLoader_r3.2.sim", "Fenletec mbLoader module r3.2");
             try
             {
                 using (new StandIn("gateway"))
@@ -137,7 +137,7 @@ namespace SyreMex.Tests
                         fm.Close();
                     });
                     Click(gw, "bootloaderUpdateAvailable_Click");
-                    Assert.Equal("3.10", info(gw, 2));
+                    Assert.Equal("3.2", info(gw, 2));
                     Assert.False(Reflect.Get<ToolStripItem>(gw, "bootloaderUpdateAvailable").Visible);
                 }
             }

@@ -390,6 +390,8 @@ namespace SyreMex.Tests
                 Assert.Equal("12", Get<TextBox>(f, "modbusidbox").Text);
                 Assert.Equal("3.5", Get<TextBox>(f, "tbBodVolume").Text);
                 Assert.Equal("70", syncFlush.Text);
+                StandIn.Window<frmChemInjV3LiteBCO_settings>(f, "systemSettingsToolStripMenuItem_Click");
+                Assert.Equal("70", syncFlush.Text);
                 syncFlush.Text = "80";
                 StandIn.SettingsDialog(f, "saveSettingsToFileToolStripMenuItem_Click", file);
                 Assert.Contains("<modbusid>12</modbusid>", File.ReadAllText(file));

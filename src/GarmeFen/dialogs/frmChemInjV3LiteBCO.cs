@@ -54,7 +54,8 @@ namespace SyreMex
 
             settings.Show();
             settings.BringToFront();
-            settings.FILL_systemSettings();
+            if (serialPort.IsOpen || bRemoteConfig)
+                settings.FILL_systemSettings();
         }
 
         private void crypto_hidePWField(object sender, EventArgs e)

@@ -1127,7 +1127,8 @@ namespace SyreMex
 
         private void radioStatsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            radioStatsConfig.ShowDialog(this);
+            radioStatsConfig.Show();
+            radioStatsConfig.BringToFront();
         }
 
         private void helpToolStripMenuItem1_Click(object sender, EventArgs e)

@@ -224,8 +224,13 @@ namespace SyreMex.Tests
                     Click(stats, "btnApply_Click");
                 });
                 Click(f, "radioStatsToolStripMenuItem_Click");
-                Assert.True(f.SendCommand(SerialCommand.RADIO_STATS, "radio stats", 5));
-                Assert.Equal("6", Reflect.Get<frmRadioStatsConfig>(f, "radioStatsConfig").tbRadioStatsInterval.Text);
+                frmRadioStatsConfig radioStats = Reflect.Get<frmRadioStatsConfig>(f, "radioStatsConfig");
+                StandIn.WaitFor(() => !radioStats.Visible);
+                // the window ends leaving the program usable, and opens again with the device's values
+                Assert.True(f.Enabled);
+                radioStats.tbRadioStatsInterval.Text = "";
+                Click(f, "radioStatsToolStripMenuItem_Click");
+                StandIn.WaitFor(() => radioStats.tbRadioStatsInterval.Text == "6");
             }
         }
 

@@ -204,7 +204,13 @@ namespace SyreMex
             }
             else
             {
-                if (config != null) config.Dispose();
+                if (config != null)
+                {
+                    // as the gateway ends a session: its close hides the node's dialogs
+                    config.init_changelog();
+                    config.Close();
+                    config.Dispose();
+                }
                 config = new frmNodeChecker_config(this, false);
                 // the node is on the node checker's network
                 config.ncconfiglist.Items[3].SubItems[1].Text = cryptoOn.Checked ? "Unknown" : cryptoKey.Text;

@@ -47,7 +47,12 @@ namespace SyreMex
         // the remote configuration's monitor settings
         public void setAddress(ushort address) { setCheckedIndex(address); }
         public void setDuration(byte duration) { fpollduration.Text = duration.ToString(); }
-        public void setThreshold(float threshold) { changethreshold.Text = threshold.ToString(); }
+        public void setThreshold(float threshold)
+        {
+            changethreshold.Text = threshold.ToString();
+            // the mode follows from the values, as the Sentinel reads the device's "Monitor" reply (duration 0 is off)
+            fpollmode.Text = fpollduration.Text == "0" ? "Off" : threshold > 0 ? "Threshold" : "Continuous";
+        }
 
         public void monitorON(ushort duration, byte index, bool threshold, float thresh)
         {

@@ -177,8 +177,11 @@ namespace SyreMex.Tests
                 Assert.Equal("Success", set(f, "digitalInputDebounceToolStripMenuItem", "debounce", "setDebounce_Click", "debounce1", "50", "debounce2", "300"));
                 Assert.Equal("Invalid debounce time", set(f, "digitalInputDebounceToolStripMenuItem", "debounce", "setDebounce_Click", "debounce1", "-1"));
                 Assert.Equal(2, f.changeLog.Count);
+                Form debounce = Reflect.Get<Form>(f, "debounce");
 
+                // a node's dialogs go with its window
                 f = reach<frmNodeChecker_config>(5, f.theParent);
+                Assert.False(debounce.Visible);
                 Assert.Equal("Success", set(f, "specificGravityToolStripMenuItem", "specGravity", "setSpecGravity_Click", "specgravity", "1.2"));
                 Reflect.Get<CheckedListBox>(Reflect.Get<Form>(f, "fastpoll"), "registers").SetItemChecked(2, true);
                 Assert.Equal("Success", set(f, "editAdaptiveReportingSettingsToolStripMenuItem", "fastpoll", "setTrigger_Click", "fpollmode", "Threshold", "fpollduration", "30", "changethreshold", "0.5"));
@@ -208,7 +211,7 @@ namespace SyreMex.Tests
                 shows(f, "debounce", "debounce1", "20", "debounce2", "40");
                 f = reach<frmNodeChecker_config>(5, f.theParent);
                 shows(f, "specGravity", "specgravity", "1.100");
-                shows(f, "fastpoll", "fpollduration", "60", "changethreshold", "0.5");
+                shows(f, "fastpoll", "fpollmode", "Threshold", "fpollduration", "60", "changethreshold", "0.5");
                 Assert.Equal(1, Reflect.Get<frmSentinel_fastpoll>(f, "fastpoll").getCheckedIndex());
                 f = reach<frmNodeChecker_config>(7, f.theParent);
                 shows(f, "floatScoutcal", "callow", "0.25", "calhigh", "10");

@@ -153,6 +153,7 @@ namespace DeviceSim
             WriteLine("FLC.MINCHANGE0 = " + cic["FLC.MINCHANGE"]);
             WriteLine("FLC.INTERVAL0 = " + cic["FLC.INTERVAL"]);
             WriteLine("PUMPTYPE = " + (variableSpeed ? 1 : 0));
+            WriteLine("PRSETPOINT = " + cic["PUMPRATE"]);
             WriteLine("CALTIMELIMIT = " + cic["CALTIMELIMIT"]);
             WriteLine("PUMPRANGEMV = " + cic["PUMPRANGEMV"]);
             WriteLine("TEMP0=72");

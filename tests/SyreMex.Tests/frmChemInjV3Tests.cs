@@ -181,6 +181,7 @@ namespace SyreMex.Tests
                 frmChemInjV3 f = open();
                 Assert.Equal("MANUAL", Get<ComboBox>(f, "mode_o").Text);
                 Assert.True(Get<Button>(f, "btnPumpRateSet").Enabled);
+                Assert.Equal("50", Get<TextBox>(f, "tbPumpRate").Text);
                 Get<TextBox>(f, "tbPumpRate").Text = "75";
                 Click(f, "btnPumpRateSet_Click");
                 Get<TextBox>(f, "tbPumpRate").Text = "";

@@ -204,13 +204,7 @@ namespace SyreMex
             }
             else
             {
-                if (config != null)
-                {
-                    // as the gateway ends a session: its close hides the node's dialogs
-                    config.init_changelog();
-                    config.Close();
-                    config.Dispose();
-                }
+                closeConfig();
                 config = new frmNodeChecker_config(this, false);
                 // the node is on the node checker's network
                 config.ncconfiglist.Items[3].SubItems[1].Text = cryptoOn.Checked ? "Unknown" : cryptoKey.Text;
@@ -226,10 +220,19 @@ namespace SyreMex
             debug.BringToFront();
         }
 
+        // ends the configuration window as the gateway ends a session: its close hides the node's dialogs
+        private void closeConfig()
+        {
+            if (config == null) return;
+            config.init_changelog();
+            config.Close();
+            config.Dispose();
+        }
+
         private void frmNodeChecker_FormClosed(object sender, FormClosedEventArgs e)
         {
             readTimer.Stop();
-            if (config != null) config.Dispose();
+            closeConfig();
             if (vsport != null) vsport.Delete();
             if (serialPort.IsOpen) serialPort.Close();
             debug.Dispose();

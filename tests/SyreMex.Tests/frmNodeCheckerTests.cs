@@ -188,6 +188,9 @@ namespace SyreMex.Tests
 
                 f = reach<frmNodeChecker_config>(7, f.theParent);
                 Assert.Equal("Success", set(f, "floatScoutCalibrationToolStripMenuItem", "floatScoutcal", "setCal_Click", "callow", "0.5", "calhigh", "12"));
+                Form cal = Reflect.Get<Form>(f, "floatScoutcal");
+                f.theParent.Close();
+                Assert.False(cal.Visible);
             }
         }
 

@@ -195,11 +195,12 @@ namespace SyreMex
               this.mbstatuslabel.Text = "Timed out setting encryption key";
 
             this.mbstatuslabel.Text = "Setting corporate ID...";
-            bOk = this.mbcommand(WIOMCommand.RADIO_CORPID, "radio corpid " + corpidError, 16);
-            if (bOk == true)
+            bool bCorpOk = this.mbcommand(WIOMCommand.RADIO_CORPID, "radio corpid " + corpidError, 16);
+            if (bCorpOk == true)
               this.mbstatuslabel.Text = "Success";
             else
               this.mbstatuslabel.Text = "Timed out setting corporate ID";
+            bOk = bOk && bCorpOk;
 
 
           }

@@ -50,7 +50,7 @@ namespace SyreMex
                         }
 
                         //Convert time entered to 50 ms units
-                        temp = (uint)(timeEntered * 20);
+                        temp = (timeEntered < 0 || timeEntered > 120) ? uint.MaxValue : (uint)(timeEntered * 20);
 
                         //Error Checking
                         if (temp < 0 || temp > 2400)
@@ -191,7 +191,7 @@ namespace SyreMex
 
                             if (ScaleFloatSupported)
                             {
-                                ret = SendCommand(SerialCommand.SCALE, "scale A,4," + scaletempfloatlow + "," + scaletempfloathigh, 5);
+                                ret = SendCommand(SerialCommand.SCALE, "scale A,4," + scaletempfloatlow.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + scaletempfloathigh.ToString(System.Globalization.CultureInfo.InvariantCulture), 5);
                             }
                             else
                             {
@@ -215,7 +215,7 @@ namespace SyreMex
 
                             if(ScaleFloatSupported)
                             {
-                                ret = SendCommand(SerialCommand.SCALE, "scale A,1," + scaletempfloatlow + "," + scaletempfloathigh, 5);
+                                ret = SendCommand(SerialCommand.SCALE, "scale A,1," + scaletempfloatlow.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + scaletempfloathigh.ToString(System.Globalization.CultureInfo.InvariantCulture), 5);
                             }
                             else
                             {

@@ -639,12 +639,12 @@ namespace SyreMex
                     cic_data[controller].units = (UInt16)Chem_Inj_Data_V2.ChemInjUnits.MCF;
                 }
 
-                if (float.TryParse(POT_o.Text, out val) && (val <= 180))
+                if (float.TryParse(POT_o.Text, out val) && (val >= 0) && (val <= 180))
                 {
                     cic_data[controller].POT = Convert.ToUInt16(val * 10);  //max value of 180 seconds for POT
                 }
 
-                if (float.TryParse(POI_o.Text, out val) && (val <= 180))
+                if (float.TryParse(POI_o.Text, out val) && (val >= 0) && (val <= 180))
                 {
                     cic_data[controller].POI = Convert.ToUInt16(val * 10);  //max value of 180 seconds for POI
                 }

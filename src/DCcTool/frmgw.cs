@@ -48,21 +48,21 @@ namespace SyreMex
 							logWindow.logGridView.Rows.Add(string.Format("{0}:{1:00}:{2:00}:{3:00}", tsday, tshour, tsminute, tssecond),
 														   timestampmsec.ToString(),
 														   "INFO",
-														   tokens[3]);
+														   tokens.Length > 3 ? tokens[3] : "");
 							break;
 
 						case "WARNING":
 							logWindow.logGridView.Rows.Add(string.Format("{0}:{1:00}:{2:00}:{3:00}", tsday, tshour, tsminute, tssecond),
 														   timestampmsec.ToString(),
 														   "WARNING",
-														   tokens[3]);
+														   tokens.Length > 3 ? tokens[3] : "");
 							break;
 
 						case "ERROR":
 							logWindow.logGridView.Rows.Add(string.Format("{0}:{1:00}:{2:00}:{3:00}", tsday, tshour, tsminute, tssecond),
 														   timestampmsec.ToString(),
 														   "ERROR",
-														   tokens[3]);
+														   tokens.Length > 3 ? tokens[3] : "");
 							break;
 
 						case "POWERON":

@@ -198,7 +198,7 @@ namespace SyreMex
                             parms[1] = parms[1].TrimStart(new char[] { 'r' });
                             mbconfiglist.Items[1].SubItems[1].Text = parms[1];
                             decimal dll;
-                            decimal.TryParse(parms[1], out dll);
+                            decimal.TryParse(parms[1], NumberStyles.Number, CultureInfo.InvariantCulture, out dll);
                             curAPversion = dll;
                             if (curAPversion >= new decimal(4, 0, 0, false, 2))
                                 CounterRelayCommandsSupported = true;
@@ -476,7 +476,7 @@ namespace SyreMex
                                 byte.TryParse(words[1], out ch);
                             words = parms[2].Split(new char[] { '=' });
                             if (words.Length >= 2)
-                                float.TryParse(words[1], out adj);
+                                float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out adj);
                             curCheckinData.setAnalog_Adjust_Float(ch,adj);
                         }
                         if (curCommand == MIOMCommand.SCALE_ADJ)
@@ -522,7 +522,7 @@ namespace SyreMex
                                 if (words.Length >= 2)
                                     if (ScaleFloatandZeroSupported)
                                     {
-                                        float.TryParse(words[1], out flow);
+                                        float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out flow);
                                         curCheckinData.setAnalog_Scale_Low_Float(ch, flow);
                                     }
                                     else
@@ -534,7 +534,7 @@ namespace SyreMex
                                 if (words.Length >= 2)
                                     if (ScaleFloatandZeroSupported)
                                     {
-                                        float.TryParse(words[1], out fhigh);
+                                        float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out fhigh);
                                         curCheckinData.setAnalog_Scale_High_Float(ch, fhigh);
                                     }
                                     else

@@ -178,6 +178,13 @@ namespace SyreMex
                             if (current_TC == send_TC)
                                 break;
                         }
+
+                        if (i == 3)
+                        {
+                            hartStatus.Text = "Failed Setting Surface Threshold";
+                            unlockInput();
+                            return;
+                        }
                     }
                     else
                     {

@@ -580,17 +580,17 @@ namespace SyreMex
                 cic_data.ProdRate[5] = outp;
             if (ushort.TryParse(DR5.Text, out outp))
                 cic_data.DosingAmount[5] = outp;
-            if (float.TryParse(POT0.Text, out result) && result <= cic_data.maxPumpOnTime)
+            if (float.TryParse(POT0.Text, out result) && result >= 0 && result <= cic_data.maxPumpOnTime)
                 cic_data.POT[0] = (ushort) Math.Round(result * 10, 0);
-            if (float.TryParse(POT1.Text, out result) && result <= cic_data.maxPumpOnTime)
+            if (float.TryParse(POT1.Text, out result) && result >= 0 && result <= cic_data.maxPumpOnTime)
                 cic_data.POT[1] = (ushort) Math.Round(result * 10, 0);
-            if (float.TryParse(POT2.Text, out result) && result <= cic_data.maxPumpOnTime)
+            if (float.TryParse(POT2.Text, out result) && result >= 0 && result <= cic_data.maxPumpOnTime)
                 cic_data.POT[2] = (ushort) Math.Round(result * 10, 0);
-            if (float.TryParse(POT3.Text, out result) && result <= cic_data.maxPumpOnTime)
+            if (float.TryParse(POT3.Text, out result) && result >= 0 && result <= cic_data.maxPumpOnTime)
                 cic_data.POT[3] = (ushort) Math.Round(result * 10, 0);
-            if (float.TryParse(POT4.Text, out result) && result <= cic_data.maxPumpOnTime)
+            if (float.TryParse(POT4.Text, out result) && result >= 0 && result <= cic_data.maxPumpOnTime)
                 cic_data.POT[4] = (ushort) Math.Round(result * 10, 0);
-            if (float.TryParse(POT5.Text, out result) && result <= cic_data.maxPumpOnTime)
+            if (float.TryParse(POT5.Text, out result) && result >= 0 && result <= cic_data.maxPumpOnTime)
                 cic_data.POT[5] = (ushort) Math.Round(result * 10, 0);
             if (float.TryParse(AUTOVOL0.Text, out result))
             {

@@ -246,8 +246,8 @@ namespace SyreMex
         #region methods
         public bool stepIsValid(byte modbusid, uint addr, uint count)
         {
-            return ((modbusIdIsValid(modbusid)) |
-                    (regAddrIsValid(addr)) |
+            return ((modbusIdIsValid(modbusid)) &&
+                    (regAddrIsValid(addr)) &&
                     (regCountIsValid(count)));
         }
 

@@ -749,7 +749,7 @@ namespace SyreMex
             if (serialPort.IsOpen)
             {
                 mbstatuslabel.Text = "Setting controller sensor range...";
-                if (mbcommand(CICommand.CIC_SCALE, ("cic " + controller.ToString() + " scale " + cic_data[controller].scaleLow.ToString() + " " + cic_data[controller].scaleHigh.ToString()), 5))
+                if (mbcommand(CICommand.CIC_SCALE, ("cic " + controller.ToString() + " scale " + cic_data[controller].scaleLow.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + cic_data[controller].scaleHigh.ToString(System.Globalization.CultureInfo.InvariantCulture)), 5))
                 {
                     mbstatuslabel.Text = "Success";
                 }
@@ -760,7 +760,7 @@ namespace SyreMex
                     return false;
                 }
                 mbstatuslabel.Text = "Setting controller specific gravity...";
-                if (mbcommand(CICommand.CIC_SG, ("cic " + controller.ToString() + " sg " + cic_data[controller].specificGravity.ToString()), 5))
+                if (mbcommand(CICommand.CIC_SG, ("cic " + controller.ToString() + " sg " + cic_data[controller].specificGravity.ToString(System.Globalization.CultureInfo.InvariantCulture)), 5))
                 {
                     mbstatuslabel.Text = "Success";
                 }
@@ -771,7 +771,7 @@ namespace SyreMex
                     return false;
                 }
                 mbstatuslabel.Text = "Setting controller sensor offset...";
-                if (mbcommand(CICommand.CIC_OFFS, ("cic " + controller.ToString() + " offs " + cic_data[controller].sensorOffset.ToString()), 5))
+                if (mbcommand(CICommand.CIC_OFFS, ("cic " + controller.ToString() + " offs " + cic_data[controller].sensorOffset.ToString(System.Globalization.CultureInfo.InvariantCulture)), 5))
                 {
                     mbstatuslabel.Text = "Success";
                 }

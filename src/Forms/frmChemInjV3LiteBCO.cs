@@ -103,7 +103,7 @@ namespace SyreMex
                         b = a[1].Split('.');
                         if (b.Length == 2)
                         {
-                            decimal.TryParse(a[1], out ver);
+                            decimal.TryParse(a[1], NumberStyles.Number, CultureInfo.InvariantCulture, out ver);
                             this.curAPversion = ver;
                             this.curEngrRevison = 0M;
                         }

@@ -646,7 +646,7 @@ namespace SyreMex
                             if (c == 0x0a)
                             {
                                 string str = s.ToString();
-                                while (str.Contains("\x1B[")) str = str.Remove(str.IndexOf('\x1B'), 8);
+                                str = StripEscapeSequences(str);
                                 this.Invoke(new StringDelegate(terminal_print), new Object[] { str });
                                 this.Invoke(new StringDelegate(StringParser), new Object[] { str });
                                 s = new StringBuilder();
@@ -685,7 +685,7 @@ namespace SyreMex
                                     if (c == 0x0a)
                                     {
                                         string str = s.ToString();
-                                        while (str.Contains("\x1B[")) str = str.Remove(str.IndexOf('\x1B'), 8);
+                                        str = StripEscapeSequences(str);
                                         this.Invoke(new StringDelegate(terminal_print), new Object[] { str });
                                         this.Invoke(new StringDelegate(StringParser), new Object[] { str });
                                         s = new StringBuilder();
@@ -708,6 +708,20 @@ namespace SyreMex
                 catch { }
                 Thread.Sleep(1);
             }
+        }
+
+
+        private static string StripEscapeSequences(string str)
+        {
+            int i;
+            while ((i = str.IndexOf("\x1B[", StringComparison.Ordinal)) >= 0)
+            {
+                int j = i + 2;
+                while (j < str.Length && str[j] >= 0x20 && str[j] <= 0x3F) j++;
+                if (j < str.Length && str[j] >= 0x40 && str[j] <= 0x7E) j++;
+                str = str.Remove(i, j - i);
+            }
+            return str;
         }
 
 

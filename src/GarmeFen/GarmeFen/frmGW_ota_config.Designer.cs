@@ -586,7 +586,7 @@ namespace SyreMex
             {
                 this.displayUnknownBattLifeSentinel("Use Solar or DC power with Sensor Always On.");
             }
-            else if (tmpGoodInput == false)
+            else if (tmpGoodInput == false || checkin + sensorOnTime == 0)
             {
                 this.displayUnknownBattLifeSentinel("Unknown");
             }

@@ -139,7 +139,10 @@ namespace SyreMex
                     csvSWriter.Close();
                     csvStream.Close();
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Unable to export the log: " + ex.Message, "Export to CSV", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 

@@ -169,7 +169,7 @@ namespace SyreMex
                             configlist.Items[1].SubItems[1].Text = splits[1];
 
                             decimal newVersion;
-                            if(decimal.TryParse(splits[1], out newVersion)) {
+                            if(decimal.TryParse(splits[1], NumberStyles.Number, CultureInfo.InvariantCulture, out newVersion)) {
                                 curAPversion = newVersion;
                                 curEngrRevison = 0;
                             }

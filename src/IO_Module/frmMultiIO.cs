@@ -326,7 +326,9 @@ namespace SyreMex {
                 mbcomList.Text = port;
                 mbopenButton_Click(this, null);
             }
-            lockButtons();
+            if (!serialPort.IsOpen) {
+                lockButtons();
+            }
         }
 
         private void fillcombox() {

@@ -591,7 +591,7 @@ namespace SyreMex
                                 string inputMessage = inputBuffer.ToString();
                                 // This section cuts control code characters that may flood terminal due to unexpected debug strings
                                 while (inputMessage.Contains("\u001B["))
-                                    inputMessage = inputMessage.Remove(inputMessage.IndexOf('\u001B'), 8);
+                                    inputMessage = inputMessage.Remove(inputMessage.IndexOf('\u001B'), Math.Min(8, inputMessage.Length - inputMessage.IndexOf('\u001B')));
                                 this.Invoke(new StringDelegate(terminal_print),inputMessage); // 1st is debug terminal, 2nd is SENTINELlog, includes new line
                                        
                                     this.Invoke(new StringDelegate(StringParser), inputMessage); // 3rd is to parse into config screen

@@ -388,17 +388,17 @@ namespace SyreMex
                 serialPort.RtsEnable = false;
                 serialPort.ReadTimeout = 1;
 
-                serialReaderEnabled = true;
-                reader = new Thread(new ThreadStart(SerialReader));
-                reader.IsBackground = true;
-                reader.Start();
-
                 //open the port
                 try
                 {
                     serialPort.Open();
                 }
                 catch (Exception) { goodconnect = false; return; }
+
+                serialReaderEnabled = true;
+                reader = new Thread(new ThreadStart(SerialReader));
+                reader.IsBackground = true;
+                reader.Start();
 
                 //Test and change baudrate if needed
                 if (baudtest)
@@ -417,7 +417,7 @@ namespace SyreMex
                             serialPort.BaudRate = 2400;
                             serialPort.Open();
                         }
-                        catch (Exception) { a2comStatus.Text = "Failed to open " + a2comList.Text; baudrate = serialPort.BaudRate = 9600; return; }
+                        catch (Exception) { serialReaderEnabled = false; a2comStatus.Text = "Failed to open " + a2comList.Text; baudrate = serialPort.BaudRate = 9600; return; }
                         goodconnect = SendCommand(SerialCommand.RETURN, "\r", 1);
                         baudrate = serialPort.BaudRate = (goodconnect == true) ? 2400 : 9600;
                     }

@@ -131,6 +131,9 @@ namespace SyreMex
                     from_client = false;
                 }
 
+                primary_client = (frame[j] & PrimaryClientBit) != 0;
+                burst_mode = (frame[j] & BurstModeBit) != 0;
+
                 if (long_frame)
                 {
                     uid[0] = (byte)(frame[j++] & AddressMask);
@@ -258,8 +261,6 @@ namespace SyreMex
                 checksum = calc_checksum;
 
                 frameBytes[j++] = checksum;
-
-                checksum_is_valid = true;
             }
             catch
             {

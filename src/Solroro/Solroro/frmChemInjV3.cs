@@ -243,7 +243,7 @@ namespace SyreMex
             bool success = false;
             float val = 0;
 
-            if (float.TryParse(POT_o.Text, out val))
+            if (float.TryParse(POT_o.Text, out val) && (val >= 0))
             {
                 success = SendCommand(SerialCommand.CIC_POT, "cic 0 pot " + Convert.ToUInt16(val * 10).ToString(), 5);
             }
@@ -256,7 +256,7 @@ namespace SyreMex
             bool success = false;
             float val = 0;
 
-            if (float.TryParse(POI_o.Text, out val))
+            if (float.TryParse(POI_o.Text, out val) && (val >= 0))
             {
                 success = SendCommand(SerialCommand.CIC_POI, "cic 0 poi " + Convert.ToUInt16(val * 10).ToString(), 5);
             }

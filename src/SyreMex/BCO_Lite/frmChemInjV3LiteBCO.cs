@@ -692,18 +692,24 @@ namespace SyreMex
             int idx = 0;
             payload[idx++] = 1;// set
 
-            byte.TryParse(mbSettings.tbOctet1_IP.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet2_IP.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet3_IP.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet4_IP.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet1_GW.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet2_GW.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet3_GW.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet4_GW.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet1_Net.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet2_Net.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet3_Net.Text, out payload[idx++]);
-            byte.TryParse(mbSettings.tbOctet4_Net.Text, out payload[idx++]);
+            bool octetsOk = true;
+            octetsOk &= byte.TryParse(mbSettings.tbOctet1_IP.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet2_IP.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet3_IP.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet4_IP.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet1_GW.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet2_GW.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet3_GW.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet4_GW.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet1_Net.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet2_Net.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet3_Net.Text, out payload[idx++]);
+            octetsOk &= byte.TryParse(mbSettings.tbOctet4_Net.Text, out payload[idx++]);
+            if (!octetsOk)
+            {
+                statuslabel.Text = "Invalid IP, gateway or netmask value";
+                return false;
+            }
 
             seqnum++;
             packet_mask = 0;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -18,6 +19,15 @@ namespace SyreMex
                 foreach (DataGridViewCell cell in Rows[i].Cells)
                     filling.Add(cell);
             base.OnRowsAdded(e);
+            // Rows.Add fills the row synchronously, so anything still marked afterwards was never filled.
+            if (IsHandleCreated)
+                BeginInvoke((MethodInvoker)filling.Clear);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            filling.Clear();
+            base.OnHandleCreated(e);
         }
 
         protected override void OnCellValueChanged(DataGridViewCellEventArgs e)

@@ -82,8 +82,8 @@ namespace SyreMex
         //It compares the two items
         public int Compare(T itemX, T itemY)
         {
-            string xValue = m_PropertyToSortOn.GetValue(itemX).ToString();
-            string yValue = m_PropertyToSortOn.GetValue(itemY).ToString();
+            string xValue = Convert.ToString(m_PropertyToSortOn.GetValue(itemX));
+            string yValue = Convert.ToString(m_PropertyToSortOn.GetValue(itemY));
 
             int returnValue;
 
@@ -198,9 +198,11 @@ namespace SyreMex
                 {
                     // If we have collected numbers, compare them numerically.
                     // Otherwise, if we have strings, compare them alphabetically.
-                    int thisNumericChunk = int.Parse(str1);
-                    int thatNumericChunk = int.Parse(str2);
-                    result = thisNumericChunk.CompareTo(thatNumericChunk);
+                    string thisNumericChunk = new string(space1, 0, loc1).TrimStart('0');
+                    string thatNumericChunk = new string(space2, 0, loc2).TrimStart('0');
+                    result = thisNumericChunk.Length != thatNumericChunk.Length
+                        ? thisNumericChunk.Length.CompareTo(thatNumericChunk.Length)
+                        : string.CompareOrdinal(thisNumericChunk, thatNumericChunk);
                 }
                 else
                 {

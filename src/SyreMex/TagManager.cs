@@ -64,7 +64,7 @@ namespace SyreMex
             {
                 try
                 {
-                    string[] vals = tagline.Split(',');
+                    string[] vals = tagline.Split(new char[] { ',' }, 3);
                     int addr;
                     if (vals.Length >= 3)
                     {

@@ -419,10 +419,10 @@ namespace SyreMex
                     xXML.addElementwithChildText("bod_vol", tempf.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
 
-                if (xXML.saveToFile(path))
+                bResult = xXML.saveToFile(path);
+                if (bResult)
                 {
                     bar.Value += share;
-                    bResult = true;
                 }
             }
 

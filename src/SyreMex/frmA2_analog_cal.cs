@@ -30,7 +30,7 @@ namespace SyreMex
                     status.Text = "Invalid reference value";
                     return;
                 }
-                value = " " + v;
+                value = " " + v.ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
             status.Text = "Sending " + what + "...";
             if (theParent.SendCommand(cmd, "sensor cal " + what + " " + channel.Text + value, 5))

@@ -265,7 +265,8 @@ namespace SyreMex
                 mbcomList.Text = port;
                 mbopenButton_Click(this, null);
             }
-            lockButtons();
+            if (!serialPort.IsOpen)
+                lockButtons();
         }
 
         #region COM port

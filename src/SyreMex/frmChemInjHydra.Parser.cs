@@ -174,7 +174,7 @@ namespace SyreMex
                     else if (returned.Contains("corporate ID ="))
                     {
                         string[] tmp = returned.Split('=');
-                        if (tmp.Length != 2 || !int.TryParse(tmp[1], out corporateID))
+                        if (tmp.Length != 2 || !int.TryParse(tmp[1].Trim().TrimEnd('-'), out corporateID))
                         {
                             return;
                         }
@@ -544,26 +544,26 @@ namespace SyreMex
                     string[] range = val.Split(' ');
                     if (range.Length != 3)
                         return false;
-                    cic_data.scaleLow = Convert.ToSingle(range[0]);
-                    cic_data.scaleHigh = Convert.ToSingle(range[2]);
+                    cic_data.scaleLow = Convert.ToSingle(range[0], CultureInfo.InvariantCulture);
+                    cic_data.scaleHigh = Convert.ToSingle(range[2], CultureInfo.InvariantCulture);
                     break;
                 case "SG":
-                    cic_data.specificGravity = Convert.ToSingle(val);
+                    cic_data.specificGravity = Convert.ToSingle(val, CultureInfo.InvariantCulture);
                     break;
                 case "OFFS":
-                    cic_data.sensorOffset = Convert.ToSingle(val);
+                    cic_data.sensorOffset = Convert.ToSingle(val, CultureInfo.InvariantCulture);
                     break;
                 case "MINLEVEL":
-                    cic_data.MinTankLevel = Convert.ToSingle(val);
+                    cic_data.MinTankLevel = Convert.ToSingle(val, CultureInfo.InvariantCulture);
                     break;
                 case "TEMP.SENSOR":
                     cic_data.tempSensor = Convert.ToByte(val);
                     break;
                 case "HIGHTEMP":
-                    cic_data.hightempShutoff = Convert.ToSingle(val);
+                    cic_data.hightempShutoff = Convert.ToSingle(val, CultureInfo.InvariantCulture);
                     break;
                 case "KFACTOR":
-                    cic_data.kfactor = Convert.ToSingle(val);
+                    cic_data.kfactor = Convert.ToSingle(val, CultureInfo.InvariantCulture);
                     break;
                 case "PR":
                     cic_data.ProdRate[contno] = Convert.ToUInt16(val);
@@ -572,7 +572,7 @@ namespace SyreMex
                     cic_data.DosingAmount[contno] = Convert.ToUInt16(val);
                     break;
                 case "AUTOVOL":
-                    cic_data.autoVolume[contno] = Convert.ToSingle(val);
+                    cic_data.autoVolume[contno] = Convert.ToSingle(val, CultureInfo.InvariantCulture);
                     cic_data.autoVolumePerDay[contno] = cic_data.autoVolume[contno] * 24;
                     break;
                 case "POT":
@@ -582,7 +582,7 @@ namespace SyreMex
                     cic_data.calcPOT[contno] = Convert.ToUInt16(val);
                     break;
                 case "PUMPCONST":
-                    cic_data.pumpConstant[contno] = Convert.ToSingle(val);
+                    cic_data.pumpConstant[contno] = Convert.ToSingle(val, CultureInfo.InvariantCulture);
                     break;
                 case "PUMP":
                     cic_data.pumpOn = val == "ON";

@@ -40,8 +40,8 @@ namespace SyreMex
             bool ok = setSystemSettings(parent.curController) && parent.setCalibration(parent.curController);
             if (ok && typeChanged)
             {
-                typeChanged = false;
                 ok = parent.setControllerType((Chem_Inj_Data_V2.CIC_TYPE)typeSelect.SelectedIndex);
+                typeChanged = !ok;
             }
             status.Text = ok ? "Success" : "Failed";
             applyButton.Enabled = true;

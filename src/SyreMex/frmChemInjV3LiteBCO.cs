@@ -582,7 +582,8 @@ namespace SyreMex
                                 // Strip terminal escape sequences
                                 while (line.Contains("\u001B["))
                                 {
-                                    line = line.Remove(line.IndexOf('\u001B'), 8);
+                                    int esc = line.IndexOf("\u001B[", StringComparison.Ordinal);
+                                    line = line.Remove(esc, Math.Min(8, line.Length - esc));
                                 }
                                 this.Invoke(new StringDelegate(terminal_print), new object[] { line });
                                 this.Invoke(new StringDelegate(StringParser), new object[] { line });

@@ -46,7 +46,7 @@ namespace SyreMex
             tbPumpConstVoltageAdjust.Text = d.VoltageAdjust.ToString();
             chkbxVariableSpeedPump.Checked = d.bVariableSpeedPump;
             tbCalTimeLimitVSP.Text = d.calTimeLimitMinutes.ToString();
-            tbPumpRange.Text = (d.pumpRangemV / 1000.0f).ToString("0.0");
+            tbPumpRange.Text = (d.pumpRangemV / 1000.0f).ToString("0.0", CultureInfo.InvariantCulture);
         }
 
         // "" when every box holds a number, else the names of the boxes that do not

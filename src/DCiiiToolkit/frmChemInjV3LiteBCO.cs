@@ -6,11 +6,10 @@ namespace SyreMex
 {
     public partial class frmChemInjV3LiteBCO : Form, IToolkitForm, ImportExport_PrimarySettings, ImportExport_ChemInj, IHaveSerialPort
     {
-        public bool RC_SET_specificGravity()
+        public bool RC_SET_specificGravity(float specificGravity)
         {
-            // target_value = 1.0
             byte[] toBytes = { 0x78, 0, 0, 0, 0 };
-            var targetValue = BitConverter.GetBytes( (float) 1.0 );
+            var targetValue = BitConverter.GetBytes( specificGravity );
             toBytes[1] = targetValue[0];
             toBytes[2] = targetValue[1];
             toBytes[3] = targetValue[2];

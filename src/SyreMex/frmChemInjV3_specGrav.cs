@@ -54,7 +54,7 @@ namespace SyreMex
             float v;
             if (value(tbSpecGrav, out v))
             {
-                bool ok = remoteBCO != null ? remoteBCO.RC_SET_specificGravity()
+                bool ok = remoteBCO != null ? remoteBCO.RC_SET_specificGravity(v)
                     : ((IHaveSerialPort)owner).SendCommand(SerialCommand.CIC_SG, "cic 0 sg " + v.ToString(CultureInfo.InvariantCulture), 5);
                 lblStatus.Text = ok ? "Success" : "Failed setting the specific gravity";
                 FILL_specGravitySettings();

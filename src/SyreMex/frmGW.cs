@@ -21,7 +21,7 @@ namespace SyreMex
         {
             // Current Index of Register View
             int indexOfTable = 0;
-            frmGW_mbshow.mbreg curTableEntry = (frmGW_mbshow.mbreg)curRegisterView.registerTable.Rows[indexOfTable].DataBoundItem;
+            frmGW_mbshow.mbreg curTableEntry = curRegisterView.registerTable.Rows.Count > indexOfTable ? (frmGW_mbshow.mbreg)curRegisterView.registerTable.Rows[indexOfTable].DataBoundItem : null;
 
             // Current number of rows in register view
             int numRegisters = curRegisterView.registerTable.Rows.Count;
@@ -55,7 +55,8 @@ namespace SyreMex
                     bool updateVal = false;
                     frmGW_mbshow.mbreg_struct val = new frmGW_mbshow.mbreg_struct();
                     // Check if our table entry is a 32 bit type
-                    if (TYPE_CODE.UINT32 == curTableEntry.RegValueType || TYPE_CODE.INT32 == curTableEntry.RegValueType || TYPE_CODE.FLOAT32 == curTableEntry.RegValueType)
+                    if ((TYPE_CODE.UINT32 == curTableEntry.RegValueType || TYPE_CODE.INT32 == curTableEntry.RegValueType || TYPE_CODE.FLOAT32 == curTableEntry.RegValueType) &&
+                        indexOfGWData + 1 < numGWRegisters && indexOfTable + 1 < curRegisterView.registerTable.Rows.Count)
                     {
                         indexOfGWData++;
                         RegData twoSuccessiveList = sortedList.ElementAt(indexOfGWData);

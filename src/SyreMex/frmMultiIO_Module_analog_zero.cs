@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace SyreMex
 {
@@ -40,7 +41,7 @@ namespace SyreMex
                 status.Text = "Invalid zero value";
                 return;
             }
-            zeroCommand(frmMultiIO_Module.MIOMCommand.SENSOR_ZERO, " " + value, "Zeroing input " + (channel.SelectedIndex + 1));
+            zeroCommand(frmMultiIO_Module.MIOMCommand.SENSOR_ZERO, " " + value.ToString(CultureInfo.InvariantCulture), "Zeroing input " + (channel.SelectedIndex + 1));
         }
 
         private void showButton_Click(object sender, EventArgs e)

@@ -214,7 +214,7 @@ namespace SyreMex
             }
             if (cryptoOn.Checked)
             {
-                if (!get(SerialCommand.RADIO_KEY, "radio key " + (cryptoHide.Checked ? "w" : "r") + cryptoKey.Text, "Setting encryption key"))
+                if (cryptoKey.Text != "<not shown>" && !get(SerialCommand.RADIO_KEY, "radio key " + (cryptoHide.Checked ? "w" : "r") + cryptoKey.Text, "Setting encryption key"))
                     return false;
             }
             else if (!get(SerialCommand.RADIO_KEY, "radio key e", "Erasing encryption key")

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace SyreMex
 {
@@ -81,7 +82,7 @@ namespace SyreMex
                     status.Text = "Invalid adaptive reporting settings";
                     return false;
                 }
-                command = "monitor " + duration + " " + getCheckedIndex() + " " + threshold;
+                command = "monitor " + duration + " " + getCheckedIndex() + " " + threshold.ToString(CultureInfo.InvariantCulture);
             }
             status.Text = "Setting adaptive reporting...";
             if (device == null)

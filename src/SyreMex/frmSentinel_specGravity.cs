@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace SyreMex
 {
@@ -24,7 +25,7 @@ namespace SyreMex
                 return false;
             }
             status.Text = "Setting specific gravity...";
-            if (!theParent.SendCommand(SerialCommand.PROGRAM_SPECGRAV, "program specgrav " + gravity.ToString("0.000"), 5))
+            if (!theParent.SendCommand(SerialCommand.PROGRAM_SPECGRAV, "program specgrav " + gravity.ToString("0.000", CultureInfo.InvariantCulture), 5))
             {
                 theParent.curCommand = SerialCommand.NONE;
                 status.Text = "Timed out setting specific gravity";

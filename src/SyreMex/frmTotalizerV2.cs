@@ -410,7 +410,10 @@ namespace SyreMex
                                 // remove all terminal escapes to keep code simple
                                 while (rcvdStr.Contains("\x1B["))
                                 {
-                                    rcvdStr = rcvdStr.Remove(rcvdStr.IndexOf('\x1B'), 8);
+                                    int escStart = rcvdStr.IndexOf("\x1B[", StringComparison.Ordinal);
+                                    int escEnd = escStart + 2;
+                                    while (escEnd < rcvdStr.Length && (rcvdStr[escEnd] < '@' || rcvdStr[escEnd] > '~')) escEnd++;
+                                    rcvdStr = rcvdStr.Remove(escStart, Math.Min(escEnd + 1, rcvdStr.Length) - escStart);
                                 }
 
                                 Invoke(new StringDelegate(terminal_print), rcvdStr); 
@@ -421,7 +424,7 @@ namespace SyreMex
                         }
                     }
                 }
-                catch { } //not doing anything with the buffer overruns or reinitializations.
+                catch { readBuffer = new StringBuilder(1024); } //discard the partial line on buffer overruns or reinitializations.
                 Thread.Sleep(1); //delay so that we can give better chances to allow the buffer to clear to avoid overruns use less processor time
             }
         }

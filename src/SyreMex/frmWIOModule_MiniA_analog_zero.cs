@@ -43,7 +43,7 @@ namespace SyreMex
                 status.Text = "Invalid zero value";
                 return;
             }
-            zeroCommand(frmWIOModule_MiniA.WIOMCommand.SENSOR_ZERO, " " + zeroval.Text, 0x02, value, "Zeroing the analog input");
+            zeroCommand(frmWIOModule_MiniA.WIOMCommand.SENSOR_ZERO, " " + value.ToString("R", System.Globalization.CultureInfo.InvariantCulture), 0x02, value, "Zeroing the analog input");
         }
 
         private void show_Click(object sender, EventArgs e)

@@ -94,7 +94,7 @@ namespace SyreMex
                             // cut off the 'x'
                             tokens[2] = tokens[2].TrimStart(new char[] { 'X', 'x', '0', '.' });
                             gwconfiglist.Items[3].SubItems[1].Text = tokens[2];
-                            decimal.TryParse(tokens[2], out gateway_version);
+                            decimal.TryParse(tokens[2], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out gateway_version);
                             if ("" != curEngrRevison)
                             {
                                 gwconfiglist.Items[3].SubItems[1].Text +=

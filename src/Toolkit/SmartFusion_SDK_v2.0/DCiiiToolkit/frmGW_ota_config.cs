@@ -186,6 +186,10 @@ namespace SyreMex
                                 AddOrUpdateListViewItem("Sensor B On Time (sec)", result.ToString());
 
                                 //CQ8575 changing since DCII and DCIII not supporting ALWAYS ON via NC Config
+                                if (alwaysOn == true)
+                                {
+                                    sensorpower.Click += new EventHandler(sensorpower_Click);
+                                }
                                 alwaysOn = alwaysonsensor.Checked = false;
 
                                 return index - origIndex;

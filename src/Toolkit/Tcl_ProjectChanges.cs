@@ -266,6 +266,7 @@ namespace SyreMex
                         }
                     }
                 }
+                unlockButtons();
             }
             return false;
         }

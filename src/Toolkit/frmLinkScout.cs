@@ -134,7 +134,7 @@ namespace SyreMex
         }
 
         private int getSelectHARTDeviceMaskGUI() {
-            return ((hart15.Checked ? 1 : 0) << total_mask) |
+            return ((hart15.Checked ? 1 : 0) << 15) |
                 ((hart14.Checked ? 1 : 0) << 14) |
                 ((hart13.Checked ? 1 : 0) << 13) |
                 ((hart12.Checked ? 1 : 0) << 12) |
@@ -434,6 +434,7 @@ namespace SyreMex
                     this.nfm.SetUploadFile(ToolkitLocale.FirmwareLocation_LinkScout, frmNodeFileManager.TYPE_MAINBOARD, false);
                     this.nfm.ShowDialog();
                     RefreshInfo_BusyWait();
+                    return;
                 }
 
                 if (serialPort != null && serialPort.IsOpen)

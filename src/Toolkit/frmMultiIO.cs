@@ -94,7 +94,7 @@ namespace SyreMex
                             temp[1] = temp[1].TrimStart(new char[] { 'r' });
                             mbconfiglist.Items[4].SubItems[1].Text = temp[1];
                             decimal temp_version = 0m;
-                            decimal.TryParse(temp[1], out temp_version);
+                            decimal.TryParse(temp[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out temp_version);
                             curAPversion = temp_version;
                             if (temp_version >= 0.3m)
                             {
@@ -165,7 +165,7 @@ namespace SyreMex
                             temp[1] = temp[1].Trim();
                             temp[1] = temp[1].TrimStart(new char[] { 'r' });
                             decimal temp_version = 0;
-                            temp_version = Decimal.Parse(temp[1]);
+                            decimal.TryParse(temp[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out temp_version);
                             if (temp_version >= 128)
                             {
                                 temp_version -= 128;
@@ -299,9 +299,9 @@ namespace SyreMex
                     else if (work.Contains("corporate ID ="))
                     {
                         temp = work.Split(new char[] { '=' });
-                        if (temp.Length == 2 && int.TryParse(temp[1], out corporateID))
+                        if (temp.Length == 2 && int.TryParse(temp[1].Trim().TrimEnd(new char[] { '-' }), out corporateID))
                         {
-                            temp[1] = temp[1].Trim();
+                            temp[1] = temp[1].Trim().TrimEnd(new char[] { '-' });
                             if (mbconfiglist.Items[7].SubItems[1].Text != "<Encrypted>")
                             {
                                 mbconfiglist.Items[7].SubItems[1].Text = temp[1];

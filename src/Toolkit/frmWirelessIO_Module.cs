@@ -433,7 +433,8 @@ namespace SyreMex
 								string i = str.ToString();
 								while (i.Contains("\x1b["))
 								{
-									i = i.Remove(i.IndexOf('\x1b'), 8);
+									int esc = i.IndexOf('\x1b');
+									i = i.Remove(esc, Math.Min(8, i.Length - esc));
 								}
 								this.Invoke(new StringDelegate(terminal_print), i);
 								this.Invoke(new StringDelegate(StringParser), i);

@@ -382,7 +382,13 @@ namespace SyreMex
 					hrt = frame.payload[index++];
 					mint = frame.payload[index++];
 					sect = frame.payload[index++];
+					try
+					{
 					cic_data.curTime = new DateTime(2000 + yt, mt, dt, hrt, mint, sect);
+					}
+					catch
+					{
+					}
 
 					return index - start;
 

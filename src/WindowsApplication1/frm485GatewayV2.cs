@@ -406,7 +406,7 @@ namespace SyreMex
 
 			// if a port (IP address) was passed in, use it
 			if( port != null ) {
-				this.TCPbox.Checked = false;
+				this.TCPbox.Checked = tcp;
 
 				// jump to the passed port (this could be UARTS or IPs)
 				this.gwcomList.Text = port;

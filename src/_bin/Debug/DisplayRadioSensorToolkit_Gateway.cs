@@ -1030,6 +1030,8 @@ namespace SyreMex
                     iColIndex++;
                 }
 
+                if (iRowIndex > dgvProgramSteps.Rows.Count - 1)
+                    break;
                 DataGridViewRow row = dgvProgramSteps.Rows[iRowIndex];
                 enableRow(row, true);
                 iRowIndex++;

@@ -122,7 +122,7 @@ namespace SyreMex
                             decimal rVers = 0.0M;
                             subStr[1] = subStr[1].Trim();
                             subStr[1] = subStr[1].TrimStart(new char[] { 'r' });            // strip leading 'r' that case appear for old releases
-                            decimal.TryParse(subStr[1], out rVers);
+                            decimal.TryParse(subStr[1], NumberStyles.Number, CultureInfo.InvariantCulture, out rVers);
                             curRADIOversion = rVers;
 
                             if (rVers == 0.0M) {

@@ -124,7 +124,7 @@ namespace SyreMex
                             this.d2configlist.Items[4].SubItems[1].Text = sarr[1];
 
                             decimal ap_fw;
-                            decimal.TryParse(sarr[1], out ap_fw);
+                            decimal.TryParse(sarr[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out ap_fw);
                             if (ap_fw >= 0.12m)
                             {
                                 this.ap_corpID_supported = true;
@@ -210,7 +210,7 @@ namespace SyreMex
                             sarr[1] = sarr[1].TrimStart(new char[] { 'r' });
                             decimal radio_fw;
                             radio_fw = 0;
-                            radio_fw = decimal.Parse(sarr[1]);
+                            decimal.TryParse(sarr[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out radio_fw);
                             if (radio_fw >= 128)
                             {
                                 radio_fw -= 128;

@@ -374,6 +374,7 @@ namespace SyreMex
                 catch (Exception)
                 {
                     worked = false;
+                    serialReaderEnabled = false;
                     return;
                 }
 

@@ -482,7 +482,7 @@ namespace SyreMex
 			        this.mbstatuslabel.Text = "Setting analog scaling...";
 			        for (int ch = 0; ch < 8; ch++) {
                     if (this.ScaleFloatandZeroSupported)
-				        bRetVal = this.mbcommand(MIOMCommand.SCALE, "scale " + ch.ToString() + " " + this.curCheckinData.getAnalog_Scale_Low_Float(ch).ToString() + " " + this.curCheckinData.getAnalog_Scale_High_Float(ch).ToString(), 5);
+				        bRetVal = this.mbcommand(MIOMCommand.SCALE, "scale " + ch.ToString() + " " + this.curCheckinData.getAnalog_Scale_Low_Float(ch).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + this.curCheckinData.getAnalog_Scale_High_Float(ch).ToString(System.Globalization.CultureInfo.InvariantCulture), 5);
                     else
                         bRetVal = this.mbcommand(MIOMCommand.SCALE, "scale " + ch.ToString() + " " + this.curCheckinData.getAnalog_Scale_Low(ch).ToString() + " " + this.curCheckinData.getAnalog_Scale_High(ch).ToString(), 5);
 

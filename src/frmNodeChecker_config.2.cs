@@ -262,9 +262,13 @@ namespace SyreMex
                 }
                 else
                 {
-                    modbusidbox.Text = byte.Parse(modbussteps2.Items[0].SubItems[2].Text).ToString();
-                    this.ncconfiglist.Items[7].SubItems[1].Text = modbusidbox.Text;
-                    theParent.cur_pactware_modbus_id = byte.Parse(modbussteps2.Items[0].SubItems[2].Text);
+                    byte newId;
+                    if (byte.TryParse(modbussteps2.Items[0].SubItems[2].Text, out newId))
+                    {
+                        modbusidbox.Text = newId.ToString();
+                        this.ncconfiglist.Items[7].SubItems[1].Text = modbusidbox.Text;
+                        theParent.cur_pactware_modbus_id = newId;
+                    }
                 }
             }
 

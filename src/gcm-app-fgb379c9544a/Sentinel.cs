@@ -33,6 +33,11 @@ namespace SyreMex
                     //Round the value to two places, then round UP to the nearest increment
                     //of 0.05, then multiply it by 20 to get the number of intervals of 0.05
                     newValue = decimal.Round(newValue, 2);
+                    if ((newValue < 0) || (newValue > 120))
+                    {
+                        a2statuslabel.Text = "Invalid sensor on time: On times are 0 to 120 seconds";
+                        return false;
+                    }
                     //find closest 0.05
                     if (decimal.Remainder(newValue, 0.05M) != 0)
                     {

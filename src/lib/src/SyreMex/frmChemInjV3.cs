@@ -86,7 +86,7 @@ namespace SyreMex
                             byte cur_hour = (byte)frame.payload[index++];
                             byte cur_min = (byte)frame.payload[index++];
                             byte cur_sec = (byte)frame.payload[index++];
-                            cic_data.curTime = new DateTime( 2000 + cur_year, cur_month, cur_day, cur_hour, cur_min, cur_sec);
+                            try { cic_data.curTime = new DateTime( 2000 + cur_year, cur_month, cur_day, cur_hour, cur_min, cur_sec); } catch (ArgumentOutOfRangeException) { }
                         }
                         break;
                     case sfConfig.NCConfigTag.CHEM_INJ_PUMP_CONST:

@@ -662,7 +662,7 @@ namespace SyreMex
 
         if (false == GET_settingsRadio()) { return false; }
         if ((radioGroupIsValid) && (hasRadioGroupChanged())) { set_group = true; }
-        if (hasRadioNetworkChanged()) { set_netid = true; }
+        if ((radioGroupIsValid) && (hasRadioNetworkChanged())) { set_netid = true; }
 
         if (encryption_supported)
         {

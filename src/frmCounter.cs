@@ -498,7 +498,7 @@ namespace SyreMex
                                 string end = listenString.ToString();
                                 while (end.Contains("\x1b[") == true)
                                 {                                           // need to remove escape arrows since they cause problems with everything
-                                    end = end.Remove(end.IndexOf((char)0x1b), 8);           // length of a escape arrow is 8
+                                    end = end.Remove(end.IndexOf((char)0x1b), Math.Min(8, end.Length - end.IndexOf((char)0x1b)));           // length of a escape arrow is 8
                                 }
                                 Invoke(new StringDelegate(terminal_print), new object[] { end });   // put debug code into the terminal program.
                                 Invoke(new StringDelegate(StringParser), new object[] { end }); // send string to stringparser, will update gui

@@ -451,7 +451,7 @@ namespace SyreMex {
                             if (ch == 10) { //read the output from MIO until line feed character is reached
                                 string line = output.ToString();
                                 while (line.Contains("\x1b[")) {
-                                    line = line.Remove(line.IndexOf('\x1b'), 8);
+                                    line = line.Remove(line.IndexOf('\x1b'), Math.Min(8, line.Length - line.IndexOf('\x1b')));
                                 }
 
                                 Invoke(new StringDelegate(terminal_print), line);

@@ -674,7 +674,7 @@ namespace SyreMex
                             {
                                 string s = c1.ToString();
                                 while (s.Contains("\x1b["))
-                                    s = s.Remove(s.IndexOf('\x1b'), 8);
+                                    s = s.Remove(s.IndexOf('\x1b'), Math.Min(8, s.Length - s.IndexOf('\x1b')));
                                 this.Invoke(new StringDelegate(terminal_print), s);
                                 this.Invoke(new StringDelegate(StringParser), s);
                                 c1 = new StringBuilder();
@@ -716,7 +716,7 @@ namespace SyreMex
                                     {
                                         string s = c.ToString();
                                         while (s.Contains("\x1b["))
-                                            s = s.Remove(s.IndexOf('\x1b'), 8);
+                                            s = s.Remove(s.IndexOf('\x1b'), Math.Min(8, s.Length - s.IndexOf('\x1b')));
                                         this.Invoke(new StringDelegate(terminal_print), s);
                                         this.Invoke(new StringDelegate(StringParser), s);
                                         c = new StringBuilder();

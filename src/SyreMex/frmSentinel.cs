@@ -469,7 +469,7 @@ namespace SyreMex
                                 //remove escape sequences sent by sensor
                                 while (terminaltext.Contains("\x1B["))
                                 {
-                                    terminaltext = terminaltext.Remove(terminaltext.IndexOf('\x1B'), 8);
+                                    terminaltext = terminaltext.Remove(terminaltext.IndexOf('\x1B'), Math.Min(8, terminaltext.Length - terminaltext.IndexOf('\x1B')));
 
                                 }
                                 this.Invoke(new StringDelegate(terminal_print), terminaltext);

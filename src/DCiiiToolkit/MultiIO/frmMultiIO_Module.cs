@@ -459,7 +459,7 @@ namespace SyreMex
                                 {
                                     s = sb.ToString();
                                     // clear terminal escape sequence
-                                    while (s.Contains("\x001b[")) s = s.Remove(s.IndexOf('\x001b'), 8);
+                                    while (s.Contains("\x001b[")) s = s.Remove(s.IndexOf('\x001b'), Math.Min(8, s.Length - s.IndexOf('\x001b')));
                                     this.Invoke(new StringDelegate(this.terminal_print), s);
                                     this.Invoke(new StringDelegate(this.StringParser), s);
                                     sb = new StringBuilder();

@@ -538,7 +538,7 @@ namespace SyreMex
                                 tempstring = buffer.ToString();
 
                                 while (tempstring.Contains("\x1B["))
-                                    tempstring = tempstring.Remove(tempstring.IndexOf('\x1B'), 8);
+                                    tempstring = tempstring.Remove(tempstring.IndexOf('\x1B'), Math.Min(8, tempstring.Length - tempstring.IndexOf('\x1B')));
 
                                 this.Invoke(new StringDelegate(terminal_print), new Object[] { tempstring });
                                 this.Invoke(new StringDelegate(StringParser), new Object[] { tempstring });

@@ -193,7 +193,7 @@ namespace SyreMex
                             splits[1] = splits[1].Trim();
                             splits[1] = splits[1].TrimStart('r');
                             decimal radio_version = 0.0M;
-                            radio_version = decimal.Parse(splits[1]);
+                            radio_version = decimal.Parse(splits[1], CultureInfo.InvariantCulture);
                             if (radio_version >= 128) {
                                 radio_version -= 128;
                                 splits[1] = radio_version.ToString() + " (sleeping)";

@@ -109,13 +109,13 @@ namespace SyreMex
                                 nodeVersion = majVer + (minVer / 100m);
                             }
                             else
-                                decimal.TryParse(verNums[0].TrimStart(new char[] { 'r' }), out nodeVersion);
+                                decimal.TryParse(verNums[0].TrimStart(new char[] { 'r' }), NumberStyles.Number, CultureInfo.InvariantCulture, out nodeVersion);
                             nodeVersionStr = nodeVersion.ToString("0.00");
                         }
                         else if (statValues[0] == "RadioVer")
                         {
                             statValues[1] = statValues[1].TrimStart(new char[] { 'v', 'V' });
-                            decimal.TryParse(statValues[1], out radioVersion);
+                            decimal.TryParse(statValues[1], NumberStyles.Number, CultureInfo.InvariantCulture, out radioVersion);
                             if (radioVersion >= 128.0m)
                             {
                                 radioVersion -= 128.0m;
@@ -313,12 +313,12 @@ namespace SyreMex
                                 nodeVersion = majVer + (minVer / 100m);
                             }
                             else
-                                decimal.TryParse(verNums[0].TrimStart(new char[] { 'r' }), out nodeVersion);
+                                decimal.TryParse(verNums[0].TrimStart(new char[] { 'r' }), NumberStyles.Number, CultureInfo.InvariantCulture, out nodeVersion);
                             nodeVersionStr = nodeVersion.ToString("0.00");
                         }
                         else if (tagvalues[0] == "RadioVer")
                         {
-                            decimal.TryParse(tagvalues[1].TrimStart(new char[] { 'v', 'V' }), out radioVersion);
+                            decimal.TryParse(tagvalues[1].TrimStart(new char[] { 'v', 'V' }), NumberStyles.Number, CultureInfo.InvariantCulture, out radioVersion);
                             if (radioVersion >= 128.0m)
                             {
                                 radioVersion -= 128.0m;

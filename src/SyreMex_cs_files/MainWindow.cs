@@ -342,7 +342,7 @@ namespace SyreMex
                         tokens[1] = tokens[1].TrimStart(new char[] { 'X', 'x', '0', '.' });
                         gwconfiglist.Items[2].SubItems[1].Text = tokens[1];
 
-                        decimal.TryParse(tokens[1], out bootloader_version);
+                        decimal.TryParse(tokens[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out bootloader_version);
 
                         if (bootloader_version >= 2.0M)
                         {
@@ -363,7 +363,7 @@ namespace SyreMex
                         tokens = newstr.Split(new char[] { ':' });
                         if (tokens.Length != 2) break;
                         decimal radiov;
-                        if (decimal.TryParse(tokens[1].Trim().TrimStart(new char[] { 'V', 'v' }), out radiov))
+                        if (decimal.TryParse(tokens[1].Trim().TrimStart(new char[] { 'V', 'v' }), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out radiov))
                         {
                             gwconfiglist.Items[5].SubItems[1].Text = radiov.ToString();
                         }
@@ -1349,7 +1349,7 @@ namespace SyreMex
                         tokens[1] = tokens[1].TrimStart(new char[] { 'X', 'x', '0', '.' });
                         gwconfiglist.Items[2].SubItems[1].Text = tokens[1];
 
-                        decimal.TryParse(tokens[1], out bootloader_version);
+                        decimal.TryParse(tokens[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out bootloader_version);
                         if (bootloader_version >= 2.0M)
                         {
                             sffs_bootload_supported = true;
@@ -1397,7 +1397,7 @@ namespace SyreMex
 
                         tokens[1] = tokens[1].TrimStart(new char[] { 'X', 'x', '0', '.' });
                         gwconfiglist.Items[3].SubItems[1].Text = tokens[1];
-                        decimal.TryParse(tokens[1], out gateway_version);
+                        decimal.TryParse(tokens[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out gateway_version);
                         if (gateway_version >= 7.67M)
                             sffs_supported = true;
                     }

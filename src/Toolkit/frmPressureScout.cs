@@ -148,7 +148,7 @@ namespace SyreMex
                         a2configlist.Items[1].SubItems[1].Text = items[1].ToString();
 
                         decimal tver;
-                        if (!decimal.TryParse(items[1], out tver))
+                        if (!decimal.TryParse(items[1], NumberStyles.Number, CultureInfo.InvariantCulture, out tver))
                             break;
 
                         curAPversion = tver;
@@ -178,7 +178,7 @@ namespace SyreMex
                             items[1] = items[1].Trim();
                             items[1] = items[1].TrimStart('r');
                             decimal tmpFWVer = new decimal();
-                            tmpFWVer = Decimal.Parse(items[1]);
+                            tmpFWVer = Decimal.Parse(items[1], CultureInfo.InvariantCulture);
                             if (tmpFWVer >= 128)
                             {
                                 tmpFWVer -= 128;

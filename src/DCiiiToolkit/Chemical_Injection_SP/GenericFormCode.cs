@@ -83,7 +83,7 @@ namespace SyreMex
                         tmp[1] = tmp[1].Trim();
                         tmp[1] = tmp[1].TrimStart('r');
                         mbconfiglist.Items[4].SubItems[1].Text = tmp[1];
-                        decimal.TryParse(tmp[1], out decimal decApVersion);
+                        decimal.TryParse(tmp[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out decimal decApVersion);
                         curAPversion = decApVersion;
                         if (curAPversion < 0.14m)
                             hourly_log_supported = false;
@@ -111,7 +111,7 @@ namespace SyreMex
                         decimal radioVersion = 0.0m;
                         tmp[1] = tmp[1].Trim();
                         tmp[1] = tmp[1].TrimStart('r');
-                        decimal.TryParse(tmp[1], out radioVersion);
+                        decimal.TryParse(tmp[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out radioVersion);
 
                         curRADIOversion = radioVersion;
 

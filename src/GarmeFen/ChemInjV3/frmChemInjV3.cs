@@ -104,7 +104,7 @@ namespace SyreMex
 						if (strList2.Length == 2)			// At/prior to 2.6, no subrevision #
 						{
 							decimal tempAP;
-							decimal.TryParse(strList[1], out tempAP);
+							decimal.TryParse(strList[1], NumberStyles.Number, CultureInfo.InvariantCulture, out tempAP);
 							curAPversion = tempAP;
 							curEngrRevison = (decimal)0.0;
 						}
@@ -145,7 +145,7 @@ namespace SyreMex
 							decimal tstver = 0.0m;
 							strList[1] = strList[1].Trim();
 							strList[1] = strList[1].TrimStart('r');
-							decimal.TryParse(strList[1], out tstver);
+							decimal.TryParse(strList[1], NumberStyles.Number, CultureInfo.InvariantCulture, out tstver);
 							if (tstver == 0.0m)
 							{
 								lvConfigList.Items[(int)CONFIG_LIST.RADIO_VER].SubItems[1].Text = "N/A";

@@ -61,7 +61,7 @@ namespace SyreMex
                                 tokens[1] = tokens[1].TrimStart('r');  // some versions lack the lowercase r
                                 configlist.Items[0].SubItems[1].Text = tokens[1];
                                 decimal num;
-                                if (decimal.TryParse(tokens[1], out num))
+                                if (decimal.TryParse(tokens[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out num))
                                 {
                                     curAPversion = num;
                                     curEngrRevison = 0;
@@ -90,7 +90,7 @@ namespace SyreMex
                                 tokens[1] = tokens[1].Trim();
                                 tokens[1] = tokens[1].TrimStart('r');  // some versions lack the lowercase r
                                 decimal number = 0;
-                                number = decimal.Parse(tokens[1]);
+                                number = decimal.Parse(tokens[1], System.Globalization.CultureInfo.InvariantCulture);
 
                                 // number has the sleeping bit on => find 128 and subtract appropriately
                                 if(number >= 128) {

@@ -85,7 +85,7 @@ namespace SyreMex
                             ss[1] = ss[1].TrimStart('r');
                             mbconfiglist.Items[4].SubItems[1].Text = ss[1];
 
-                            decimal.TryParse(ss[1], out dd);
+                            decimal.TryParse(ss[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out dd);
                             curAPversion = dd;
 
                             if (dd >= (decimal)0.03)  // Save room for two digit revisions, rNN
@@ -163,7 +163,7 @@ namespace SyreMex
                             ss[1] = ss[1].TrimStart('r');
 
                             dd = 0;
-                            dd = decimal.Parse(ss[1]);
+                            dd = decimal.Parse(ss[1], System.Globalization.CultureInfo.InvariantCulture);
                             if (dd >= (decimal)128)
                             {
                                 dd -= (decimal)128;

@@ -172,7 +172,7 @@ namespace SyreMex
                             string[] versionParts = array[1].Split(new char[] { '.' });
                             if (versionParts.Length == 2)
                             {
-                                decimal.TryParse(array[1], out apVersion);
+                                decimal.TryParse(array[1], NumberStyles.Number, CultureInfo.InvariantCulture, out apVersion);
                                 curAPversion = apVersion;
                                 curEngrRevison = 0M;
                             }
@@ -219,7 +219,7 @@ namespace SyreMex
                                 }
                                 array[1] = array[1].Trim();
                                 array[1] = array[1].TrimStart(new char[] { 'r' });
-                                decimal radioVersion = decimal.Parse(array[1]);
+                                decimal radioVersion = decimal.Parse(array[1], CultureInfo.InvariantCulture);
                                 if (radioVersion >= 128M)
                                 {
                                     radioVersion -= 128M;

@@ -313,7 +313,7 @@ namespace SyreMex
                             a2configlist.Items[4].SubItems[1].Text = outparams1[1];
 
                             decimal version;
-                            decimal.TryParse(outparams1[1], out version);
+                            decimal.TryParse(outparams1[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out version);
                             curAPversion = version;
                             curEngrRevison = 0;
                         }
@@ -344,7 +344,7 @@ namespace SyreMex
                             // if the radio is in sleep mode, remove 128 from the version and note
                             // that the radio is in sleep mode.
                             decimal version = 0;
-                            version = Decimal.Parse(outparams1[1]);
+                            version = Decimal.Parse(outparams1[1], System.Globalization.CultureInfo.InvariantCulture);
                             if (version >= 128)
                             {
                                 version -= 128;

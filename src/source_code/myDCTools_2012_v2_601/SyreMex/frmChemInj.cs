@@ -89,7 +89,7 @@ namespace SyreMex
 
 
                             decimal result;
-                            Decimal.TryParse(tok[1], out result);
+                            Decimal.TryParse(tok[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out result);
                             curAPversion = result;
 
                             if (frmMain.checkforMainboardUpdate("Chemical_Injection", result, false))
@@ -112,7 +112,7 @@ namespace SyreMex
                             decimal radioversion = 0.0m;
                             tok[1] = tok[1].Trim();
                             tok[1] = tok[1].TrimStart(new char[] { 'r' });
-                            Decimal.TryParse(tok[1], out radioversion);
+                            Decimal.TryParse(tok[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out radioversion);
                             curRADIOversion = radioversion;
 
                             //check if it's out of range. 

@@ -87,7 +87,7 @@ namespace SyreMex
                         temp2 = subStr[1].Split('.');
                         if (temp2.Length == 2) {
                             decimal apVersion;
-                            decimal.TryParse(subStr[1], out apVersion);
+                            decimal.TryParse(subStr[1], NumberStyles.Number, CultureInfo.InvariantCulture, out apVersion);
                             curAPversion = apVersion;
                             curEngrRevison = 0.0M;
                         } else if (temp2.Length == 3) {

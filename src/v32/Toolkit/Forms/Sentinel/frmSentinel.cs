@@ -406,7 +406,7 @@ namespace SyreMex
                         a2configlist.Items[4].SubItems[1].Text = toks[1];
 
                         decimal apver = 0.0M;
-                        decimal.TryParse(toks[1], out apver);
+                        decimal.TryParse(toks[1], System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out apver);
                         curAPversion = apver;
                         curEngrRevison = 0.0M;
                     }
@@ -431,7 +431,7 @@ namespace SyreMex
                         toks[1] = toks[1].TrimStart('r');
 
                         decimal radfw = 0.0M;
-                        radfw = decimal.Parse(toks[1]); //parse the firmware fwVersion
+                        radfw = decimal.Parse(toks[1], System.Globalization.CultureInfo.InvariantCulture); //parse the firmware fwVersion
                         if (radfw >= 128)
                         {
                             radfw = radfw - 128; //mask the node-hop bit

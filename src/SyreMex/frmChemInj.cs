@@ -1491,7 +1491,7 @@ namespace SyreMex
                     return false;
                 }
                 mbstatuslabel.Text = "Setting controller sight tube diameter...";
-                if (mbcommand(CICommand.CIC_TDIAM, "cic " + controller.ToString() + " tdiam " + cic_data[controller].sightTubeDiam.ToString(), 5))
+                if (mbcommand(CICommand.CIC_TDIAM, "cic " + controller.ToString() + " tdiam " + cic_data[controller].sightTubeDiam.ToString(System.Globalization.CultureInfo.InvariantCulture), 5))
                 {
                     mbstatuslabel.Text = "Success";
                 }

@@ -333,7 +333,7 @@ namespace SyreMex
 
                             if (ScaleFloatSupported)
                             {
-                                ret = SendCommand(SerialCommand.SCALE, "scale B,4," + scaletempfloatlow + "," + scaletempfloathigh, 5);
+                                ret = SendCommand(SerialCommand.SCALE, "scale B,4," + scaletempfloatlow.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + scaletempfloathigh.ToString(System.Globalization.CultureInfo.InvariantCulture), 5);
                             }
                             else
                             {
@@ -357,7 +357,7 @@ namespace SyreMex
 
                             if (ScaleFloatSupported)
                             {
-                                ret = SendCommand(SerialCommand.SCALE, "scale B,1," + scaletempfloatlow + "," + scaletempfloathigh, 5);
+                                ret = SendCommand(SerialCommand.SCALE, "scale B,1," + scaletempfloatlow.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + scaletempfloathigh.ToString(System.Globalization.CultureInfo.InvariantCulture), 5);
                             }
                             else
                             {

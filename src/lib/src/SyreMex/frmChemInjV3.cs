@@ -498,7 +498,7 @@ namespace SyreMex
         {
             bool bResponseReceived = false;
             float pump_on_time;
-            if (float.TryParse(POT_o.Text, out pump_on_time))
+            if (float.TryParse(POT_o.Text, out pump_on_time) && (pump_on_time >= 0))
             {
                 UInt16 pump_on_time_i = (UInt16) (pump_on_time * 10);
                 byte[] data = new byte[3];
@@ -535,7 +535,7 @@ namespace SyreMex
         {
             bool bResponseReceived = false;
             float pump_interval;
-            if (float.TryParse(POI_o.Text, out pump_interval))
+            if (float.TryParse(POI_o.Text, out pump_interval) && (pump_interval >= 0))
             {
                 UInt16 pump_interval_i = (UInt16)(pump_interval * 10);
                 byte[] data = new byte[3];

@@ -251,7 +251,10 @@ namespace SyreMex
 				mbcomList.Text = port;
 				mbopenButton_Click(this, null);
 			}
-			lockButtons();
+			if (!serialPort.IsOpen)
+			{
+				lockButtons();
+			}
 		}
 		private string findNewestFirmware(string fwname)
 		{

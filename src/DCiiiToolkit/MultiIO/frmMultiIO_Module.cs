@@ -262,7 +262,8 @@ namespace SyreMex
                 this.mbcomList.Text = port;
                 this.mbopenButton_Click(this, null);
             }
-            lockButtons();
+            if (!this.serialPort.IsOpen)
+                lockButtons();
         }
 
         private string findNewestFirmware(string fwname)

@@ -576,8 +576,7 @@ namespace SyreMex
                 xml.addElementwithChildText("baud", baudbox.Text);
                 xml.addElementwithChildText("uart", uartbox.Text);
                 bar.Value += increment;
-                xml.saveToFile(path);
-                return true;
+                return xml.saveToFile(path);
             }
             return false;
         }
@@ -660,8 +659,7 @@ namespace SyreMex
                 xml.addElementwithChildText("HighTemp", cic_data.hightempShutoff.ToString());
                 xml.endElement();
                 bar.Value += increment;
-                xml.saveToFile(path);
-                return true;
+                return xml.saveToFile(path);
             }
             return false;
         }

@@ -699,8 +699,7 @@ namespace SyreMex
                 }
 
                 bar.Value += barStep;
-                xml.saveToFile(path);
-                return true;
+                return xml.saveToFile(path);
             }
             return false;
         }

@@ -348,8 +348,7 @@ namespace SyreMex
                 xml.addElementwithChildText("resettablePeriod", zeroBtnOptions.resettablePeriod.Text);
                 xml.addElementwithChildText("displayConfig", displayConfig.fetchDisplayConfig().ToString());
                 bar.Value += progressTickSize;
-                xml.saveToFile(path);
-                return true;
+                return xml.saveToFile(path);
             }
             return false;
         }

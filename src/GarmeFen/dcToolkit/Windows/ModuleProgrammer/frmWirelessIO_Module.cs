@@ -1139,8 +1139,7 @@ namespace SyreMex
                 xml.addElementwithChildText("latch2state", stateLatch.latch2.Text);
                 xml.addElementwithChildText("latch2duration", stateLatch.duration2.Text);
                 bar.Value += histep;
-                xml.saveToFile(path);
-                return true;
+                return xml.saveToFile(path);
             }
             return false;
         }

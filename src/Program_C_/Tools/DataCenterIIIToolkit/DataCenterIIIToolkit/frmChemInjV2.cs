@@ -583,8 +583,7 @@ namespace SyreMex
                 i.addElementwithChildText("baud", baudbox.Text);
                 i.addElementwithChildText("uart", uartbox.Text);
                 bar.Value += pStep;
-                i.saveToFile(path);
-                return true;
+                return i.saveToFile(path);
             }
             return false;
         }
@@ -698,8 +697,7 @@ namespace SyreMex
                     i.endElement();
                 }
                 bar.Value += pStep;
-                i.saveToFile(path);
-                return true;
+                return i.saveToFile(path);
             }
             return false;
         }

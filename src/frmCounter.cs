@@ -395,6 +395,7 @@ namespace SyreMex
                         }
                         catch (Exception)
                         {
+                            serialReaderEnabled = false;
                             d2comStatus.Text = "Failed to open " + d2comList.Text;
                             return;
                         }

@@ -781,7 +781,7 @@ namespace SyreMex
 							cic_data.pumpRangemV = val;
 							// Use floats to make sure we don't lose precision
 							float pressureInV = cic_data.pumpRangemV / 1000.0f;
-							settings.tbPumpRange.Text = pressureInV.ToString("0.0");
+							settings.tbPumpRange.Text = pressureInV.ToString("0.0", CultureInfo.InvariantCulture);
 						}
 						curCommand = SerialCommand.NONE;
 					}
@@ -1470,7 +1470,7 @@ namespace SyreMex
 						cic_data.pumpRangemV = val;
 						// Use floats to make sure we don't lose precision
 						float pressureInV = cic_data.pumpRangemV / 1000.0f;
-						settings.tbPumpRange.Text = pressureInV.ToString("0.0");
+						settings.tbPumpRange.Text = pressureInV.ToString("0.0", CultureInfo.InvariantCulture);
 					}
 					else if ((str.Contains("ERRORS0 =")) || (str.Contains("ERRORS1 =")))
 					{
@@ -1624,7 +1624,7 @@ namespace SyreMex
 						cic_data.pumpRangemV = val;
 						// Use floats to make sure we don't lose precision
 						float pressureInV = cic_data.pumpRangemV / 1000.0f;
-						settings.tbPumpRange.Text = pressureInV.ToString("0.0");
+						settings.tbPumpRange.Text = pressureInV.ToString("0.0", CultureInfo.InvariantCulture);
 					}
 					else if (str.Contains("PRsetpoint="))
 					{

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace SyreMex
@@ -40,7 +41,7 @@ namespace SyreMex
                 status.Text = "Invalid zero value";
                 return;
             }
-            zeroCommand(frmWirelessIO_Module.WIOMCommand.SENSOR_ZERO, " " + value, "Zeroing input " + (channel.SelectedIndex + 1));
+            zeroCommand(frmWirelessIO_Module.WIOMCommand.SENSOR_ZERO, " " + value.ToString(CultureInfo.InvariantCulture), "Zeroing input " + (channel.SelectedIndex + 1));
         }
 
         private void showButton_Click(object sender, EventArgs e)

@@ -501,7 +501,7 @@ namespace SyreMex
                         this.mbstatuslabel.Text = "Setting analog scaling adjustment...";
                         for (int ch = 0; ch < 8; ch++)
                         {
-                            bRetVal = this.mbcommand(MIOMCommand.SCALE_ADJ, "scale adjust " + ch.ToString() + " " + this.curCheckinData.getAnalog_Adjust_Float(ch).ToString(), 5);
+                            bRetVal = this.mbcommand(MIOMCommand.SCALE_ADJ, "scale adjust " + ch.ToString() + " " + this.curCheckinData.getAnalog_Adjust_Float(ch).ToString(System.Globalization.CultureInfo.InvariantCulture), 5);
 
                             if (bRetVal == true)
                                 this.mbstatuslabel.Text = "Success";

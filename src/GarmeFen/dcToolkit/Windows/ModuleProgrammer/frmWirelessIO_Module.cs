@@ -92,7 +92,7 @@ namespace SyreMex
                 {
                     if (ScaleFloatandZeroSupported)
                     {
-                        state = mbcommand(WIOMCommand.SCALE, "scale " + i.ToString() + " " + curCheckinData.getAnalog_Scale_Low_Float(i).ToString() + " " + curCheckinData.getAnalog_Scale_High_Float(i).ToString(), 5);
+                        state = mbcommand(WIOMCommand.SCALE, "scale " + i.ToString() + " " + curCheckinData.getAnalog_Scale_Low_Float(i).ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + curCheckinData.getAnalog_Scale_High_Float(i).ToString(System.Globalization.CultureInfo.InvariantCulture), 5);
                     }
                     else
                     {
@@ -115,7 +115,7 @@ namespace SyreMex
                     for (int i = 0; i < 4; i++)
                     {
 
-                        state = mbcommand(WIOMCommand.SCALE_ADJ, "scale adjust " + i.ToString() + " " + curCheckinData.getAnalog_Adjust_Float(i).ToString(), 5);
+                        state = mbcommand(WIOMCommand.SCALE_ADJ, "scale adjust " + i.ToString() + " " + curCheckinData.getAnalog_Adjust_Float(i).ToString(System.Globalization.CultureInfo.InvariantCulture), 5);
                         if (state)
                         {
                             mbstatuslabel.Text = "Success";

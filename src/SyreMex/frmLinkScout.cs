@@ -51,7 +51,7 @@ namespace SyreMex
 
             if (cryptoOn.Checked)
             {
-                if (!SET_radioKey())
+                if (cryptoKey.Text != "<not shown>" && !SET_radioKey())
                     return false;
             }
             else if (!SET_radioKeyErased() || !SET_radioCorpId())

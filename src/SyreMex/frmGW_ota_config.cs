@@ -160,6 +160,13 @@ namespace SyreMex
             {
                 string text = alwaysonsensor.Checked ? "Always On" : seconds.ToString();
                 sensorOnTime = seconds;
+                if (alwaysOn != alwaysonsensor.Checked)
+                {
+                    if (alwaysonsensor.Checked)
+                        sensorpower.Click -= new EventHandler(sensorpower_Click);
+                    else
+                        sensorpower.Click += new EventHandler(sensorpower_Click);
+                }
                 alwaysOn = alwaysonsensor.Checked;
                 logChange("Sensor A On Time (sec)", text, "Set Sensor A On Time to " + text);
             }

@@ -45,8 +45,22 @@ namespace SyreMex.Tests
             Assert.Equal(new byte[] { 0x10, 0x20 }, got.Payload);
             Assert.Equal(sent.getString(), got.getString());
 
+            // a burst frame keeps its address bits when built again
+            byte[] burst = new HARTFrame(true, false, true, 5, 3, 1, new byte[] { 0x10 }).getBytes();
+            Assert.Equal(burst, new HARTFrame(burst).getBytes());
+
             bytes[bytes.Length - 2] ^= 0xFF;
-            Assert.False(new HARTFrame(bytes).ChecksumIsValid);
+            HARTFrame bad = new HARTFrame(bytes);
+            bad.getBytes();
+            Assert.False(bad.ChecksumIsValid);
+        }
+
+        // the gateway's device list sorts names by their numbers, also by numbers too long for an int
+        [Fact]
+        public void NamesSortByTheirNumbers()
+        {
+            Assert.True(StringLogicalComparer.Compare("tank 10", "tank 9") > 0);
+            Assert.True(StringLogicalComparer.Compare("tank 3000000000", "tank 2") > 0);
         }
 
         [Fact]

@@ -88,6 +88,12 @@ namespace SyreMex.Tests
                 Assert.Equal("AUTO VOLUME", Get<ComboBox>(f, "mode_o").Text);
                 Assert.Equal("1.25", Get<TextBox>(f, "tbDosingAmount").Text);
                 Assert.Equal("Extended (-20 dBm)", Get<ComboBox>(f, "radiorangebox").Text);
+
+                // a negative pump on time is not sent: the controller keeps its own
+                Get<TextBox>(f, "POT_o").Text = "-1";
+                Click(f, "btnApplyAllSettings_Click");
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("7.5", Get<TextBox>(f, "POT_o").Text);
             }
         }
 

@@ -138,6 +138,11 @@ namespace SyreMex.Tests
                 Assert.Equal(new[] { "1000", "1100", "65531" }, view.registerTable.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
                 Assert.Equal("2", view.registerTable[3, 1].Value.ToString());
                 Assert.Equal("-70", view.registerTable[3, 2].Value.ToString());
+
+                // a view left with no register takes the gateway's again
+                Reflect.Get<System.ComponentModel.BindingList<frmGW_mbshow.mbreg>>(view, "registers").Clear();
+                f.updateAutoRefreshRegisterView();
+                Assert.Equal("1000", view.registerTable[0, 0].Value.ToString());
             }
         }
 
@@ -174,6 +179,15 @@ namespace SyreMex.Tests
                 Assert.True(Get<CheckBox>(f, "cryptoOn").Checked);
                 Assert.Equal("secret12", Get<TextBox>(f, "cryptoKey").Text);
                 Assert.Equal("200", Get<ComboBox>(f, "gwmodbus").Text);
+
+                // a group that is no number is left out, and so is the network, which is built from it; the rest is applied
+                Get<ComboBox>(f, "radiogroupbox").Text = "abc";
+                Get<ComboBox>(f, "radionetworkbox").SelectedIndex = 5;
+                Get<TextBox>(f, "rspdelaybox").Text = "6";
+                Click(f, "btnApplyAllSettings_Click");
+                Click(f, "btnRefreshInfo_Click");
+                Assert.Equal("3", Get<ComboBox>(f, "radionetworkbox").Text);
+                Assert.Equal("6", Get<TextBox>(f, "rspdelaybox").Text);
             }
         }
 

@@ -149,6 +149,14 @@ namespace SyreMex.Tests
                 Assert.Equal("Success", label(f));
                 Assert.Equal("7 3 40001 2 Not Saved", step(f, "modbussteps2", 0));
                 Assert.Equal("7 4 30010 1 Not Saved", step(f, "modbussteps2", 1));
+
+                // with every step deleted the write leaves the Modbus ID as it was, and the window usable
+                foreach (ListViewItem item in list(f, "modbussteps2").Items)
+                    item.Checked = true;
+                Click(f, "deletechecked_Click");
+                Click(f, "writenewsteps_Click");
+                Assert.Equal("Success", label(f));
+                Assert.True(Reflect.Get<Button>(f, "writenewsteps2").Enabled);
             }
             File.Delete(path);
             File.Delete(path2);

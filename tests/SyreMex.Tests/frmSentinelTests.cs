@@ -127,6 +127,10 @@ namespace SyreMex.Tests
                 Reflect.Get<CheckBox>(f, "alwaysonsensor").Checked = true;
                 Click(f, "setsensorontime_Click");
                 Assert.Equal("Always On", config(f, 14));
+                Reflect.Get<CheckBox>(f, "alwaysonsensor").Checked = false;
+                SetText(f, "sensoronbox", "-1");
+                Click(f, "setsensorontime_Click");
+                Assert.Equal("Invalid sensor on time: On times are 0 to 120 seconds", status(f));
                 SetText(f, "modbusidbox", "241");
                 Click(f, "setmodbusidBtn_Click");
                 Assert.Equal("Invalid Modbus ID: Valid IDs are 1 to 240", status(f));

@@ -1,6 +1,6 @@
 namespace SyreMex
 {
-    // The command byte of an over-the-air frame by its name in src/GarmeFen/Forms/frmGW_ota_config.cs;
+    // The command byte of an over-the-air frame by its name in src/SyreMex/frmGW_ota_config.Handlers.cs;
     // the same commands the other files send as literal bytes (sfConfig.NCConfigCommand).
     public enum ota_control_code : byte
     {

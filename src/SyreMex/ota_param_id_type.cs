@@ -1,6 +1,6 @@
 namespace SyreMex
 {
-    // The parameter tags of a ParamSet/ParamGet request by their names in src/GarmeFen/Forms/frmGW_ota_config.cs;
+    // The parameter tags of a ParamSet/ParamGet request by their names in src/SyreMex/frmGW_ota_config.Handlers.cs;
     // the same tags the parser reads back (sfConfig.NCConfigTag). paramChangeRegister, a register write
     // ([0][register][value] after the tag), has no tag of its own in the sources: its number is chosen.
     public enum ota_param_id_type : byte

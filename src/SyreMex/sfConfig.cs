@@ -7,7 +7,7 @@ namespace SyreMex
     // CLEAR_COUNTER 12), the tags written as literal bytes or named in comments (CHECKIN_STICK 0x00,
     // CHECKIN_SENT 1, MODBUS_ID 3, NAME 4, STATE_CHANGE_CHECKIN 9, MODBUS_STEP1 0x18 = 24 (the step index
     // is tag - 24), CHANNEL1/2_MODE 0x3A/0x3B, RELAY1/2_STATUS 0x3C/0x3D, NEGATIVE_DEADBAND 0xBC, the chemical
-    // injection tags 0x74-0x7C and 0xC8-0xEF of src/SyreMex/BCO_Lite/frmChemInjV3LiteBCO.cs). The other
+    // injection tags 0x74-0x7C and 0xC8-0xEF of src/SyreMex/frmChemInjV3LiteBCO.RemoteConfig.cs). The other
     // numbers are chosen.
     public static class sfConfig
     {
@@ -64,7 +64,7 @@ namespace SyreMex
             SFGW_TYPE_MIIU4v15_3G,
         }
 
-        // the names src/DCiiiToolkit/frmChemInjV3LiteBCO.cs gives the module byte and the commands
+        // the names src/SyreMex/frmChemInjV3LiteBCO.ApplySettings.cs gives the module byte and the commands
         public static class NTOA
         {
             public enum DISP : byte { CHEMINJ3LITE_BCO = (byte)SVCModule.CONFIGURATION }

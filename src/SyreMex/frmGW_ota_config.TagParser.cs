@@ -145,7 +145,7 @@ namespace SyreMex
 
                                 if (bSensorAlwaysOnSupported && (result == (decimal)0xFFFF / 20))
                                 {
-                                    //CQ8575 changing since DCII and DCIII not supporting ALWAYS ON via NC Config
+                                    //changing since DCII and DCIII not supporting ALWAYS ON via NC Config
                                     sensoronbox.Text = "";
                                     AddOrUpdateListViewItem("Sensor A On Time (sec)", "Always On");
                                     alwaysonsensor.Checked = true;
@@ -185,7 +185,7 @@ namespace SyreMex
                                 sensoronboxB.Text = result.ToString();
                                 AddOrUpdateListViewItem("Sensor B On Time (sec)", result.ToString());
 
-                                //CQ8575 changing since DCII and DCIII not supporting ALWAYS ON via NC Config
+                                //changing since DCII and DCIII not supporting ALWAYS ON via NC Config
                                 if (alwaysOn == true)
                                 {
                                     sensorpower.Click += new EventHandler(sensorpower_Click);

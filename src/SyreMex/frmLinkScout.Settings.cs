@@ -473,7 +473,7 @@ namespace SyreMex
 
         private void frmLinkScout_Shown(object sender, EventArgs e)
         {
-            // no port open and not a gateway, see toolkit issue #167
+            // no port open and not a gateway
             if ((serialPort != null && serialPort.IsOpen) || PARENT_CONFIG.STANDALONE != parentConfig)
             {
                 btnRefreshInfo_Click(this, new EventArgs());

@@ -10,7 +10,7 @@ namespace SyreMex
     // the rows frmGW fills and what else frmGW calls on it. What frmGW calls here: UnlockButtons(), nodetype, ncconfiglist,
     // getAllParameters(), confirmChanges(), init_changelog(), ParseConfigResponse(string); written as frmGW_ota_config's remote code
     // does it: getAllParameters sends GET_ALL_PARAMS as an ota_frame through theParent.mbcommand ("radio ota pkt <frame>"),
-    // ParseConfigResponse takes the "OTA RSP <x> <frame>" replies (same seqnum; 0xFF accepted, 0xFE not) and parseTag lists
+    // ParseConfigResponse takes the "OTA RSP <frame>" replies (same seqnum; 0xFF accepted, 0xFE not) and parseTag lists
     // each tag and its value below the rows frmGW fills.
     public partial class frmGW_ota_remote : Form
     {

@@ -181,7 +181,7 @@ namespace SyreMex
                 && RC_RefreshInfo();
         }
 
-        // the parent hands on each "OTA RSP <x> <frame>" line while an over-the-air request waits
+        // the parent hands on each "OTA RSP <frame>" line while an over-the-air request waits
         public void ParseConfigResponse(string response)
         {
             if (!response.StartsWith("OTA RSP "))

@@ -621,7 +621,7 @@ namespace SyreMex
                 && RC_getAllParameters();
         }
 
-        // the gateway hands on each "OTA RSP <x> <frame>" line while an over-the-air request waits
+        // the gateway hands on each "OTA RSP <frame>" line while an over-the-air request waits
         public void ParseConfigResponse(string response)
         {
             if (!response.StartsWith("OTA RSP "))

@@ -4,7 +4,7 @@ using System.Text;
 namespace SyreMex
 {
     // An over-the-air configuration frame, sent and received as one token of hex digits
-    // ("radio ota pkt <hex>" / "o<hex>" out, "OTA RSP <x> <hex>" back). The bytes: seqnum, module, command,
+    // ("radio ota pkt <hex>" / "o<hex>" out, "OTA RSP <hex>" back). The bytes: seqnum, module, command,
     // packet_index (high nibble the packet's number 1-15, low nibble the number of packets), then the payload.
     // In a reply, command is 0xFF (accepted) or 0xFE (not accepted).
     public class ota_frame

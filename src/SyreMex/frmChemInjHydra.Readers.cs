@@ -34,7 +34,7 @@ namespace SyreMex
                             //In this case, we need to filter out the color code:
                             while (sbr.Contains("\x1B["))
                             {
-                                sbr = RemoveFirstColorCode(sbr);
+                                sbr = sbr.RemoveFirstEscapeSequence();
                             }
 
                             this.Invoke(new StringDelegate(terminal_print), sbr);
@@ -80,7 +80,7 @@ namespace SyreMex
                                     //In this case, we need to filter out the color code:
                                     while (sbr.Contains("\x1B["))
                                     {
-                                        sbr = RemoveFirstColorCode(sbr);
+                                        sbr = sbr.RemoveFirstEscapeSequence();
                                     }
 
                                     this.Invoke(new StringDelegate(terminal_print), sbr);
@@ -112,14 +112,6 @@ namespace SyreMex
                 }
                 Thread.Sleep(1);
             }
-        }
-
-        private static string RemoveFirstColorCode(string s)
-        {
-            int start = s.IndexOf("\x1B[", StringComparison.Ordinal);
-            int end = start + 2;
-            while (end < s.Length && (s[end] < '@' || s[end] > '~')) end++;
-            return s.Remove(start, Math.Min(end + 1, s.Length) - start);
         }
 
         private void terminal_print(String s)

@@ -150,7 +150,8 @@ namespace SyreMex
                             sb.Append((char)b);
                             if (b == '\n')
                             {
-                                String data = RemoveEscapeSequences(sb.ToString());  //remove terminal escape sequences
+                                String data = sb.ToString();
+                                while (data.Contains("\x1B[")) data = data.RemoveFirstEscapeSequence();  //remove terminal escape sequences
                                 this.Invoke(new StringDelegate(terminal_print), data);
                                 this.Invoke(new StringDelegate(StringParser), data);
                                 sb = new StringBuilder();
@@ -191,7 +192,8 @@ namespace SyreMex
                                     sb.Append((char)b);
                                     if (b == '\n')
                                     {
-                                        String data = RemoveEscapeSequences(sb.ToString());  //remove terminal escape sequences
+                                        String data = sb.ToString();
+                                        while (data.Contains("\x1B[")) data = data.RemoveFirstEscapeSequence();  //remove terminal escape sequences
                                         this.Invoke(new StringDelegate(terminal_print), data);
                                         this.Invoke(new StringDelegate(StringParser), data);
                                         sb = new StringBuilder();
@@ -224,18 +226,6 @@ namespace SyreMex
 
                 Thread.Sleep(1);
             }
-        }
-
-        private static String RemoveEscapeSequences(String data)
-        {
-            int i;
-            while ((i = data.IndexOf("\x1B[", StringComparison.Ordinal)) >= 0)
-            {
-                int end = i + 2;
-                while (end < data.Length && (data[end] < '@' || data[end] > '~')) end++;
-                data = data.Remove(i, Math.Min(end + 1, data.Length) - i);
-            }
-            return data;
         }
 
         public void SendHARTFrame(String frame)

@@ -763,13 +763,7 @@ namespace SyreMex
                                     strMessage = strBldr.ToString();
                                     while (strMessage.Contains("\u001b["))
                                     {
-                                        int escStart = strMessage.IndexOf("\u001b[", StringComparison.Ordinal);
-                                        int escEnd = escStart + 2;
-                                        while (escEnd < strMessage.Length && (strMessage[escEnd] < '@' || strMessage[escEnd] > '~'))
-                                        {
-                                            escEnd++;
-                                        }
-                                        strMessage = strMessage.Remove(escStart, Math.Min(escEnd + 1, strMessage.Length) - escStart);
+                                        strMessage = strMessage.RemoveFirstEscapeSequence();
                                     }
                                     this.Invoke(new StringDelegate(this.terminal_print), strMessage);
                                     this.Invoke(new StringDelegate(this.StringParser), strMessage);

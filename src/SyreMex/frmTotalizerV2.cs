@@ -410,10 +410,7 @@ namespace SyreMex
                                 // remove all terminal escapes to keep code simple
                                 while (rcvdStr.Contains("\x1B["))
                                 {
-                                    int escStart = rcvdStr.IndexOf("\x1B[", StringComparison.Ordinal);
-                                    int escEnd = escStart + 2;
-                                    while (escEnd < rcvdStr.Length && (rcvdStr[escEnd] < '@' || rcvdStr[escEnd] > '~')) escEnd++;
-                                    rcvdStr = rcvdStr.Remove(escStart, Math.Min(escEnd + 1, rcvdStr.Length) - escStart);
+                                    rcvdStr = rcvdStr.RemoveFirstEscapeSequence();
                                 }
 
                                 Invoke(new StringDelegate(terminal_print), rcvdStr); 
